@@ -1,0 +1,7 @@
+namespace elmeVio.CarRental.Classes
+{
+    public class BaseClass { 
+        public BaseClass()
+        { }
+    }
+}

@@ -1,0 +1,19 @@
+using System;
+using elmeVio.CarRental.Shared.DataContracts.ClientOrderEditable;
+
+namespace elmeVio.CarRental.Components.ClientOrderEditableGrid
+{
+    /// <summary>
+    /// Event data carrying the order line affected by a grid change. It is set once in the
+    /// constructor.
+    /// </summary>
+    public class ClientOrderEditableGridEvent : EventArgs
+    {
+        public ClientOrderItemEditable ClientOrderItemEditable { get; private set; }
+
+        public ClientOrderEditableGridEvent(ClientOrderItemEditable clientOrderItemEditable)
+        {
+            ClientOrderItemEditable = clientOrderItemEditable;
+        }
+    }
+}

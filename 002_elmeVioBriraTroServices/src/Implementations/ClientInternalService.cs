@@ -1,0 +1,856 @@
+using Npgsql;
+using System;
+using System.Collections.Generic;
+
+using elmeVio.BriraTro.Shared.DataContracts;
+using elmeVio.BriraTro.Shared.Contracts;
+using elmeVio.BriraTro.Shared.Enums;
+using elmeVio.BriraTro.Shared.Extensions;
+using elmeVio.BriraTro.Services.DataContracts;
+using ServiceProperties = elmeVio.BriraTro.Services.Properties;
+using elmeVio.BriraTro.Services.Resources;
+using elmeVio.BriraTro.Services.Localization;
+using elmeVio.BriraTro.Services.Implementations.Reports;
+using elmeVio.BriraTro.Services.DataContracts.Reports;
+using System.Drawing.Imaging;
+using System.ServiceModel;
+
+using ErrorMessages = elmeVio.BriraTro.Services.Localization.Errors;
+
+namespace elmeVio.BriraTro.Services.Implementations
+{
+    /// <summary>
+    /// Builds the SQL for the client and contact lists and runs the client and contact add, view,
+    /// edit and deactivate operations. Every method expects exactly one input parameter. A wrong
+    /// count only records a validation error on the response and touches no data.
+    /// </summary>
+    public static class ClientInternalService
+    {
+        /// <summary>
+        /// Turns a paging string into a long for LIMIT or OFFSET. "20" gives 20L, while "", null or
+        /// "abc" give DBNull. PostgreSQL reads LIMIT NULL as no limit and OFFSET NULL as no offset,
+        /// so bad paging input returns all rows rather than failing.
+        /// </summary>
+        private static object GetPagingValue(string value)
+        {
+            long number;
+            if (long.TryParse(value, out number))
+            {
+                return number;
+            }
+            return DBNull.Value;
+        }
+
+        /// <summary>
+        /// Returns either the page query or, with countCommand, the matching row count for the same
+        /// filters. Both use one WHERE text, so the total and the pages always agree. On a bad
+        /// parameter count it returns null and records an error.
+        /// </summary>
+        public static NpgsqlCommand GetCommandForClientSummary(ResponseContract<DataSource> response, string limit, string offset, List<object> inputParameters, bool countCommand = false)
+        {
+            if (inputParameters.Count != 1)
+            {
+                response.AddError(new ResponseMessage(elmeVio.BriraTro.Services.Localization.Errors.VALIDATION_ERROR_GENERIC));
+                return null;
+            }
+            var parameters = inputParameters[0] as Dictionary<string, object>;
+
+            var sqlparams = new List<Tuple<string, object>>();
+            // The clause always starts with the active flag, so deactivated clients never appear.
+            // Each filter below is therefore joined with AND.
+            string wherecondition = " WHERE cl.active ";
+            bool hasWhere = true;
+            // A filter applies only when its key is present, not null and not an empty string.
+            // Missing or blank fields are simply ignored.
+            if (parameters.ContainsKey("IdTextEdit") && parameters["IdTextEdit"] != null && !parameters["IdTextEdit"].ToString().Equals(""))
+            {
+                if (!hasWhere)
+                {
+                    hasWhere = true;
+                    wherecondition += " where ";
+                }
+                else
+                {
+                    wherecondition += " AND ";
+                }
+                wherecondition += " cl.client_id = :client_id ";
+               
+                // The id filter is an exact match on the converted integer. The text filters below
+                // go through the shared compare helpers instead.
+                sqlparams.Add(new Tuple<string, object>("client_id", parameters["IdTextEdit"].ObjectToInt32()));
+            }
+            //Fields parameters
+            if (parameters.ContainsKey("comnanyNameTextEdit") && parameters["comnanyNameTextEdit"] != null && !parameters["comnanyNameTextEdit"].ToString().Equals(""))
+            {
+                if (!hasWhere)
+                {
+                    hasWhere = true;
+                    wherecondition += " where ";
+                }
+                else
+                {
+                    wherecondition += " AND ";
+                }
+                // The clause text and its bound value come from paired helpers. The parameter name
+                // added on the next line must match the placeholder the helper writes.
+                wherecondition += " " + ServicesUtils.Default.GetFormatedCompareString("cl.company_name", parameters["comnanyNameTextEdit"].ToString()) + " ";
+                sqlparams.Add(new Tuple<string, object>("cl.company_name", ServicesUtils.Default.GetFormatedCompareParameter(parameters["comnanyNameTextEdit"].ToString())));
+            }
+            if (parameters.ContainsKey("icoTextEdit") && parameters["icoTextEdit"] != null && !parameters["icoTextEdit"].ToString().Equals(""))
+            {
+                if (!hasWhere)
+                {
+                    hasWhere = true;
+                    wherecondition += " where ";
+                }
+                else
+                {
+                    wherecondition += " AND ";
+                }
+                wherecondition += " " + ServicesUtils.Default.GetFormatedCompareString("cl.ico", parameters["icoTextEdit"].ToString()) + " ";
+                sqlparams.Add(new Tuple<string, object>("cl.ico", ServicesUtils.Default.GetFormatedCompareParameter(parameters["icoTextEdit"].ToString())));
+            }
+            if (parameters.ContainsKey("surnameTextEdit") && parameters["surnameTextEdit"] != null && !parameters["surnameTextEdit"].ToString().Equals(""))
+            {
+                if (!hasWhere)
+                {
+                    hasWhere = true;
+                    wherecondition += " where ";
+                }
+                else
+                {
+                    wherecondition += " AND ";
+                }
+                wherecondition += " " + ServicesUtils.Default.GetFormatedCompareString("cl.surname", parameters["surnameTextEdit"].ToString()) + " ";
+                sqlparams.Add(new Tuple<string, object>("cl.surname", ServicesUtils.Default.GetFormatedCompareParameter(parameters["surnameTextEdit"].ToString())));
+            }
+            
+            // The count query gets no LIMIT or OFFSET, so it counts every filtered row. Only the
+            // page query binds the paging values.
+            NpgsqlCommand command = new NpgsqlCommand();
+            if (countCommand)
+            {
+                command = new NpgsqlCommand(string.Format(@"SELECT count(*) 
+FROM " + ServiceProperties.Settings.Default.DBSchema + @".client cl 
+{0} ", wherecondition));
+            }
+            else
+            {
+                // The aliases are the column headers shown to the user, so renaming one changes
+                // the grid. Sorting by the first column descending lists the highest ids first and
+                // keeps page boundaries repeatable.
+                command = new NpgsqlCommand(string.Format(@"
+SELECT
+cl.client_id as ""ID"",
+cl.name as ""Meno"",
+cl.surname as ""Priezvisko"",
+cl.company_name as ""Názov spoločnosti"",
+cl.street as ""Ulica"",
+cl.building_number as ""Popisné číslo"",
+cl.city as ""Mesto"",
+cl.email as ""Email"",
+cl.phone as ""Telefón"",
+cl.ico as ""IČO"",
+cl.dic as ""DIČ"",
+cl.icdph as ""IČ DPH"",
+(SELECT name FROM " + ServiceProperties.Settings.Default.DBSchema + @".code_country cc WHERE cc.country_id=cl.country_id) as ""Krajina"",
+cl.note as ""Poznámka""
+FROM " + ServiceProperties.Settings.Default.DBSchema + @".client cl
+{0} order by 1 desc limit :limit OFFSET :offset", wherecondition));
+                command.Parameters.AddWithValue("limit", GetPagingValue(limit));
+                command.Parameters.AddWithValue("offset", GetPagingValue(offset));
+            }
+
+            // Filter values are bound after the query text is fixed. Each name must match a
+            // placeholder in the WHERE text.
+            if (command != null)
+            {
+                if (sqlparams.Count > 0)
+                {
+                    for (int i = 0; i < sqlparams.Count; i++)
+                    {
+                        command.Parameters.AddWithValue(sqlparams[i].Item1, sqlparams[i].Item2);
+                    }
+                }
+            }
+            return command;
+        }
+
+        /// <summary>
+        /// Builds the contact list, or its count, for one client. The same paging and count rules
+        /// as the client list apply.
+        /// </summary>
+        public static NpgsqlCommand GetCommandForClientContactSummary(ResponseContract<DataSource> response, string limit, string offset, List<object> inputParameters, bool countCommand = false)
+        {
+            if (inputParameters.Count != 1)
+            {
+                response.AddError(new ResponseMessage(elmeVio.BriraTro.Services.Localization.Errors.VALIDATION_ERROR_GENERIC));
+                return null;
+            }
+            var parameters = inputParameters[0] as Dictionary<string, object>;
+            var sqlparams = new List<Tuple<string, object>>();
+            // Only active contacts are listed, and any filter is added with AND.
+            string wherecondition = " WHERE cc.active ";
+            bool hasWhere = true;
+            // The key here is lowercase idTextEdit, unlike the client list. Without it, active
+            // contacts of all clients are listed.
+            if (parameters.ContainsKey("idTextEdit") && parameters["idTextEdit"] != null && !parameters["idTextEdit"].ToString().Equals(""))
+            {
+                if (!hasWhere)
+                {
+                    hasWhere = true;
+                    wherecondition += " where  ";
+                }
+                else
+                {
+                    wherecondition += " AND ";
+                }
+                wherecondition += " cc.client_id = :client_id ";
+
+                sqlparams.Add(new Tuple<string, object>("client_id", parameters["idTextEdit"].ObjectToInt32()));
+            }
+           
+            NpgsqlCommand command = new NpgsqlCommand();
+            if (countCommand)
+            {
+                command = new NpgsqlCommand(string.Format(@"SELECT count(*) 
+FROM " + ServiceProperties.Settings.Default.DBSchema + @".client_contact cc 
+{0} ", wherecondition));
+            }
+            else
+            {
+                command = new NpgsqlCommand(string.Format(@"
+SELECT
+cc.contact_id as ""ID"",
+cc.name as ""Meno"",
+cc.surname as ""Priezvisko"",
+cc.email as ""Email"",
+cc.phone as ""Telefón"",
+cc.note as ""Poznámka""
+FROM " + ServiceProperties.Settings.Default.DBSchema + @".client_contact cc
+{0} order by 1 desc limit :limit OFFSET :offset", wherecondition));
+                command.Parameters.AddWithValue("limit", GetPagingValue(limit));
+                command.Parameters.AddWithValue("offset", GetPagingValue(offset));
+            }
+
+            if (command != null)
+            {
+                if (sqlparams.Count > 0)
+                {
+                    for (int i = 0; i < sqlparams.Count; i++)
+                    {
+                        command.Parameters.AddWithValue(sqlparams[i].Item1, sqlparams[i].Item2);
+                    }
+                }
+            }
+            return command;
+        }
+
+        /// <summary>
+        /// Adds one client, gated by the ADD_CLIENT right. On success the response holds one pair,
+        /// "client_id" with the new id. Every form key read below must be present, or the
+        /// dictionary lookup throws.
+        /// </summary>
+        public static void ClientInsert(ResponseContract<List<Tuple<string, object>>> response, List<object> inputParameters)
+        {
+            var result = new List<Tuple<string, object>>();
+            if (inputParameters.Count != 1)
+            {
+                response.AddError(new ResponseMessage(elmeVio.BriraTro.Services.Localization.Errors.VALIDATION_ERROR_GENERIC));
+            }
+            else if (FrameworkService.CheckRight(AccessRight.ADD_CLIENT))
+            {
+                var parameters = (Dictionary<string, object>)inputParameters[0];
+                using (NpgsqlConnection conn = ServicesUtils.Default.Connection)
+                {
+                    conn.Open();
+                    // The transaction commits only when no error has been recorded. Otherwise,
+                    // disposing the connection at the end of the using block abandons it, so
+                    // nothing is stored.
+                    NpgsqlTransaction tr = conn.BeginTransaction();
+
+                    // New clients are always inserted as active and stamped with the database
+                    // clock. RETURNING hands back the generated id as a scalar.
+                    var sqlDriveInsert = new NpgsqlCommand(
+                    @" INSERT INTO " + ServiceProperties.Settings.Default.DBSchema + @".client 
+( 
+    created_by_user_id, 
+    created_timestamp,
+    name,
+    surname,
+    company_name,
+    street,
+    building_number,
+    city,
+    email,
+    phone,
+    ico,
+    dic,
+    icdph,
+    country_id,
+    note,
+    active
+)
+VALUES 
+(
+    :increated_by_user_id, 
+    CURRENT_TIMESTAMP(6),
+    :inname,
+    :insurname,
+    :incompany_name,
+    :instreet,
+    :inbuilding_number,
+    :incity,
+    :inemail,
+    :inphone,
+    :inico,
+    :indic,
+    :inicdph,
+    :incountry_id,
+    :innote,
+    true
+)
+	returning client_id", conn);
+
+                    if (sqlDriveInsert != null)
+                    {
+                        // With no session, the creator is recorded as user 0.
+                        sqlDriveInsert.Parameters.AddWithValue("increated_by_user_id", ServicesUtils.Default.Session == null ? 0 : ServicesUtils.Default.Session.User.Id);
+                        sqlDriveInsert.Parameters.AddWithValue("inname", parameters["nameTextEdit"]);
+                        sqlDriveInsert.Parameters.AddWithValue("insurname", parameters["surNameTextEdit"]);
+                        sqlDriveInsert.Parameters.AddWithValue("incompany_name", parameters["companyNameTextEdit"]);
+                        sqlDriveInsert.Parameters.AddWithValue("instreet", parameters["streetTextEdit"]);
+                        sqlDriveInsert.Parameters.AddWithValue("inbuilding_number", parameters["buildingNumberTextEdit"]);
+                        sqlDriveInsert.Parameters.AddWithValue("incity", parameters["cityTextEdit"]);
+                        sqlDriveInsert.Parameters.AddWithValue("inemail", parameters["emailTextEdit"]);
+                        sqlDriveInsert.Parameters.AddWithValue("inphone", parameters["phoneTextEdit"]);
+                        sqlDriveInsert.Parameters.AddWithValue("inico", parameters["icoTextEdit"]);
+                        sqlDriveInsert.Parameters.AddWithValue("indic", parameters["dicTextEdit"]);
+                        sqlDriveInsert.Parameters.AddWithValue("inicdph", parameters["icdphTextEdit"]);
+                        sqlDriveInsert.Parameters.AddWithValue("incountry_id",  parameters["countryComboBoxEdit"]);
+                        sqlDriveInsert.Parameters.AddWithValue("innote", parameters["noteMemoEdit"]);
+
+                        ServicesUtils.Default.Log(ServicesUtils.Default.getFormattedCommandString(sqlDriveInsert), ServiceLogLevel.VERBOSE);
+
+                        var dr = sqlDriveInsert.ExecuteScalar();
+                        // The id is reported only when the scalar comes back as Int64. Any other
+                        // type leaves the result list empty, even though the row is still
+                        // committed.
+                        if (dr is Int64)
+                        {
+                            result.Add(new Tuple<string, object>("client_id", dr.ObjectToNullableInt32()));
+                        }
+                    }
+
+                    
+                    if (response.Errors.Count == 0)
+                    {
+                        tr.Commit();
+                    }
+                }
+                response.Response = result;
+            }
+            else
+            {
+                response.AddError(new ResponseMessage(ErrorMessages.NOT_ALLOWED_PERMISION));
+            }
+        }
+
+        /// <summary>
+        /// Reads one client by id, without checking any right or the active flag, so deactivated
+        /// clients still load. The bare id is the single input parameter. An unknown id gives an
+        /// empty list, not an error.
+        /// </summary>
+        public static void ClientDetail(ResponseContract<List<Tuple<string, object>>> response, List<object> inputParameters)
+        {
+            var result = new List<Tuple<string, object>>();
+            if (inputParameters.Count != 1)
+            {
+                response.AddError(new ResponseMessage(elmeVio.BriraTro.Services.Localization.Errors.VALIDATION_ERROR_GENERIC));
+            }
+            else
+            {
+                using (NpgsqlConnection conn = ServicesUtils.Default.Connection)
+                {
+                    conn.Open();
+                    NpgsqlCommand sqlClientDetailSelect = new NpgsqlCommand(
+                        @"
+SELECT
+cl.client_id,
+cl.company_name,
+cl.ico,
+cl.name,--3
+cl.surname,
+cl.icdph,
+cl.street,
+cl.building_number,--7
+cl.dic,
+cl.city,
+cl.email,
+cl.country_id,
+cl.phone,
+cl.note
+FROM " + ServiceProperties.Settings.Default.DBSchema + @".client cl
+WHERE cl.client_id=:client_id ", conn);
+                    if (sqlClientDetailSelect != null)
+                    {
+                        sqlClientDetailSelect.Parameters.AddWithValue("client_id", inputParameters[0]);
+                        ServicesUtils.Default.Log(ServicesUtils.Default.getFormattedCommandString(sqlClientDetailSelect), ServiceLogLevel.VERBOSE);
+                        using (NpgsqlDataReader dr = sqlClientDetailSelect.ExecuteReader())
+                        {
+                            if (dr.Read())
+                            {
+                                // Each pair is keyed by the column name, in SELECT order.
+                                // Reordering the SELECT changes both the keys and which columns
+                                // are converted as numbers: only client_id, at 0, and country_id,
+                                // at 11, are read as integers.
+                                result.Add(new Tuple<string, object>(dr.GetName(0), dr[0].ObjectToInt32()));
+                                result.Add(new Tuple<string, object>(dr.GetName(1), dr[1].ObjectToString()));
+                                result.Add(new Tuple<string, object>(dr.GetName(2), dr[2].ObjectToString()));
+                                result.Add(new Tuple<string, object>(dr.GetName(3), dr[3].ObjectToString()));
+                                result.Add(new Tuple<string, object>(dr.GetName(4), dr[4].ObjectToString()));
+                                result.Add(new Tuple<string, object>(dr.GetName(5), dr[5].ObjectToString()));
+                                result.Add(new Tuple<string, object>(dr.GetName(6), dr[6].ObjectToString()));
+                                result.Add(new Tuple<string, object>(dr.GetName(7), dr[7].ObjectToString()));
+                                result.Add(new Tuple<string, object>(dr.GetName(8), dr[8].ObjectToString()));
+                                result.Add(new Tuple<string, object>(dr.GetName(9), dr[9].ObjectToString()));
+                                result.Add(new Tuple<string, object>(dr.GetName(10), dr[10].ObjectToString()));
+                                result.Add(new Tuple<string, object>(dr.GetName(11), dr[11].ObjectToInt32()));
+                                result.Add(new Tuple<string, object>(dr.GetName(12), dr[12].ObjectToString()));
+                                result.Add(new Tuple<string, object>(dr.GetName(13), dr[13].ObjectToString()));
+                            }
+                        }
+                    }
+                }
+                response.Response = result;
+            }
+        }
+
+        /// <summary>
+        /// Short client summary with a single address column. An unknown id gives an empty list.
+        /// </summary>
+        public static void ClientSimpleDetail(ResponseContract<List<Tuple<string, object>>> response, List<object> inputParameters)
+        {
+            var result = new List<Tuple<string, object>>();
+            if (inputParameters.Count != 1)
+            {
+                response.AddError(new ResponseMessage(elmeVio.BriraTro.Services.Localization.Errors.VALIDATION_ERROR_GENERIC));
+            }
+            else
+            {
+                using (NpgsqlConnection conn = ServicesUtils.Default.Connection)
+                {
+                    conn.Open();
+                    NpgsqlCommand sqlClientDetailSelect = new NpgsqlCommand(
+                        @"
+SELECT
+cl.client_id,
+cl.name,
+cl.surname,
+cl.company_name,
+cl.street||' '||cl.building_number||', '||cl.city
+FROM " + ServiceProperties.Settings.Default.DBSchema + @".client cl
+WHERE cl.client_id=:client_id ", conn);
+                    if (sqlClientDetailSelect != null)
+                    {
+                        sqlClientDetailSelect.Parameters.AddWithValue("client_id", inputParameters[0]);
+                        ServicesUtils.Default.Log(ServicesUtils.Default.getFormattedCommandString(sqlClientDetailSelect), ServiceLogLevel.VERBOSE);
+                        using (NpgsqlDataReader dr = sqlClientDetailSelect.ExecuteReader())
+                        {
+                            if (dr.Read())
+                            {
+                                result.Add(new Tuple<string, object>(dr.GetName(0), dr[0].ObjectToInt32()));
+                                result.Add(new Tuple<string, object>(dr.GetName(1), dr[1].ObjectToString()));
+                                result.Add(new Tuple<string, object>(dr.GetName(2), dr[2].ObjectToString()));
+                                result.Add(new Tuple<string, object>(dr.GetName(3), dr[3].ObjectToString()));
+                                result.Add(new Tuple<string, object>(dr.GetName(4), dr[4].ObjectToString()));
+                            }
+                        }
+                    }
+                }
+                response.Response = result;
+            }
+        }
+        /// <summary>
+        /// Reads one contact by id, with no right check and no active filter. An unknown id gives
+        /// an empty list. The id itself is not among the returned pairs.
+        /// </summary>
+        public static void ClientContactDetail(ResponseContract<List<Tuple<string, object>>> response, List<object> inputParameters)
+        {
+            var result = new List<Tuple<string, object>>();
+            if (inputParameters.Count != 1)
+            {
+                response.AddError(new ResponseMessage(elmeVio.BriraTro.Services.Localization.Errors.VALIDATION_ERROR_GENERIC));
+            }
+            else
+            {
+                using (NpgsqlConnection conn = ServicesUtils.Default.Connection)
+                {
+                    conn.Open();
+                    NpgsqlCommand sqlClientContactDetailSelect = new NpgsqlCommand(
+                        @"
+SELECT
+cc.name,
+cc.surname,
+cc.email,
+cc.phone,
+cc.note
+FROM " + ServiceProperties.Settings.Default.DBSchema + @".client_contact cc
+WHERE cc.contact_id=:contact_id ", conn);
+                    if (sqlClientContactDetailSelect != null)
+                    {
+                        sqlClientContactDetailSelect.Parameters.AddWithValue("contact_id", inputParameters[0]);
+                        ServicesUtils.Default.Log(ServicesUtils.Default.getFormattedCommandString(sqlClientContactDetailSelect), ServiceLogLevel.VERBOSE);
+                        using (NpgsqlDataReader dr = sqlClientContactDetailSelect.ExecuteReader())
+                        {
+                            if (dr.Read())
+                            {
+                                result.Add(new Tuple<string, object>(dr.GetName(0), dr[0].ObjectToString()));
+                                result.Add(new Tuple<string, object>(dr.GetName(1), dr[1].ObjectToString()));
+                                result.Add(new Tuple<string, object>(dr.GetName(2), dr[2].ObjectToString()));
+                                result.Add(new Tuple<string, object>(dr.GetName(3), dr[3].ObjectToString()));
+                                result.Add(new Tuple<string, object>(dr.GetName(4), dr[4].ObjectToString()));
+                            }
+                        }
+                    }
+                }
+                response.Response = result;
+            }
+        }
+
+        /// <summary>
+        /// Overwrites all editable fields of one client, gated by the EDIT_CLIENT right. The client
+        /// id comes from the idTextEdit key. The response list is always empty.
+        /// </summary>
+        public static void ClientEdit(ResponseContract<List<Tuple<string, object>>> response, List<object> inputParameters)
+        {
+            var result = new List<Tuple<string, object>>();
+            if (inputParameters.Count != 1)
+            {
+                response.AddError(new ResponseMessage(elmeVio.BriraTro.Services.Localization.Errors.VALIDATION_ERROR_GENERIC));
+            }
+            else if (FrameworkService.CheckRight(AccessRight.EDIT_CLIENT))
+            {
+                var parameters = (Dictionary<string, object>)inputParameters[0];
+                DateTime now = DateTime.Now;
+
+                using (NpgsqlConnection conn = ServicesUtils.Default.Connection)
+                {
+                    conn.Open();
+                    NpgsqlTransaction tr = conn.BeginTransaction();
+
+                    // Uses the row-constructor form of SET, so the column list and value list must
+                    // stay the same length and order. Creator and created-time columns are never
+                    // changed here.
+                    var sqlClientUpdate = new NpgsqlCommand("UPDATE " + ServiceProperties.Settings.Default.DBSchema + @".client cl set ( 
+    name,
+    surname,
+    company_name,
+    street,
+    building_number,
+    city,
+    email,
+    phone,
+    ico,
+    dic,
+    icdph,
+    country_id,
+    note
+) = (
+    :inname,
+    :insurname,
+    :incompany_name,
+    :instreet,
+    :inbuilding_number,
+    :incity,
+    :inemail,
+    :inphone,
+    :inico,
+    :indic,
+    :inicdph,
+    :incountry_id,
+    :innote
+) 
+where cl.client_id = :inclient_id", conn);
+
+                    if (sqlClientUpdate != null)
+                    {
+                        sqlClientUpdate.Parameters.AddWithValue("inclient_id", parameters["idTextEdit"]);
+                        sqlClientUpdate.Parameters.AddWithValue("increated_by_user_id", ServicesUtils.Default.Session == null ? 0 : ServicesUtils.Default.Session.User.Id);
+                        sqlClientUpdate.Parameters.AddWithValue("inname", parameters["nameTextEdit"]);
+                        sqlClientUpdate.Parameters.AddWithValue("insurname", parameters["surNameTextEdit"]);
+                        sqlClientUpdate.Parameters.AddWithValue("incompany_name", parameters["companyNameTextEdit"]);
+                        sqlClientUpdate.Parameters.AddWithValue("instreet", parameters["streetTextEdit"]);
+                        sqlClientUpdate.Parameters.AddWithValue("inbuilding_number", parameters["buildingNumberTextEdit"]);
+                        sqlClientUpdate.Parameters.AddWithValue("incity", parameters["cityTextEdit"]);
+                        sqlClientUpdate.Parameters.AddWithValue("inemail", parameters["emailTextEdit"]);
+                        sqlClientUpdate.Parameters.AddWithValue("inphone", parameters["phoneTextEdit"]);
+                        sqlClientUpdate.Parameters.AddWithValue("inico", parameters["icoTextEdit"]);
+                        sqlClientUpdate.Parameters.AddWithValue("indic", parameters["dicTextEdit"]);
+                        sqlClientUpdate.Parameters.AddWithValue("inicdph", parameters["icdphTextEdit"]);
+                        sqlClientUpdate.Parameters.AddWithValue("incountry_id", parameters["countryComboBoxEdit"]);
+                        sqlClientUpdate.Parameters.AddWithValue("innote", parameters["noteMemoEdit"]);
+                        
+
+                        ServicesUtils.Default.Log(ServicesUtils.Default.getFormattedCommandString(sqlClientUpdate), ServiceLogLevel.VERBOSE);
+
+                        // The update commits only if at least one row matched. An unknown id
+                        // leaves nothing changed and records no error.
+                        int rows = sqlClientUpdate.ExecuteNonQuery();
+                        if (response.Errors.Count == 0 && rows > 0)
+                        {
+                            ServicesUtils.Default.Log("Affected rows: " + rows, ServiceLogLevel.VERBOSE);
+                            tr.Commit();
+                        }
+                    }
+                }
+                response.Response = result;
+            }
+            else
+            {
+                response.AddError(new ResponseMessage(ErrorMessages.NOT_ALLOWED_PERMISION));
+            }
+        }
+
+        /// <summary>
+        /// Overwrites a contact's editable fields, gated by the EDIT_CLIENT_CONTACT right. Here the
+        /// id key is "Id", not idTextEdit.
+        /// </summary>
+        public static void ClientContactEdit(ResponseContract<List<Tuple<string, object>>> response, List<object> inputParameters)
+        {
+            var result = new List<Tuple<string, object>>();
+            if (inputParameters.Count != 1)
+            {
+                response.AddError(new ResponseMessage(elmeVio.BriraTro.Services.Localization.Errors.VALIDATION_ERROR_GENERIC));
+            }
+            else if (FrameworkService.CheckRight(AccessRight.EDIT_CLIENT_CONTACT))
+            {
+                var parameters = (Dictionary<string, object>)inputParameters[0];
+                DateTime now = DateTime.Now;
+
+                using (NpgsqlConnection conn = ServicesUtils.Default.Connection)
+                {
+                    conn.Open();
+                    NpgsqlTransaction tr = conn.BeginTransaction();
+
+                    var sqlClientContaUpdate = new NpgsqlCommand("UPDATE " + ServiceProperties.Settings.Default.DBSchema + @".client_contact cc set ( 
+    name,
+    surname,
+    email,
+    phone,
+    note
+) = (
+    :inname,
+    :insurname,
+    :inemail,
+    :inphone,
+    :innote
+) 
+where cc.contact_id = :contact_id", conn);
+
+                    if (sqlClientContaUpdate != null)
+                    {
+                        sqlClientContaUpdate.Parameters.AddWithValue("contact_id", parameters["Id"]);
+                        sqlClientContaUpdate.Parameters.AddWithValue("inname", parameters["nameTextEdit"]);
+                        sqlClientContaUpdate.Parameters.AddWithValue("insurname", parameters["surNameTextEdit"]);
+                        sqlClientContaUpdate.Parameters.AddWithValue("inemail", parameters["emailTextEdit"]);
+                        sqlClientContaUpdate.Parameters.AddWithValue("inphone", parameters["phoneTextEdit"]);
+                        sqlClientContaUpdate.Parameters.AddWithValue("innote", parameters["noteMemoEdit"]);
+
+                        ServicesUtils.Default.Log(ServicesUtils.Default.getFormattedCommandString(sqlClientContaUpdate), ServiceLogLevel.VERBOSE);
+
+                        int rows = sqlClientContaUpdate.ExecuteNonQuery();
+                        // Commits only when the contact exists. A zero-row update is silently
+                        // dropped.
+                        if (response.Errors.Count == 0 && rows > 0)
+                        {
+                            ServicesUtils.Default.Log("Affected rows: " + rows, ServiceLogLevel.VERBOSE);
+                            tr.Commit();
+                        }
+                    }
+                }
+                response.Response = result;
+            }
+            else
+            {
+                response.AddError(new ResponseMessage(ErrorMessages.NOT_ALLOWED_PERMISION));
+            }
+        }
+
+        /// <summary>
+        /// Deactivates rather than deletes, under the DELETE_CLIENT right. The row stays in the
+        /// table, so the detail queries still find it while the list queries hide it. Contacts of
+        /// the client are not touched.
+        /// </summary>
+        public static void ClientDelete(ResponseContract<List<Tuple<string, object>>> response, List<object> inputParameters)
+        {
+            var result = new List<Tuple<string, object>>();
+            if (inputParameters.Count != 1)
+            {
+                response.AddError(new ResponseMessage(elmeVio.BriraTro.Services.Localization.Errors.VALIDATION_ERROR_GENERIC));
+            }
+            else if (FrameworkService.CheckRight(AccessRight.DELETE_CLIENT))
+            {
+                var parameters = (Dictionary<string, object>)inputParameters[0];
+                DateTime now = DateTime.Now;
+
+                using (NpgsqlConnection conn = ServicesUtils.Default.Connection)
+                {
+                    conn.Open();
+                    NpgsqlTransaction tr = conn.BeginTransaction();
+
+                    // Setting active to false on an already inactive client still counts as an
+                    // affected row, so a repeat call commits without error.
+                    var sqlClientDelete = new NpgsqlCommand("UPDATE " + ServiceProperties.Settings.Default.DBSchema + @".client set active=false
+where client_id = :client_id", conn);
+
+                    if (sqlClientDelete != null)
+                    {
+                        sqlClientDelete.Parameters.AddWithValue("client_id", parameters["Id"]);
+
+                        ServicesUtils.Default.Log(ServicesUtils.Default.getFormattedCommandString(sqlClientDelete), ServiceLogLevel.VERBOSE);
+
+                        int rows = sqlClientDelete.ExecuteNonQuery();
+                        if (response.Errors.Count == 0 && rows > 0)
+                        {
+                            ServicesUtils.Default.Log("Affected rows: " + rows, ServiceLogLevel.VERBOSE);
+                            tr.Commit();
+                        }
+                    }
+                }
+                response.Response = result;
+            }
+            else
+            {
+                response.AddError(new ResponseMessage(ErrorMessages.NOT_ALLOWED_PERMISION));
+            }
+        }
+
+        /// <summary>
+        /// Soft delete of one contact under the DELETE_CLIENT_CONTACT right. It follows the same
+        /// commit-on-match rule as the client delete.
+        /// </summary>
+        public static void ClientContactDelete(ResponseContract<List<Tuple<string, object>>> response, List<object> inputParameters)
+        {
+            var result = new List<Tuple<string, object>>();
+            if (inputParameters.Count != 1)
+            {
+                response.AddError(new ResponseMessage(elmeVio.BriraTro.Services.Localization.Errors.VALIDATION_ERROR_GENERIC));
+            }
+            else if (FrameworkService.CheckRight(AccessRight.DELETE_CLIENT_CONTACT))
+            {
+                var parameters = (Dictionary<string, object>)inputParameters[0];
+                DateTime now = DateTime.Now;
+
+                using (NpgsqlConnection conn = ServicesUtils.Default.Connection)
+                {
+                    conn.Open();
+                    NpgsqlTransaction tr = conn.BeginTransaction();
+
+                    var sqlClientContactDelete = new NpgsqlCommand("UPDATE " + ServiceProperties.Settings.Default.DBSchema + @".client_contact set active=false
+where contact_id = :contact_id", conn);
+
+                    if (sqlClientContactDelete != null)
+                    {
+                        sqlClientContactDelete.Parameters.AddWithValue("contact_id", parameters["Id"]);
+
+                        ServicesUtils.Default.Log(ServicesUtils.Default.getFormattedCommandString(sqlClientContactDelete), ServiceLogLevel.VERBOSE);
+
+                        int rows = sqlClientContactDelete.ExecuteNonQuery();
+                        if (response.Errors.Count == 0 && rows > 0)
+                        {
+                            ServicesUtils.Default.Log("Affected rows: " + rows, ServiceLogLevel.VERBOSE);
+                            tr.Commit();
+                        }
+                    }
+                }
+                response.Response = result;
+            }
+            else
+            {
+                response.AddError(new ResponseMessage(ErrorMessages.NOT_ALLOWED_PERMISION));
+            }
+        }
+
+        /// <summary>
+        /// Adds a contact to the client given by the clientId key, gated by the ADD_CLIENT right.
+        /// On success the response holds "contact_id" with the new id.
+        /// </summary>
+        public static void ClientContactInsert(ResponseContract<List<Tuple<string, object>>> response, List<object> inputParameters)
+        {
+            var result = new List<Tuple<string, object>>();
+            if (inputParameters.Count != 1)
+            {
+                response.AddError(new ResponseMessage(elmeVio.BriraTro.Services.Localization.Errors.VALIDATION_ERROR_GENERIC));
+            }
+            else if (FrameworkService.CheckRight(AccessRight.ADD_CLIENT))
+            {
+                var parameters = (Dictionary<string, object>)inputParameters[0];
+                using (NpgsqlConnection conn = ServicesUtils.Default.Connection)
+                {
+                    conn.Open();
+                    NpgsqlTransaction tr = conn.BeginTransaction();
+
+                    // Contacts start active and are stamped with the database clock. RETURNING
+                    // supplies the generated id.
+                    var sqlClientContactInsert = new NpgsqlCommand(
+                    @" INSERT INTO " + ServiceProperties.Settings.Default.DBSchema + @".client_contact 
+( 
+    created_by_user_id, 
+    created_timestamp,
+    name,
+    surname,
+    email,
+    phone,
+    note,
+    active,
+    client_id
+)
+VALUES 
+(
+    :increated_by_user_id, 
+    CURRENT_TIMESTAMP(6),
+    :inname,
+    :insurname,
+    :inemail,
+    :inphone,    
+    :innote,
+    true,
+    :inclient_id
+)
+	returning contact_id", conn);
+
+                    if (sqlClientContactInsert != null)
+                    {
+                        sqlClientContactInsert.Parameters.AddWithValue("increated_by_user_id", ServicesUtils.Default.Session == null ? 0 : ServicesUtils.Default.Session.User.Id);
+                        sqlClientContactInsert.Parameters.AddWithValue("inname", parameters["nameTextEdit"]);
+                        sqlClientContactInsert.Parameters.AddWithValue("insurname", parameters["surNameTextEdit"]);
+                        sqlClientContactInsert.Parameters.AddWithValue("inemail", parameters["emailTextEdit"]);
+                        sqlClientContactInsert.Parameters.AddWithValue("inphone", parameters["phoneTextEdit"]);
+                        sqlClientContactInsert.Parameters.AddWithValue("innote", parameters["noteMemoEdit"]);
+                        sqlClientContactInsert.Parameters.AddWithValue("inclient_id", parameters["clientId"]);
+
+                        ServicesUtils.Default.Log(ServicesUtils.Default.getFormattedCommandString(sqlClientContactInsert), ServiceLogLevel.VERBOSE);
+
+                        var dr = sqlClientContactInsert.ExecuteScalar();
+                        // As with client insert, the id is reported only for an Int64 scalar. The
+                        // insert commits regardless.
+                        if (dr is Int64)
+                        {
+                            result.Add(new Tuple<string, object>("contact_id", dr.ObjectToNullableInt32()));
+                        }
+                    }
+                    if (response.Errors.Count == 0)
+                    {
+                        tr.Commit();
+                    }
+                }
+                response.Response = result;
+            }
+            else
+            {
+                response.AddError(new ResponseMessage(ErrorMessages.NOT_ALLOWED_PERMISION));
+            }
+        }
+    }
+}

@@ -1,0 +1,231 @@
+using elmeVio.BriraTro.Services.Jobs;
+using elmeVio.BriraTro.Services.Interfaces;
+using elmeVio.BriraTro.Services.Utils;
+using elmeVio.BriraTro.Shared.Enums;
+using System;
+using System.Collections.Generic;
+using System.ServiceModel;
+using System.Data;
+using elmeVio.BriraTro.Shared.DataContracts;
+using elmeVio.BriraTro.Shared.Extensions;
+using Npgsql;
+using elmeVio.BriraTro.Services.Exceptions;
+using elmeVio.BriraTro.Shared.Framework;
+using elmeVio.BriraTro.Shared;
+using System.Data.Common;
+using System.Numerics;
+using elmeVio.BriraTro.Shared.Enums.CRE;
+using System.Linq;
+using Services.Business;
+
+namespace elmeVio.BriraTro.Services.Implementations
+{
+    [ServiceBehavior(InstanceContextMode = InstanceContextMode.PerCall, Namespace = "http://vendor.example/Services")]
+    [CustomBehavior]
+    public partial class ComponentsService : ELMEVIOService, IComponentsService
+    {
+
+        /// <summary>
+        /// Grid page length. QueryGrid asks the database for PageSize + 1 rows so it can tell
+        /// whether another page exists, and it derives the page count from this value. With 100, a
+        /// total of 250 rows gives 3 pages.
+        /// </summary>
+        private static int PageSize = 100;
+
+        /// <summary>
+        /// Holds the cancellation token and worker thread of every background export started by any
+        /// instance of this service. Because the service is created per call, this list has to be
+        /// static so a later cancel or download request can find tasks that an earlier request
+        /// started. The code shown only adds to it, so entries stay until the list is changed
+        /// elsewhere.
+        /// </summary>
+        private static List<Token> tokens = new List<Token>();
+
+
+        /// <summary>
+        /// Builds the SELECT for one dropdown code list. Every list aliases its columns to
+        /// value_member and display_member, and some also return check_box_value_member or
+        /// additional_value_member, so the client can bind any list the same way. The "_Select"
+        /// variants keep only active rows, and the "All" variants return inactive rows as well. The
+        /// filters argument is not used by any case.
+        /// </summary>
+        private NpgsqlCommand GetCommandForQueryCis(DataSourceNameCis dataSourceName, NpgsqlConnection connection, List<Object> filters)
+        {
+
+            // The schema name comes from settings and is pasted straight into the SQL text,
+            // because identifiers cannot be passed as command parameters.
+            var schema = Services.Properties.Settings.Default.DBSchema ;
+
+            switch (dataSourceName)
+            {
+
+                // Lists that include "false as check_box_value_member" give the client an
+                // unchecked flag column, so the same list can back a checklist.
+                case DataSourceNameCis.CodeAnimalType_Select:
+                    {
+                        return new NpgsqlCommand(string.Format(@"select type_id as {0},name as {1}, false as {2} from "+ schema + @".code_animal_type where active ", "value_member", "display_member", "check_box_value_member"), connection);
+                    }
+                case DataSourceNameCis.CodeAnimalBreed_Select:
+                    {
+                        return new NpgsqlCommand(string.Format(@"select breed_id as {0},name as {1}, false as {2} from "+ schema + @".code_animal_breed where active ", "value_member", "display_member", "check_box_value_member"), connection);
+                    }
+                case DataSourceNameCis.Drove_Select:
+                    {
+                        return new NpgsqlCommand(string.Format(@"select drove_id as {0},name as {1}, false as {2} from " + schema + @".drove where active ", "value_member", "display_member", "check_box_value_member"), connection);
+                    }
+                // The active gender and status lists return no checkbox column, while their "All"
+                // variants further down do. The two variants therefore produce tables with a
+                // different number of columns.
+                case DataSourceNameCis.CodeAnimalGender_Select:
+                    {
+                        return new NpgsqlCommand(string.Format(@"select gender_id as {0},name as {1} from " + schema + @".code_animal_gender where active ", "value_member", "display_member"), connection);
+                    }
+                case DataSourceNameCis.CodeAnimalStatus_Select:
+                    {
+                        return new NpgsqlCommand(string.Format(@"select status_id as {0},name as {1} from " + schema + @".code_animal_status where active ", "value_member", "display_member"), connection);
+                    }
+                case DataSourceNameCis.CodeAnimalTypeAll_Select:
+                    {
+                        return new NpgsqlCommand(string.Format(@"select type_id as {0},name as {1}, false as {2} from " + schema + @".code_animal_type ", "value_member", "display_member", "check_box_value_member"), connection);
+                    }
+                case DataSourceNameCis.CodeAnimalBreedAll_Select:
+                    {
+                        return new NpgsqlCommand(string.Format(@"select breed_id as {0},name as {1}, false as {2} from " + schema + @".code_animal_breed ", "value_member", "display_member", "check_box_value_member"), connection);
+                    }
+                case DataSourceNameCis.DroveAll_Select:
+                    {
+                        return new NpgsqlCommand(string.Format(@"select drove_id as {0},name as {1}, false as {2} from " + schema + @".drove ", "value_member", "display_member", "check_box_value_member"), connection);
+                    }
+                case DataSourceNameCis.CodeAnimalGenderAll_Select:
+                    {
+                        return new NpgsqlCommand(string.Format(@"select gender_id as {0},name as {1}, false as {2} from " + schema + @".code_animal_gender ", "value_member", "display_member", "check_box_value_member"), connection);
+                    }
+                case DataSourceNameCis.CodeAnimalStatusAll_Select:
+                    {
+                        return new NpgsqlCommand(string.Format(@"select status_id as {0},name as {1}, false as {2} from " + schema + @".code_animal_status ", "value_member", "display_member", "check_box_value_member"), connection);
+                    }
+                case DataSourceNameCis.CodeInseminationType_Select:
+                    {
+                        return new NpgsqlCommand(string.Format(@"select type_id as {0},name as {1} from " + schema + @".code_insemination_type where active ", "value_member", "display_member"), connection);
+                    }
+                case DataSourceNameCis.CodeInseminationTypeAll_Select:
+                    {
+                        return new NpgsqlCommand(string.Format(@"select type_id as {0},name as {1}, false as {2} from " + schema + @".code_insemination_type ", "value_member", "display_member", "check_box_value_member"), connection);
+                    }
+                case DataSourceNameCis.CodeStockItemType_Select:
+                    {
+                        return new NpgsqlCommand(string.Format(@"select type_id as {0},name as {1}, false as {2} from " + schema + @".code_stock_item_type where active ", "value_member", "display_member", "check_box_value_member"), connection);
+                    }
+                case DataSourceNameCis.CodeStockItemTypeAll_Select:
+                    {
+                        return new NpgsqlCommand(string.Format(@"select type_id as {0},name as {1}, false as {2} from " + schema + @".code_stock_item_type ", "value_member", "display_member", "check_box_value_member"), connection);
+                    }
+                case DataSourceNameCis.CodeCountry_Select:
+                    {
+                        return new NpgsqlCommand(string.Format(@"select country_id as {0},name as {1} from " + schema + @".code_country where active ", "value_member", "display_member"), connection);
+                    }
+                case DataSourceNameCis.CodeCountryAll_Select:
+                    {
+                        return new NpgsqlCommand(string.Format(@"select country_id as {0},name as {1} from " + schema + @".code_country ", "value_member", "display_member"), connection);
+                    }
+                case DataSourceNameCis.CodeCheckType_Select:
+                    {
+                        return new NpgsqlCommand(string.Format(@"select type_id as {0},name as {1} from "+ schema +@".code_check_type where active ", "value_member", "display_member"), connection);
+                    }
+                case DataSourceNameCis.CodeCheckTypeAll_Select:
+                    {
+                        return new NpgsqlCommand(string.Format(@"select type_id as {0},name as {1} from " + schema + @".code_check_type ", "value_member", "display_member"), connection);
+                    }
+                case DataSourceNameCis.CodeCheckAplicationType_Select:
+                    {
+                        return new NpgsqlCommand(string.Format(@"select type_id as {0},name as {1} from " + schema + @".code_check_aplication_type where active ", "value_member", "display_member"), connection);
+                    }
+                case DataSourceNameCis.CodeCheckAplicationTypeAll_Select:
+                    {
+                        return new NpgsqlCommand(string.Format(@"select type_id as {0},name as {1} from " + schema + @".code_check_aplication_type ", "value_member", "display_member"), connection);
+                    }
+                case DataSourceNameCis.CodeBreedDocumentType_Select:
+                    {
+                        return new NpgsqlCommand(string.Format(@"select type_id as {0},name as {1} from "+ schema + @".code_breed_document_type where active ", "value_member", "display_member"), connection);
+                    }
+                case DataSourceNameCis.CodeBreedDocumentTypeAll_Select:
+                    {
+                        return new NpgsqlCommand(string.Format(@"select type_id as {0},name as {1} from " + schema + @".code_breed_document_type ", "value_member", "display_member"), connection);
+                    }
+                case DataSourceNameCis.CodeBreedActivityStatus_Select:
+                    {
+                        return new NpgsqlCommand(string.Format(@"select status_id as {0},name as {1} from "+ schema + @".code_breed_activity_status where active ", "value_member", "display_member"), connection);
+                    }
+                case DataSourceNameCis.CodeBreedActivityStatusAll_Select:
+                    {
+                        return new NpgsqlCommand(string.Format(@"select status_id as {0},name as {1} from " + schema + @".code_breed_activity_status ", "value_member", "display_member"), connection);
+                    }
+                case DataSourceNameCis.CodeEarNumberType_Select:
+                    {
+                        return new NpgsqlCommand(string.Format(@"select type_id as {0},name as {1} from " + schema + @".code_ear_number_type where active ", "value_member", "display_member"), connection);
+                    }
+                case DataSourceNameCis.CodeEarNumberTypeAll_Select:
+                    {
+                        return new NpgsqlCommand(string.Format(@"select type_id as {0},name as {1} from " + schema + @".code_ear_number_type ", "value_member", "display_member"), connection);
+                    }
+                // Task types and intervals are not filtered on an active flag, so they always
+                // return every row.
+                case DataSourceNameCis.CodeTaskType_Select:
+                    {
+                        return new NpgsqlCommand(string.Format(@"select task_type_id as {0},name as {1} from " + schema + @".code_task_type", "value_member", "display_member"), connection);
+                    }
+                case DataSourceNameCis.CodeIntervalType_Select:
+                    {
+                        // Intervals also return their value column as additional_value_member
+                        // alongside the id and name.
+                        return new NpgsqlCommand(string.Format(@"select task_interval_id as {0},name as {1}, value as {2} from " + schema + @".code_task_interval", "value_member", "display_member", "additional_value_member"), connection);
+                    }
+
+                // Any enum value without a case gets no command. QueryCis then returns a null
+                // table instead of throwing.
+                default:
+                    return null;
+
+            }
+
+        }
+
+        /// <summary>
+        /// Opens a connection, fills a DataTable named after the data source, and returns it inside
+        /// a ResponseContract. If the source has no command, the result is null rather than an
+        /// empty table. The using block disposes the connection even when Fill throws, and any
+        /// exception reaches the caller.
+        /// </summary>
+        public ResponseContract<DataTable> QueryCis(DataSourceNameCis dataSourceName, List<Object> filters)
+        {
+            ResponseContract<DataTable> response;
+
+            DataTable result = null;
+            NpgsqlConnection connection;
+
+            using (connection = ServicesUtils.Default.Connection)
+            {
+                connection.Open();
+
+                NpgsqlCommand command = GetCommandForQueryCis(dataSourceName, connection, filters);
+                if (command != null)
+                {
+                    NpgsqlDataAdapter adapter = new NpgsqlDataAdapter(command);
+                    using (adapter)
+                    {
+                        // The table name matches the enum name, which lets the client tell which
+                        // list a returned table belongs to.
+                        result = new DataTable(dataSourceName.ToString());
+                        adapter.Fill(result);
+                    }
+                }
+
+            }
+
+            response = new ResponseContract<DataTable>(result);
+
+            return response;
+        }
+
+    }
+}

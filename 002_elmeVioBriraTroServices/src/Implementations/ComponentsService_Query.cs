@@ -1,0 +1,1020 @@
+using elmeVio.BriraTro.Services.Jobs;
+using elmeVio.BriraTro.Services.Interfaces;
+using elmeVio.BriraTro.Services.Utils;
+using elmeVio.BriraTro.Shared.Enums;
+using System;
+using System.Collections.Generic;
+using System.ServiceModel;
+using System.Data;
+using elmeVio.BriraTro.Shared.DataContracts;
+using elmeVio.BriraTro.Shared.Extensions;
+using Npgsql;
+using System.Threading;
+using System.Threading.Tasks;
+using elmeVio.BriraTro.Services.Exceptions;
+using elmeVio.BriraTro.Shared.Framework;
+using System.Diagnostics;
+using elmeVio.BriraTro.Shared;
+using System.Data.Common;
+using System.Numerics;
+using elmeVio.BriraTro.Shared.Enums.CRE;
+
+namespace elmeVio.BriraTro.Services.Implementations
+{
+    public partial class ComponentsService : ELMEVIOService, IComponentsService
+    {
+        /************* THIS PART IS FOR QUERYING *************/
+
+        public ResponseContract<List<Tuple<string, Object>>> Query(DataSourceNameQuery datasourceName, List<object> inputParameters)
+        {
+            // Dispatches a single-record operation to the matching internal service. Each service
+            // fills the response passed to it and reads its own arguments from inputParameters, so
+            // the order of those parameters is set by each service.
+            ResponseContract<List<Tuple<string, Object>>> response = null;
+
+            response = new ResponseContract<List<Tuple<string, object>>>();
+
+            switch (datasourceName)
+            {
+
+                case DataSourceNameQuery.PrehladExportov_ForEmail:
+                    ExcelInternalServices.ExportXLSCheck(response, inputParameters);
+                    break;
+
+                case DataSourceNameQuery.VeterinaryChecks_Delete:
+                    VeterinaryChecksInternalService.VeterinaryChecksDelete(response, inputParameters);
+                    break;
+
+                case DataSourceNameQuery.Client_Insert:
+                    ClientInternalService.ClientInsert(response, inputParameters);
+                    break;
+                case DataSourceNameQuery.ClientContact_Insert:
+                    ClientInternalService.ClientContactInsert(response, inputParameters);
+                    break;
+                case DataSourceNameQuery.Deworming_Insert:
+                    DewormingInternalService.DewormingInsert(response, inputParameters);
+                    break;
+
+                case DataSourceNameQuery.Deworming_Edit:
+                    DewormingInternalService.DewormingEdit(response, inputParameters);
+                    break;
+
+                case DataSourceNameQuery.Deworming_Detail:
+                    DewormingInternalService.DewormingDetail(response, inputParameters);
+                    break;
+
+                case DataSourceNameQuery.Deworming_Delete:
+                    DewormingInternalService.DewormingDelete(response, inputParameters);
+                    break;
+
+                case DataSourceNameQuery.ClientContact_Edit:
+                    ClientInternalService.ClientContactEdit(response, inputParameters);
+                    break;
+
+                case DataSourceNameQuery.ClientContact_Delete:
+                    ClientInternalService.ClientContactDelete(response, inputParameters);
+                    break;
+
+                case DataSourceNameQuery.ClientContact_Detail:
+                    ClientInternalService.ClientContactDetail(response, inputParameters);
+                    break;
+
+                case DataSourceNameQuery.Client_Edit:
+                    ClientInternalService.ClientEdit(response, inputParameters);
+                    break;
+
+                //client module
+                case DataSourceNameQuery.Client_Detail_8:
+                    ClientInternalService.ClientSimpleDetail(response, inputParameters);
+                    break;
+
+                case DataSourceNameQuery.ExportXLS_Cancel:
+                    // Cancel and download receive the shared tokens list so they can reach
+                    // background export tasks started by earlier calls.
+                    ExcelInternalServices.ExportXLSCancel(response, inputParameters, tokens);
+                    break;
+
+                case DataSourceNameQuery.Client_Detail:
+                    ClientInternalService.ClientDetail(response, inputParameters);
+                    break;
+
+                case DataSourceNameQuery.ExportXLS_Download:
+                    ExcelInternalServices.ExportXLSDownload(response, inputParameters, tokens);
+                    break;
+
+                case DataSourceNameQuery.VeterinaryChecks_Detail:
+                    VeterinaryChecksInternalService.VeterinaryChecksDetail(response, inputParameters);
+                    break;
+
+                // Tasks module
+                case DataSourceNameQuery.Task_Insert:
+                    TaskInternalService.TaskInsert(response, inputParameters);
+                    break;
+
+                case DataSourceNameQuery.Insemination_Insert:
+                    InseminationInternalService.InseminationInsert(response, inputParameters);
+                    break;
+
+                case DataSourceNameQuery.VeterinaryChecks_Insert:
+                    VeterinaryChecksInternalService.VeterinaryChecksInsert(response, inputParameters);
+                    break;
+
+                case DataSourceNameQuery.VeterinaryChecks_Edit:
+                    VeterinaryChecksInternalService.VeterinaryChecksEdit(response, inputParameters);
+                    break;
+
+                case DataSourceNameQuery.Task_Actualize:
+                    TaskInternalService.TaskActualize(response, inputParameters);
+                    break;
+
+                case DataSourceNameQuery.Task_Actual_Count:
+                    TaskInternalService.TaskActualCount(response, inputParameters);
+                    break;
+
+                // Breeding module
+                case DataSourceNameQuery.Breeding_Insert:
+                    BreedingInternalService.BreedingInsert(response, inputParameters);
+                    break;
+
+                // StockInvertory Module
+                case DataSourceNameQuery.StockInventory_Insert:
+                    StockInvertoryInternalService.StockInventoryInsert(response, inputParameters);
+                    break;
+
+                // GrowHistory Module
+                case DataSourceNameQuery.GrowHistory_Insert:
+                    GrowthHistoryInternalService.GrowHistoryInsert(response, inputParameters);
+                    break;
+
+                case DataSourceNameQuery.StockInventory_Detail:
+                    StockInvertoryInternalService.StockInventoryDetail(response, inputParameters);
+                    break;
+
+                case DataSourceNameQuery.StockInventory_Edit:
+                    StockInvertoryInternalService.StockInventoryEdit(response, inputParameters);
+                    break;
+
+                case DataSourceNameQuery.GrowHistory_Edit:
+                    GrowthHistoryInternalService.GrowHistoryEdit(response, inputParameters);
+                    break;
+
+                case DataSourceNameQuery.GrowHistory_Detail:
+                    GrowthHistoryInternalService.GrowHistoryDetail(response, inputParameters);
+                    break;
+
+                case DataSourceNameQuery.Breeding_Detail:
+                    BreedingInternalService.BreedingDetail(response, inputParameters);
+                    break;
+
+                case DataSourceNameQuery.Inseminator_Connection_QueryGrid:
+                    GenealogyInternalService.GenealogyConnections(response, inputParameters);
+                    break;
+
+                case DataSourceNameQuery.Inseminator_Connection_Insert:
+                    GenealogyInternalService.ConnectionInsert(response, inputParameters);
+                    break;
+                case DataSourceNameQuery.Inseminator_Connection_Delete:
+                    GenealogyInternalService.ConnectionDelete(response, inputParameters);
+                    break;
+                case DataSourceNameQuery.Inseminator_Detail:
+                    InseminationInternalService.InseminatorDetail(response, inputParameters);
+                    break;
+
+                case DataSourceNameQuery.Inseminator_Detail_Simple:
+                    InseminationInternalService.SimpleInseminatorDetail(response, inputParameters);
+                    break;
+
+                case DataSourceNameQuery.Insemination_Detail:
+                    InseminationInternalService.InseminatioDetail(response, inputParameters);
+                    break;
+
+                case DataSourceNameQuery.InseminatorAnimal_QueryGrid:
+                    InseminationInternalService.InseminatorAnimal(response, inputParameters);
+                    break;
+
+                case DataSourceNameQuery.Breeding_Edit:
+                    BreedingInternalService.BreedingEdit(response, inputParameters);
+                    break;
+
+                case DataSourceNameQuery.Insemination_Edit:
+                    InseminationInternalService.InseminationEdit(response, inputParameters);
+                    break;
+
+                case DataSourceNameQuery.Insemination_Delete:
+                    InseminationInternalService.InseminationDelete(response, inputParameters);
+                    break;
+
+                case DataSourceNameQuery.Document_Insert:
+                    DocumentInternalService.DocumentInsert(response, inputParameters);
+                    break;
+
+                case DataSourceNameQuery.Document_Delete:
+                    DocumentInternalService.DocumentDelete(response, inputParameters);
+                    break;
+
+                case DataSourceNameQuery.Photo_Insert:
+                    PhotoInternalService.PhotoInsert(response, inputParameters);
+                    break;
+
+                case DataSourceNameQuery.Photo_Delete:
+                    PhotoInternalService.PhotoDelete(response, inputParameters);
+                    break;
+
+                case DataSourceNameQuery.Client_Delete:
+                    ClientInternalService.ClientDelete(response, inputParameters);
+                    break;
+
+                case DataSourceNameQuery.GrowHistory_Delete:
+                    GrowthHistoryInternalService.GrowHistoryDelete(response, inputParameters);
+                    break;
+
+                case DataSourceNameQuery.Breeding_FamilyTree_QueryGrid:
+                    BreedingInternalService.AnimalPedigree(response, inputParameters);
+                    break;
+
+                case DataSourceNameQuery.Breeding_FamilyTreeItem_Insert:
+                    BreedingInternalService.FamilyTreeItemInsert(response, inputParameters);
+                    break;
+
+                case DataSourceNameQuery.Breeding_FamilyTreeItem_Detail:
+                    BreedingInternalService.FamilyTreeDetail(response, inputParameters);
+                    break;
+
+                case DataSourceNameQuery.Breeding_BaseInfo_Detail:
+                    BreedingInternalService.BreedingBaseInfo(response, inputParameters);
+                    break;
+
+                case DataSourceNameQuery.Breeding_FamilyTreeItem_Edit:
+                    BreedingInternalService.FamilyTreeItemEdit(response, inputParameters);
+                    break;
+
+                case DataSourceNameQuery.Breeding_FamilyTreeItem_Remove:
+                    BreedingInternalService.DeleteParentFamilyTreeItem(response, inputParameters);
+                    break;
+
+                case DataSourceNameQuery.Activity_Delete:
+                    ActivityInternalService.ActivityDelete(response, inputParameters);
+                    break;
+
+                //Activity Module
+                case DataSourceNameQuery.Activity_Insert:
+                    ActivityInternalService.ActivityInsert(response, inputParameters);
+                    break;
+
+                case DataSourceNameQuery.Activity_Edit:
+                    ActivityInternalService.ActivityEdit(response, inputParameters);
+                    break;
+
+                case DataSourceNameQuery.Activity_Detail:
+                    ActivityInternalService.ActivityDetail(response, inputParameters);
+                    break;
+
+                // Ear Number Module
+                case DataSourceNameQuery.EarNumber_Insert:
+                    EarNumerInternalService.EarNumberInsert(response, inputParameters);
+                    break;
+
+                case DataSourceNameQuery.EarNumber_Edit:
+                    EarNumerInternalService.EarNumberEdit(response, inputParameters);
+                    break;
+
+                case DataSourceNameQuery.EarNumber_Detail:
+                    EarNumerInternalService.EarNumberDetail(response, inputParameters);
+                    break;
+
+                case DataSourceNameQuery.EarNumber_Delete:
+                    EarNumerInternalService.EarNumberDelete(response, inputParameters);
+                    break;
+
+                case DataSourceNameQuery.Task_Mail:
+                    TaskInternalService.SendEmail(response, inputParameters);
+                    break;
+                // An unknown data source returns null instead of a response carrying an error, so
+                // callers have to check for null.
+                default:
+                    return null;
+            }
+
+            return response;
+
+        }
+
+        /// <summary>
+        /// Dispatches photo and document file operations. Each handler also receives the data
+        /// source name, which lets one handler such as DeleteFile serve both photos and documents.
+        /// </summary>
+        public ResponseContract<List<Tuple<string, Object>>> QueryFile(DataSourceNameFiles datasourceName, List<object> inputParameters)
+        {
+            ResponseContract<List<Tuple<string, Object>>> response = null;
+
+            response = new ResponseContract<List<Tuple<string, object>>>();
+
+            switch (datasourceName)
+            {
+
+                case DataSourceNameFiles.Photo_Insert:
+                    FileInternalService.UploadPhoto(datasourceName, response, inputParameters);
+                    break;
+
+                case DataSourceNameFiles.Document_Insert:
+                    FileInternalService.UploadFile(datasourceName, response, inputParameters);
+                    break;
+
+                case DataSourceNameFiles.Photo_Delete:
+                    FileInternalService.DeleteFile(datasourceName, response, inputParameters);
+                    break;
+
+                case DataSourceNameFiles.Document_Delete:
+                    FileInternalService.DeleteFile(datasourceName, response, inputParameters);
+                    break;
+
+                case DataSourceNameFiles.Photo_Mark:
+                    FileInternalService.MarkPhoto(datasourceName, response, inputParameters);
+                    break;
+
+                case DataSourceNameFiles.Photo_Download:
+                    FileInternalService.DownloadPhoto(datasourceName, response, inputParameters);
+                    break;
+
+                case DataSourceNameFiles.Document_Download:
+                    FileInternalService.DownloadFile(datasourceName, response, inputParameters);
+                    break;
+
+                // As in Query, an unknown source returns null rather than an error response.
+                default:
+                    return null;
+
+            }
+
+            return response;
+
+        }
+
+        public ResponseContract<List<Tuple<string, Object>>> OpenReport(DataSourceNameReport datasourceName, List<object> inputParameters)
+        {
+            ResponseContract<List<Tuple<string, Object>>> response = null;
+
+            response = new ResponseContract<List<Tuple<string, object>>>();
+            // Response starts as an empty list, so an unhandled report type still returns a
+            // non-null but empty list.
+            response.Response = new List<Tuple<string, Object>>();
+            switch (datasourceName)
+            {
+                case DataSourceNameReport.AnimalCard:
+                    ReportsInternalServices.GenerateTemplateCar(response, inputParameters);
+                    break;
+                default:
+                    break;
+            }
+
+            return response;
+
+        }
+
+        /// <summary>
+        /// Starts a PDF report in the background and tracks it in poradca.exporty. The steps run in
+        /// a fixed order. First a row is inserted to get export_id, because the worker needs that
+        /// id. Then the task starts, and only after that is the task id written back to the row,
+        /// since the id exists only once the task is created.
+        /// </summary>
+        public ResponseContract<List<Tuple<string, Object>>> CreateReport(DataSourceNameReport datasourceName, List<object> inputParameters)
+        {
+            ResponseContract<List<Tuple<string, Object>>> response = null;
+            response = new ResponseContract<List<Tuple<string, object>>>();
+            response.Response = new List<Tuple<string, Object>>();
+            using (NpgsqlConnection connection = ServicesUtils.Default.Connection)
+            {
+                connection.Open();
+
+                // export_id starts at -1 and keeps that value only if the insert block is skipped.
+                int type , export_id = -1  , task_id;
+                NpgsqlCommand command;
+                Guid guid;
+
+                guid = Guid.NewGuid();
+                string file_name = guid.ToString();
+                string fileExtensionString = ".pdf";
+                // Type 3 is stored as pripona_subor_id next to the ".pdf" extension. The Excel
+                // export uses 1 with ".xlsx" and the text export uses 2 with ".txt".
+                type = 3;
+
+                command = new NpgsqlCommand(@"insert into poradca.exporty (uzivatel_id, status_id, nazov_suboru, pripona_subor_id, obrazovka_nazov) values
+                            (:user_id,:status_id,:file_name, :pripona, :obrazovka_nazov) returning exporty_id", connection);
+
+
+                if(command != null)
+                {
+                    command.Parameters.AddWithValue("user_id", ServicesUtils.Default.Session.User.Id);
+                    command.Parameters.AddWithValue("status_id", 1);
+                    command.Parameters.AddWithValue("pripona", type);
+                    command.Parameters.AddWithValue("file_name", file_name);
+                    // The caller must append the screen name as the last input parameter. It is
+                    // stored and then removed, so the report worker sees only the remaining
+                    // parameters. An empty list makes the index Count - 1 negative, and indexing
+                    // it throws.
+                    command.Parameters.AddWithValue("obrazovka_nazov", inputParameters[inputParameters.Count - 1]);
+                    inputParameters.RemoveAt(inputParameters.Count - 1);
+
+                    var obj = command.ExecuteScalar();
+
+                    // When the insert returns no id, the method stops here and no background task
+                    // is started.
+                    if(obj == null)
+                    {
+                        ResponseMessage errorMessage = new ResponseMessage("Nepodarilo sa vložiť záznam do databázy.", null);
+                        (response as ResponseContract).AddError(errorMessage);
+                        return response;
+                    }
+                    else
+                    {
+                        export_id = obj.ObjectToInt32();
+                    }
+                }
+
+                Thread task_thread = null;
+                CancellationTokenSource tokenSource = new CancellationTokenSource();
+                CancellationToken ct = tokenSource.Token;
+
+                // Passing ct to StartNew lets a task that is cancelled before it begins skip
+                // running altogether. Once it is running, cancellation only takes effect where the
+                // worker checks ct.
+                var task = Task.Factory.StartNew(() =>
+                {
+                    // This check sits outside the try, so a cancellation seen here faults the task
+                    // as cancelled instead of being swallowed by the catch below.
+                    ct.ThrowIfCancellationRequested();
+
+                    try
+                    {
+                        // The worker thread is captured so the Token entry can reference it. It is
+                        // set only once the task actually runs on a thread.
+                        task_thread = Thread.CurrentThread;
+                        switch (datasourceName)
+                        {
+                            // Only TestReportAsyncTMP does any work. Any other report type still
+                            // creates an export row and a task that finishes right away.
+                            case DataSourceNameReport.TestReportAsyncTMP:
+                                ReportsInternalServices.TestReportTMP(response, inputParameters, export_id, file_name, fileExtensionString, ct);
+                                break;
+                            default:
+                                break;
+                        }
+                    }
+                    catch (OperationCanceledException)
+                    {
+                        // Ignore if the task was cancelled by the user.
+                    }
+                }, ct);
+
+                // The request thread pauses for a second so the task has a chance to start and set
+                // task_thread before the Token is stored. If the task has not started by then,
+                // Task_thread is stored as null.
+                Thread.Sleep(1000);
+
+                task_id = task.Id;
+
+                Token task_tmp = new Token();
+                task_tmp.Task_Id = task_id;
+                task_tmp.Token_Cancelation = tokenSource;
+                task_tmp.Task_thread = task_thread;
+                // The list is a plain List<T> shared across concurrent calls, and this Add is not
+                // guarded by a lock.
+                tokens.Add(task_tmp);
+
+                command = new NpgsqlCommand(@"update poradca.exporty set task_id=:task_id
+                            where exporty_id=:exporty_id", connection);
+
+                if (command != null)
+                {
+                    command.Parameters.AddWithValue("task_id", task_id);
+                    command.Parameters.AddWithValue("exporty_id", export_id);
+                    // ExecuteNonQuery returns an int, so this comparison is never true. An update
+                    // that matches no row does not add an error here.
+                    var obj = command.ExecuteNonQuery();
+                    if (obj == null)
+                    {
+                        ResponseMessage errorMessage = new ResponseMessage("Nepodarilo sa aktualizovať záznam v databáze. Požadovaný záznam sa nenašiel.", null);
+                        (response as ResponseContract).AddError(errorMessage);
+                    }
+                }
+            }
+
+            // The result is reported as a tuple whose name is "true" or "false" depending on
+            // whether any errors were recorded.
+            if (response.Errors.Count == 0)
+            {
+                response.Response.Add(new Tuple<string, object>("true", true));
+            }
+            else
+            {
+                response.Response.Add(new Tuple<string, object>("false", true));
+            }
+
+            return response;
+        }
+
+        /// <summary>
+        /// Returns one page of grid data. An optional count query runs first to get the total
+        /// number of rows and pages. Paging fetches one extra row to detect whether more pages
+        /// exist. A page of 0 or less means the last page.
+        /// </summary>
+        public ResponseContract<DataSource> QueryGrid(DataSourceNameGrid datasourceName, bool pagging, int page, bool dataSourceCountsEnabled, List<object> inputParameters)
+        {
+            ResponseContract<DataSource> response;
+
+            response = new ResponseContract<DataSource>();
+            DataSource dataSource = null;
+            NpgsqlConnection connection;
+
+            using (connection = ServicesUtils.Default.Connection)
+            {
+                connection.Open();
+                // Before paging is applied, the limit text is "NULL" and the offset is "0". The
+                // command builders receive these as strings and put them in the SQL. The count
+                // commands are always built with these values and with the count flag set to true.
+                string limit = "NULL";
+                string offset = "0";
+                int dataSourceCount = 0;
+                int pagesCount = 0;
+                // Quantity
+                if (page <= 0 || dataSourceCountsEnabled)
+                {
+                    NpgsqlCommand countCommand = null;
+
+                    switch (datasourceName)
+                    {
+                        case DataSourceNameGrid.PrehladExportov:
+                            countCommand = ExcelInternalServices.GetCommandForPrehladExportov(response, limit, offset, inputParameters, true);
+                            break;
+
+                        case DataSourceNameGrid.TaskSummary:
+                            countCommand = TaskInternalService.GetCommandForTaskSummary(response, limit, offset, inputParameters, true);
+                            break;
+
+                        case DataSourceNameGrid.UsersSummary:
+                            countCommand = TaskInternalService.GetCommandForUsersSummary(response, limit, offset, inputParameters, true);
+                            break;
+
+                        case DataSourceNameGrid.AssignedUsersSummary:
+                            countCommand = TaskInternalService.GetCommandForAssignedUsersSummary(response, limit, offset, inputParameters, true);
+                            break;
+
+                        case DataSourceNameGrid.BreedingSummary:
+                            countCommand = BreedingInternalService.GetCommandForBreedingSummary(response, limit, offset, inputParameters, true);
+                            break;
+
+                        case DataSourceNameGrid.BreedingAnimalSummary:
+                            countCommand = InseminationInternalService.GetCommandForBreedingInseminationSummary(response, limit, offset, inputParameters, true);
+                            break;
+
+                        case DataSourceNameGrid.AnimalInseminationSummary_Grid:
+                            countCommand = InseminationInternalService.GetCommandForBreedingInseminationSummary(response, limit, offset, inputParameters, true);
+                            break;
+
+                        case DataSourceNameGrid.StockInventorySummary:
+                            countCommand = StockInvertoryInternalService.GetCommandForStockInvertorySummary(response, limit, offset, inputParameters, true);
+                            break;
+
+                        case DataSourceNameGrid.GrowthHistorySummary:
+                            countCommand = GrowthHistoryInternalService.GetCommandForGrowthHistorySummary(response, limit, offset, inputParameters, true);
+                            break;
+
+                        case DataSourceNameGrid.ClientSummary:
+                            countCommand = ClientInternalService.GetCommandForClientSummary(response, limit, offset, inputParameters, true);
+                            break;
+
+                        case DataSourceNameGrid.VeterinaryChecksSummary:
+                            countCommand = VeterinaryChecksInternalService.GetCommandForVeterinaryChecksSummary(response, limit, offset, inputParameters, true);
+                            break;
+
+                        case DataSourceNameGrid.DewormingSummary:
+                            countCommand = DewormingInternalService.GetCommandForDewormingSummary(response, limit, offset, inputParameters, true);
+                            break;
+
+                        case DataSourceNameGrid.DocumentSummary:
+                            countCommand = DocumentInternalService.GetCommandForDocumentSummary(response, limit, offset, inputParameters, true);
+                            break;
+
+                        case DataSourceNameGrid.ActivitySummary:
+                            countCommand = ActivityInternalService.GetCommandForActivitySummary(response, limit, offset, inputParameters, true);
+                            break;
+
+                        case DataSourceNameGrid.ClientContactSummary:
+                            countCommand = ClientInternalService.GetCommandForClientContactSummary(response, limit, offset, inputParameters, true);
+                            break;
+
+                        case DataSourceNameGrid.EarNumberSummary:
+                            countCommand = EarNumerInternalService.GetCommandForEarNumberSummary(response, limit, offset, inputParameters, true);
+                            break;
+
+                        case DataSourceNameGrid.AnimalPhoto_QueryGrid:
+                            countCommand = PhotoInternalService.GetCommandForAnimalPhotoSummary(response, limit, offset, inputParameters, true);
+                            break;
+
+                        default:
+                            // A grid with no count case returns null. The data switch below lists
+                            // the same grids, so the two switches must be kept in step.
+                            return null;
+
+                    }
+
+                    if (countCommand != null)
+                    {
+                        countCommand.Connection = connection;
+                        ServicesUtils.Default.Log("countCommand.ExecuteScalar():" + ServicesUtils.Default.getFormattedCommandString(countCommand), ServiceLogLevel.VERBOSE, null);
+                        var number = countCommand.ExecuteScalar();
+                        dataSourceCount = Convert.ToInt32(number);
+                        // Pages are rounded up. For example, 250 rows give 250 / 100 = 2 with
+                        // remainder 50, so there are 3 pages.
+                        pagesCount = dataSourceCount / PageSize;
+
+                        if (dataSourceCount % PageSize > 0)
+                        {
+                            pagesCount++;
+                        }
+                    }
+                    // A zero count still yields one page, so the offset for the last page never
+                    // goes negative: (1 - 1) * 100 = 0.
+                    if (!(pagesCount > 0))
+                    {
+                        pagesCount = 1;
+                    }
+
+                }
+
+
+                if (pagging)
+                {
+                    // One row more than a page is requested. If it arrives, MorePages is set and
+                    // the extra row is removed before the data is returned.
+                    limit = (PageSize + 1).ToString();
+
+                    // When the count was skipped, pagesCount stays 0 here. Page 2 gives offset (2
+                    // - 1) * 100 = 100.
+                    if (page <= 0)
+                    {
+                        // For the last page: 3 pages give offset (3 - 1) * 100 = 200, and the page
+                        // is rewritten to 3 so the client learns which page it got.
+                        offset = ((pagesCount - 1) * PageSize).ToString();
+                        page = pagesCount;
+                    }
+                    else
+                    {
+                        offset = ((page - 1) * PageSize).ToString();
+                    }
+
+                }
+
+
+                NpgsqlCommand command = null;
+
+                switch (datasourceName)
+                {
+                    case DataSourceNameGrid.PrehladExportov:
+                        command = ExcelInternalServices.GetCommandForPrehladExportov(response, limit, offset, inputParameters, false);
+                        break;
+
+                    case DataSourceNameGrid.TaskSummary:
+                        command = TaskInternalService.GetCommandForTaskSummary(response, limit, offset, inputParameters, false);
+                        break;
+
+                    case DataSourceNameGrid.UsersSummary:
+                        command = TaskInternalService.GetCommandForUsersSummary(response, limit, offset, inputParameters, false);
+                        break;
+
+                    case DataSourceNameGrid.AssignedUsersSummary:
+                        command = TaskInternalService.GetCommandForAssignedUsersSummary(response, limit, offset, inputParameters, false);
+                        break;
+
+                    case DataSourceNameGrid.BreedingSummary:
+                        command = BreedingInternalService.GetCommandForBreedingSummary(response, limit, offset, inputParameters, false);
+                        break;
+
+                    case DataSourceNameGrid.BreedingAnimalSummary:
+                        command = InseminationInternalService.GetCommandForBreedingInseminationSummary(response, limit, offset, inputParameters, false);
+                        break;
+
+                    case DataSourceNameGrid.AnimalInseminationSummary_Grid:
+                        command = InseminationInternalService.GetCommandForBreedingInseminationSummary(response, limit, offset, inputParameters, false);
+                        break;
+
+                    case DataSourceNameGrid.StockInventorySummary:
+                        command = StockInvertoryInternalService.GetCommandForStockInvertorySummary(response, limit, offset, inputParameters, false);
+                        break;
+
+                    case DataSourceNameGrid.GrowthHistorySummary:
+                        command = GrowthHistoryInternalService.GetCommandForGrowthHistorySummary(response, limit, offset, inputParameters, false);
+                        break;
+
+                    case DataSourceNameGrid.ClientSummary:
+                        command = ClientInternalService.GetCommandForClientSummary(response, limit, offset, inputParameters, false);
+                        break;
+
+                    case DataSourceNameGrid.VeterinaryChecksSummary:
+                        command = VeterinaryChecksInternalService.GetCommandForVeterinaryChecksSummary(response, limit, offset, inputParameters, false);
+                        break;
+
+                    case DataSourceNameGrid.DewormingSummary:
+                        command = DewormingInternalService.GetCommandForDewormingSummary(response, limit, offset, inputParameters, false);
+                        break;
+
+
+                    case DataSourceNameGrid.DocumentSummary:
+                        command = DocumentInternalService.GetCommandForDocumentSummary(response, limit, offset, inputParameters, false);
+                        break;
+
+                    case DataSourceNameGrid.ActivitySummary:
+                        command = ActivityInternalService.GetCommandForActivitySummary(response, limit, offset, inputParameters, false);
+                        break;
+
+                    case DataSourceNameGrid.ClientContactSummary:
+                        command = ClientInternalService.GetCommandForClientContactSummary(response, limit, offset, inputParameters, false);
+                        break;
+
+                    case DataSourceNameGrid.EarNumberSummary:
+                        command = EarNumerInternalService.GetCommandForEarNumberSummary(response, limit, offset, inputParameters, false);
+                        break;
+
+                    case DataSourceNameGrid.AnimalPhoto_QueryGrid:
+                        command = PhotoInternalService.GetCommandForAnimalPhotoSummary(response, limit, offset, inputParameters, false);
+                        break;
+
+                    default:
+                        return null;
+
+                }
+
+                // If a builder returns no command, the response comes back without a DataSource.
+                // Any errors the builder recorded in the response stay in it.
+                if (command == null)
+                {
+                    return response;
+                }
+
+                command.Connection = connection;
+                NpgsqlDataAdapter adapter = new NpgsqlDataAdapter(command);
+                using (adapter)
+                {
+
+                    dataSource = new DataSource();
+                    dataSource.PageSize = PageSize;
+                    dataSource.CurrentPage = page;
+                    dataSource.DataTable = new DataTable(datasourceName.ToString());
+                    ServicesUtils.Default.Log("adapter.Fill():" + ServicesUtils.Default.getFormattedCommandString(command), ServiceLogLevel.VERBOSE, null);
+                    adapter.Fill(dataSource.DataTable);
+                    dataSource.MorePages = false;
+                    dataSource.TotalsAvailable = false;
+
+                    if (pagging)
+                    {
+                        if (dataSource.DataTable.Rows.Count > PageSize)
+                        {
+                            dataSource.MorePages = true;
+                            // Deleting the extra row and then calling AcceptChanges removes it
+                            // from Rows, so CurrentRowsCount counts only the page itself.
+                            dataSource.DataTable.Rows[dataSource.DataTable.Rows.Count - 1].Delete();
+                            dataSource.DataTable.AcceptChanges();
+                        }
+                        // Totals are reported only when a count ran and found rows. A zero count
+                        // leaves TotalsAvailable false.
+                        if (dataSourceCount > 0)
+                        {
+                            dataSource.TotalRowsCount = dataSourceCount;
+                            dataSource.TotalPagesCount = pagesCount;
+                            dataSource.TotalsAvailable = true;
+                        }
+                    }
+
+                    dataSource.CurrentRowsCount = dataSource.DataTable.Rows.Count;
+                    response.Response = dataSource;
+
+                }
+            }
+
+            return response;
+        }
+
+        /// <summary>
+        /// Starts an Excel export in the background and returns the new export id right away, so
+        /// the client can track progress or cancel. The sequence is the same as CreateReport:
+        /// insert the row, start the task, store the token, then save the task id.
+        /// </summary>
+        public ResponseContract<DataSource> QueryGridExportXLS(DataSourceNameGridXLS datasourceName, bool pagging, int page, bool dataSourceCountsEnabled, List<object> inputParameters)
+        {
+            ResponseContract<DataSource> response;
+            NpgsqlConnection connection;
+
+            response = new ResponseContract<DataSource>();
+            using (connection = ServicesUtils.Default.Connection)
+            {
+                connection.Open();
+
+                int export_id = -1;
+                Guid guid;
+                int type, task_id;
+                NpgsqlCommand command;
+
+                guid = Guid.NewGuid();
+                string file_name = guid.ToString();
+                type = 1; //xlsx
+                string fileExtensionString = ".xlsx";
+
+                //export table
+                command = new NpgsqlCommand(@"insert into poradca.exporty (uzivatel_id, status_id, nazov_suboru, pripona_subor_id, obrazovka_nazov) values
+                            (:user_id,:status_id,:file_name, :pripona, :obrazovka_nazov) returning exporty_id", connection);
+
+
+                if (command != null)
+                {
+                    command.Parameters.AddWithValue("user_id", ServicesUtils.Default.Session.User.Id);
+                    command.Parameters.AddWithValue("status_id", 1);
+                    command.Parameters.AddWithValue("pripona", type);
+                    command.Parameters.AddWithValue("file_name", file_name);
+                    // The last input parameter is the screen name. It is stored and then removed
+                    // before the exporter reads the rest, and an empty list throws here.
+                    command.Parameters.AddWithValue("obrazovka_nazov", inputParameters[inputParameters.Count - 1]);
+                    inputParameters.RemoveAt(inputParameters.Count - 1);
+
+                    var obj = command.ExecuteScalar();
+
+                    if (obj == null)
+                    {
+                        ResponseMessage errorMessage = new ResponseMessage("Nepodarilo sa vložiť záznam do databázy.", null);
+                        (response as ResponseContract).AddError(errorMessage);
+                        return response;
+                    }
+                    else
+                    {
+                        export_id = obj.ObjectToInt32();
+                        DataSource result = new DataSource();
+                        result.Export_ID = export_id;
+                        // The export id goes back in a DataSource. The grid fields are left unset
+                        // because no data is returned at this point.
+                        response.Response = result;
+                    }
+                }
+
+                Thread task_thread = null;
+                CancellationTokenSource tokenSource = new CancellationTokenSource();
+                CancellationToken ct = tokenSource.Token;
+
+                var task = Task.Factory.StartNew(() =>
+                {
+                    ct.ThrowIfCancellationRequested();
+
+                    try
+                    {
+                        task_thread = Thread.CurrentThread;
+                        // The worker gets the same response object that this method has already
+                        // returned. Anything it writes after that is not seen by the caller.
+                        ExcelInternalServices.export_file(datasourceName, response, export_id, inputParameters, file_name, fileExtensionString, ct);
+
+                    }
+                    catch (OperationCanceledException)
+                    {
+                        // Ignore if the task was cancelled by the user.
+                    }
+                }, ct);
+
+                // This is the same one-second wait as in CreateReport, meant to let task_thread be
+                // set before it is stored.
+                Thread.Sleep(1000);
+
+                task_id = task.Id;
+
+                Token task_tmp = new Token();
+                task_tmp.Task_Id = task_id;
+                task_tmp.Token_Cancelation = tokenSource;
+                task_tmp.Task_thread = task_thread;
+                tokens.Add(task_tmp);
+
+                command = new NpgsqlCommand(@"update poradca.exporty set task_id=:task_id
+                            where exporty_id=:exporty_id", connection);
+
+                if (command != null)
+                {
+                    command.Parameters.AddWithValue("task_id", task_id);
+                    command.Parameters.AddWithValue("exporty_id", export_id);
+                    var obj = command.ExecuteNonQuery();
+                    // This check is never true either, because ExecuteNonQuery returns an int.
+                    if (obj == null)
+                    {
+                        ResponseMessage errorMessage = new ResponseMessage("Nepodarilo sa aktualizovať záznam v databáze. Požadovaný záznam sa nenašiel.", null);
+                        (response as ResponseContract).AddError(errorMessage);
+                    }
+                }
+            }
+
+            return response;
+        }
+
+        /// <summary>
+        /// This is the text-file version of the Excel export and follows the same steps. The export
+        /// id is returned in a DataSource boxed as object.
+        /// </summary>
+        public ResponseContract<object> QueryGridExportTXT(DataSourceNameGridTXT datasourceName, List<object> inputParameters)
+        {
+            ResponseContract<object> response;
+
+            NpgsqlConnection connection;
+
+            response = new ResponseContract<object>();
+            using (connection = ServicesUtils.Default.Connection)
+            {
+                connection.Open();
+
+                int export_id = -1;
+                Guid guid;
+                int type, task_id;
+                NpgsqlCommand command;
+
+                guid = Guid.NewGuid();
+                string file_name = guid.ToString();
+                string fileExtensionString = ".txt";
+                type = 2; //txt
+
+                //export table
+                command = new NpgsqlCommand(@"insert into poradca.exporty (uzivatel_id, status_id, nazov_suboru, pripona_subor_id, obrazovka_nazov) values
+                            (:user_id,:status_id,:file_name, :pripona, :obrazovka_nazov) returning exporty_id", connection);
+
+
+                if (command != null)
+                {
+                    command.Parameters.AddWithValue("user_id", ServicesUtils.Default.Session.User.Id);
+                    command.Parameters.AddWithValue("status_id", 1);
+                    command.Parameters.AddWithValue("pripona", type);
+                    command.Parameters.AddWithValue("file_name", file_name);
+                    // The last parameter is taken as the screen name and removed here as well, so
+                    // the exporter receives only the filter parameters.
+                    command.Parameters.AddWithValue("obrazovka_nazov", inputParameters[inputParameters.Count - 1]);
+                    inputParameters.RemoveAt(inputParameters.Count - 1);
+
+                    var obj = command.ExecuteScalar();
+
+                    if (obj == null)
+                    {
+                        ResponseMessage errorMessage = new ResponseMessage("Nepodarilo sa vložiť záznam do databázy.", null);
+                        (response as ResponseContract).AddError(errorMessage);
+                        return response;
+                    }
+                    else
+                    {
+                        export_id = obj.ObjectToInt32();
+                        DataSource result = new DataSource();
+                        result.Export_ID = export_id;
+                        response.Response = result;
+                    }
+                }
+
+                Thread task_thread = null;
+                CancellationTokenSource tokenSource = new CancellationTokenSource();
+                CancellationToken ct = tokenSource.Token;
+
+                var task = Task.Factory.StartNew(() =>
+                {
+                    ct.ThrowIfCancellationRequested();
+
+                    try
+                    {
+                        task_thread = Thread.CurrentThread;
+                        TXTInternalServices.export_file(datasourceName, response, export_id, inputParameters, file_name, fileExtensionString, ct);
+
+                    }
+                    catch (OperationCanceledException)
+                    {
+                        // Ignore if the task was cancelled by the user.
+                    }
+                }, ct);
+
+                // The same pause gives the task a chance to record its thread before the Token is
+                // added to the shared list.
+                Thread.Sleep(1000);
+
+                task_id = task.Id;
+
+                Token task_tmp = new Token();
+                task_tmp.Task_Id = task_id;
+                task_tmp.Token_Cancelation = tokenSource;
+                task_tmp.Task_thread = task_thread;
+                tokens.Add(task_tmp);
+
+                command = new NpgsqlCommand(@"update poradca.exporty set task_id=:task_id
+                            where exporty_id=:exporty_id", connection);
+
+                if (command != null)
+                {
+                    command.Parameters.AddWithValue("task_id", task_id);
+                    command.Parameters.AddWithValue("exporty_id", export_id);
+                    var obj = command.ExecuteNonQuery();
+                    if (obj == null)
+                    {
+                        ResponseMessage errorMessage = new ResponseMessage("Nepodarilo sa aktualizovať záznam v databáze. Požadovaný záznam sa nenašiel.", null);
+                        (response as ResponseContract).AddError(errorMessage);
+                    }
+                }
+            }
+
+            return response;
+        }
+    }
+}

@@ -1,0 +1,29 @@
+using Newtonsoft.Json;
+using Newtonsoft.Json.Converters;
+
+namespace elmeVio.BriraTro.Shared.Enums
+{
+	/// <summary>
+	/// Zoznam dátových zdrojov pre súbory
+	/// </summary>
+	[JsonConverter(typeof(StringEnumConverter))]
+	public enum DataSourceNameFiles
+	{
+		/// <summary>
+		/// Implicit numbering from 0; add new members only at the end.
+		/// </summary>
+		PhotoAdd,
+
+		PhotoDelete,
+
+		PhotoDownload,
+
+		PhotoMark,
+
+		FileAdd,
+
+		FileDelete,
+
+		FileDownload
+	}
+}
