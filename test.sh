@@ -1,0 +1,15 @@
+#!/usr/bin/env bash
+# Builds the solution and runs the tests under Mono; ends with one line "N passed, N failed".
+set -o pipefail
+cd "$(dirname "$0")"
+export MONO_IOMAP=all
+dotnet build elmeVio.slnx -nologo -v q || exit 1
+runner=$(ls ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe)
+mono "$runner" tests/bin/Debug/net48/elmeVio.Tests.dll -noshadow -xml tests/bin/results.xml "$@"
+python3 - <<'PY'
+import sys, xml.etree.ElementTree as ET
+a = ET.parse("tests/bin/results.xml").getroot().find("assembly")
+p, f = int(a.get("passed")), int(a.get("failed")) + int(a.get("errors", 0))
+print(f"{p} passed, {f} failed")
+sys.exit(1 if f or p == 0 else 0)
+PY
