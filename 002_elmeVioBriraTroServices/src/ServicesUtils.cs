@@ -150,15 +150,15 @@ namespace elmeVio.BriraTro.Services
 
 
                 string typ = "";
-                if (logLevel == ServiceLogLevel.WSStart)
+                if (logLevel == ServiceLogLevel.LogStart)
                     typ = "LGSTA";
-                else if (logLevel == ServiceLogLevel.WSEnd)
+                else if (logLevel == ServiceLogLevel.LogEnd)
                     typ = "LGEND";
                 else if (logLevel == ServiceLogLevel.Exception)
                     typ = "EXCPT";
                 else if (logLevel == ServiceLogLevel.Debug)
                     typ = "DEBUG";
-                else if (logLevel == ServiceLogLevel.Secur)
+                else if (logLevel == ServiceLogLevel.Security)
                     typ = "SECUR";
                 else if (logLevel == ServiceLogLevel.Audit)
                     typ = "AUDIT";
@@ -288,7 +288,7 @@ namespace elmeVio.BriraTro.Services
                 NpgsqlConnectionStringBuilder builder = new NpgsqlConnectionStringBuilder(_connectionString);
                 builder.Database = Settings.Default.DBName;
                 // Each call returns a new unopened connection; the caller opens and disposes it.
-                NpgsqlConnection conn = new NpgsqlConnection(builder);
+                NpgsqlConnection conn = new NpgsqlConnection(builder.ConnectionString);
                 return conn;
             }
         }

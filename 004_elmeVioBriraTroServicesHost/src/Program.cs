@@ -155,7 +155,7 @@ namespace elmeVio.BriraTro.Services.Host
             }
             catch (Exception x)
             {
-                ServicesUtils.Default.Log("Chyba pri behu", ServiceLogLevel.Error, x);
+                ServicesUtils.Default.Log("Chyba pri behu", ServiceLogLevel.Exception, x);
             }
             timer.Start();
         }

@@ -17,7 +17,7 @@ namespace elmeVio.BriraTro.Services.Framework
             }
             catch (Exception ex)
             {
-                ServicesUtils.Default.Log("", ServiceLogLevel.Exception, ex: ex);
+                ServicesUtils.Default.Log("", ServiceLogLevel.Exception, e: ex);
 
                 return false;
             }

@@ -48,7 +48,7 @@ namespace elmeVio.BriraTro.Services.Framework
             }
             catch (Exception ex)
             {
-                ServicesUtils.Default.Log(String.Format("Access is denied. Username: {0}", userName), ServiceLogLevel.Security, ex: ex);
+                ServicesUtils.Default.Log(String.Format("Access is denied. Username: {0}", userName), ServiceLogLevel.Security, e: ex);
                 throw new FaultException(Errors.AUTHENTICATION_FAILED);
             }
         }

@@ -4,8 +4,6 @@ using System.Data.Common;
 using System.Linq;
 using Npgsql;
 using elmeVio.BriraTro.Business.Data;
-using elmeVio.BriraTro.Business.DataAccess;
-using elmeVio.BriraTro.Services.Implementations.Services;
 using elmeVio.BriraTro.Services.Localization;
 using elmeVio.BriraTro.Services.Properties;
 using elmeVio.BriraTro.Shared.Constants;
@@ -153,7 +151,7 @@ JOIN " + Settings.Default.DBSchema + @".code_breed_activity_status bas ON (bas.s
                 response.AddError(new ResponseMessage(Errors.VALIDATION_ERROR_GENERIC));
             }
             else
-            if (FrameworkService.CheckRight(AccessRight.ActivityInsert))
+            if (FrameworkService.CheckRight(AccessRight.ActivityCreate))
             {
                 var inputData = (Dictionary<string, Object>)inputParameters[0];
                 using (NpgsqlConnection connection = ServicesUtils.Default.Connection)
@@ -192,7 +190,7 @@ VALUES
                         command.Parameters.AddWithValue("instatus_id", inputData["activityTypeComboBoxEdit"]);
                         command.Parameters.AddWithValue("innote", inputData["noteMemoEdit"]);
 
-                        ServicesUtils.Default.Log(ServicesUtils.Default.getFormattedCommandString(command), ServiceLogLevel.Information);
+                        ServicesUtils.Default.Log(ServicesUtils.Default.getFormattedCommandString(command), ServiceLogLevel.Debug);
                         object result = command.ExecuteScalar();
                         // PostgreSQL returns the id as Int64; any other result type leaves the
                         // response list empty.
@@ -254,13 +252,13 @@ where ba.activity_id = :inactivity_id", connection);
                         command.Parameters.AddWithValue("instatus_id", inputData["activityTypeComboBoxEdit"]);
                         command.Parameters.AddWithValue("innote", inputData["noteMemoEdit"]);
 
-                        ServicesUtils.Default.Log(ServicesUtils.Default.getFormattedCommandString(command), ServiceLogLevel.Information);
+                        ServicesUtils.Default.Log(ServicesUtils.Default.getFormattedCommandString(command), ServiceLogLevel.Debug);
                         var affectedRows = command.ExecuteNonQuery();
                         // Commit happens only when a row was actually changed, so an unknown id
                         // leaves nothing committed and adds no error.
                         if (response.Errors.Count == 0 && affectedRows > 0)
                         {
-                            ServicesUtils.Default.Log("Affected rows: " + affectedRows, ServiceLogLevel.Information);
+                            ServicesUtils.Default.Log("Affected rows: " + affectedRows, ServiceLogLevel.Debug);
                             transaction.Commit();
                         }
                     }
@@ -303,7 +301,7 @@ WHERE ba.activity_id=:inactivity_id ", connection);
                         // The parameter name carries a trailing space.
                         command.Parameters.AddWithValue("inactivity_id ", inputParameters[0]);
 
-                        ServicesUtils.Default.Log(ServicesUtils.Default.getFormattedCommandString(command), ServiceLogLevel.Information);
+                        ServicesUtils.Default.Log(ServicesUtils.Default.getFormattedCommandString(command), ServiceLogLevel.Debug);
                         using (NpgsqlDataReader dataReader = command.ExecuteReader())
                         {
                             // Only the first row is read; an unknown id gives an empty response
@@ -352,12 +350,12 @@ where ba.activity_id = :inactivity_id", connection);
                     {
                         command.Parameters.AddWithValue("inactivity_id", inputData["Id"]);
 
-                        ServicesUtils.Default.Log(ServicesUtils.Default.getFormattedCommandString(command), ServiceLogLevel.Information);
+                        ServicesUtils.Default.Log(ServicesUtils.Default.getFormattedCommandString(command), ServiceLogLevel.Debug);
                         var affectedRows = command.ExecuteNonQuery();
                         // As in edit, commit happens only when at least one row was affected.
                         if (response.Errors.Count == 0 && affectedRows > 0)
                         {
-                            ServicesUtils.Default.Log("Affected rows: " + affectedRows, ServiceLogLevel.Information);
+                            ServicesUtils.Default.Log("Affected rows: " + affectedRows, ServiceLogLevel.Debug);
                             transaction.Commit();
                         }
                     }

@@ -11,8 +11,6 @@ using elmeVio.BriraTro.Shared.Enums;
 using elmeVio.BriraTro.Services.Localization;
 using System.Drawing.Drawing2D;
 using PostSharp.Aspects;
-using elmeVio.BriraTro.Services.Attributes;
-using elmeVio.BriraTro.Shared.KlientClient.DataContracts;
 using elmeVio.BriraTro.Shared.Constants;
 using Newtonsoft.Json.Linq;
 using elmeVio.BriraTro.Services.Properties;
@@ -287,7 +285,7 @@ LEFT JOIN " + Settings.Default.DBSchema + @".ear_number en ON (en.ear_number_id=
                 return;
             }
 
-            if (!FrameworkService.CheckRight(AccessRight.RIGHT_BREEDINGCARD_ADD))
+            if (!FrameworkService.CheckRight(AccessRight.BreedingCreateBreed))
             {
                 response.AddError(new ResponseMessage(Errors.NOT_ALLOWED_PERMISION, null));
                 return;
@@ -321,7 +319,7 @@ WHERE ear_number_id = :inear_number_id AND en.type_id<>3 AND en.active", conn);
                     if (cmd != null)
                     {
                         cmd.Parameters.AddWithValue("inear_number_id", inputDictionary["earNumberSearchComboBoxEdit"]);
-                        ServicesUtils.Default.Log(ServicesUtils.Default.getFormattedCommandString(cmd), ServiceLogLevel.DEBUG);
+                        ServicesUtils.Default.Log(ServicesUtils.Default.getFormattedCommandString(cmd), ServiceLogLevel.Debug);
                         using (NpgsqlDataReader reader = cmd.ExecuteReader())
                         {
                             // If several rows were returned, the value from the last row read
@@ -416,7 +414,7 @@ VALUES
                     cmd.Parameters.AddWithValue("indna_checked_date", inputDictionary["dnaDateEdit"]);
 
 
-                    ServicesUtils.Default.Log(ServicesUtils.Default.getFormattedCommandString(cmd), ServiceLogLevel.DEBUG);
+                    ServicesUtils.Default.Log(ServicesUtils.Default.getFormattedCommandString(cmd), ServiceLogLevel.Debug);
                     oID = cmd.ExecuteScalar();
                     // The id is added only when the scalar comes back as a long. Any other type
                     // leaves the output list empty, while the insert is still committed.
@@ -455,7 +453,7 @@ VALUES
                 return;
             }
             
-            if (!FrameworkService.CheckRight(AccessRight.RIGHT_BREEDINGCARD_FAMILY_TREE_ADD))
+            if (!FrameworkService.CheckRight(AccessRight.FamilyTreeCreate))
             {
                 response.AddError(new ResponseMessage(Errors.NOT_ALLOWED_PERMISION, null));
                 return;
@@ -514,7 +512,7 @@ VALUES
                         cmd.Parameters.AddWithValue("intype_id", inputDictionary["type_id"]);
                         
 
-                        ServicesUtils.Default.Log(ServicesUtils.Default.getFormattedCommandString(cmd), ServiceLogLevel.DEBUG);
+                        ServicesUtils.Default.Log(ServicesUtils.Default.getFormattedCommandString(cmd), ServiceLogLevel.Debug);
 
                         object oID = cmd.ExecuteScalar();
                         // record_id is returned only when the insert yields a value.
@@ -579,7 +577,7 @@ WHERE breeding_id = :inbreeding_id", conn);
                 {
                     // inputParameters[0] is bound directly as the breeding id, with no conversion.
                     cmd.Parameters.AddWithValue("inbreeding_id", inputParameters[0]);
-                    ServicesUtils.Default.Log(ServicesUtils.Default.getFormattedCommandString(cmd), ServiceLogLevel.DEBUG);
+                    ServicesUtils.Default.Log(ServicesUtils.Default.getFormattedCommandString(cmd), ServiceLogLevel.Debug);
                     using (NpgsqlDataReader reader = cmd.ExecuteReader())
                     {
                         while (reader.Read())
@@ -631,7 +629,7 @@ WHERE breeding_id = :breeding_id", conn);
                 if (cmd != null)
                 {
                     cmd.Parameters.AddWithValue("breeding_id", inputParameters[0]);
-                    ServicesUtils.Default.Log(ServicesUtils.Default.getFormattedCommandString(cmd), ServiceLogLevel.DEBUG);
+                    ServicesUtils.Default.Log(ServicesUtils.Default.getFormattedCommandString(cmd), ServiceLogLevel.Debug);
                     using (NpgsqlDataReader reader = cmd.ExecuteReader())
                     {
                         while (reader.Read())
@@ -701,7 +699,7 @@ FROM " + Settings.Default.DBSchema + @".breeding b LEFT JOIN  " + Settings.Defau
                 if (cmd != null)
                 {
                     cmd.Parameters.AddWithValue("inbreeding_id", inputParameters[0]);
-                    ServicesUtils.Default.Log(ServicesUtils.Default.getFormattedCommandString(cmd), ServiceLogLevel.DEBUG);
+                    ServicesUtils.Default.Log(ServicesUtils.Default.getFormattedCommandString(cmd), ServiceLogLevel.Debug);
                     using (NpgsqlDataReader reader = cmd.ExecuteReader())
                     {
                         // Only the first row is read. A missing breeding id leaves the output
@@ -787,7 +785,7 @@ AND ap.type_id=:intype_id", conn);
                     cmd.Parameters.AddWithValue("inbreeding_id", inputParameters[0]);
                     cmd.Parameters.AddWithValue("intype_id", inputParameters[1]);
                     
-                    ServicesUtils.Default.Log(ServicesUtils.Default.getFormattedCommandString(cmd), ServiceLogLevel.DEBUG);
+                    ServicesUtils.Default.Log(ServicesUtils.Default.getFormattedCommandString(cmd), ServiceLogLevel.Debug);
 
                     // Tuple order: animal_id, parent_animal_id, name, ear number, gender name,
                     // small photo bytes, breeding_id.
@@ -843,7 +841,7 @@ AND ap.type_id=:intype_id", conn);
    
 
         /// <summary>
-        /// Updates an animal. The caller needs RIGHT_BREEDINGCARD_EDIT. The field update and the
+        /// Updates an animal. The caller needs BreedingEditBreed. The field update and the
         /// ear-number assignment share one transaction.
         /// </summary>
         public static void BreedingEdit(ResponseContract<List<Tuple<string, object>>> response, List<object> inputParameters)
@@ -856,7 +854,7 @@ AND ap.type_id=:intype_id", conn);
                 return;
             }
 
-            if (!FrameworkService.CheckRight(AccessRight.RIGHT_BREEDINGCARD_EDIT))
+            if (!FrameworkService.CheckRight(AccessRight.BreedingEditBreed))
             {
                 response.AddError(new ResponseMessage(Errors.NOT_ALLOWED_PERMISION, null));
                 return;
@@ -885,7 +883,7 @@ WHERE ear_number_id = :inear_number_id AND en.type_id<>3 AND en.active", conn);
                     if (cmd != null)
                     {
                         cmd.Parameters.AddWithValue("inear_number_id", inputDictionary["earNumberSearchComboBoxEdit"]);
-                        ServicesUtils.Default.Log(ServicesUtils.Default.getFormattedCommandString(cmd), ServiceLogLevel.DEBUG);
+                        ServicesUtils.Default.Log(ServicesUtils.Default.getFormattedCommandString(cmd), ServiceLogLevel.Debug);
                         using (NpgsqlDataReader reader = cmd.ExecuteReader())
                         {
                             while (reader.Read())
@@ -969,13 +967,13 @@ where b.breeding_id = :inbreeding_id", conn);
 
 
 
-                    ServicesUtils.Default.Log(ServicesUtils.Default.getFormattedCommandString(cmd), ServiceLogLevel.DEBUG);
+                    ServicesUtils.Default.Log(ServicesUtils.Default.getFormattedCommandString(cmd), ServiceLogLevel.Debug);
                     // The affected row count is only logged. A breeding id that matches nothing
                     // still reaches Commit.
                     int result = cmd.ExecuteNonQuery();
                     if (response.Errors.Count == 0 && result > 0)
                     {
-                        ServicesUtils.Default.Log("Affected rows: " + result, ServiceLogLevel.DEBUG);
+                        ServicesUtils.Default.Log("Affected rows: " + result, ServiceLogLevel.Debug);
                         
                     }
                 }
@@ -992,11 +990,11 @@ where b.breeding_id = :inbreeding_id", conn);
                         cmd.Parameters.AddWithValue("inear_number_id", inputDictionary["earNumberSearchComboBoxEdit"]);
                         cmd.Parameters.AddWithValue("inassigned_breeding_id", inputDictionary["idTextEdit"]);
 
-                        ServicesUtils.Default.Log(ServicesUtils.Default.getFormattedCommandString(cmd), ServiceLogLevel.DEBUG);
+                        ServicesUtils.Default.Log(ServicesUtils.Default.getFormattedCommandString(cmd), ServiceLogLevel.Debug);
                         int result = cmd.ExecuteNonQuery();
                         if (response.Errors.Count == 0 && result > 0)
                         {
-                            ServicesUtils.Default.Log("Affected rows: " + result, ServiceLogLevel.DEBUG);
+                            ServicesUtils.Default.Log("Affected rows: " + result, ServiceLogLevel.Debug);
 
                         }
                     }
@@ -1040,7 +1038,7 @@ AND ap.type_id=:intype_id", conn);
                     cmd.Parameters.AddWithValue("inanimal_id", newChildrenId);
                     cmd.Parameters.AddWithValue("intype_id", pedigreeType);
 
-                    ServicesUtils.Default.Log(ServicesUtils.Default.getFormattedCommandString(cmd), ServiceLogLevel.DEBUG);
+                    ServicesUtils.Default.Log(ServicesUtils.Default.getFormattedCommandString(cmd), ServiceLogLevel.Debug);
                     
                     using (NpgsqlDataReader reader = cmd.ExecuteReader())
                     {
@@ -1058,7 +1056,7 @@ AND ap.type_id=:intype_id", conn);
 
         /// <summary>
         /// Changes the parent and child of an existing pedigree link. The caller needs
-        /// RIGHT_BREEDINGCARD_EDIT.
+        /// FamilyTreeEdit.
         /// </summary>
         public static void FamilyTreeItemEdit(ResponseContract<List<Tuple<string, object>>> response, List<object> inputParameters)
         {
@@ -1070,7 +1068,7 @@ AND ap.type_id=:intype_id", conn);
                 return;
             }
 
-            if (!FrameworkService.CheckRight(AccessRight.RIGHT_BREEDINGCARD_EDIT))
+            if (!FrameworkService.CheckRight(AccessRight.FamilyTreeEdit))
             {
                 response.AddError(new ResponseMessage(Errors.NOT_ALLOWED_PERMISION, null));
                 return;
@@ -1121,13 +1119,13 @@ AND animal_id=:inoldanimal_id", conn);
 
 
 
-                        ServicesUtils.Default.Log(ServicesUtils.Default.getFormattedCommandString(cmd), ServiceLogLevel.DEBUG);
+                        ServicesUtils.Default.Log(ServicesUtils.Default.getFormattedCommandString(cmd), ServiceLogLevel.Debug);
                         int result = cmd.ExecuteNonQuery();
                         // Commits only when at least one row changed. Otherwise the transaction is
                         // left uncommitted and nothing is written.
                         if (response.Errors.Count == 0 && result > 0)
                         {
-                            ServicesUtils.Default.Log("Affected rows: " + result, ServiceLogLevel.DEBUG);
+                            ServicesUtils.Default.Log("Affected rows: " + result, ServiceLogLevel.Debug);
                             trans.Commit();
                         }
 
@@ -1159,7 +1157,7 @@ AND animal_id=:inoldanimal_id", conn);
             }
          
 
-            if (!FrameworkService.CheckRight(AccessRight.RIGHT_BREEDINGCARD_FAMILY_TREE_REMOVE))
+            if (!FrameworkService.CheckRight(AccessRight.DeleteParentFamilyTreeItem))
             {
                 response.AddError(new ResponseMessage(Errors.NOT_ALLOWED_PERMISION, null));
                 return;
@@ -1185,7 +1183,7 @@ AND ap.type_id=:typeId ", conn);
                     cmd.Parameters.AddWithValue("animalId", inputDictionary["animalId"].ObjectToInt64());
                     cmd.Parameters.AddWithValue("parent_animalId", inputDictionary["parentId"].ObjectToInt64());
                     cmd.Parameters.AddWithValue("typeId", inputDictionary["typeId"].ObjectToInt64());
-                    ServicesUtils.Default.Log(ServicesUtils.Default.getFormattedCommandString(cmd), ServiceLogLevel.DEBUG);
+                    ServicesUtils.Default.Log(ServicesUtils.Default.getFormattedCommandString(cmd), ServiceLogLevel.Debug);
                     int affectedRows = cmd.ExecuteNonQuery();
                     // Commits and reports affectedRows only when a row was deleted. Otherwise the
                     // output stays empty.

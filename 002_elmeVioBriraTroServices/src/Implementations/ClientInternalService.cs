@@ -3,15 +3,10 @@ using System;
 using System.Collections.Generic;
 
 using elmeVio.BriraTro.Shared.DataContracts;
-using elmeVio.BriraTro.Shared.Contracts;
 using elmeVio.BriraTro.Shared.Enums;
 using elmeVio.BriraTro.Shared.Extensions;
-using elmeVio.BriraTro.Services.DataContracts;
 using ServiceProperties = elmeVio.BriraTro.Services.Properties;
-using elmeVio.BriraTro.Services.Resources;
 using elmeVio.BriraTro.Services.Localization;
-using elmeVio.BriraTro.Services.Implementations.Reports;
-using elmeVio.BriraTro.Services.DataContracts.Reports;
 using System.Drawing.Imaging;
 using System.ServiceModel;
 
@@ -247,7 +242,7 @@ FROM " + ServiceProperties.Settings.Default.DBSchema + @".client_contact cc
         }
 
         /// <summary>
-        /// Adds one client, gated by the ADD_CLIENT right. On success the response holds one pair,
+        /// Adds one client, gated by the ClientCreate right. On success the response holds one pair,
         /// "client_id" with the new id. Every form key read below must be present, or the
         /// dictionary lookup throws.
         /// </summary>
@@ -258,7 +253,7 @@ FROM " + ServiceProperties.Settings.Default.DBSchema + @".client_contact cc
             {
                 response.AddError(new ResponseMessage(elmeVio.BriraTro.Services.Localization.Errors.VALIDATION_ERROR_GENERIC));
             }
-            else if (FrameworkService.CheckRight(AccessRight.ADD_CLIENT))
+            else if (FrameworkService.CheckRight(AccessRight.ClientCreate))
             {
                 var parameters = (Dictionary<string, object>)inputParameters[0];
                 using (NpgsqlConnection conn = ServicesUtils.Default.Connection)
@@ -330,7 +325,7 @@ VALUES
                         sqlDriveInsert.Parameters.AddWithValue("incountry_id",  parameters["countryComboBoxEdit"]);
                         sqlDriveInsert.Parameters.AddWithValue("innote", parameters["noteMemoEdit"]);
 
-                        ServicesUtils.Default.Log(ServicesUtils.Default.getFormattedCommandString(sqlDriveInsert), ServiceLogLevel.VERBOSE);
+                        ServicesUtils.Default.Log(ServicesUtils.Default.getFormattedCommandString(sqlDriveInsert), ServiceLogLevel.Debug);
 
                         var dr = sqlDriveInsert.ExecuteScalar();
                         // The id is reported only when the scalar comes back as Int64. Any other
@@ -395,7 +390,7 @@ WHERE cl.client_id=:client_id ", conn);
                     if (sqlClientDetailSelect != null)
                     {
                         sqlClientDetailSelect.Parameters.AddWithValue("client_id", inputParameters[0]);
-                        ServicesUtils.Default.Log(ServicesUtils.Default.getFormattedCommandString(sqlClientDetailSelect), ServiceLogLevel.VERBOSE);
+                        ServicesUtils.Default.Log(ServicesUtils.Default.getFormattedCommandString(sqlClientDetailSelect), ServiceLogLevel.Debug);
                         using (NpgsqlDataReader dr = sqlClientDetailSelect.ExecuteReader())
                         {
                             if (dr.Read())
@@ -454,7 +449,7 @@ WHERE cl.client_id=:client_id ", conn);
                     if (sqlClientDetailSelect != null)
                     {
                         sqlClientDetailSelect.Parameters.AddWithValue("client_id", inputParameters[0]);
-                        ServicesUtils.Default.Log(ServicesUtils.Default.getFormattedCommandString(sqlClientDetailSelect), ServiceLogLevel.VERBOSE);
+                        ServicesUtils.Default.Log(ServicesUtils.Default.getFormattedCommandString(sqlClientDetailSelect), ServiceLogLevel.Debug);
                         using (NpgsqlDataReader dr = sqlClientDetailSelect.ExecuteReader())
                         {
                             if (dr.Read())
@@ -500,7 +495,7 @@ WHERE cc.contact_id=:contact_id ", conn);
                     if (sqlClientContactDetailSelect != null)
                     {
                         sqlClientContactDetailSelect.Parameters.AddWithValue("contact_id", inputParameters[0]);
-                        ServicesUtils.Default.Log(ServicesUtils.Default.getFormattedCommandString(sqlClientContactDetailSelect), ServiceLogLevel.VERBOSE);
+                        ServicesUtils.Default.Log(ServicesUtils.Default.getFormattedCommandString(sqlClientContactDetailSelect), ServiceLogLevel.Debug);
                         using (NpgsqlDataReader dr = sqlClientContactDetailSelect.ExecuteReader())
                         {
                             if (dr.Read())
@@ -529,7 +524,7 @@ WHERE cc.contact_id=:contact_id ", conn);
             {
                 response.AddError(new ResponseMessage(elmeVio.BriraTro.Services.Localization.Errors.VALIDATION_ERROR_GENERIC));
             }
-            else if (FrameworkService.CheckRight(AccessRight.EDIT_CLIENT))
+            else if (FrameworkService.CheckRight(AccessRight.ClientEdit))
             {
                 var parameters = (Dictionary<string, object>)inputParameters[0];
                 DateTime now = DateTime.Now;
@@ -592,14 +587,14 @@ where cl.client_id = :inclient_id", conn);
                         sqlClientUpdate.Parameters.AddWithValue("innote", parameters["noteMemoEdit"]);
                         
 
-                        ServicesUtils.Default.Log(ServicesUtils.Default.getFormattedCommandString(sqlClientUpdate), ServiceLogLevel.VERBOSE);
+                        ServicesUtils.Default.Log(ServicesUtils.Default.getFormattedCommandString(sqlClientUpdate), ServiceLogLevel.Debug);
 
                         // The update commits only if at least one row matched. An unknown id
                         // leaves nothing changed and records no error.
                         int rows = sqlClientUpdate.ExecuteNonQuery();
                         if (response.Errors.Count == 0 && rows > 0)
                         {
-                            ServicesUtils.Default.Log("Affected rows: " + rows, ServiceLogLevel.VERBOSE);
+                            ServicesUtils.Default.Log("Affected rows: " + rows, ServiceLogLevel.Debug);
                             tr.Commit();
                         }
                     }
@@ -623,7 +618,7 @@ where cl.client_id = :inclient_id", conn);
             {
                 response.AddError(new ResponseMessage(elmeVio.BriraTro.Services.Localization.Errors.VALIDATION_ERROR_GENERIC));
             }
-            else if (FrameworkService.CheckRight(AccessRight.EDIT_CLIENT_CONTACT))
+            else if (FrameworkService.CheckRight(AccessRight.ClientContactEdit))
             {
                 var parameters = (Dictionary<string, object>)inputParameters[0];
                 DateTime now = DateTime.Now;
@@ -657,14 +652,14 @@ where cc.contact_id = :contact_id", conn);
                         sqlClientContaUpdate.Parameters.AddWithValue("inphone", parameters["phoneTextEdit"]);
                         sqlClientContaUpdate.Parameters.AddWithValue("innote", parameters["noteMemoEdit"]);
 
-                        ServicesUtils.Default.Log(ServicesUtils.Default.getFormattedCommandString(sqlClientContaUpdate), ServiceLogLevel.VERBOSE);
+                        ServicesUtils.Default.Log(ServicesUtils.Default.getFormattedCommandString(sqlClientContaUpdate), ServiceLogLevel.Debug);
 
                         int rows = sqlClientContaUpdate.ExecuteNonQuery();
                         // Commits only when the contact exists. A zero-row update is silently
                         // dropped.
                         if (response.Errors.Count == 0 && rows > 0)
                         {
-                            ServicesUtils.Default.Log("Affected rows: " + rows, ServiceLogLevel.VERBOSE);
+                            ServicesUtils.Default.Log("Affected rows: " + rows, ServiceLogLevel.Debug);
                             tr.Commit();
                         }
                     }
@@ -689,7 +684,7 @@ where cc.contact_id = :contact_id", conn);
             {
                 response.AddError(new ResponseMessage(elmeVio.BriraTro.Services.Localization.Errors.VALIDATION_ERROR_GENERIC));
             }
-            else if (FrameworkService.CheckRight(AccessRight.DELETE_CLIENT))
+            else if (FrameworkService.CheckRight(AccessRight.ClientDelete))
             {
                 var parameters = (Dictionary<string, object>)inputParameters[0];
                 DateTime now = DateTime.Now;
@@ -708,12 +703,12 @@ where client_id = :client_id", conn);
                     {
                         sqlClientDelete.Parameters.AddWithValue("client_id", parameters["Id"]);
 
-                        ServicesUtils.Default.Log(ServicesUtils.Default.getFormattedCommandString(sqlClientDelete), ServiceLogLevel.VERBOSE);
+                        ServicesUtils.Default.Log(ServicesUtils.Default.getFormattedCommandString(sqlClientDelete), ServiceLogLevel.Debug);
 
                         int rows = sqlClientDelete.ExecuteNonQuery();
                         if (response.Errors.Count == 0 && rows > 0)
                         {
-                            ServicesUtils.Default.Log("Affected rows: " + rows, ServiceLogLevel.VERBOSE);
+                            ServicesUtils.Default.Log("Affected rows: " + rows, ServiceLogLevel.Debug);
                             tr.Commit();
                         }
                     }
@@ -737,7 +732,7 @@ where client_id = :client_id", conn);
             {
                 response.AddError(new ResponseMessage(elmeVio.BriraTro.Services.Localization.Errors.VALIDATION_ERROR_GENERIC));
             }
-            else if (FrameworkService.CheckRight(AccessRight.DELETE_CLIENT_CONTACT))
+            else if (FrameworkService.CheckRight(AccessRight.ClientContactDelete))
             {
                 var parameters = (Dictionary<string, object>)inputParameters[0];
                 DateTime now = DateTime.Now;
@@ -754,12 +749,12 @@ where contact_id = :contact_id", conn);
                     {
                         sqlClientContactDelete.Parameters.AddWithValue("contact_id", parameters["Id"]);
 
-                        ServicesUtils.Default.Log(ServicesUtils.Default.getFormattedCommandString(sqlClientContactDelete), ServiceLogLevel.VERBOSE);
+                        ServicesUtils.Default.Log(ServicesUtils.Default.getFormattedCommandString(sqlClientContactDelete), ServiceLogLevel.Debug);
 
                         int rows = sqlClientContactDelete.ExecuteNonQuery();
                         if (response.Errors.Count == 0 && rows > 0)
                         {
-                            ServicesUtils.Default.Log("Affected rows: " + rows, ServiceLogLevel.VERBOSE);
+                            ServicesUtils.Default.Log("Affected rows: " + rows, ServiceLogLevel.Debug);
                             tr.Commit();
                         }
                     }
@@ -773,7 +768,7 @@ where contact_id = :contact_id", conn);
         }
 
         /// <summary>
-        /// Adds a contact to the client given by the clientId key, gated by the ADD_CLIENT right.
+        /// Adds a contact to the client given by the clientId key, gated by the ClientContactCreate right.
         /// On success the response holds "contact_id" with the new id.
         /// </summary>
         public static void ClientContactInsert(ResponseContract<List<Tuple<string, object>>> response, List<object> inputParameters)
@@ -783,7 +778,7 @@ where contact_id = :contact_id", conn);
             {
                 response.AddError(new ResponseMessage(elmeVio.BriraTro.Services.Localization.Errors.VALIDATION_ERROR_GENERIC));
             }
-            else if (FrameworkService.CheckRight(AccessRight.ADD_CLIENT))
+            else if (FrameworkService.CheckRight(AccessRight.ClientContactCreate))
             {
                 var parameters = (Dictionary<string, object>)inputParameters[0];
                 using (NpgsqlConnection conn = ServicesUtils.Default.Connection)
@@ -830,7 +825,7 @@ VALUES
                         sqlClientContactInsert.Parameters.AddWithValue("innote", parameters["noteMemoEdit"]);
                         sqlClientContactInsert.Parameters.AddWithValue("inclient_id", parameters["clientId"]);
 
-                        ServicesUtils.Default.Log(ServicesUtils.Default.getFormattedCommandString(sqlClientContactInsert), ServiceLogLevel.VERBOSE);
+                        ServicesUtils.Default.Log(ServicesUtils.Default.getFormattedCommandString(sqlClientContactInsert), ServiceLogLevel.Debug);
 
                         var dr = sqlClientContactInsert.ExecuteScalar();
                         // As with client insert, the id is reported only for an Int64 scalar. The

@@ -1,6 +1,4 @@
-using elmeVio.BriraTro.Services.Jobs;
 using elmeVio.BriraTro.Services.Interfaces;
-using elmeVio.BriraTro.Services.Utils;
 using elmeVio.BriraTro.Shared.Enums;
 using System;
 using System.Collections.Generic;
@@ -9,14 +7,11 @@ using System.Data;
 using elmeVio.BriraTro.Shared.DataContracts;
 using elmeVio.BriraTro.Shared.Extensions;
 using Npgsql;
-using elmeVio.BriraTro.Services.Exceptions;
 using elmeVio.BriraTro.Shared.Framework;
 using elmeVio.BriraTro.Shared;
 using System.Data.Common;
 using System.Numerics;
-using elmeVio.BriraTro.Shared.Enums.CRE;
 using System.Linq;
-using Services.Business;
 
 namespace elmeVio.BriraTro.Services.Implementations
 {
@@ -61,120 +56,120 @@ namespace elmeVio.BriraTro.Services.Implementations
 
                 // Lists that include "false as check_box_value_member" give the client an
                 // unchecked flag column, so the same list can back a checklist.
-                case DataSourceNameCis.CodeAnimalType_Select:
+                case DataSourceNameCis.AnimalType:
                     {
                         return new NpgsqlCommand(string.Format(@"select type_id as {0},name as {1}, false as {2} from "+ schema + @".code_animal_type where active ", "value_member", "display_member", "check_box_value_member"), connection);
                     }
-                case DataSourceNameCis.CodeAnimalBreed_Select:
+                case DataSourceNameCis.Breed:
                     {
                         return new NpgsqlCommand(string.Format(@"select breed_id as {0},name as {1}, false as {2} from "+ schema + @".code_animal_breed where active ", "value_member", "display_member", "check_box_value_member"), connection);
                     }
-                case DataSourceNameCis.Drove_Select:
+                case DataSourceNameCis.Drove:
                     {
                         return new NpgsqlCommand(string.Format(@"select drove_id as {0},name as {1}, false as {2} from " + schema + @".drove where active ", "value_member", "display_member", "check_box_value_member"), connection);
                     }
                 // The active gender and status lists return no checkbox column, while their "All"
                 // variants further down do. The two variants therefore produce tables with a
                 // different number of columns.
-                case DataSourceNameCis.CodeAnimalGender_Select:
+                case DataSourceNameCis.AnimalGender:
                     {
                         return new NpgsqlCommand(string.Format(@"select gender_id as {0},name as {1} from " + schema + @".code_animal_gender where active ", "value_member", "display_member"), connection);
                     }
-                case DataSourceNameCis.CodeAnimalStatus_Select:
+                case DataSourceNameCis.AnimalStatus:
                     {
                         return new NpgsqlCommand(string.Format(@"select status_id as {0},name as {1} from " + schema + @".code_animal_status where active ", "value_member", "display_member"), connection);
                     }
-                case DataSourceNameCis.CodeAnimalTypeAll_Select:
+                case DataSourceNameCis.AnimalTypeAll:
                     {
                         return new NpgsqlCommand(string.Format(@"select type_id as {0},name as {1}, false as {2} from " + schema + @".code_animal_type ", "value_member", "display_member", "check_box_value_member"), connection);
                     }
-                case DataSourceNameCis.CodeAnimalBreedAll_Select:
+                case DataSourceNameCis.BreedAll:
                     {
                         return new NpgsqlCommand(string.Format(@"select breed_id as {0},name as {1}, false as {2} from " + schema + @".code_animal_breed ", "value_member", "display_member", "check_box_value_member"), connection);
                     }
-                case DataSourceNameCis.DroveAll_Select:
+                case DataSourceNameCis.DroveAll:
                     {
                         return new NpgsqlCommand(string.Format(@"select drove_id as {0},name as {1}, false as {2} from " + schema + @".drove ", "value_member", "display_member", "check_box_value_member"), connection);
                     }
-                case DataSourceNameCis.CodeAnimalGenderAll_Select:
+                case DataSourceNameCis.AnimalGenderAll:
                     {
                         return new NpgsqlCommand(string.Format(@"select gender_id as {0},name as {1}, false as {2} from " + schema + @".code_animal_gender ", "value_member", "display_member", "check_box_value_member"), connection);
                     }
-                case DataSourceNameCis.CodeAnimalStatusAll_Select:
+                case DataSourceNameCis.AnimalStatusAll:
                     {
                         return new NpgsqlCommand(string.Format(@"select status_id as {0},name as {1}, false as {2} from " + schema + @".code_animal_status ", "value_member", "display_member", "check_box_value_member"), connection);
                     }
-                case DataSourceNameCis.CodeInseminationType_Select:
+                case DataSourceNameCis.InseminationType:
                     {
                         return new NpgsqlCommand(string.Format(@"select type_id as {0},name as {1} from " + schema + @".code_insemination_type where active ", "value_member", "display_member"), connection);
                     }
-                case DataSourceNameCis.CodeInseminationTypeAll_Select:
+                case DataSourceNameCis.InseminationTypeAll:
                     {
                         return new NpgsqlCommand(string.Format(@"select type_id as {0},name as {1}, false as {2} from " + schema + @".code_insemination_type ", "value_member", "display_member", "check_box_value_member"), connection);
                     }
-                case DataSourceNameCis.CodeStockItemType_Select:
+                case DataSourceNameCis.StockInvertoryType:
                     {
                         return new NpgsqlCommand(string.Format(@"select type_id as {0},name as {1}, false as {2} from " + schema + @".code_stock_item_type where active ", "value_member", "display_member", "check_box_value_member"), connection);
                     }
-                case DataSourceNameCis.CodeStockItemTypeAll_Select:
+                case DataSourceNameCis.StockInvertoryTypeAll:
                     {
                         return new NpgsqlCommand(string.Format(@"select type_id as {0},name as {1}, false as {2} from " + schema + @".code_stock_item_type ", "value_member", "display_member", "check_box_value_member"), connection);
                     }
-                case DataSourceNameCis.CodeCountry_Select:
+                case DataSourceNameCis.CodeCountry:
                     {
                         return new NpgsqlCommand(string.Format(@"select country_id as {0},name as {1} from " + schema + @".code_country where active ", "value_member", "display_member"), connection);
                     }
-                case DataSourceNameCis.CodeCountryAll_Select:
+                case DataSourceNameCis.CodeCountryAll:
                     {
                         return new NpgsqlCommand(string.Format(@"select country_id as {0},name as {1} from " + schema + @".code_country ", "value_member", "display_member"), connection);
                     }
-                case DataSourceNameCis.CodeCheckType_Select:
+                case DataSourceNameCis.CheckType:
                     {
                         return new NpgsqlCommand(string.Format(@"select type_id as {0},name as {1} from "+ schema +@".code_check_type where active ", "value_member", "display_member"), connection);
                     }
-                case DataSourceNameCis.CodeCheckTypeAll_Select:
+                case DataSourceNameCis.CheckTypeAll:
                     {
                         return new NpgsqlCommand(string.Format(@"select type_id as {0},name as {1} from " + schema + @".code_check_type ", "value_member", "display_member"), connection);
                     }
-                case DataSourceNameCis.CodeCheckAplicationType_Select:
+                case DataSourceNameCis.CheckAplicationType:
                     {
                         return new NpgsqlCommand(string.Format(@"select type_id as {0},name as {1} from " + schema + @".code_check_aplication_type where active ", "value_member", "display_member"), connection);
                     }
-                case DataSourceNameCis.CodeCheckAplicationTypeAll_Select:
+                case DataSourceNameCis.CheckAplicationTypeAll:
                     {
                         return new NpgsqlCommand(string.Format(@"select type_id as {0},name as {1} from " + schema + @".code_check_aplication_type ", "value_member", "display_member"), connection);
                     }
-                case DataSourceNameCis.CodeBreedDocumentType_Select:
+                case DataSourceNameCis.DocumentType:
                     {
                         return new NpgsqlCommand(string.Format(@"select type_id as {0},name as {1} from "+ schema + @".code_breed_document_type where active ", "value_member", "display_member"), connection);
                     }
-                case DataSourceNameCis.CodeBreedDocumentTypeAll_Select:
+                case DataSourceNameCis.DocumentTypeAll:
                     {
                         return new NpgsqlCommand(string.Format(@"select type_id as {0},name as {1} from " + schema + @".code_breed_document_type ", "value_member", "display_member"), connection);
                     }
-                case DataSourceNameCis.CodeBreedActivityStatus_Select:
+                case DataSourceNameCis.ActivityType:
                     {
                         return new NpgsqlCommand(string.Format(@"select status_id as {0},name as {1} from "+ schema + @".code_breed_activity_status where active ", "value_member", "display_member"), connection);
                     }
-                case DataSourceNameCis.CodeBreedActivityStatusAll_Select:
+                case DataSourceNameCis.ActivityTypeAll:
                     {
                         return new NpgsqlCommand(string.Format(@"select status_id as {0},name as {1} from " + schema + @".code_breed_activity_status ", "value_member", "display_member"), connection);
                     }
-                case DataSourceNameCis.CodeEarNumberType_Select:
+                case DataSourceNameCis.EarNumberType:
                     {
                         return new NpgsqlCommand(string.Format(@"select type_id as {0},name as {1} from " + schema + @".code_ear_number_type where active ", "value_member", "display_member"), connection);
                     }
-                case DataSourceNameCis.CodeEarNumberTypeAll_Select:
+                case DataSourceNameCis.EarNumberTypeAll:
                     {
                         return new NpgsqlCommand(string.Format(@"select type_id as {0},name as {1} from " + schema + @".code_ear_number_type ", "value_member", "display_member"), connection);
                     }
                 // Task types and intervals are not filtered on an active flag, so they always
                 // return every row.
-                case DataSourceNameCis.CodeTaskType_Select:
+                case DataSourceNameCis.TaskType:
                     {
                         return new NpgsqlCommand(string.Format(@"select task_type_id as {0},name as {1} from " + schema + @".code_task_type", "value_member", "display_member"), connection);
                     }
-                case DataSourceNameCis.CodeIntervalType_Select:
+                case DataSourceNameCis.TaskInterval:
                     {
                         // Intervals also return their value column as additional_value_member
                         // alongside the id and name.

@@ -1,6 +1,4 @@
-using elmeVio.BriraTro.Services.Jobs;
 using elmeVio.BriraTro.Services.Interfaces;
-using elmeVio.BriraTro.Services.Utils;
 using elmeVio.BriraTro.Shared.Enums;
 using System;
 using System.Collections.Generic;
@@ -11,13 +9,11 @@ using elmeVio.BriraTro.Shared.Extensions;
 using Npgsql;
 using System.Threading;
 using System.Threading.Tasks;
-using elmeVio.BriraTro.Services.Exceptions;
 using elmeVio.BriraTro.Shared.Framework;
 using System.Diagnostics;
 using elmeVio.BriraTro.Shared;
 using System.Data.Common;
 using System.Numerics;
-using elmeVio.BriraTro.Shared.Enums.CRE;
 
 namespace elmeVio.BriraTro.Services.Implementations
 {
@@ -37,256 +33,256 @@ namespace elmeVio.BriraTro.Services.Implementations
             switch (datasourceName)
             {
 
-                case DataSourceNameQuery.PrehladExportov_ForEmail:
+                case DataSourceNameQuery.ExportXLSCheck:
                     ExcelInternalServices.ExportXLSCheck(response, inputParameters);
                     break;
 
-                case DataSourceNameQuery.VeterinaryChecks_Delete:
+                case DataSourceNameQuery.VeterinaryChecksDelete:
                     VeterinaryChecksInternalService.VeterinaryChecksDelete(response, inputParameters);
                     break;
 
-                case DataSourceNameQuery.Client_Insert:
+                case DataSourceNameQuery.ClientInsert:
                     ClientInternalService.ClientInsert(response, inputParameters);
                     break;
-                case DataSourceNameQuery.ClientContact_Insert:
+                case DataSourceNameQuery.ClientContactInsert:
                     ClientInternalService.ClientContactInsert(response, inputParameters);
                     break;
-                case DataSourceNameQuery.Deworming_Insert:
+                case DataSourceNameQuery.DewormingInsert:
                     DewormingInternalService.DewormingInsert(response, inputParameters);
                     break;
 
-                case DataSourceNameQuery.Deworming_Edit:
+                case DataSourceNameQuery.DewormingEdit:
                     DewormingInternalService.DewormingEdit(response, inputParameters);
                     break;
 
-                case DataSourceNameQuery.Deworming_Detail:
+                case DataSourceNameQuery.DewormingDetail:
                     DewormingInternalService.DewormingDetail(response, inputParameters);
                     break;
 
-                case DataSourceNameQuery.Deworming_Delete:
+                case DataSourceNameQuery.DewormingDelete:
                     DewormingInternalService.DewormingDelete(response, inputParameters);
                     break;
 
-                case DataSourceNameQuery.ClientContact_Edit:
+                case DataSourceNameQuery.ClientContactEdit:
                     ClientInternalService.ClientContactEdit(response, inputParameters);
                     break;
 
-                case DataSourceNameQuery.ClientContact_Delete:
+                case DataSourceNameQuery.ClientContactDelete:
                     ClientInternalService.ClientContactDelete(response, inputParameters);
                     break;
 
-                case DataSourceNameQuery.ClientContact_Detail:
+                case DataSourceNameQuery.ClientContactDetail:
                     ClientInternalService.ClientContactDetail(response, inputParameters);
                     break;
 
-                case DataSourceNameQuery.Client_Edit:
+                case DataSourceNameQuery.ClientEdit:
                     ClientInternalService.ClientEdit(response, inputParameters);
                     break;
 
                 //client module
-                case DataSourceNameQuery.Client_Detail_8:
+                case DataSourceNameQuery.ClientSimpleDetail:
                     ClientInternalService.ClientSimpleDetail(response, inputParameters);
                     break;
 
-                case DataSourceNameQuery.ExportXLS_Cancel:
+                case DataSourceNameQuery.ExportXLSCancel:
                     // Cancel and download receive the shared tokens list so they can reach
                     // background export tasks started by earlier calls.
                     ExcelInternalServices.ExportXLSCancel(response, inputParameters, tokens);
                     break;
 
-                case DataSourceNameQuery.Client_Detail:
+                case DataSourceNameQuery.ClientDetail:
                     ClientInternalService.ClientDetail(response, inputParameters);
                     break;
 
-                case DataSourceNameQuery.ExportXLS_Download:
+                case DataSourceNameQuery.ExportXLSDownload:
                     ExcelInternalServices.ExportXLSDownload(response, inputParameters, tokens);
                     break;
 
-                case DataSourceNameQuery.VeterinaryChecks_Detail:
+                case DataSourceNameQuery.VeterinaryChecksDetail:
                     VeterinaryChecksInternalService.VeterinaryChecksDetail(response, inputParameters);
                     break;
 
                 // Tasks module
-                case DataSourceNameQuery.Task_Insert:
+                case DataSourceNameQuery.TaskInsert:
                     TaskInternalService.TaskInsert(response, inputParameters);
                     break;
 
-                case DataSourceNameQuery.Insemination_Insert:
+                case DataSourceNameQuery.InseminationInsert:
                     InseminationInternalService.InseminationInsert(response, inputParameters);
                     break;
 
-                case DataSourceNameQuery.VeterinaryChecks_Insert:
+                case DataSourceNameQuery.VeterinaryChecksInsert:
                     VeterinaryChecksInternalService.VeterinaryChecksInsert(response, inputParameters);
                     break;
 
-                case DataSourceNameQuery.VeterinaryChecks_Edit:
+                case DataSourceNameQuery.VeterinaryChecksEdit:
                     VeterinaryChecksInternalService.VeterinaryChecksEdit(response, inputParameters);
                     break;
 
-                case DataSourceNameQuery.Task_Actualize:
+                case DataSourceNameQuery.TaskActualize:
                     TaskInternalService.TaskActualize(response, inputParameters);
                     break;
 
-                case DataSourceNameQuery.Task_Actual_Count:
+                case DataSourceNameQuery.TaskActualCount:
                     TaskInternalService.TaskActualCount(response, inputParameters);
                     break;
 
                 // Breeding module
-                case DataSourceNameQuery.Breeding_Insert:
+                case DataSourceNameQuery.BreedingInsert:
                     BreedingInternalService.BreedingInsert(response, inputParameters);
                     break;
 
                 // StockInvertory Module
-                case DataSourceNameQuery.StockInventory_Insert:
+                case DataSourceNameQuery.StockInventoryInsert:
                     StockInvertoryInternalService.StockInventoryInsert(response, inputParameters);
                     break;
 
                 // GrowHistory Module
-                case DataSourceNameQuery.GrowHistory_Insert:
+                case DataSourceNameQuery.GrowHistoryInsert:
                     GrowthHistoryInternalService.GrowHistoryInsert(response, inputParameters);
                     break;
 
-                case DataSourceNameQuery.StockInventory_Detail:
+                case DataSourceNameQuery.StockInventoryDetail:
                     StockInvertoryInternalService.StockInventoryDetail(response, inputParameters);
                     break;
 
-                case DataSourceNameQuery.StockInventory_Edit:
+                case DataSourceNameQuery.StockInventoryEdit:
                     StockInvertoryInternalService.StockInventoryEdit(response, inputParameters);
                     break;
 
-                case DataSourceNameQuery.GrowHistory_Edit:
+                case DataSourceNameQuery.GrowHistoryEdit:
                     GrowthHistoryInternalService.GrowHistoryEdit(response, inputParameters);
                     break;
 
-                case DataSourceNameQuery.GrowHistory_Detail:
+                case DataSourceNameQuery.GrowHistoryDetail:
                     GrowthHistoryInternalService.GrowHistoryDetail(response, inputParameters);
                     break;
 
-                case DataSourceNameQuery.Breeding_Detail:
+                case DataSourceNameQuery.BreedingDetail:
                     BreedingInternalService.BreedingDetail(response, inputParameters);
                     break;
 
-                case DataSourceNameQuery.Inseminator_Connection_QueryGrid:
+                case DataSourceNameQuery.GenealogyConnections:
                     GenealogyInternalService.GenealogyConnections(response, inputParameters);
                     break;
 
-                case DataSourceNameQuery.Inseminator_Connection_Insert:
+                case DataSourceNameQuery.GenealogyConnectionAdd:
                     GenealogyInternalService.ConnectionInsert(response, inputParameters);
                     break;
-                case DataSourceNameQuery.Inseminator_Connection_Delete:
+                case DataSourceNameQuery.GenealogyConnectionRemove:
                     GenealogyInternalService.ConnectionDelete(response, inputParameters);
                     break;
-                case DataSourceNameQuery.Inseminator_Detail:
+                case DataSourceNameQuery.InseminatorDetail:
                     InseminationInternalService.InseminatorDetail(response, inputParameters);
                     break;
 
-                case DataSourceNameQuery.Inseminator_Detail_Simple:
+                case DataSourceNameQuery.SimpleInseminatorDetail:
                     InseminationInternalService.SimpleInseminatorDetail(response, inputParameters);
                     break;
 
-                case DataSourceNameQuery.Insemination_Detail:
+                case DataSourceNameQuery.InseminatioDetail:
                     InseminationInternalService.InseminatioDetail(response, inputParameters);
                     break;
 
-                case DataSourceNameQuery.InseminatorAnimal_QueryGrid:
+                case DataSourceNameQuery.InseminatorAnimal:
                     InseminationInternalService.InseminatorAnimal(response, inputParameters);
                     break;
 
-                case DataSourceNameQuery.Breeding_Edit:
+                case DataSourceNameQuery.BreedingEdit:
                     BreedingInternalService.BreedingEdit(response, inputParameters);
                     break;
 
-                case DataSourceNameQuery.Insemination_Edit:
+                case DataSourceNameQuery.InseminationEdit:
                     InseminationInternalService.InseminationEdit(response, inputParameters);
                     break;
 
-                case DataSourceNameQuery.Insemination_Delete:
+                case DataSourceNameQuery.InseminationDelete:
                     InseminationInternalService.InseminationDelete(response, inputParameters);
                     break;
 
-                case DataSourceNameQuery.Document_Insert:
+                case DataSourceNameQuery.DocumentInsert:
                     DocumentInternalService.DocumentInsert(response, inputParameters);
                     break;
 
-                case DataSourceNameQuery.Document_Delete:
+                case DataSourceNameQuery.DocumentDelete:
                     DocumentInternalService.DocumentDelete(response, inputParameters);
                     break;
 
-                case DataSourceNameQuery.Photo_Insert:
+                case DataSourceNameQuery.PhotoInsert:
                     PhotoInternalService.PhotoInsert(response, inputParameters);
                     break;
 
-                case DataSourceNameQuery.Photo_Delete:
+                case DataSourceNameQuery.PhotoDelete:
                     PhotoInternalService.PhotoDelete(response, inputParameters);
                     break;
 
-                case DataSourceNameQuery.Client_Delete:
+                case DataSourceNameQuery.ClientDelete:
                     ClientInternalService.ClientDelete(response, inputParameters);
                     break;
 
-                case DataSourceNameQuery.GrowHistory_Delete:
+                case DataSourceNameQuery.GrowHistoryDelete:
                     GrowthHistoryInternalService.GrowHistoryDelete(response, inputParameters);
                     break;
 
-                case DataSourceNameQuery.Breeding_FamilyTree_QueryGrid:
+                case DataSourceNameQuery.AnimalPedigree:
                     BreedingInternalService.AnimalPedigree(response, inputParameters);
                     break;
 
-                case DataSourceNameQuery.Breeding_FamilyTreeItem_Insert:
+                case DataSourceNameQuery.FamilyTreeItemInsert:
                     BreedingInternalService.FamilyTreeItemInsert(response, inputParameters);
                     break;
 
-                case DataSourceNameQuery.Breeding_FamilyTreeItem_Detail:
+                case DataSourceNameQuery.FamilyTreeDetail:
                     BreedingInternalService.FamilyTreeDetail(response, inputParameters);
                     break;
 
-                case DataSourceNameQuery.Breeding_BaseInfo_Detail:
+                case DataSourceNameQuery.BreedingBaseInfo:
                     BreedingInternalService.BreedingBaseInfo(response, inputParameters);
                     break;
 
-                case DataSourceNameQuery.Breeding_FamilyTreeItem_Edit:
+                case DataSourceNameQuery.FamilyTreeItemEdit:
                     BreedingInternalService.FamilyTreeItemEdit(response, inputParameters);
                     break;
 
-                case DataSourceNameQuery.Breeding_FamilyTreeItem_Remove:
+                case DataSourceNameQuery.DeleteParentFamilyTreeItem:
                     BreedingInternalService.DeleteParentFamilyTreeItem(response, inputParameters);
                     break;
 
-                case DataSourceNameQuery.Activity_Delete:
+                case DataSourceNameQuery.ActivityDelete:
                     ActivityInternalService.ActivityDelete(response, inputParameters);
                     break;
 
                 //Activity Module
-                case DataSourceNameQuery.Activity_Insert:
+                case DataSourceNameQuery.ActivityInsert:
                     ActivityInternalService.ActivityInsert(response, inputParameters);
                     break;
 
-                case DataSourceNameQuery.Activity_Edit:
+                case DataSourceNameQuery.ActivityEdit:
                     ActivityInternalService.ActivityEdit(response, inputParameters);
                     break;
 
-                case DataSourceNameQuery.Activity_Detail:
+                case DataSourceNameQuery.ActivityDetail:
                     ActivityInternalService.ActivityDetail(response, inputParameters);
                     break;
 
                 // Ear Number Module
-                case DataSourceNameQuery.EarNumber_Insert:
+                case DataSourceNameQuery.EarNumberInsert:
                     EarNumerInternalService.EarNumberInsert(response, inputParameters);
                     break;
 
-                case DataSourceNameQuery.EarNumber_Edit:
+                case DataSourceNameQuery.EarNumberEdit:
                     EarNumerInternalService.EarNumberEdit(response, inputParameters);
                     break;
 
-                case DataSourceNameQuery.EarNumber_Detail:
+                case DataSourceNameQuery.EarNumberDetail:
                     EarNumerInternalService.EarNumberDetail(response, inputParameters);
                     break;
 
-                case DataSourceNameQuery.EarNumber_Delete:
+                case DataSourceNameQuery.EarNumberDelete:
                     EarNumerInternalService.EarNumberDelete(response, inputParameters);
                     break;
 
-                case DataSourceNameQuery.Task_Mail:
+                case DataSourceNameQuery.SendEmail:
                     TaskInternalService.SendEmail(response, inputParameters);
                     break;
                 // An unknown data source returns null instead of a response carrying an error, so
@@ -312,31 +308,31 @@ namespace elmeVio.BriraTro.Services.Implementations
             switch (datasourceName)
             {
 
-                case DataSourceNameFiles.Photo_Insert:
+                case DataSourceNameFiles.PhotoAdd:
                     FileInternalService.UploadPhoto(datasourceName, response, inputParameters);
                     break;
 
-                case DataSourceNameFiles.Document_Insert:
+                case DataSourceNameFiles.FileAdd:
                     FileInternalService.UploadFile(datasourceName, response, inputParameters);
                     break;
 
-                case DataSourceNameFiles.Photo_Delete:
+                case DataSourceNameFiles.PhotoDelete:
                     FileInternalService.DeleteFile(datasourceName, response, inputParameters);
                     break;
 
-                case DataSourceNameFiles.Document_Delete:
+                case DataSourceNameFiles.FileDelete:
                     FileInternalService.DeleteFile(datasourceName, response, inputParameters);
                     break;
 
-                case DataSourceNameFiles.Photo_Mark:
+                case DataSourceNameFiles.PhotoMark:
                     FileInternalService.MarkPhoto(datasourceName, response, inputParameters);
                     break;
 
-                case DataSourceNameFiles.Photo_Download:
+                case DataSourceNameFiles.PhotoDownload:
                     FileInternalService.DownloadPhoto(datasourceName, response, inputParameters);
                     break;
 
-                case DataSourceNameFiles.Document_Download:
+                case DataSourceNameFiles.FileDownload:
                     FileInternalService.DownloadFile(datasourceName, response, inputParameters);
                     break;
 
@@ -360,7 +356,7 @@ namespace elmeVio.BriraTro.Services.Implementations
             response.Response = new List<Tuple<string, Object>>();
             switch (datasourceName)
             {
-                case DataSourceNameReport.AnimalCard:
+                case DataSourceNameReport.Car:
                     ReportsInternalServices.GenerateTemplateCar(response, inputParameters);
                     break;
                 default:
@@ -453,7 +449,7 @@ namespace elmeVio.BriraTro.Services.Implementations
                         {
                             // Only TestReportAsyncTMP does any work. Any other report type still
                             // creates an export row and a task that finishes right away.
-                            case DataSourceNameReport.TestReportAsyncTMP:
+                            case DataSourceNameReport.TestReport:
                                 ReportsInternalServices.TestReportTMP(response, inputParameters, export_id, file_name, fileExtensionString, ct);
                                 break;
                             default:
@@ -563,15 +559,15 @@ namespace elmeVio.BriraTro.Services.Implementations
                             countCommand = BreedingInternalService.GetCommandForBreedingSummary(response, limit, offset, inputParameters, true);
                             break;
 
-                        case DataSourceNameGrid.BreedingAnimalSummary:
+                        case DataSourceNameGrid.Insemination:
                             countCommand = InseminationInternalService.GetCommandForBreedingInseminationSummary(response, limit, offset, inputParameters, true);
                             break;
 
-                        case DataSourceNameGrid.AnimalInseminationSummary_Grid:
+                        case DataSourceNameGrid.InseminationSummary:
                             countCommand = InseminationInternalService.GetCommandForBreedingInseminationSummary(response, limit, offset, inputParameters, true);
                             break;
 
-                        case DataSourceNameGrid.StockInventorySummary:
+                        case DataSourceNameGrid.StockInvertorySummary:
                             countCommand = StockInvertoryInternalService.GetCommandForStockInvertorySummary(response, limit, offset, inputParameters, true);
                             break;
 
@@ -607,7 +603,7 @@ namespace elmeVio.BriraTro.Services.Implementations
                             countCommand = EarNumerInternalService.GetCommandForEarNumberSummary(response, limit, offset, inputParameters, true);
                             break;
 
-                        case DataSourceNameGrid.AnimalPhoto_QueryGrid:
+                        case DataSourceNameGrid.AnimalPhotoSummary:
                             countCommand = PhotoInternalService.GetCommandForAnimalPhotoSummary(response, limit, offset, inputParameters, true);
                             break;
 
@@ -621,7 +617,7 @@ namespace elmeVio.BriraTro.Services.Implementations
                     if (countCommand != null)
                     {
                         countCommand.Connection = connection;
-                        ServicesUtils.Default.Log("countCommand.ExecuteScalar():" + ServicesUtils.Default.getFormattedCommandString(countCommand), ServiceLogLevel.VERBOSE, null);
+                        ServicesUtils.Default.Log("countCommand.ExecuteScalar():" + ServicesUtils.Default.getFormattedCommandString(countCommand), ServiceLogLevel.Debug, null);
                         var number = countCommand.ExecuteScalar();
                         dataSourceCount = Convert.ToInt32(number);
                         // Pages are rounded up. For example, 250 rows give 250 / 100 = 2 with
@@ -690,15 +686,15 @@ namespace elmeVio.BriraTro.Services.Implementations
                         command = BreedingInternalService.GetCommandForBreedingSummary(response, limit, offset, inputParameters, false);
                         break;
 
-                    case DataSourceNameGrid.BreedingAnimalSummary:
+                    case DataSourceNameGrid.Insemination:
                         command = InseminationInternalService.GetCommandForBreedingInseminationSummary(response, limit, offset, inputParameters, false);
                         break;
 
-                    case DataSourceNameGrid.AnimalInseminationSummary_Grid:
+                    case DataSourceNameGrid.InseminationSummary:
                         command = InseminationInternalService.GetCommandForBreedingInseminationSummary(response, limit, offset, inputParameters, false);
                         break;
 
-                    case DataSourceNameGrid.StockInventorySummary:
+                    case DataSourceNameGrid.StockInvertorySummary:
                         command = StockInvertoryInternalService.GetCommandForStockInvertorySummary(response, limit, offset, inputParameters, false);
                         break;
 
@@ -735,7 +731,7 @@ namespace elmeVio.BriraTro.Services.Implementations
                         command = EarNumerInternalService.GetCommandForEarNumberSummary(response, limit, offset, inputParameters, false);
                         break;
 
-                    case DataSourceNameGrid.AnimalPhoto_QueryGrid:
+                    case DataSourceNameGrid.AnimalPhotoSummary:
                         command = PhotoInternalService.GetCommandForAnimalPhotoSummary(response, limit, offset, inputParameters, false);
                         break;
 
@@ -760,7 +756,7 @@ namespace elmeVio.BriraTro.Services.Implementations
                     dataSource.PageSize = PageSize;
                     dataSource.CurrentPage = page;
                     dataSource.DataTable = new DataTable(datasourceName.ToString());
-                    ServicesUtils.Default.Log("adapter.Fill():" + ServicesUtils.Default.getFormattedCommandString(command), ServiceLogLevel.VERBOSE, null);
+                    ServicesUtils.Default.Log("adapter.Fill():" + ServicesUtils.Default.getFormattedCommandString(command), ServiceLogLevel.Debug, null);
                     adapter.Fill(dataSource.DataTable);
                     dataSource.MorePages = false;
                     dataSource.TotalsAvailable = false;

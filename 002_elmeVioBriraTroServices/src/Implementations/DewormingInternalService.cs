@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using Npgsql;
 using NpgsqlTypes;
 using elmeVio.BriraTro.Services.Localization;
-using elmeVio.BriraTro.Shared.CommonFilters;
 using elmeVio.BriraTro.Shared.DataContracts;
 using elmeVio.BriraTro.Shared.Enums;
 using elmeVio.BriraTro.Shared.Extensions;
@@ -299,7 +298,7 @@ where d.deworming_id = :indeworming_id",
                 return;
             }
 
-            if (!FrameworkService.CheckRight(AccessRight.DewormingInsert))
+            if (!FrameworkService.CheckRight(AccessRight.DewormingCreate))
             {
                 response.AddError(new ResponseMessage(Errors.NOT_ALLOWED_PERMISION));
                 return;

@@ -93,7 +93,7 @@ JOIN " + Settings.Default.DBSchema + @".code_breed_document_type cbdt ON (cbdt.t
                 response.AddError(new ResponseMessage(Errors.VALIDATION_ERROR_GENERIC));
                 return;
             }
-            if (!FrameworkService.CheckRight(AccessRight.BREED_DOCUMENT_CHANGE))
+            if (!FrameworkService.CheckRight(AccessRight.DocumentDelete))
             {
                 response.AddError(new ResponseMessage(Errors.NOT_ALLOWED_PERMISION));
                 return;
@@ -134,7 +134,7 @@ where bd.document_id = :indocument_id", conn);
                 response.AddError(new ResponseMessage(Errors.VALIDATION_ERROR_GENERIC));
                 return;
             }
-            if (!FrameworkService.CheckRight(AccessRight.BREED_DOCUMENT_ADD))
+            if (!FrameworkService.CheckRight(AccessRight.DocumentCreate))
             {
                 response.AddError(new ResponseMessage(Errors.NOT_ALLOWED_PERMISION));
                 return;

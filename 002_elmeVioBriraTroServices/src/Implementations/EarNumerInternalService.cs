@@ -3,7 +3,6 @@ using elmeVio.BriraTro.Services.Localization;
 using elmeVio.BriraTro.Shared.DataContracts;
 using elmeVio.BriraTro.Shared.Enums;
 using elmeVio.BriraTro.Shared.Extensions;
-using elmeVio.BriraTro.Shared.FormStructures;
 using Npgsql;
 using System;
 using System.Collections.Generic;
@@ -175,7 +174,7 @@ LEFT JOIN " + Properties.Settings.Default.DBSchema + @".breeding b ON (b.breedin
                 return;
             }
 
-            if (!FrameworkService.CheckRight(AccessRight.WRITE_ALL))
+            if (!FrameworkService.CheckRight(AccessRight.EarNumberCreate))
             {
                 response.AddError(new ResponseMessage(Errors.NOT_ALLOWED_PERMISION));
                 return;
@@ -202,7 +201,7 @@ WHERE breeding_id = :inbreeding_id AND en.type_id<>3 AND en.active", conn);
                     if (command != null)
                     {
                         command.Parameters.AddWithValue("inbreeding_id", inputParameter["breedingIdSearchComboBoxEdit"]);
-                        ServicesUtils.Default.Log(ServicesUtils.Default.getFormattedCommandString(command), ServiceLogLevel.DEBUG, null);
+                        ServicesUtils.Default.Log(ServicesUtils.Default.getFormattedCommandString(command), ServiceLogLevel.Debug, null);
                         using (NpgsqlDataReader reader = command.ExecuteReader())
                         {
                             while (reader.Read())
@@ -249,7 +248,7 @@ VALUES
                     command.Parameters.AddWithValue("inassigned_breeding_id", inputParameter["breedingIdSearchComboBoxEdit"]);
                     command.Parameters.AddWithValue("innote", inputParameter["noteMemoEdit"]);
                     command.Parameters.AddWithValue("intype_id", inputParameter["earNumberTypeComboBoxEdit"]);
-                    ServicesUtils.Default.Log(ServicesUtils.Default.getFormattedCommandString(command), ServiceLogLevel.DEBUG, null);
+                    ServicesUtils.Default.Log(ServicesUtils.Default.getFormattedCommandString(command), ServiceLogLevel.Debug, null);
                     smth = command.ExecuteScalar();
 
                     // The new id is reported only when the scalar arrives as Int64. Otherwise the
@@ -273,12 +272,12 @@ VALUES
                             command.Parameters.AddWithValue("inbreeding", inputParameter["breedingIdSearchComboBoxEdit"]);
                             command.Parameters.AddWithValue("inear_number_id", smth.ObjectToNullableInt32());
                             ServicesUtils.Default.Log(ServicesUtils.Default.getFormattedCommandString(command),
-                                ServiceLogLevel.DEBUG, null);
+                                ServiceLogLevel.Debug, null);
 
                             int affectedRows = command.ExecuteNonQuery();
                             if (response.Errors.Count == 0 && affectedRows > 0)
                             {
-                                ServicesUtils.Default.Log("Affected rows: " + affectedRows, ServiceLogLevel.DEBUG,
+                                ServicesUtils.Default.Log("Affected rows: " + affectedRows, ServiceLogLevel.Debug,
                                     null);
                             }
                         }
@@ -307,7 +306,7 @@ VALUES
                 return;
             }
 
-            if (!FrameworkService.CheckRight(AccessRight.WRITE))
+            if (!FrameworkService.CheckRight(AccessRight.EarNumberEdit))
             {
                 response.AddError(new ResponseMessage(Errors.NOT_ALLOWED_PERMISION));
                 return;
@@ -339,7 +338,7 @@ WHERE breeding_id = :inbreeding_id AND en.ear_number_id = :inear_number_id AND t
                     {
                         command.Parameters.AddWithValue("inbreeding_id", inputParameter["breedingIdSearchComboBoxEdit"]);
                         command.Parameters.AddWithValue("inear_number_id", inputParameter["Id"]);
-                        ServicesUtils.Default.Log(ServicesUtils.Default.getFormattedCommandString(command), ServiceLogLevel.DEBUG, null);
+                        ServicesUtils.Default.Log(ServicesUtils.Default.getFormattedCommandString(command), ServiceLogLevel.Debug, null);
                         using (NpgsqlDataReader reader = command.ExecuteReader())
                         {
                             while (reader.Read())
@@ -368,12 +367,12 @@ WHERE breeding_id = :inbreeding_id AND en.ear_number_id = :inear_number_id AND t
                     {
                         command.Parameters.AddWithValue("inear_number_id", null);
                         command.Parameters.AddWithValue("inear_number_id2", inputParameter["Id"]);
-                        ServicesUtils.Default.Log(ServicesUtils.Default.getFormattedCommandString(command), ServiceLogLevel.DEBUG, null);
+                        ServicesUtils.Default.Log(ServicesUtils.Default.getFormattedCommandString(command), ServiceLogLevel.Debug, null);
 
                         int affectedRows = command.ExecuteNonQuery();
                         if (response.Errors.Count == 0 && affectedRows > 0)
                         {
-                            ServicesUtils.Default.Log("Affected rows: " + affectedRows, ServiceLogLevel.DEBUG,
+                            ServicesUtils.Default.Log("Affected rows: " + affectedRows, ServiceLogLevel.Debug,
                                 null);
                         }
                     }
@@ -400,12 +399,12 @@ where en.ear_number_id = :inear_number_id", conn);
                     command.Parameters.AddWithValue("inassigned_breeding_id", inputParameter["breedingIdSearchComboBoxEdit"]);
                     command.Parameters.AddWithValue("innote", inputParameter["noteMemoEdit"]);
                     command.Parameters.AddWithValue("intype_id", inputParameter["earNumberTypeComboBoxEdit"]);
-                    ServicesUtils.Default.Log(ServicesUtils.Default.getFormattedCommandString(command), ServiceLogLevel.DEBUG, null);
+                    ServicesUtils.Default.Log(ServicesUtils.Default.getFormattedCommandString(command), ServiceLogLevel.Debug, null);
 
                     int affectedRows = command.ExecuteNonQuery();
                     if (response.Errors.Count == 0 && affectedRows > 0)
                     {
-                        ServicesUtils.Default.Log("Affected rows: " + affectedRows, ServiceLogLevel.DEBUG,
+                        ServicesUtils.Default.Log("Affected rows: " + affectedRows, ServiceLogLevel.Debug,
                             null);
                     }
                 }
@@ -420,12 +419,12 @@ where en.ear_number_id = :inear_number_id", conn);
                     {
                         command.Parameters.AddWithValue("inbreeding", inputParameter["breedingIdSearchComboBoxEdit"]);
                         command.Parameters.AddWithValue("inear_number_id", inputParameter["Id"]);
-                        ServicesUtils.Default.Log(ServicesUtils.Default.getFormattedCommandString(command), ServiceLogLevel.DEBUG, null);
+                        ServicesUtils.Default.Log(ServicesUtils.Default.getFormattedCommandString(command), ServiceLogLevel.Debug, null);
 
                         int affectedRows = command.ExecuteNonQuery();
                         if (response.Errors.Count == 0 && affectedRows > 0)
                         {
-                            ServicesUtils.Default.Log("Affected rows: " + affectedRows, ServiceLogLevel.DEBUG,
+                            ServicesUtils.Default.Log("Affected rows: " + affectedRows, ServiceLogLevel.Debug,
                                 null);
                         }
                     }
@@ -470,7 +469,7 @@ WHERE en.ear_number_id=:inear_number_id ", conn);
                 if (command != null)
                 {
                     command.Parameters.AddWithValue("inear_number_id ", inputParameters[0]);
-                    ServicesUtils.Default.Log(ServicesUtils.Default.getFormattedCommandString(command), ServiceLogLevel.DEBUG, null);
+                    ServicesUtils.Default.Log(ServicesUtils.Default.getFormattedCommandString(command), ServiceLogLevel.Debug, null);
                     using (NpgsqlDataReader reader = command.ExecuteReader())
                     {
                         // Only the first row is read. An unknown id leaves the response list
@@ -505,7 +504,7 @@ WHERE en.ear_number_id=:inear_number_id ", conn);
                 return;
             }
 
-            if (!FrameworkService.CheckRight(AccessRight.DELETE))
+            if (!FrameworkService.CheckRight(AccessRight.EarNumberDelete))
             {
                 response.AddError(new ResponseMessage(Errors.NOT_ALLOWED_PERMISION));
                 return;
@@ -522,12 +521,12 @@ where ear_number_id = :inear_number_id", conn);
                 if (command != null)
                 {
                     command.Parameters.AddWithValue("inear_number_id", inputParameter["Id"]);
-                    ServicesUtils.Default.Log(ServicesUtils.Default.getFormattedCommandString(command), ServiceLogLevel.DEBUG, null);
+                    ServicesUtils.Default.Log(ServicesUtils.Default.getFormattedCommandString(command), ServiceLogLevel.Debug, null);
 
                     int affectedRows = command.ExecuteNonQuery();
                     if (response.Errors.Count == 0 && affectedRows > 0)
                     {
-                        ServicesUtils.Default.Log("Affected rows: " + affectedRows, ServiceLogLevel.DEBUG,
+                        ServicesUtils.Default.Log("Affected rows: " + affectedRows, ServiceLogLevel.Debug,
                             null);
                         // The commit happens only when a row was actually changed. For an unknown
                         // id nothing is committed.

@@ -12,10 +12,7 @@ using System.IO;
 using System.Data;
 using System.Linq;
 using elmeVio.BriraTro.Services.Properties;
-using elmeVio.BriraTro.UploadService;
 using System.Globalization;
-using elmeVio.BriraTro.Services.CommonSchema;
-using elmeVio.BriraTro.HPDownloadService;
 using elmeVio.BriraTro.Shared;
 using elmeVio.BriraTro.Services.Localization;
 

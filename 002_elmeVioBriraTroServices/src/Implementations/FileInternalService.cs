@@ -1,6 +1,5 @@
 using DevExpress.XtraEditors.Controls;
 using Npgsql;
-using PostSharp.Patterns.Diagnostics.Backends.NLog;
 using PostSharp.Patterns.Diagnostics.Contexts;
 using System;
 using System.Collections.Generic;
@@ -422,7 +421,7 @@ RETURNING record_id";
                     var id = (int)inputParameters[0];
                     var itemId = (int)inputParameters[1];
 
-                    var hasRights = FrameworkService.CheckRight(AccessRight.AllowUploadPhoto);
+                    var hasRights = FrameworkService.CheckRight(AccessRight.AnimalPhotoMark);
                     if (hasRights)
                     {
                         using (var connection = ServicesUtils.Default.Connection)
@@ -492,7 +491,7 @@ RETURNING record_id";
                     var id = (int)inputParameters[0];
                     var small = (bool)inputParameters[1];
 
-                    var hasRights = FrameworkService.CheckRight(AccessRight.AllowDownloadPhoto);
+                    var hasRights = FrameworkService.CheckRight(AccessRight.DownloadFile);
                     if (hasRights)
                     {
                         using (var connection = ServicesUtils.Default.Connection)
@@ -556,7 +555,7 @@ RETURNING record_id";
             {
                 var id = (int)inputParameters[0];
 
-                var hasRights = FrameworkService.CheckRight(AccessRight.AllowDownloadPhoto);
+                var hasRights = FrameworkService.CheckRight(AccessRight.DownloadFile);
                 if (hasRights)
                 {
                     using (var connection = ServicesUtils.Default.Connection)

@@ -1,6 +1,5 @@
 namespace elmeVio.BriraTro.Services.Implementations
 {
-    using PostSharp.Reflection;
     using System;
     using System.Collections.Generic;
     using System.Linq;
@@ -11,7 +10,6 @@ namespace elmeVio.BriraTro.Services.Implementations
     using Shared.Enums;
     using elmeVio.BriraTro.Services.Properties;
     using elmeVio.BriraTro.Shared;
-    using PostSharp.Aspects;
     using Newtonsoft.Json;
     using elmeVio.BriraTro.Shared.Framework;
     using elmeVio.BriraTro.Shared.Extensions;
@@ -82,12 +80,12 @@ namespace elmeVio.BriraTro.Services.Implementations
                 }
 
                 var aaa = "AccessRights = " + JsonConvert.SerializeObject(user.AccessRights);
-                ServicesUtils.Default.Log(aaa, ServiceLogLevel.Trace);
+                ServicesUtils.Default.Log(aaa, ServiceLogLevel.Debug);
 
                 if (!user.AccessRights.Contains(AccessRight.Login))
                 {
                     string message = string.Format("{0} connected, session NOT opened - user has no Login AccessRight", ServiceSecurityContext.Current.PrimaryIdentity.Name);
-                    ServicesUtils.Default.Log(message, ServiceLogLevel.Error, new Exception(message));
+                    ServicesUtils.Default.Log(message, ServiceLogLevel.Exception, new Exception(message));
                     return new ResponseContract<User>(null);
                 }
 
@@ -113,14 +111,14 @@ namespace elmeVio.BriraTro.Services.Implementations
             }
 
             ServicesUtils.Default.OpenSession(user);
-            ServicesUtils.Default.Log(string.Format("{0} connected, session opened", ServiceSecurityContext.Current.PrimaryIdentity.Name), ServiceLogLevel.Info);
+            ServicesUtils.Default.Log(string.Format("{0} connected, session opened", ServiceSecurityContext.Current.PrimaryIdentity.Name), ServiceLogLevel.Debug);
 
             return new ResponseContract<User>(user);
         }
 
         public void Disconnect()
         {
-            ServicesUtils.Default.Log(string.Format("{0} disconnected, session closed", ServiceSecurityContext.Current.PrimaryIdentity.Name), ServiceLogLevel.Info);
+            ServicesUtils.Default.Log(string.Format("{0} disconnected, session closed", ServiceSecurityContext.Current.PrimaryIdentity.Name), ServiceLogLevel.Debug);
             ServicesUtils.Default.CloseSession();
             WcfOperationContext.Current.SessionId = null;
         }
@@ -133,7 +131,7 @@ namespace elmeVio.BriraTro.Services.Implementations
 
 			resp.Response = ping + ".response." + s;
 
-            ServicesUtils.Default.Log("test");
+            ServicesUtils.Default.Log("test", ServiceLogLevel.Debug);
 
             resp.Response = ping + ".response." + s;
 
@@ -150,7 +148,7 @@ namespace elmeVio.BriraTro.Services.Implementations
 
             resp.Response = ping + ".response." + s;
 
-            ServicesUtils.Default.Log("test");
+            ServicesUtils.Default.Log("test", ServiceLogLevel.Debug);
 
             if (DateTime.Now < DateTime.Now.AddHours(1))
             {
@@ -280,12 +278,12 @@ namespace elmeVio.BriraTro.Services.Implementations
 
                 if (updateLogRecordCommand != null)
                 {
-                    ServicesUtils.Default.Log(ServicesUtils.Default.getFormattedCommandString(updateLogRecordCommand), ServiceLogLevel.Queries);
+                    ServicesUtils.Default.Log(ServicesUtils.Default.getFormattedCommandString(updateLogRecordCommand), ServiceLogLevel.Command);
                     delete_rows = updateLogRecordCommand.ExecuteNonQuery();
 
                     if (0 < delete_rows)
                     {
-                        ServicesUtils.Default.Log("Update log affected rows: " + delete_rows, ServiceLogLevel.Queries);
+                        ServicesUtils.Default.Log("Update log affected rows: " + delete_rows, ServiceLogLevel.Command);
                     }
                 }
 
@@ -343,12 +341,12 @@ namespace elmeVio.BriraTro.Services.Implementations
 
                 if (insertNewLogRecordCommand != null)
                 {
-                    ServicesUtils.Default.Log(ServicesUtils.Default.getFormattedCommandString(insertNewLogRecordCommand), ServiceLogLevel.Queries);
+                    ServicesUtils.Default.Log(ServicesUtils.Default.getFormattedCommandString(insertNewLogRecordCommand), ServiceLogLevel.Command);
                     insert_rows = insertNewLogRecordCommand.ExecuteNonQuery();
 
                     if (0 < insert_rows)
                     {
-                        ServicesUtils.Default.Log("Insert log affected rows: " + insert_rows, ServiceLogLevel.Queries);
+                        ServicesUtils.Default.Log("Insert log affected rows: " + insert_rows, ServiceLogLevel.Command);
                     }
                 }
             }

@@ -45,7 +45,7 @@ left join " + Properties.Settings.Default.DBSchema + @".file f on (f.file_id = b
 order by b.breeding_id", dbcon);
                 if (cmd != null)
                 {
-                    ServicesUtils.Default.Log(ServicesUtils.Default.getFormattedCommandString(cmd), ServiceLogLevel.SELECT);
+                    ServicesUtils.Default.Log(ServicesUtils.Default.getFormattedCommandString(cmd), ServiceLogLevel.Command);
                     using (NpgsqlDataReader dbreader = cmd.ExecuteReader())
                     {
                         while (dbreader.Read())
@@ -92,7 +92,7 @@ gc.active
 FROM " + Properties.Settings.Default.DBSchema + @".genealogy_connection gc WHERE gc.active = true ", dbcon);
                 if (cmd != null)
                 {
-                    ServicesUtils.Default.Log(ServicesUtils.Default.getFormattedCommandString(cmd), ServiceLogLevel.SELECT);
+                    ServicesUtils.Default.Log(ServicesUtils.Default.getFormattedCommandString(cmd), ServiceLogLevel.Command);
                     using (NpgsqlDataReader dbreader = cmd.ExecuteReader())
                     {
                         while (dbreader.Read())
@@ -169,7 +169,7 @@ VALUES
                     // With no session the row is recorded as created by user 0.
                     cmd.Parameters.AddWithValue("created_by_user_id", (ServicesUtils.Default.Session == null ? 0 : ServicesUtils.Default.Session.User.Id));
                     cmd.Parameters.AddWithValue("active", true);
-                    ServicesUtils.Default.Log(ServicesUtils.Default.getFormattedCommandString(cmd), ServiceLogLevel.SELECT);
+                    ServicesUtils.Default.Log(ServicesUtils.Default.getFormattedCommandString(cmd), ServiceLogLevel.Command);
 
                     result = cmd.ExecuteScalar();
 
@@ -228,7 +228,7 @@ VALUES
                     cmd.Parameters.AddWithValue("parent_id", row["parent_id"]);
                     cmd.Parameters.AddWithValue("child_id", row["child_id"]);
                     cmd.Parameters.AddWithValue("active", false);
-                    ServicesUtils.Default.Log(ServicesUtils.Default.getFormattedCommandString(cmd), ServiceLogLevel.SELECT);
+                    ServicesUtils.Default.Log(ServicesUtils.Default.getFormattedCommandString(cmd), ServiceLogLevel.Command);
                     
                     // Zero matched rows is not an error. The call still commits and returns an
                     // empty response.
@@ -237,7 +237,7 @@ VALUES
                     if (response.Errors.Count == 0)
                     {
                         if (result > 0)
-                            ServicesUtils.Default.Log("Affected rows: " + result, ServiceLogLevel.SELECT);
+                            ServicesUtils.Default.Log("Affected rows: " + result, ServiceLogLevel.Command);
                     }
                 }
 

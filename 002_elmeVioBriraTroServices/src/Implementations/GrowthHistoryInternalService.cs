@@ -179,7 +179,7 @@ left join " + Settings.Default.DBSchema + @".ear_number en ON (b.ear_number_id =
             {
                 response.AddError(new ResponseMessage(Errors.VALIDATION_ERROR_GENERIC));
             }
-            else if (FrameworkService.CheckRight(AccessRight.GrowthHistoryEdit))
+            else if (FrameworkService.CheckRight(AccessRight.GrowHistoryEdit))
             {
                 Dictionary<string, object> dictionary = (Dictionary<string, object>)inputParameters[0];
                 DateTime now = DateTime.Now;
@@ -241,7 +241,7 @@ where gh.record_id = :inrecord_id"
                         command.Parameters.AddWithValue("indays_date_365", dictionary["d360DateEdit"]);
                         command.Parameters.AddWithValue("indays_date_500", dictionary["d500DateEdit"]);
 
-                        ServicesUtils.Default.Log(ServicesUtils.Default.getFormattedCommandString(command), ServiceLogLevel.DEBUG);
+                        ServicesUtils.Default.Log(ServicesUtils.Default.getFormattedCommandString(command), ServiceLogLevel.Debug);
 
                         int num = command.ExecuteNonQuery();
 
@@ -250,7 +250,7 @@ where gh.record_id = :inrecord_id"
                         // connection.
                         if (response.Errors.Count == 0 && num > 0)
                         {
-                            ServicesUtils.Default.Log("Affected rows: " + num, ServiceLogLevel.DEBUG);
+                            ServicesUtils.Default.Log("Affected rows: " + num, ServiceLogLevel.Debug);
                             transaction.Commit();
                         }
                     }
@@ -276,7 +276,7 @@ where gh.record_id = :inrecord_id"
             {
                 response.AddError(new ResponseMessage(Errors.VALIDATION_ERROR_GENERIC));
             }
-            else if (FrameworkService.CheckRight(AccessRight.GrowthHistoryDelete))
+            else if (FrameworkService.CheckRight(AccessRight.GrowHistoryDelete))
             {
                 Dictionary<string, object> dictionary = (Dictionary<string, object>)inputParameters[0];
                 DateTime now = DateTime.Now;
@@ -293,14 +293,14 @@ where record_id = :record_id", conn)
                     {
                         command.Parameters.AddWithValue("record_id", dictionary["Id"]);
 
-                        ServicesUtils.Default.Log(ServicesUtils.Default.getFormattedCommandString(command), ServiceLogLevel.DEBUG);
+                        ServicesUtils.Default.Log(ServicesUtils.Default.getFormattedCommandString(command), ServiceLogLevel.Debug);
 
                         int num = command.ExecuteNonQuery();
 
                         // Commits only when a row was affected, the same rule as in the edit.
                         if (response.Errors.Count == 0 && num > 0)
                         {
-                            ServicesUtils.Default.Log("Affected rows: " + num, ServiceLogLevel.DEBUG);
+                            ServicesUtils.Default.Log("Affected rows: " + num, ServiceLogLevel.Debug);
                             transaction.Commit();
                         }
                     }
@@ -323,7 +323,7 @@ where record_id = :record_id", conn)
             {
                 response.AddError(new ResponseMessage(Errors.VALIDATION_ERROR_GENERIC));
             }
-            else if (FrameworkService.CheckRight(AccessRight.GrowthHistoryInsert))
+            else if (FrameworkService.CheckRight(AccessRight.GrowHistoryCreate))
             {
                 Dictionary<string, object> dictionary = (Dictionary<string, object>)inputParameters[0];
 
@@ -393,7 +393,7 @@ true
                         command.Parameters.AddWithValue("indays_date_365", dictionary["d360DateEdit"]);
                         command.Parameters.AddWithValue("indays_date_500", dictionary["d500DateEdit"]);
 
-                        ServicesUtils.Default.Log(ServicesUtils.Default.getFormattedCommandString(command), ServiceLogLevel.DEBUG);
+                        ServicesUtils.Default.Log(ServicesUtils.Default.getFormattedCommandString(command), ServiceLogLevel.Debug);
 
                         object obj = command.ExecuteScalar();
                         // record_id is added to the result only when the scalar comes back as a
@@ -470,7 +470,7 @@ WHERE gh.active AND gh.record_id=:inrecord_id ", conn);
 
                         command.Parameters.AddWithValue("inrecord_id ", inputParameters[0]);
 
-                        ServicesUtils.Default.Log(ServicesUtils.Default.getFormattedCommandString(command), ServiceLogLevel.DEBUG);
+                        ServicesUtils.Default.Log(ServicesUtils.Default.getFormattedCommandString(command), ServiceLogLevel.Debug);
                         using (NpgsqlDataReader dataReader = command.ExecuteReader())
                         {
                             // The result entries are indexed by column position, so the SELECT

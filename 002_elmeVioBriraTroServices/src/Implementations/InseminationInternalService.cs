@@ -2,16 +2,10 @@ using elmeVio.BriraTro.Services.Localization;
 using elmeVio.BriraTro.Shared.DataContracts;
 using elmeVio.BriraTro.Shared.Enums;
 using elmeVio.BriraTro.Shared.Extensions;
-using elmeVio.BriraTro.Utils.Contracts;
-using elmeVio.BriraTro.Utils.DatabaseClient;
-using elmeVio.BriraTro.Utils.DataContracts;
-using elmeVio.BriraTro.Utils.Exceptions;
-using elmeVio.BriraTro.Utils.GeneratorLib;
 using System;
 using System.Collections.Generic;
 using System.Data.Common;
 using System.Drawing.Imaging;
-using elmeVio.BriraTro.Utils;
 using Npgsql;
 using NpgsqlTypes;
 
@@ -59,7 +53,7 @@ WHERE b.breeding_id=:inbreeding_id ", conn);
                 if (command != null)
                 {
                     command.Parameters.AddWithValue("inbreeding_id", inputParameters[0]);
-                    ServicesUtils.Default.Log(ServicesUtils.Default.getFormattedCommandString(command), ServiceLogLevel.DBQuery);
+                    ServicesUtils.Default.Log(ServicesUtils.Default.getFormattedCommandString(command), ServiceLogLevel.Command);
                     using (var reader = command.ExecuteReader())
                     {
                         // Only the first row is read. If several active profile photos exist, the
@@ -105,7 +99,7 @@ FROM " + Settings.Default.DBSchema + @".breeding b LEFT JOIN  " + Settings.Defau
                 if (command != null)
                 {
                     command.Parameters.AddWithValue("inbreeding_id", inputParameters[0]);
-                    ServicesUtils.Default.Log(ServicesUtils.Default.getFormattedCommandString(command), ServiceLogLevel.DBQuery);
+                    ServicesUtils.Default.Log(ServicesUtils.Default.getFormattedCommandString(command), ServiceLogLevel.Command);
                     using (var reader = command.ExecuteReader())
                     {
                         if (reader.Read())
@@ -133,7 +127,7 @@ FROM " + Settings.Default.DBSchema + @".breeding b LEFT JOIN  " + Settings.Defau
                 return;
             }
 
-            if (FrameworkService.CheckRight(AccessRight.COW_AND_RECORDS__NODE_BREEDING__BREEDING_INSEMINATION__INSERT) == false)
+            if (FrameworkService.CheckRight(AccessRight.InseminationCreate) == false)
             {
                 response.AddError(new ResponseMessage(Errors.NOT_ALLOWED_PERMISION)); //...add permission denied error, if the user doesn't have the required right
                 return;
@@ -186,7 +180,7 @@ VALUES
                     // dictionary, or the indexer throws KeyNotFoundException.
                     command.Parameters.AddWithValue("inanimal_id", details["animalId"]);
                     command.Parameters.AddWithValue("insuccess", details["successCheckEdit"]);
-                    ServicesUtils.Default.Log(ServicesUtils.Default.getFormattedCommandString(command), ServiceLogLevel.DBQuery);
+                    ServicesUtils.Default.Log(ServicesUtils.Default.getFormattedCommandString(command), ServiceLogLevel.Command);
                     object resultObj = command.ExecuteScalar(); //execute the command and get the new id of the insemination record
                     // The new id is returned only when ExecuteScalar yields a long, which matches
                     // a bigint key. Any other result type leaves the output empty while the insert
@@ -391,7 +385,7 @@ WHERE ih.insemination_id=:insemination_id", conn);
                 if (command != null)
                 {
                     command.Parameters.AddWithValue("insemination_id", inputParameters[0]);
-                    ServicesUtils.Default.Log(ServicesUtils.Default.getFormattedCommandString(command), ServiceLogLevel.DBQuery);
+                    ServicesUtils.Default.Log(ServicesUtils.Default.getFormattedCommandString(command), ServiceLogLevel.Command);
                     using (var reader = command.ExecuteReader())
                     {
                         if (reader.Read())
@@ -430,7 +424,7 @@ WHERE ih.insemination_id=:insemination_id", conn);
                 return;
             }
 
-            if (FrameworkService.CheckRight(AccessRight.COW_AND_RECORDS__NODE_BREEDING__BREEDING_INSEMINATION__DELETE) == false)
+            if (FrameworkService.CheckRight(AccessRight.InseminationDelete) == false)
             {
                 response.AddError(new ResponseMessage(Errors.NOT_ALLOWED_PERMISION)); //...add permission denied error, if the user doesn't have the required right
                 return;
@@ -453,13 +447,13 @@ where insemination_id = :ininsemination_id", conn);
                     // "Id" is the key for the entry being changed, both here and in edit. A
                     // missing key throws KeyNotFoundException before any query runs.
                     command.Parameters.AddWithValue("ininsemination_id", details["Id"]);
-                    ServicesUtils.Default.Log(ServicesUtils.Default.getFormattedCommandString(command), ServiceLogLevel.DBQuery);
+                    ServicesUtils.Default.Log(ServicesUtils.Default.getFormattedCommandString(command), ServiceLogLevel.Command);
                     int affectedRows = command.ExecuteNonQuery();
                     //execute the command and get the number of affected rows
                     if (response.Errors.Count == 0 && affectedRows > 0)
                     //if not errors occured during the commands...
                     {
-                        ServicesUtils.Default.Log("Affected rows: " + affectedRows, ServiceLogLevel.DBQuery);
+                        ServicesUtils.Default.Log("Affected rows: " + affectedRows, ServiceLogLevel.Command);
                         tran.Commit(); //...commit the transaction
                     }
 
@@ -482,7 +476,7 @@ where insemination_id = :ininsemination_id", conn);
                 return;
             }
 
-            if (FrameworkService.CheckRight(AccessRight.COW_AND_RECORDS__NODE_BREEDING__BREEDING_INSEMINATION__EDIT) == false)
+            if (FrameworkService.CheckRight(AccessRight.InseminationEdit) == false)
             {
                 response.AddError(new ResponseMessage(Errors.NOT_ALLOWED_PERMISION)); //...add permission denied error, if the user doesn't have the required right
                 return;
@@ -517,13 +511,13 @@ where ih.insemination_id = :ininsemination_id", conn);
                     command.Parameters.AddWithValue("ininsemination_dose_id", details["inseminationDoseIdSearchComboBoxEdit"]);
                     command.Parameters.AddWithValue("intype_id", details["typeComboBoxEdit"]);
                     command.Parameters.AddWithValue("insuccess", details["successCheckEdit"]);
-                    ServicesUtils.Default.Log(ServicesUtils.Default.getFormattedCommandString(command), ServiceLogLevel.DBQuery);
+                    ServicesUtils.Default.Log(ServicesUtils.Default.getFormattedCommandString(command), ServiceLogLevel.Command);
                     int affectedRows = command.ExecuteNonQuery();
                     //execute the command and get the number of affected rows
                     if (response.Errors.Count == 0 && affectedRows > 0)
                     //if not errors occured during the commands...
                     {
-                        ServicesUtils.Default.Log("Affected rows: " + affectedRows, ServiceLogLevel.DBQuery);
+                        ServicesUtils.Default.Log("Affected rows: " + affectedRows, ServiceLogLevel.Command);
                         tran.Commit(); //...commit the transaction
                     }
 
@@ -563,7 +557,7 @@ WHERE si.item_id=:initem_id", conn);
                 if (command != null)
                 {
                     command.Parameters.AddWithValue("initem_id", inputParameters[0]);
-                    ServicesUtils.Default.Log(ServicesUtils.Default.getFormattedCommandString(command), ServiceLogLevel.DBQuery);
+                    ServicesUtils.Default.Log(ServicesUtils.Default.getFormattedCommandString(command), ServiceLogLevel.Command);
                     using (var reader = command.ExecuteReader())
                     {
                         if (reader.Read())

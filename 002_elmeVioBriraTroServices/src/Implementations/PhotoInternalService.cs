@@ -1,12 +1,10 @@
 using elmeVio.BriraTro.Services.Properties;
 using elmeVio.BriraTro.Shared.DataContracts;
 using elmeVio.BriraTro.Shared.Enums;
-using elmeVio.Shared.Entities;
 using Npgsql;
 using System;
 using System.Collections.Generic;
 using elmeVio.BriraTro.Shared.Extensions;
-using elmeVio.Shared.Params;
 using elmeVio.BriraTro.Services.Localization;
 using Newtonsoft.Json.Linq;
 
@@ -116,7 +114,7 @@ vWhereClausule));
             }
             // Retiring needs the delete right; without it the response gets a not-allowed error
             // and the database is not touched.
-            if (FrameworkService.CheckRight(AccessRight.DeleteAnimalsBreederPermissions))
+            if (FrameworkService.CheckRight(AccessRight.PhotoDelete))
             {
                 // The cast assumes the single input is a string-keyed dictionary; any other type
                 // throws.
@@ -182,7 +180,7 @@ where photo_id = :inphoto_id", vConnection);
                 response.AddError(new ResponseMessage(Errors.VALIDATION_ERROR_GENERIC));
                 return;
             }
-            if (FrameworkService.CheckRight(AccessRight.WriteAnimalsBreederPermissions))
+            if (FrameworkService.CheckRight(AccessRight.PhotoInsert))
             {
                 Dictionary<string, object> vDictionary = (Dictionary<string, object>)inputParameters[0];
                 using (NpgsqlConnection vConnection = ServicesUtils.Default.Connection)

@@ -1,7 +1,6 @@
 using Npgsql;
 using elmeVio.BriraTro.Services.Localization;
 using elmeVio.BriraTro.Shared;
-using elmeVio.BriraTro.Shared.Attributes;
 using elmeVio.BriraTro.Shared.DataContracts;
 using elmeVio.BriraTro.Shared.Enums;
 using elmeVio.BriraTro.Shared.Extensions;
@@ -157,7 +156,7 @@ JOIN " + Properties.Settings.Default.DBSchema + @".breeding b ON (b.breeding_id=
                 return;
             }
 
-            if (!FrameworkService.CheckRight(AccessRight.addStockInventory))
+            if (!FrameworkService.CheckRight(AccessRight.StockInventoryCreate))
             {
                 response.AddError(new ResponseMessage(Errors.NOT_ALLOWED_PERMISION, null));
 
@@ -219,7 +218,7 @@ VALUES
 
                     // The command text is logged before it runs, so the log shows the attempt even
                     // if execution throws.
-                    ServicesUtils.Default.Log(ServicesUtils.Default.getFormattedCommandString(command), ServiceLogLevel.Info);
+                    ServicesUtils.Default.Log(ServicesUtils.Default.getFormattedCommandString(command), ServiceLogLevel.Debug);
                     object result = command.ExecuteScalar();
 
                     // item_id is kept only when the returned value is a 64-bit integer, and is
@@ -257,7 +256,7 @@ VALUES
                 return;
             }
 
-            if (!FrameworkService.CheckRight(AccessRight.editStockInventory))
+            if (!FrameworkService.CheckRight(AccessRight.StockInventoryEdit))
             {
                 response.AddError(new ResponseMessage(Errors.NOT_ALLOWED_PERMISION, null));
 
@@ -305,13 +304,13 @@ where si.item_id = :initem_id", connection);
 
 
 
-                    ServicesUtils.Default.Log(ServicesUtils.Default.getFormattedCommandString(command), ServiceLogLevel.Info);
+                    ServicesUtils.Default.Log(ServicesUtils.Default.getFormattedCommandString(command), ServiceLogLevel.Debug);
                     int updated = command.ExecuteNonQuery();
                     // The update is committed only when at least one row changed. An id that
                     // matches no row commits nothing and adds no error.
                     if (response.Errors.Count == 0 && updated > 0)
                     {
-                        ServicesUtils.Default.Log("Affected rows: " + updated, ServiceLogLevel.Info);
+                        ServicesUtils.Default.Log("Affected rows: " + updated, ServiceLogLevel.Debug);
                         transaction.Commit();
                     }
                 }
@@ -363,7 +362,7 @@ WHERE si.item_id=:initem_id ", connection);
                     // parameter type.
                     command.Parameters.AddWithValue("initem_id", inputParameters[0]);
 
-                    ServicesUtils.Default.Log(ServicesUtils.Default.getFormattedCommandString(command), ServiceLogLevel.Info);
+                    ServicesUtils.Default.Log(ServicesUtils.Default.getFormattedCommandString(command), ServiceLogLevel.Debug);
 
 
                     using (NpgsqlDataReader reader = command.ExecuteReader())

@@ -5,7 +5,6 @@ using System.Text;
 using elmeVio.BriraTro.Shared.DataContracts;
 using elmeVio.BriraTro.Shared.Enums;
 using elmeVio.BriraTro.Services;
-using elmeVio.BriraTro.Shared.BusinessModels.Internal_Processes;
 using elmeVio.BriraTro.Shared.Extensions;
 using Npgsql;
 using System.Threading;
@@ -14,7 +13,6 @@ using Image = System.Drawing.Image;
 using PdfSharp.Pdf;
 using PdfSharp.Drawing.Layout;
 using PdfSharp.Pdf.Security;
-using elmeVio.BriraTro.Shared.BusinessModels.Administration;
 using elmeVio.BriraTro.Services.Properties;
 
 namespace elmeVio.BriraTro.Services.Implementations
@@ -100,7 +98,7 @@ where exporty_id=:exporty_id"), conn);
                 // adds no error to the response.
                 switch (datasourceName)
                 {
-                    case DataSourceNameGridTXT.GridVATOmega:
+                    case DataSourceNameGridTXT.VATSummaryOMEGA:
                         export_text = GetVATOmega(inputParameters);
                         break;
                     default:

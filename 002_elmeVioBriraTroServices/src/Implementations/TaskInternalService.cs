@@ -230,7 +230,7 @@ LEFT JOIN " + Services.Properties.Settings.Default.DBSchema + @".code_task_objec
             catch (Exception ex)
             {
                 // write log
-                ServicesUtils.Default.Log("Error sending Email", ServiceLogLevel.Fatal, ex);
+                ServicesUtils.Default.Log("Error sending Email", ServiceLogLevel.Exception, ex);
             }
         }
 
@@ -242,7 +242,7 @@ LEFT JOIN " + Services.Properties.Settings.Default.DBSchema + @".code_task_objec
             {
                 response.AddError(new ResponseMessage(Errors.VALIDATION_ERROR_GENERIC));
             }
-            else if (!FrameworkService.CheckRight(AccessRight.AddTask))
+            else if (!FrameworkService.CheckRight(AccessRight.TaskCreateTask))
             {
                 response.AddError(new ResponseMessage(Errors.NOT_ALLOWED_PERMISION));
             }
@@ -262,14 +262,14 @@ LEFT JOIN " + Services.Properties.Settings.Default.DBSchema + @".code_task_objec
                     outdatefinished = DateTime.Now;
                     outfinishedbyuserid = 0; // system
                 }
-                if (Convert.ToInt32(input["taskTypeComboBoxEdit"]) == (int)TaskType.GeneratedNotification)
+                if (Convert.ToInt32(input["taskTypeComboBoxEdit"]) == (int)TaskType.NotificationWithEmail)
                 {
                     outtaskstatusid = (int)TaskStatus.Finished;
                     outdatefinished = DateTime.Now;
                     outfinishedbyuserid = 0; // system
                     generateEmailNotification = true;
                 }
-                if (Convert.ToInt32(input["taskTypeComboBoxEdit"]) == (int)TaskType.GeneratedTask)
+                if (Convert.ToInt32(input["taskTypeComboBoxEdit"]) == (int)TaskType.TaskWithEmail)
                 {
                     generateEmailNotification = true;
                 }
@@ -330,8 +330,8 @@ LEFT JOIN " + Services.Properties.Settings.Default.DBSchema + @".code_task_objec
                         string body = "";
                         if (generateEmailNotification)
                         {
-                            subject = (Convert.ToInt32(input["taskTypeComboBoxEdit"]) == (int)TaskType.GeneratedNotification ? "Notifikácia" : "Úloha") + ": " + input["nameTextEdit"] + " - " + input["descriptionMemoEdit"] + " (do " + input["deadlineDateEdit"] + ")";
-                            body += (Convert.ToInt32(input["taskTypeComboBoxEdit"]) == (int)TaskType.GeneratedNotification ? "Notifikácia" : "Úloha") +
+                            subject = (Convert.ToInt32(input["taskTypeComboBoxEdit"]) == (int)TaskType.NotificationWithEmail ? "Notifikácia" : "Úloha") + ": " + input["nameTextEdit"] + " - " + input["descriptionMemoEdit"] + " (do " + input["deadlineDateEdit"] + ")";
+                            body += (Convert.ToInt32(input["taskTypeComboBoxEdit"]) == (int)TaskType.NotificationWithEmail ? "Notifikácia" : "Úloha") +
                                 "\n" +
                                 input["nameTextEdit"] +
                                 "\n" +
@@ -342,7 +342,7 @@ LEFT JOIN " + Services.Properties.Settings.Default.DBSchema + @".code_task_objec
 
 
                         // use cause we need to know id of newly created task - to set data of assigned users
-                        ServicesUtils.Default.Log(ServicesUtils.Default.getFormattedCommandString(command), ServiceLogLevel.Instructions);
+                        ServicesUtils.Default.Log(ServicesUtils.Default.getFormattedCommandString(command), ServiceLogLevel.Debug);
                         Object val = command.ExecuteScalar();
                         if (val is Int64)
                         {
@@ -362,7 +362,7 @@ where task_id=:intaskid", connection);
                                     command.Parameters.AddWithValue("intaskid", val.ObjectToNullableInt32());
                                     command.Parameters.AddWithValue("indeadlineDays", input["dayCountSpinEdit"]);
                                     command.Parameters.AddWithValue("intervalId", input["intervalComboBoxEdit"]);
-                                    ServicesUtils.Default.Log(ServicesUtils.Default.getFormattedCommandString(command), ServiceLogLevel.Instructions);
+                                    ServicesUtils.Default.Log(ServicesUtils.Default.getFormattedCommandString(command), ServiceLogLevel.Debug);
                                     int ret = command.ExecuteNonQuery();
                                 }
                             }
@@ -378,7 +378,7 @@ where task_id=:intaskid", connection);
                                 {
                                     command.Parameters.AddWithValue("outtaskid", val.ObjectToNullableInt32());
                                     command.Parameters.AddWithValue("outuserid", assignedUsers.ElementAt(i).Id);
-                                    ServicesUtils.Default.Log(ServicesUtils.Default.getFormattedCommandString(command), ServiceLogLevel.Instructions);
+                                    ServicesUtils.Default.Log(ServicesUtils.Default.getFormattedCommandString(command), ServiceLogLevel.Debug);
                                     command.ExecuteScalar();
 
                                     if (generateEmailNotification)
@@ -471,7 +471,7 @@ WHERE u.aktivny AND t.task_id=:intaskid"));
             {
                 response.AddError(new ResponseMessage(Errors.VALIDATION_ERROR_GENERIC));
             }
-            else if (!FrameworkService.CheckRight(AccessRight.ActTask))
+            else if (!FrameworkService.CheckRight(AccessRight.TaskActualizeTask))
             {
                 response.AddError(new ResponseMessage(Errors.NOT_ALLOWED_PERMISION));
             }
@@ -497,7 +497,7 @@ and ta.assigned_user_id IN (:inuserid) ", connection);
                         command.Parameters.AddWithValue("intaskid", input["Id"]);
 
                         command.Parameters.AddWithValue("inuserid", ServicesUtils.Default.Session.User.Id);
-                        ServicesUtils.Default.Log(ServicesUtils.Default.getFormattedCommandString(command), ServiceLogLevel.Instructions);
+                        ServicesUtils.Default.Log(ServicesUtils.Default.getFormattedCommandString(command), ServiceLogLevel.Debug);
                         using (NpgsqlDataReader reader = command.ExecuteReader())
                         {
                             if (reader.Read())
@@ -526,7 +526,7 @@ select task_id, task_status_id, notice from " + Services.Properties.Settings.Def
                         if (command != null)
                         {
                             command.Parameters.AddWithValue("intaskid", input["Id"]);
-                            ServicesUtils.Default.Log(ServicesUtils.Default.getFormattedCommandString(command), ServiceLogLevel.Instructions);
+                            ServicesUtils.Default.Log(ServicesUtils.Default.getFormattedCommandString(command), ServiceLogLevel.Debug);
                             using (NpgsqlDataReader reader = command.ExecuteReader())
                             {
                                 if (reader.Read())
@@ -554,7 +554,7 @@ where task_id=:intaskid", connection);
                             command.Parameters.AddWithValue("inuserid", ServicesUtils.Default.Session.User.Id);
                             command.Parameters.AddWithValue("innotice", input["noteMemoEdit"]);
                             command.Parameters.AddWithValue("intaskid", input["Id"]);
-                            ServicesUtils.Default.Log(ServicesUtils.Default.getFormattedCommandString(command), ServiceLogLevel.Instructions);
+                            ServicesUtils.Default.Log(ServicesUtils.Default.getFormattedCommandString(command), ServiceLogLevel.Debug);
                             int ret = command.ExecuteNonQuery();
                         }
                     }
@@ -568,7 +568,7 @@ where task_id=:intaskid", connection);
                             command.Parameters.AddWithValue("inuserid", ServicesUtils.Default.Session.User.Id);
                             command.Parameters.AddWithValue("innotice", input["noteMemoEdit"]);
                             command.Parameters.AddWithValue("intaskid", input["Id"]);
-                            ServicesUtils.Default.Log(ServicesUtils.Default.getFormattedCommandString(command), ServiceLogLevel.Instructions);
+                            ServicesUtils.Default.Log(ServicesUtils.Default.getFormattedCommandString(command), ServiceLogLevel.Debug);
                             int ret = command.ExecuteNonQuery();
                         }
                     }
@@ -686,7 +686,7 @@ LEFT JOIN " + Services.Properties.Settings.Default.DBSchema + @".code_task_objec
                         command.Parameters.AddWithValue("dateFromDateEdit", (inputParameters[0] as Dictionary<string, object>)["dateFromDateEdit"]);
                         command.Parameters.AddWithValue("dateToDateEdit", (inputParameters[0] as Dictionary<string, object>)["dateToDateEdit"]);
                         command.Parameters.AddWithValue("userID", ServicesUtils.Default.Session.User.Id);
-                        ServicesUtils.Default.Log(ServicesUtils.Default.getFormattedCommandString(command), ServiceLogLevel.Instructions);
+                        ServicesUtils.Default.Log(ServicesUtils.Default.getFormattedCommandString(command), ServiceLogLevel.Debug);
                         using (NpgsqlDataReader reader = command.ExecuteReader())
                         {
                             if (reader.Read())
@@ -714,7 +714,7 @@ where t.task_status_id IN (1,4) " + whereAppend, connection);
                         command.Parameters.AddWithValue("dateFromDateEdit", (inputParameters[0] as Dictionary<string, object>)["dateFromDateEdit"]);
                         command.Parameters.AddWithValue("dateToDateEdit", (inputParameters[0] as Dictionary<string, object>)["dateToDateEdit"]);
                         command.Parameters.AddWithValue("userID", ServicesUtils.Default.Session.User.Id);
-                        ServicesUtils.Default.Log(ServicesUtils.Default.getFormattedCommandString(command), ServiceLogLevel.Instructions);
+                        ServicesUtils.Default.Log(ServicesUtils.Default.getFormattedCommandString(command), ServiceLogLevel.Debug);
                         using (NpgsqlDataReader reader = command.ExecuteReader())
                         {
                             if (reader.Read())
@@ -744,7 +744,7 @@ where 1=1 " + whereAppend, connection);
                         command.Parameters.AddWithValue("dateFromDateEdit", (inputParameters[0] as Dictionary<string, object>)["dateFromDateEdit"]);
                         command.Parameters.AddWithValue("dateToDateEdit", (inputParameters[0] as Dictionary<string, object>)["dateToDateEdit"]);
                         command.Parameters.AddWithValue("userID", ServicesUtils.Default.Session.User.Id);
-                        ServicesUtils.Default.Log(ServicesUtils.Default.getFormattedCommandString(command), ServiceLogLevel.Instructions);
+                        ServicesUtils.Default.Log(ServicesUtils.Default.getFormattedCommandString(command), ServiceLogLevel.Debug);
                         using (NpgsqlDataReader reader = command.ExecuteReader())
                         {
                             if (reader.Read())
@@ -798,7 +798,7 @@ GROUP BY b.breeding_id, b.birth_date", connection);
 
                 if (command != null)
                 {
-                    ServicesUtils.Default.Log(ServicesUtils.Default.getFormattedCommandString(command), ServiceLogLevel.Instructions);
+                    ServicesUtils.Default.Log(ServicesUtils.Default.getFormattedCommandString(command), ServiceLogLevel.Debug);
 
                     List<TaskTO> orderToBeResearched = new List<TaskTO>();
                     using (NpgsqlDataReader reader = command.ExecuteReader())
@@ -891,7 +891,7 @@ GROUP BY b.breeding_id, b.birth_date", connection);
 
                 if (command != null)
                 {
-                    ServicesUtils.Default.Log(ServicesUtils.Default.getFormattedCommandString(command), ServiceLogLevel.Instructions);
+                    ServicesUtils.Default.Log(ServicesUtils.Default.getFormattedCommandString(command), ServiceLogLevel.Debug);
 
                     List<TaskTO> orderToBeResearched = new List<TaskTO>();
                     using (NpgsqlDataReader reader = command.ExecuteReader())
@@ -984,7 +984,7 @@ GROUP BY b.breeding_id, b.birth_date", connection);
 
                 if (command != null)
                 {
-                    ServicesUtils.Default.Log(ServicesUtils.Default.getFormattedCommandString(command), ServiceLogLevel.Instructions);
+                    ServicesUtils.Default.Log(ServicesUtils.Default.getFormattedCommandString(command), ServiceLogLevel.Debug);
 
                     List<TaskTO> orderToBeResearched = new List<TaskTO>();
                     using (NpgsqlDataReader reader = command.ExecuteReader())
@@ -1077,7 +1077,7 @@ GROUP BY b.breeding_id, b.birth_date", connection);
 
                 if (command != null)
                 {
-                    ServicesUtils.Default.Log(ServicesUtils.Default.getFormattedCommandString(command), ServiceLogLevel.Instructions);
+                    ServicesUtils.Default.Log(ServicesUtils.Default.getFormattedCommandString(command), ServiceLogLevel.Debug);
 
                     List<TaskTO> orderToBeResearched = new List<TaskTO>();
                     using (NpgsqlDataReader reader = command.ExecuteReader())
@@ -1173,8 +1173,8 @@ GROUP BY t.deadline_days, t.deadline, t.name, t.task_id, t.description", connect
 
                 if (command != null)
                 {
-                    command.Parameters.AddWithValue("intaskObjectTypeId", (int)TaskObjectType.Task);
-                    ServicesUtils.Default.Log(ServicesUtils.Default.getFormattedCommandString(command), ServiceLogLevel.Instructions);
+                    command.Parameters.AddWithValue("intaskObjectTypeId", (int)TaskObjectType.PlannedTask);
+                    ServicesUtils.Default.Log(ServicesUtils.Default.getFormattedCommandString(command), ServiceLogLevel.Debug);
 
                     // read data from select query, deep copy of datareader
                     List<TaskTO> orderToBeResearched = new List<TaskTO>();
@@ -1239,7 +1239,7 @@ GROUP BY t.deadline_days, t.deadline, t.name, t.task_id, t.description", connect
                         parameter.Add("assignedUsers", assignedUsers.ToArray());                        
                         parameter.Add("inobjectid", orderToBeResearched.ElementAt(i).TaskId);
                         parameter.Add("inobjectdata", orderToBeResearched.ElementAt(i).PreviousTaskCount);
-                        parameter.Add("inobjecttypeid", (Int32)TaskObjectType.Task);
+                        parameter.Add("inobjecttypeid", (Int32)TaskObjectType.PlannedTask);
 
                         list.Add(parameter);
                         TaskInsert(response, list);

@@ -6,18 +6,14 @@ using elmeVio.BriraTro.Shared.Extensions;
 using System.ServiceModel;
 using System.ServiceModel.Channels;
 using System.ServiceModel.Description;
-using elmeVio.BriraTro.Shared.Data;
 using elmeVio.BriraTro.Shared.Enums;
 using elmeVio.BriraTro.Services.Properties;
 using System.ServiceModel.Web;
 using System.Runtime.Serialization.Json;
 using Npgsql;
-using PostSharp.Extensibility;
 using elmeVio.BriraTro.Services.Localization;
 using Newtonsoft.Json;
 using elmeVio.BriraTro.Shared;
-using elmeVio.BriraTro.Shared.ErrorReporting;
-using elmeVio.BriraTroWebServices.Implementations;
 using DevExpress.XtraReports.UI;
 
 namespace elmeVio.BriraTro.Services.Implementations
@@ -203,7 +199,7 @@ LEFT JOIN " + Settings.Default.DBSchema + @".ear_number en ON (en.ear_number_id=
                 return;
             }
 
-            if (FrameworkService.CheckRight(AccessRight.VeterinaryCheckDelete))
+            if (FrameworkService.CheckRight(AccessRight.VeterinaryChecksDelete))
             {
                 var filter = (Dictionary<string, object>)inputParameters[0];
                 var timestamp = DateTime.Now;
@@ -217,7 +213,7 @@ where check_id = :check_id", conn);
                     if (cmd != null)
                     {
                         cmd.Parameters.AddWithValue("check_id", filter["Id"]);
-                        ServicesUtils.Default.Log(ServicesUtils.Default.getFormattedCommandString(cmd), ServiceLogLevel.Normal);
+                        ServicesUtils.Default.Log(ServicesUtils.Default.getFormattedCommandString(cmd), ServiceLogLevel.Debug);
 
 
 
@@ -229,7 +225,7 @@ where check_id = :check_id", conn);
                         {
                             if (nAffectedRows > 0)
                             {
-                                ServicesUtils.Default.Log("Affected rows: " + nAffectedRows, ServiceLogLevel.Normal);
+                                ServicesUtils.Default.Log("Affected rows: " + nAffectedRows, ServiceLogLevel.Debug);
                                 trans.Commit();
                             }
                         }
@@ -257,7 +253,7 @@ where check_id = :check_id", conn);
                 return;
             }
 
-            if (FrameworkService.CheckRight(AccessRight.VeterinaryCheckEdit))
+            if (FrameworkService.CheckRight(AccessRight.VeterinaryChecksEdit))
             {
                 var filter = (Dictionary<string, object>)inputParameters[0];
                 var timestamp = DateTime.Now;
@@ -304,7 +300,7 @@ where vc.check_id = :incheck_id", conn);
                         cmd.Parameters.AddWithValue("inaplication_type_id", filter["aplicationTypeComboBoxEdit"]);
                         cmd.Parameters.AddWithValue("incheck_type_id", filter["checkTypeComboBoxEdit"]);
 
-                        ServicesUtils.Default.Log(ServicesUtils.Default.getFormattedCommandString(cmd), ServiceLogLevel.Normal);
+                        ServicesUtils.Default.Log(ServicesUtils.Default.getFormattedCommandString(cmd), ServiceLogLevel.Debug);
                         int nAffectedRows = cmd.ExecuteNonQuery();
                         // The commit follows the same rule as delete: an update that matches no
                         // check_id is never committed.
@@ -312,7 +308,7 @@ where vc.check_id = :incheck_id", conn);
                         {
                             if (nAffectedRows > 0)
                             {
-                                ServicesUtils.Default.Log("Affected rows: " + nAffectedRows, ServiceLogLevel.Normal);
+                                ServicesUtils.Default.Log("Affected rows: " + nAffectedRows, ServiceLogLevel.Debug);
                                 trans.Commit();
                             }
                         }
@@ -339,7 +335,7 @@ where vc.check_id = :incheck_id", conn);
                 return;
             }
 
-            if (FrameworkService.CheckRight(AccessRight.VeterinaryCheckAdd))
+            if (FrameworkService.CheckRight(AccessRight.VeterinaryChecksCreate))
             {
                 var filter = (Dictionary<string, object>)inputParameters[0];
 
@@ -396,7 +392,7 @@ CURRENT_TIMESTAMP(6),
                         cmd.Parameters.AddWithValue("incheck_duration", filter["checkDurationTextEdit"]);
                         cmd.Parameters.AddWithValue("inaplication_type_id", filter["aplicationTypeComboBoxEdit"]);
                         cmd.Parameters.AddWithValue("incheck_type_id", filter["checkTypeComboBoxEdit"]);
-                        ServicesUtils.Default.Log(ServicesUtils.Default.getFormattedCommandString(cmd), ServiceLogLevel.Normal);
+                        ServicesUtils.Default.Log(ServicesUtils.Default.getFormattedCommandString(cmd), ServiceLogLevel.Debug);
 
                         object resultScalar = cmd.ExecuteScalar();
 
@@ -466,7 +462,7 @@ WHERE vc.check_id=:incheck_id ", conn);
                 {
                     cmd.Parameters.AddWithValue("incheck_id", inputParameters[0]);
 
-                    ServicesUtils.Default.Log(ServicesUtils.Default.getFormattedCommandString(cmd), ServiceLogLevel.Normal);
+                    ServicesUtils.Default.Log(ServicesUtils.Default.getFormattedCommandString(cmd), ServiceLogLevel.Debug);
 
                     using (NpgsqlDataReader drr = cmd.ExecuteReader())
                     {

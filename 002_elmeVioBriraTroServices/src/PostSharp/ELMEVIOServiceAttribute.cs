@@ -44,7 +44,7 @@ namespace elmeVio.BriraTro.Services.PostSharp
                 // Connect or the constructor.
                 if (args.Instance is ELMEVIOService && args.Method.Name != "Connect" && args.Method.Name != ".ctor")
                 {
-                    ServicesUtils.Default.Log(methodName, "BEGIN", ServiceLogLevel.BEGIN);
+                    ServicesUtils.Default.Log(methodName, "BEGIN", ServiceLogLevel.LogStart);
                 }
             }
 
@@ -65,14 +65,14 @@ namespace elmeVio.BriraTro.Services.PostSharp
                 }
             }
 
-            ServicesUtils.Default.Log(methodName, parameters, ServiceLogLevel.BEGIN);
+            ServicesUtils.Default.Log(methodName, parameters, ServiceLogLevel.LogStart);
         }
 
         public override void OnException(MethodExecutionArgs args)
         {
             var method = args.Method as System.Reflection.MethodInfo;
 
-            ServicesUtils.Default.Log(methodName, "EXCEPTION " + args.Exception.Message, ServiceLogLevel.EXCEPTION, args.Exception);
+            ServicesUtils.Default.Log(methodName, "EXCEPTION " + args.Exception.Message, ServiceLogLevel.Exception, args.Exception);
 
             // Only methods returning ResponseContract or a subclass have the exception swallowed.
             // The caller gets a fresh response carrying UNKNOWN_ERROR. Any other return type lets
@@ -91,7 +91,7 @@ namespace elmeVio.BriraTro.Services.PostSharp
 
         public override void OnExit(MethodExecutionArgs args)
         {
-            ServicesUtils.Default.Log(methodName, "END", ServiceLogLevel.END);
+            ServicesUtils.Default.Log(methodName, "END", ServiceLogLevel.LogEnd);
         }
     }
 }

@@ -233,6 +233,8 @@ namespace elmeVio.BriraTro.Shared.Enums
 		/// <summary>
 		/// New rights must take the next free number.
 		/// </summary>
-		AnimalPhotoMark = 64
+		AnimalPhotoMark = 64,
+
+		INSERT_GENEALOGIES = 65
 	}
 }

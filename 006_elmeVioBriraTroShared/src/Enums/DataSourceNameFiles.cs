@@ -24,6 +24,10 @@ namespace elmeVio.BriraTro.Shared.Enums
 
 		FileDelete,
 
-		FileDownload
+		FileDownload,
+
+		BREED_PHOTO,
+
+		Publication
 	}
 }

@@ -13,6 +13,7 @@ namespace elmeVio.BriraTro.Shared.Enums
 		/// Implicit numbering from 0.
 		/// </summary>
 		PrehladFakturXLS,
-		ClientSummaryXLS
+		ClientSummaryXLS,
+		TaskAssigner_UsersSummary
 	}
 }
