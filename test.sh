@@ -4,6 +4,8 @@ set -o pipefail
 cd "$(dirname "$0")"
 export MONO_IOMAP=all
 dotnet build elmeVio.slnx -nologo -v q || exit 1
+stubs/MonoWcf/certificate.sh || exit 1
+db/start.sh --reset || exit 1
 runner=$(ls ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe)
 mono "$runner" tests/bin/Debug/net48/elmeVio.Tests.dll -noshadow -xml tests/bin/results.xml "$@"
 python3 - <<'PY'

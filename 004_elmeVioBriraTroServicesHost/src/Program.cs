@@ -15,6 +15,7 @@ using System.ServiceModel.Security;
 using elmeVio.BriraTro.Shared.Enums;
 using System.Timers;
 using System.Reflection;
+using MonoWcf;
 
 #endregion Using Directives
 
@@ -53,12 +54,12 @@ namespace elmeVio.BriraTro.Services.Host
                 var netTcpBinding = new NetTcpBinding
                 {
                     ReceiveTimeout = new TimeSpan(0, 30, 0),
-                    ReliableSession = { Enabled = true, InactivityTimeout = new TimeSpan(0, 10, 0) },
                     Security = { Mode = SecurityMode.Message, Message = { ClientCredentialType = MessageCredentialType.UserName } },
                     MaxBufferPoolSize = int.MaxValue,
                     MaxBufferSize = int.MaxValue,
                     MaxReceivedMessageSize = int.MaxValue
                 };
+                if (netTcpBinding.ReliableSession != null) { netTcpBinding.ReliableSession.Enabled = true; netTcpBinding.ReliableSession.InactivityTimeout = new TimeSpan(0, 10, 0); }
 
                 var endpoint = serviceHost.AddServiceEndpoint(wcfInterface, netTcpBinding, $"{Settings.Default.ServiceUrl}/{wcfClass.Name}");
 
@@ -89,11 +90,14 @@ namespace elmeVio.BriraTro.Services.Host
 
                 Console.WriteLine("Published Service endpoint: {0}", $"{Settings.Default.ServiceUrl}/{wcfClass.Name}");
 
+                MonoWcfSupport.Apply(serviceHost);
                 serviceHost.Open();
 
                 // Non-Host EndPoint
                 var serviceHost2 = new ServiceHost(wcfClass);
-                var netTcpBinding2 = new NetTcpBinding { ReceiveTimeout = new TimeSpan(0, 30, 0), ReliableSession = { Enabled = false }, Security = { Mode = SecurityMode.None, Transport = { ClientCredentialType = TcpClientCredentialType.None } } };
+                var netTcpBinding2 = new NetTcpBinding { ReceiveTimeout = new TimeSpan(0, 30, 0), Security = { Mode = SecurityMode.None, Transport = { ClientCredentialType = TcpClientCredentialType.None } } };
+
+                if (netTcpBinding2.ReliableSession != null) netTcpBinding2.ReliableSession.Enabled = false;
 
                 var endpoint2 = serviceHost2.AddServiceEndpoint(wcfInterface, netTcpBinding2, $"{Settings.Default.ServiceUrl}/test/{wcfClass.Name}");
 
@@ -115,6 +119,7 @@ namespace elmeVio.BriraTro.Services.Host
 
                 Console.WriteLine("Published TEST Service endpoint: {0}", $"{Settings.Default.ServiceUrl}/test/{wcfClass.Name}");
 
+                MonoWcfSupport.Apply(serviceHost2);
                 serviceHost2.Open();
             }
         }

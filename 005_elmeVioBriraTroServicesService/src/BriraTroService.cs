@@ -11,6 +11,7 @@ using System.ServiceModel.Security;
 using System.Diagnostics;
 using System.IdentityModel.Selectors;
 using System.ServiceProcess;
+using MonoWcf;
 
 namespace elmeVio.BriraTro.Services.Service
 {
@@ -53,8 +54,7 @@ namespace elmeVio.BriraTro.Services.Service
                 ServiceHost host = new ServiceHost(implementation);
                 NetTcpBinding eb = new NetTcpBinding();
                 eb.ReceiveTimeout = new TimeSpan(0, 30, 0);
-                eb.ReliableSession.Enabled = true;
-                eb.ReliableSession.InactivityTimeout = new TimeSpan(0, 10, 0);
+                if (eb.ReliableSession != null) { eb.ReliableSession.Enabled = true; eb.ReliableSession.InactivityTimeout = new TimeSpan(0, 10, 0); }
                 eb.Security.Mode = SecurityMode.Message;
                 eb.Security.Message.ClientCredentialType = MessageCredentialType.UserName;
                 eb.MaxBufferPoolSize = 2147483647;
@@ -84,12 +84,13 @@ namespace elmeVio.BriraTro.Services.Service
 
                 Console.WriteLine("Published Service endpoint: {0}", string.Format("{0}/{1}", Properties.Settings.Default.ServiceUrl, implementation.Name));
 
+                MonoWcfSupport.Apply(host);
                 host.Open();
 
                 ServiceHost hostTest = new ServiceHost(implementation);
                 NetTcpBinding ebTest = new NetTcpBinding();
                 ebTest.ReceiveTimeout = new TimeSpan(0, 30, 0);
-                ebTest.ReliableSession.Enabled = false;
+                if (ebTest.ReliableSession != null) ebTest.ReliableSession.Enabled = false;
                 ebTest.Security.Mode = SecurityMode.None;
                 ebTest.Security.Transport.ClientCredentialType = TcpClientCredentialType.None;
                 hostTest.AddServiceEndpoint(interfaceType, ebTest, string.Format("{0}/test/{1}", Properties.Settings.Default.ServiceUrl, implementation.Name));
@@ -107,6 +108,7 @@ namespace elmeVio.BriraTro.Services.Service
 
                 Console.WriteLine("Published TEST Service endpoint: {0}", string.Format("{0}/test/{1}", Properties.Settings.Default.ServiceUrl, implementation.Name));
 
+                MonoWcfSupport.Apply(hostTest);
                 hostTest.Open();
             }
         }

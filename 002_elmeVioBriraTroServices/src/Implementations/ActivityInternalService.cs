@@ -298,8 +298,7 @@ WHERE ba.activity_id=:inactivity_id ", connection);
 
                     if (command != null)
                     {
-                        // The parameter name carries a trailing space.
-                        command.Parameters.AddWithValue("inactivity_id ", inputParameters[0]);
+                        command.Parameters.AddWithValue("inactivity_id", inputParameters[0]);
 
                         ServicesUtils.Default.Log(ServicesUtils.Default.getFormattedCommandString(command), ServiceLogLevel.Debug);
                         using (NpgsqlDataReader dataReader = command.ExecuteReader())

@@ -942,7 +942,7 @@ where b.breeding_id = :inbreeding_id", conn);
 
                 if (cmd != null)
                 {
-                    cmd.Parameters.AddWithValue("inbreeding_id", inputDictionary["idTextEdit"]);
+                    cmd.Parameters.AddWithValue("inbreeding_id", inputDictionary["idTextEdit"].ObjectToInt64());
 
                     cmd.Parameters.AddWithValue("inname", inputDictionary["nameTextEdit"]);
                     cmd.Parameters.AddWithValue("inzli_vli", inputDictionary["zliVliTextEdit"]);
@@ -988,7 +988,7 @@ where b.breeding_id = :inbreeding_id", conn);
                     if (cmd != null)
                     {
                         cmd.Parameters.AddWithValue("inear_number_id", inputDictionary["earNumberSearchComboBoxEdit"]);
-                        cmd.Parameters.AddWithValue("inassigned_breeding_id", inputDictionary["idTextEdit"]);
+                        cmd.Parameters.AddWithValue("inassigned_breeding_id", inputDictionary["idTextEdit"].ObjectToInt64());
 
                         ServicesUtils.Default.Log(ServicesUtils.Default.getFormattedCommandString(cmd), ServiceLogLevel.Debug);
                         int result = cmd.ExecuteNonQuery();

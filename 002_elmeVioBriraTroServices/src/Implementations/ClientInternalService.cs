@@ -570,7 +570,7 @@ where cl.client_id = :inclient_id", conn);
 
                     if (sqlClientUpdate != null)
                     {
-                        sqlClientUpdate.Parameters.AddWithValue("inclient_id", parameters["idTextEdit"]);
+                        sqlClientUpdate.Parameters.AddWithValue("inclient_id", parameters["idTextEdit"].ObjectToInt64());
                         sqlClientUpdate.Parameters.AddWithValue("increated_by_user_id", ServicesUtils.Default.Session == null ? 0 : ServicesUtils.Default.Session.User.Id);
                         sqlClientUpdate.Parameters.AddWithValue("inname", parameters["nameTextEdit"]);
                         sqlClientUpdate.Parameters.AddWithValue("insurname", parameters["surNameTextEdit"]);

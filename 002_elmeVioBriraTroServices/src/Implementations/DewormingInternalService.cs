@@ -257,7 +257,7 @@ where d.deworming_id = :indeworming_id",
                     // The values are passed through as received, so their types decide the
                     // PostgreSQL types Npgsql sends. Every listed key must be present, or the
                     // dictionary lookup throws.
-                    command.Parameters.AddWithValue("indeworming_id", loadParameters["idTextEdit"]);
+                    command.Parameters.AddWithValue("indeworming_id", loadParameters["idTextEdit"].ObjectToInt64());
 
                     command.Parameters.AddWithValue("inbreeding_id", loadParameters["breedingIdSearchComboBoxEdit"]);
                     command.Parameters.AddWithValue("indate_of_deworming", loadParameters["dewormingDateEdit"]);

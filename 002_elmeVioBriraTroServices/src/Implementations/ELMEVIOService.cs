@@ -10,8 +10,8 @@ namespace elmeVio.BriraTro.Services.Implementations
     public class ELMEVIOService
     {
         /// <summary>
-        /// Not set here; stays null until assigned.
+        /// The session of the current call, kept by ServicesUtils.
         /// </summary>
-        public Session Session { get; set; }
+        public Session Session { get { return ServicesUtils.Default.Session; } }
     }
 }

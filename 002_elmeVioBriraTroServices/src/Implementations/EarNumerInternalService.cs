@@ -79,9 +79,9 @@ namespace elmeVio.BriraTro.Services.Implementations
                 }
                 // The list starts with 0 so that each selected value can be written with a leading
                 // comma. Every value goes through ObjectToInt32 before it is concatenated into the
-                // SQL text. For example, a selection of 2 and 5 gives "ba.status_id IN (0 , 2, 5
+                // SQL text. For example, a selection of 2 and 5 gives "en.type_id IN (0 , 2, 5
                 // )".
-                whereString += " ba.status_id IN (0 ";
+                whereString += " en.type_id IN (0 ";
                 for (int i = 0; i < (inputParameter["activityTypeComboBoxEdit"] as List<Object>).Count; i++)
                 {
                     whereString += ", " + (inputParameter["activityTypeComboBoxEdit"] as List<Object>).ElementAt(i).ObjectToInt32();
@@ -468,7 +468,7 @@ LEFT JOIN " + Properties.Settings.Default.DBSchema + @".breeding b ON (b.breedin
 WHERE en.ear_number_id=:inear_number_id ", conn);
                 if (command != null)
                 {
-                    command.Parameters.AddWithValue("inear_number_id ", inputParameters[0]);
+                    command.Parameters.AddWithValue("inear_number_id", inputParameters[0]);
                     ServicesUtils.Default.Log(ServicesUtils.Default.getFormattedCommandString(command), ServiceLogLevel.Debug, null);
                     using (NpgsqlDataReader reader = command.ExecuteReader())
                     {

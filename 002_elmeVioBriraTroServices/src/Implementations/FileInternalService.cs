@@ -607,7 +607,7 @@ RETURNING record_id";
         [ExceptionManager(true)]
         static string GetActualServerDirectoryPath()
         {
-            return Settings.Default.UploadedFilesPath + DateTime.Today.ToString("yyyy") + "\\" + DateTime.Today.ToString("MM") + "\\" + DateTime.Today.ToString("dd") + "\\";
+            return Path.Combine(Settings.Default.UploadedFilesPath, DateTime.Today.ToString("yyyy"), DateTime.Today.ToString("MM"), DateTime.Today.ToString("dd")) + Path.DirectorySeparatorChar;
         }
 
         #endregion operations

@@ -468,7 +468,7 @@ WHERE gh.active AND gh.record_id=:inrecord_id ", conn);
                     {
 
 
-                        command.Parameters.AddWithValue("inrecord_id ", inputParameters[0]);
+                        command.Parameters.AddWithValue("inrecord_id", inputParameters[0]);
 
                         ServicesUtils.Default.Log(ServicesUtils.Default.getFormattedCommandString(command), ServiceLogLevel.Debug);
                         using (NpgsqlDataReader dataReader = command.ExecuteReader())

@@ -249,7 +249,7 @@ VALUES
                     whereClause += " AND ";
                 }
                 whereClause += @" ih.insemination_id = :insemination_id ";
-                whereParameters.Add(new Tuple<string, object>("insemination_id", ServicesUtils.Default.GetFormatedCompareParameter(details["inseminationIdTextEdit"].ToString())));
+                whereParameters.Add(new Tuple<string, object>("insemination_id", ServicesUtils.Default.GetFormatedCompareParameter(details["inseminationIdTextEdit"].ToString()).ObjectToInt64()));
             }
             // This filter and the animalId filter both target ih.animal_id under the same
             // parameter name.

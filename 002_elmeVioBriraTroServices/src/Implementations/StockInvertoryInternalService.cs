@@ -292,7 +292,7 @@ VALUES
 where si.item_id = :initem_id", connection);
                 if (command != null)
                 {
-                    command.Parameters.AddWithValue("initem_id", parameters["idTextEdit"]);
+                    command.Parameters.AddWithValue("initem_id", parameters["idTextEdit"].ObjectToInt64());
                     command.Parameters.AddWithValue("initem_type_id", parameters["typeComboBoxEdit"]);
                     command.Parameters.AddWithValue("inprice_without_vat", parameters["priceWithoutVATSpinEdit"]);
                     command.Parameters.AddWithValue("inclient_id", parameters["clientIdSearchComboBoxEdit"]);

@@ -319,8 +319,8 @@ LEFT JOIN " + Services.Properties.Settings.Default.DBSchema + @".code_task_objec
                         command.Parameters.AddWithValue("outtaskstatusid", (int)outtaskstatusid);
                         command.Parameters.AddWithValue("intasktypeid", input["taskTypeComboBoxEdit"]);
                         command.Parameters.AddWithValue("indeadline", input["deadlineDateEdit"]);
-                        command.Parameters.AddWithValue("outdatefinished", outdatefinished);
-                        command.Parameters.AddWithValue("outfinishedbyuserid", outfinishedbyuserid);
+                        command.Parameters.AddWithValue("outdatefinished", (object)outdatefinished ?? DBNull.Value);
+                        command.Parameters.AddWithValue("outfinishedbyuserid", (object)outfinishedbyuserid ?? DBNull.Value);
                         command.Parameters.AddWithValue("inobjectid", input["inobjectid"]);
                         command.Parameters.AddWithValue("inobjectdata", input["inobjectdata"]);
                         command.Parameters.AddWithValue("inobjecttypeid", input["inobjecttypeid"]);

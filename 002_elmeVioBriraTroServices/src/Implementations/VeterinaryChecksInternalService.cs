@@ -288,7 +288,7 @@ check_type_id
 where vc.check_id = :incheck_id", conn);
                     if (cmd != null)
                     {
-                        cmd.Parameters.AddWithValue("incheck_id", filter["idTextEdit"]);
+                        cmd.Parameters.AddWithValue("incheck_id", filter["idTextEdit"].ObjectToInt64());
                         cmd.Parameters.AddWithValue("inbreeding_id", filter["breedingIdSearchComboBoxEdit"]);
                         cmd.Parameters.AddWithValue("indate_of_check", filter["checkActionDateEdit"]);
                         cmd.Parameters.AddWithValue("indrove_id", filter["droveComboBoxEdit"]);

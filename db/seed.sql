@@ -1,0 +1,68 @@
+-- Seed rows a try needs: the user admin/admin with its access place and every right, the system user 0,
+-- log levels and the code lists. Ids that the code or the enums (006 Shared/Enums) name are fixed.
+
+-- users: 0 = the system (the night timer runs without a session, as user 0; it cannot log in)
+INSERT INTO framework.uzivatel (uzivatel_id, login, heslo, meno, priezvisko, email, aktivny, platnost_od)
+VALUES (0, 'system', NULL, 'Systém', '', 'system@localhost', false, '2000-01-01');
+INSERT INTO framework.uzivatel (login, heslo, meno, priezvisko, email, telefon, aktivny, platnost_od, platnost_do)
+VALUES ('admin', 'admin', 'Admin', 'Administrátor', 'admin@localhost', '', true, '2000-01-01', '2099-12-31');
+
+-- access place: the client id LoginView shows ("Klient id: A" + MAC + "F") after LoginModel strips "Klient id: "
+INSERT INTO framework.pristupove_miesto (mac_adresa) VALUES ('A000000000000F');
+INSERT INTO framework.uzivatel_pristupove_miesto (uzivatel_id, pristupove_miesto_id)
+SELECT u.uzivatel_id, m.pristupove_miesto_id FROM framework.uzivatel u, framework.pristupove_miesto m WHERE u.login = 'admin';
+
+-- rights: id = AccessRight value
+INSERT INTO framework.pristupove_pravo (pristupove_pravo_id, nazov) VALUES
+    (0, 'Default'), (1, 'Login'), (2, 'AccordionMenuPlemenitba'), (3, 'AccordionMenuEvidenciaDobytku'),
+    (4, 'AccordionMenuKontrolaUzitkovisti'), (5, 'AccordeonMenuMasovyroba'), (6, 'AccordeonMenuNajomneZmluvy'), (7, 'AccordeonMenuSkladovaEvidencia'),
+    (8, 'AccordeonMenuPartneri'), (9, 'AccordeonMenuUsneZnamky'), (10, 'AccordeonMenuCEHZ'), (11, 'TaskCreateTask'),
+    (12, 'TaskEditTask'), (13, 'TaskActualizeTask'), (14, 'AccordionMenuTasks'), (15, 'BreedingCreateBreed'),
+    (16, 'BreedingEditBreed'), (17, 'FamilyTreeCreate'), (18, 'FamilyTreeEdit'), (19, 'DownloadFile'),
+    (20, 'BreedingAddProfilPhoto'), (21, 'BreedingPhotoMark'), (22, 'BreedingDeleteProfilPhodo'), (23, 'DeleteParentFamilyTreeItem'),
+    (24, 'AccordionMenuPrehladInseminacie'), (25, 'AccordionMenuSkladoveZasoby'), (26, 'InseminationCreate'), (27, 'InseminationEdit'),
+    (28, 'InseminationDelete'), (29, 'StockInventoryCreate'), (30, 'StockInventoryEdit'), (31, 'GrowHistoryEdit'),
+    (32, 'GrowHistoryCreate'), (33, 'GrowHistoryDelete'), (34, 'clientSummaryAccordionControlElement'), (35, 'ClientEdit'),
+    (36, 'ClientCreate'), (37, 'ClientDelete'), (38, 'ClientContactCreate'), (39, 'ClientContactEdit'),
+    (40, 'ClientContactDelete'), (41, 'veterinaryCheckSummaryAccordionControlElement'), (42, 'veterinaryChecksAccordionControlElement'), (43, 'VeterinaryChecksCreate'),
+    (44, 'VeterinaryChecksEdit'), (45, 'VeterinaryChecksDelete'), (46, 'DewormingCreate'), (47, 'DewormingEdit'),
+    (48, 'DewormingDelete'), (49, 'DocumentCreate'), (50, 'DocumentDelete'), (51, 'ActivityCreate'),
+    (52, 'ActivityEdit'), (53, 'ActivityDetail'), (54, 'ActivityDelete'), (55, 'EarNumersAccordionMenu'),
+    (56, 'EarNumberCreate'), (57, 'EarNumberEdit'), (58, 'EarNumberDelete'), (59, 'DewormingAccordionControlElement'),
+    (60, 'TaskCheckGrowth'), (61, 'PhotoCreate'), (62, 'PhotoInsert'), (63, 'PhotoDelete'),
+    (64, 'AnimalPhotoMark'), (65, 'INSERT_GENEALOGIES');
+-- admin holds every right; user 0 the one TaskInsert checks (GenerateTasks creates tasks through it)
+INSERT INTO framework.uzivatel_pristupove_pravo (uzivatel_id, pristupove_pravo_id, aktivny, platnost_od)
+SELECT u.uzivatel_id, p.pristupove_pravo_id, true, '2000-01-01' FROM framework.uzivatel u, framework.pristupove_pravo p WHERE u.login = 'admin';
+INSERT INTO framework.uzivatel_pristupove_pravo (uzivatel_id, pristupove_pravo_id, aktivny, platnost_od) VALUES (0, 11, true, '2000-01-01');
+
+-- log levels of admin: every LogLevel and ServiceLogLevel value
+INSERT INTO framework.user_log_level (user_id, log_level_id)
+SELECT uzivatel_id, l FROM framework.uzivatel, unnest(ARRAY[1, 2, 3, 4, 5]) l WHERE login = 'admin';
+INSERT INTO framework.user_service_log_level (user_id, service_log_level_id)
+SELECT uzivatel_id, l FROM framework.uzivatel, unnest(ARRAY[0, 1, 2, 3, 4, 5, 6, 99]) l WHERE login = 'admin';
+
+-- poradca code lists (status and extension ids are literals in the SQL)
+INSERT INTO poradca.cis_subor_pripona VALUES (1, '.xlsx'), (2, '.txt'), (3, '.pdf');
+INSERT INTO poradca.cis_export_status VALUES (1, 'Spracováva sa'), (2, 'Zrušený'), (3, 'Pripravený'), (5, 'Stiahnutý'), (6, 'Chyba dotazu'), (7, 'Chyba súboru');
+INSERT INTO poradca.cis_mena (mena_id, skratka) VALUES (1, 'EUR'), (2, 'CZK'), (3, 'USD');
+
+-- briratro code lists
+INSERT INTO briratro.code_animal_type VALUES (1, 'Krava'), (2, 'Býk'), (3, 'Jalovica'), (4, 'Teľa');
+INSERT INTO briratro.code_animal_breed VALUES (1, 'Aberdeen Angus'), (2, 'Hereford'), (3, 'Limousine'), (4, 'Charolais'), (5, 'Slovenský strakatý');
+INSERT INTO briratro.code_animal_gender VALUES (1, 'Býk'), (2, 'Krava'), (3, 'Jalovica'), (4, 'Plemenný býk');  -- = GenealogyItemGender
+INSERT INTO briratro.code_animal_status VALUES (1, 'Aktívne'), (2, 'Predané'), (3, 'Uhynuté'), (4, 'Vyradené');
+INSERT INTO briratro.drove VALUES (1, 'Stádo 1'), (2, 'Stádo 2'), (3, 'Odchov');
+INSERT INTO briratro.code_insemination_type VALUES (1, 'Prirodzená'), (2, 'Umelá');
+INSERT INTO briratro.code_stock_item_type VALUES (1, 'Inseminačná dávka'), (2, 'Krmivo'), (3, 'Liečivo');
+INSERT INTO briratro.code_country VALUES (1, 'Slovensko'), (2, 'Česko'), (3, 'Rakúsko'), (4, 'Maďarsko'), (5, 'Poľsko');
+INSERT INTO briratro.code_check_type VALUES (1, 'Preventívna prehliadka'), (2, 'Ošetrenie'), (3, 'Očkovanie');
+INSERT INTO briratro.code_check_aplication_type VALUES (1, 'Perorálne'), (2, 'Injekčne'), (3, 'Lokálne');
+INSERT INTO briratro.code_breed_document_type VALUES (1, 'Plemenný preukaz'), (2, 'Rodokmeň'), (3, 'Veterinárny záznam'), (4, 'Iný');
+INSERT INTO briratro.code_breed_activity_status VALUES (1, 'Narodenie'), (2, 'Kúpa'), (3, 'Predaj'), (4, 'Úhyn'), (5, 'Presun');
+INSERT INTO briratro.code_ear_number_type VALUES (1, 'Ušná známka'), (2, 'Náhradná známka'), (3, 'Vyradená');  -- 3 = excluded
+INSERT INTO briratro.code_task_type VALUES (1, 'Úloha'), (2, 'Notifikácia'), (3, 'Notifikácia s e-mailom'), (4, 'Úloha s e-mailom');  -- = TaskType
+INSERT INTO briratro.code_task_interval VALUES (1, 'Denne', 1), (2, 'Týždenne', 7), (3, 'Mesačne', 30), (4, 'Ročne', 365);
+INSERT INTO briratro.code_task_status VALUES (1, 'Otvorená'), (2, 'Ukončená'), (4, 'Aktualizovaná');
+INSERT INTO briratro.code_task_object_type VALUES (1, 'Technická kontrola'), (2, 'Poistenie vozidla'), (3, 'Fakturácia'), (4, 'Objednávka'),
+    (5, 'Zviera'), (11, 'Plánovaná úloha');  -- = TaskObjectType
