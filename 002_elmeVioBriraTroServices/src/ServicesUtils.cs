@@ -441,6 +441,9 @@ namespace elmeVio.BriraTro.Services
                             string value = "'" + (command.Parameters[i].NpgsqlValue != null ? command.Parameters[i].NpgsqlValue.ToString(): "null") + "'";
                             sql = sql.Replace(parameter, value);
                         }
+                        // Npgsql 4 refuses a null Value ("Parameter 'x' must have its value set"); the client
+                        // sends null for empty editors, and every command is logged here just before it runs.
+                        if (command.Parameters[i].Value == null) command.Parameters[i].Value = DBNull.Value;
                     }
                 }
             }

@@ -422,6 +422,14 @@ VALUES
                     {
                         outputList.Add(new Tuple<string, object>("task_id", ((long)oID).ObjectToNullableInt32()));
                     }
+                    // The chosen ear number is marked as this animal's (as BreedingEdit does), so later checks see it.
+                    if (oID is long && inputDictionary["earNumberSearchComboBoxEdit"] != null)
+                    {
+                        cmd = new NpgsqlCommand(@"UPDATE " + Settings.Default.DBSchema + @".ear_number set assigned_breeding_id=:inassigned_breeding_id where ear_number_id = :inear_number_id", conn);
+                        cmd.Parameters.AddWithValue("inear_number_id", inputDictionary["earNumberSearchComboBoxEdit"]);
+                        cmd.Parameters.AddWithValue("inassigned_breeding_id", oID);
+                        cmd.ExecuteNonQuery();
+                    }
                 }
 
                 
@@ -462,11 +470,10 @@ VALUES
             Dictionary<string, object> inputDictionary = (Dictionary<string, object>)inputParameters[0];
 
 
-            // The existence check runs on the parent and child ids exactly as they arrived, before
-            // the swap below.
+            // The existence check looks for the row as the insert below stores it (after the swap).
             if (!verifyTreeitemExist(inputDictionary["Id"].ObjectToInt32(),
-                inputDictionary["parentSearchComboBoxEdit"].ObjectToInt32(),
                 inputDictionary["childrenSearchComboBoxEdit"].ObjectToInt32(),
+                inputDictionary["parentSearchComboBoxEdit"].ObjectToInt32(),
                 inputDictionary["type_id"].ObjectToInt32()))
             {
 
