@@ -9,6 +9,7 @@ using elmeVio.BriraTro.Services.Interfaces;
 using elmeVio.BriraTro.Shared.DataContracts;
 using elmeVio.BriraTro.Shared.Framework;
 using MonoWcf;
+using Smtp;
 using Xunit;
 
 namespace elmeVio.Tests.Services
@@ -24,6 +25,8 @@ namespace elmeVio.Tests.Services
         public IFrameworkService Framework { get; }
         public IComponentsService Components { get; }
         public User User { get; }
+        /// <summary>The SMTP stand-in (stubs/Smtp) on the port App.config gives the services; it keeps the mails they send.</summary>
+        public SmtpServer Mail { get; } = SmtpServer.Start(int.Parse(XDocument.Load(typeof(HostFixture).Assembly.Location + ".config").Descendants("setting").First(s => (string)s.Attribute("name") == "EmailSMTPPort").Value));
 
         public HostFixture()
         {

@@ -463,7 +463,7 @@ where exporty_id=:exporty_id";
                     }
                     catch (Exception ex)
                     {
-                        ResponseMessage rm = new ResponseMessage("Nepodarilo sa načítať súbor zo servera. " + "\r\n" + " Detail chyby: " + ex.Message, null, ex.Data);
+                        ResponseMessage rm = new ResponseMessage("Nepodarilo sa načítať súbor zo servera. " + "\r\n" + " Detail chyby: " + ex.Message);
                         response.AddError(rm);
                     }
                 }

@@ -135,7 +135,7 @@ WHERE c.car_id = :car_id", conn);
 
                                 // The downloaded file is expected as a byte array in the second
                                 // item of the first response tuple.
-                                FileInternalService.DownloadFile(DataSourceNameFiles.Publication, responseFile, inputParametersFile);
+                                FileInternalService.DownloadPhoto(DataSourceNameFiles.Publication, responseFile, inputParametersFile);
 
                                 if (responseFile.Response.Count > 0)
                                 {
