@@ -65,6 +65,11 @@ namespace elmeVio.CarRental
             this.accordionControlNovaUloha = new DevExpress.XtraBars.Navigation.AccordionControlElement();
             this.accordionControlPrehladUloh = new DevExpress.XtraBars.Navigation.AccordionControlElement();
             this.accordionControlKalendar = new DevExpress.XtraBars.Navigation.AccordionControlElement();
+            this.accordionControlPlemenitba = new DevExpress.XtraBars.Navigation.AccordionControlElement();
+            this.accordionControlPrehladZvierat = new DevExpress.XtraBars.Navigation.AccordionControlElement();
+            this.accordionControlNoveZviera = new DevExpress.XtraBars.Navigation.AccordionControlElement();
+            this.accordionControlUsneZnamky = new DevExpress.XtraBars.Navigation.AccordionControlElement();
+            this.accordionControlSkladovaPolozka = new DevExpress.XtraBars.Navigation.AccordionControlElement();
             this.accordionControlObsadenosti = new DevExpress.XtraBars.Navigation.AccordionControlElement();
             this.panelControl1 = new DevExpress.XtraEditors.PanelControl();
             this.panel2 = new System.Windows.Forms.Panel();
@@ -323,7 +328,8 @@ namespace elmeVio.CarRental
             this.accordionControlFaktury,
             this.accordionControlProtokoly,
             this.accordionControlUlohy,
-            this.accordionControlKalendar});
+            this.accordionControlKalendar,
+            this.accordionControlPlemenitba});
             this.accordionControl1.Location = new System.Drawing.Point(2, 2);
             this.accordionControl1.Name = "accordionControl1";
             this.accordionControl1.ScrollBarMode = DevExpress.XtraBars.Navigation.ScrollBarMode.Touch;
@@ -551,6 +557,50 @@ namespace elmeVio.CarRental
             this.accordionControlPrehladUloh.Tag = "AccordionMenuTasksSummary";
             this.accordionControlPrehladUloh.Text = "Prehľad úloh";
             // 
+            // accordionControlPlemenitba
+            // 
+            this.accordionControlPlemenitba.Elements.AddRange(new DevExpress.XtraBars.Navigation.AccordionControlElement[] {
+            this.accordionControlPrehladZvierat,
+            this.accordionControlNoveZviera,
+            this.accordionControlUsneZnamky,
+            this.accordionControlSkladovaPolozka});
+            this.accordionControlPlemenitba.Expanded = true;
+            this.accordionControlPlemenitba.Name = "accordionControlPlemenitba";
+            this.accordionControlPlemenitba.Tag = "AccordionMenuPlemenitba";
+            this.accordionControlPlemenitba.Text = "Plemenitba";
+            // 
+            // accordionControlPrehladZvierat
+            // 
+            this.accordionControlPrehladZvierat.Name = "accordionControlPrehladZvierat";
+            this.accordionControlPrehladZvierat.Style = DevExpress.XtraBars.Navigation.ElementStyle.Item;
+            this.accordionControlPrehladZvierat.Tag = "AccordionMenuEvidenciaDobytku";
+            this.accordionControlPrehladZvierat.Text = "Prehľad zvierat";
+            this.accordionControlPrehladZvierat.Click += new System.EventHandler(this.accordionControlPrehladZvierat_Click);
+            // 
+            // accordionControlNoveZviera
+            // 
+            this.accordionControlNoveZviera.Name = "accordionControlNoveZviera";
+            this.accordionControlNoveZviera.Style = DevExpress.XtraBars.Navigation.ElementStyle.Item;
+            this.accordionControlNoveZviera.Tag = "AccordionMenuEvidenciaDobytku";
+            this.accordionControlNoveZviera.Text = "Nové zviera";
+            this.accordionControlNoveZviera.Click += new System.EventHandler(this.accordionControlNoveZviera_Click);
+            // 
+            // accordionControlUsneZnamky
+            // 
+            this.accordionControlUsneZnamky.Name = "accordionControlUsneZnamky";
+            this.accordionControlUsneZnamky.Style = DevExpress.XtraBars.Navigation.ElementStyle.Item;
+            this.accordionControlUsneZnamky.Tag = "EarNumersAccordionMenu";
+            this.accordionControlUsneZnamky.Text = "Ušné známky";
+            this.accordionControlUsneZnamky.Click += new System.EventHandler(this.accordionControlUsneZnamky_Click);
+            // 
+            // accordionControlSkladovaPolozka
+            // 
+            this.accordionControlSkladovaPolozka.Name = "accordionControlSkladovaPolozka";
+            this.accordionControlSkladovaPolozka.Style = DevExpress.XtraBars.Navigation.ElementStyle.Item;
+            this.accordionControlSkladovaPolozka.Tag = "AccordionMenuSkladoveZasoby";
+            this.accordionControlSkladovaPolozka.Text = "Skladová položka";
+            this.accordionControlSkladovaPolozka.Click += new System.EventHandler(this.accordionControlSkladovaPolozka_Click);
+            // 
             // accordionControlKalendar
             // 
             this.accordionControlKalendar.Elements.AddRange(new DevExpress.XtraBars.Navigation.AccordionControlElement[] {
@@ -646,6 +696,11 @@ namespace elmeVio.CarRental
         private DevExpress.XtraBars.Navigation.AccordionControlElement accordionControlUlohy;
         private DevExpress.XtraBars.Navigation.AccordionControlElement accordionControlProtokoly;
         private DevExpress.XtraBars.Navigation.AccordionControlElement accordionControlKalendar;
+        private DevExpress.XtraBars.Navigation.AccordionControlElement accordionControlPlemenitba;
+        private DevExpress.XtraBars.Navigation.AccordionControlElement accordionControlPrehladZvierat;
+        private DevExpress.XtraBars.Navigation.AccordionControlElement accordionControlNoveZviera;
+        private DevExpress.XtraBars.Navigation.AccordionControlElement accordionControlUsneZnamky;
+        private DevExpress.XtraBars.Navigation.AccordionControlElement accordionControlSkladovaPolozka;
         private DevExpress.XtraBars.Navigation.AccordionControlElement accordionControlNovyZakaznik;
         private DevExpress.XtraBars.Navigation.AccordionControlElement accordionControlPrehladZakaznikov;
         private DevExpress.XtraBars.Navigation.AccordionControlElement accordionControlNoveVozidlo;

@@ -5,8 +5,8 @@ using DevExpress.XtraTab.ViewInfo;
 using elmeVio.CarRental.Components;
 using elmeVio.CarRental.Models;
 using elmeVio.CarRental.Properties;
-using elmeVio.CarRental.Shared;
-using elmeVio.CarRental.Shared.Enums;
+using elmeVio.BriraTro.Shared;
+using elmeVio.BriraTro.Shared.Enums;
 using elmeVio.CarRental.Views;
 using Microsoft.Practices.Unity;
 using System;
@@ -122,11 +122,11 @@ namespace elmeVio.CarRental
 
         private void MainForm_Load(object sender, EventArgs e)
         {
-            // The version is appended only for a ClickOnce network deployment. CurrentDeployment
-            // is not available otherwise.
-            if (ApplicationDeployment.IsNetworkDeployed)
+            // The version is appended only for a ClickOnce network deployment. Mono has no ClickOnce
+            // (its System.Deployment lacks ApplicationDeployment), so there it is not looked up.
+            if (Type.GetType("Mono.Runtime") == null)
             {
-                Text += " " + ApplicationDeployment.CurrentDeployment.CurrentVersion.ToString();
+                AppendDeployedVersion();
             }
 
             // Handlers are attached here, not in the constructor. Unity sets the injected
@@ -138,6 +138,15 @@ namespace elmeVio.CarRental
             // The login view is shown only after the login handlers are attached, so its outcome
             // is received.
             ShowLogin();
+        }
+
+        private void AppendDeployedVersion()
+        {
+            // CurrentDeployment is not available outside a network deployment.
+            if (ApplicationDeployment.IsNetworkDeployed)
+            {
+                Text += " " + ApplicationDeployment.CurrentDeployment.CurrentVersion.ToString();
+            }
         }
 
         private void ShowLogin()
@@ -347,7 +356,7 @@ namespace elmeVio.CarRental
         {
             // Each menu handler checks the access right again on click, not only through menu
             // visibility.
-            if (LoginModel.LoggedUser.AccessRights.Contains(AccessRight.EditClient))
+            if (LoginModel.LoggedUser.AccessRights.Contains(AccessRight.ClientCreate))
                 ControllerUtils.Default.OpenView<ClientView>(true, BaseViewMode.NewMode);
         }
 
@@ -355,6 +364,30 @@ namespace elmeVio.CarRental
         {
             if (LoginModel.LoggedUser.AccessRights.Contains(AccessRight.ViewClients))
                 ControllerUtils.Default.OpenView<ClientSummaryView>(true, BaseViewMode.CustomMode, 0);
+        }
+
+        private void accordionControlPrehladZvierat_Click(object sender, EventArgs e)
+        {
+            if (LoginModel.LoggedUser.AccessRights.Contains(AccessRight.AccordionMenuEvidenciaDobytku))
+                ControllerUtils.Default.OpenView<elmeVio.BriraTro.Views.BreedingSummaryView>(true, BaseViewMode.CustomMode, 0);
+        }
+
+        private void accordionControlNoveZviera_Click(object sender, EventArgs e)
+        {
+            if (LoginModel.LoggedUser.AccessRights.Contains(AccessRight.BreedingCreateBreed))
+                ControllerUtils.Default.OpenView<elmeVio.BriraTro.Views.BreedingView>(true, BaseViewMode.NewMode);
+        }
+
+        private void accordionControlUsneZnamky_Click(object sender, EventArgs e)
+        {
+            if (LoginModel.LoggedUser.AccessRights.Contains(AccessRight.EarNumersAccordionMenu))
+                ControllerUtils.Default.OpenView<elmeVio.BriraTro.Views.EarNumbersSummaryView>(true, BaseViewMode.CustomMode, 0);
+        }
+
+        private void accordionControlSkladovaPolozka_Click(object sender, EventArgs e)
+        {
+            if (LoginModel.LoggedUser.AccessRights.Contains(AccessRight.StockInventoryCreate))
+                ControllerUtils.Default.OpenView<elmeVio.BriraTro.Views.StockInventoryView>(true, BaseViewMode.NewMode);
         }
 
         private void accordionControlNoveVozidlo_Click(object sender, EventArgs e)
@@ -484,6 +517,8 @@ namespace elmeVio.CarRental
 
         private void accordionControlNovaObjednavka_Click(object sender, EventArgs e)
         {
+            if (LoginModel.LoggedUser.AccessRights.Contains(AccessRight.EditRequirement))
+                ControllerUtils.Default.OpenView<OrderView>(true, BaseViewMode.NewMode);
         }
 
         private void accordionControlPrehladObjednavok_Click(object sender, EventArgs e)

@@ -2,7 +2,7 @@ using System.ComponentModel;
 using DevExpress.XtraBars;
 using Microsoft.Practices.Unity;
 using elmeVio.CarRental.Models;
-using elmeVio.CarRental.Shared.Enums;
+using elmeVio.BriraTro.Shared.Enums;
 
 namespace elmeVio.CarRental.Components
 {
@@ -59,7 +59,7 @@ namespace elmeVio.CarRental.Components
             set { customModeBehaviour = value; }
         }
 
-        [DefaultValue(AccessRight.UNDEFINED)]
+        [DefaultValue(AccessRight.Default)]
         [Category("elmeVio")]
         public AccessRight AccessRightName {
             get
@@ -80,7 +80,7 @@ namespace elmeVio.CarRental.Components
         {
             // Resolves the logged-in user only when a right is set; LoggedUser being null, for
             // example after logout, throws here.
-            if (accessRightName == AccessRight.UNDEFINED || (ControllerUtils.Default.UnityContainer.Resolve<LoginModel>().LoggedUser.AccessRights.Contains(accessRightName)))
+            if (accessRightName == AccessRight.Default || (ControllerUtils.Default.UnityContainer.Resolve<LoginModel>().LoggedUser.AccessRights.Contains(accessRightName)))
             {
                 if (mode != BaseViewMode.CustomMode)
                 {

@@ -5,11 +5,13 @@ namespace elmeVio.CarRental.Components
     using System.ComponentModel;
     using System.Data;
     using System.Drawing;
+    using System.IO;
     using System.Linq;
     using System.Reflection;
     using System.Timers;
     using System.Windows.Forms;
     using DevExpress.XtraBars;
+    using DevExpress.XtraDiagram;
     using DevExpress.XtraEditors;
     using DevExpress.XtraEditors.Controls;
     using DevExpress.XtraEditors.DXErrorProvider;
@@ -21,9 +23,9 @@ namespace elmeVio.CarRental.Components
     using Models;
     using Properties;
     using Services;
-    using Shared.DataContracts;
-    using Shared.Enums;
-    using Utils;
+    using elmeVio.BriraTro.Shared.DataContracts;
+    using elmeVio.BriraTro.Shared.Enums;
+    using elmeVio.BriraTro.Shared.Utils;
     using Views;
 
     [ToolboxItem(false)]
@@ -286,9 +288,13 @@ namespace elmeVio.CarRental.Components
             }
         }
 
-        private object data;
+        private dynamic data;
+        /// <summary>
+        /// What the opener hands over: a value (an id) or a Dictionary the view reads and writes by
+        /// key (Data["Clients"], Data.ContainsKey("OrderCarId")).
+        /// </summary>
         [Browsable(false)]
-        public object Data
+        public dynamic Data
         {
             get
             {
@@ -830,10 +836,10 @@ namespace elmeVio.CarRental.Components
             if ((editModeEnabled || newModeEnabled)
                   && (viewMode == BaseViewMode.NewMode || viewMode == BaseViewMode.EditMode))
             {
-                // AccessRight.None means no right is required; otherwise the logged-in user from
+                // AccessRight.Default means no right is required; otherwise the logged-in user from
                 // the Unity container must hold the right. This resolves LoginModel on every call,
                 // so a user must be logged in before the mode is set with a right required.
-                if (saveButtonAccessRight == AccessRight.None || (UnityContainerExtensions.Resolve<LoginModel>(ControllerUtils.Default.UnityContainer)).LoggedUser.AccessRights.Contains(saveButtonAccessRight))
+                if (saveButtonAccessRight == AccessRight.Default || (UnityContainerExtensions.Resolve<LoginModel>(ControllerUtils.Default.UnityContainer)).LoggedUser.AccessRights.Contains(saveButtonAccessRight))
                 {
                     saveButton.Visible = true;
                     saveButtonTab.Visibility = BarItemVisibility.Always;
@@ -871,7 +877,7 @@ namespace elmeVio.CarRental.Components
                 // Edit shows only in detail mode, under the edit right.
                 if (viewMode == BaseViewMode.DetailMode)
                 {
-                    if (editButtonAccessRight == AccessRight.None || (UnityContainerExtensions.Resolve<LoginModel>(ControllerUtils.Default.UnityContainer)).LoggedUser.AccessRights.Contains(editButtonAccessRight))
+                    if (editButtonAccessRight == AccessRight.Default || (UnityContainerExtensions.Resolve<LoginModel>(ControllerUtils.Default.UnityContainer)).LoggedUser.AccessRights.Contains(editButtonAccessRight))
                     {
                         editButton.Visible = true;
                         editButtonTab.Visibility = BarItemVisibility.Always;
@@ -1130,7 +1136,7 @@ namespace elmeVio.CarRental.Components
 
         // Property pre pracu s systemom práv aplikácie
         [Category("elmeVio")]
-        [DefaultValue(AccessRight.None)]
+        [DefaultValue(AccessRight.Default)]
         public AccessRight SaveButtonAccessRight
         {
             get
@@ -1147,7 +1153,7 @@ namespace elmeVio.CarRental.Components
         }
 
         [Category("elmeVio")]
-        [DefaultValue(AccessRight.None)]
+        [DefaultValue(AccessRight.Default)]
         public AccessRight EditAccessRight
         {
             get
@@ -1406,7 +1412,7 @@ namespace elmeVio.CarRental.Components
         /// editors with the same Name, or two tuples with the same first item, throw from
         /// Dictionary.Add.
         /// </summary>
-        protected Dictionary<string, Object> GetNamesAndValuesFromComponents(object[] param)
+        protected Dictionary<string, Object> GetNamesAndValuesFromComponents(params object[] param)
         {
             Dictionary<string, Object> result = new Dictionary<string, Object>();
             foreach (object component in param)
@@ -1574,13 +1580,21 @@ namespace elmeVio.CarRental.Components
         }
 
         /// <summary>
-        /// Resets each editor to empty. A null entry throws, because its type is read first.
+        /// Resets each editor to empty; a null entry is skipped.
         /// </summary>
-        public void ClearComponentsValues(object[] components)
+        public void ClearComponentsValues(params object[] components)
         {
             foreach (Object component in components)
             {
-                if (component.GetType() == typeof(TextEdit))
+                if (component == null)
+                {
+                    continue;
+                }
+                else if (component is DiagramOrgChartController)
+                {
+                    (component as DiagramOrgChartController).DataSource = null;
+                }
+                else if (component.GetType() == typeof(TextEdit))
                 {
                     (component as TextEdit).EditValue = null;
                 }
@@ -1827,9 +1841,8 @@ namespace elmeVio.CarRental.Components
                     // goes on with the next value; the value is still added to the result.
                     try
                     {
-                        // Outputs are matched by index, so a null entry in outputParameters throws
-                        // here and is caught as a display error.
-                        if (outputParameters != null && i < outputParameters.Length)
+                        // Outputs are matched by index; a null entry leaves that value unshown.
+                        if (outputParameters != null && i < outputParameters.Length && outputParameters[i] != null)
                         {
                             Object component = outputParameters[i];
                             if (component.GetType() == typeof(TextEdit))
@@ -2019,6 +2032,17 @@ namespace elmeVio.CarRental.Components
                                     }
                                 }
                             }
+                            else if (component is DiagramOrgChartController)
+                            {
+                                // Pedigree chart data arrives as (Id, ParentId, Name, EarNumber, Gender,
+                                // ImageData, BreedingId) tuples, one AnimalOrgChartData node each; any
+                                // other value clears the chart.
+                                var nodes = ret.Response[i].Item2 as Tuple<int, int, string, string, string, byte[], int>[];
+                                (component as DiagramOrgChartController).DataSource = nodes == null ? null : nodes.Select(n => new AnimalOrgChartData
+                                {
+                                    Id = n.Item1, ParentId = n.Item2, Name = n.Item3, EarNumber = n.Item4, Gender = n.Item5, ImageData = n.Item6, BreedingId = n.Item7
+                                }).ToList();
+                            }
                         }
                     }
                     catch (Exception ex)
@@ -2201,7 +2225,7 @@ namespace elmeVio.CarRental.Components
                 {
                     try
                     {
-                        if (outputParameters != null && i < outputParameters.Length)
+                        if (outputParameters != null && i < outputParameters.Length && outputParameters[i] != null)
                         {
                             Object component = outputParameters[i];
 
@@ -2534,7 +2558,7 @@ namespace elmeVio.CarRental.Components
                 {
                     try
                     {
-                        if (outputParameters != null && i < outputParameters.Length)
+                        if (outputParameters != null && i < outputParameters.Length && outputParameters[i] != null)
                         {
                             Object component = outputParameters[i];
 
@@ -3188,7 +3212,7 @@ namespace elmeVio.CarRental.Components
                 {
                     try
                     {
-                        if (outputParameters != null && i < outputParameters.Length)
+                        if (outputParameters != null && i < outputParameters.Length && outputParameters[i] != null)
                         {
                             Object component = outputParameters[i];
                             if (component.GetType() == typeof(TextEdit))
@@ -3613,7 +3637,7 @@ namespace elmeVio.CarRental.Components
         /// </summary>
         public bool Check_exportXLS(int? export_Id, System.Windows.Forms.Control control, System.Timers.Timer timer = null)
         {
-            List<Tuple<string, object>> result = Query(DataSourceNameQuery.ExportIsCompleted, new object[] { export_Id });
+            List<Tuple<string, object>> result = Query(DataSourceNameQuery.ExportXLSCheck, new object[] { export_Id });
             // The first returned value is the completed flag.
             if (result != null && result.Count > 0 && Convert.ToBoolean(result.ElementAt(0).Item2))
             {
@@ -3640,7 +3664,7 @@ namespace elmeVio.CarRental.Components
                         SplashScreenManager.ShowForm(typeof(WaitForm1));
                         try
                         {
-                            List<Tuple<string, object>> data = Query(DataSourceNameQuery.ExportGetData, new object[] { export_Id });
+                            List<Tuple<string, object>> data = Query(DataSourceNameQuery.ExportXLSDownload, new object[] { export_Id });
                             if (data != null)
                             {
                                 // The first returned value is taken as the file bytes; an existing
@@ -3677,7 +3701,7 @@ namespace elmeVio.CarRental.Components
         /// </summary>
         public bool Check_exportTXT(int? export_Id, System.Windows.Forms.Control control, System.Timers.Timer timer = null)
         {
-            List<Tuple<string, object>> result = Query(DataSourceNameQuery.ExportIsCompleted, new object[] { export_Id });
+            List<Tuple<string, object>> result = Query(DataSourceNameQuery.ExportXLSCheck, new object[] { export_Id });
             if (result != null && result.Count > 0 && Convert.ToBoolean(result.ElementAt(0).Item2))
             {
                 SaveFileDialog sfd = new SaveFileDialog();
@@ -3699,7 +3723,7 @@ namespace elmeVio.CarRental.Components
                         SplashScreenManager.ShowForm(typeof(WaitForm1));
                         try
                         {
-                            List<Tuple<string, object>> data = Query(DataSourceNameQuery.ExportGetData, new object[] { export_Id });
+                            List<Tuple<string, object>> data = Query(DataSourceNameQuery.ExportXLSDownload, new object[] { export_Id });
                             if (data != null)
                             {
                                 System.IO.File.WriteAllBytes(sfd.FileName, data.ElementAt(0).Item2 as byte[]);
@@ -3734,7 +3758,7 @@ namespace elmeVio.CarRental.Components
         /// </summary>
         public bool Check_exportPDF(int? export_Id, System.Windows.Forms.Control control, System.Timers.Timer timer = null)
         {
-            List<Tuple<string, object>> result = Query(DataSourceNameQuery.ExportIsCompleted, new object[] { export_Id });
+            List<Tuple<string, object>> result = Query(DataSourceNameQuery.ExportXLSCheck, new object[] { export_Id });
             if (result != null && result.Count > 0 && Convert.ToBoolean(result.ElementAt(0).Item2))
             {
                 SaveFileDialog sfd = new SaveFileDialog();
@@ -3753,10 +3777,10 @@ namespace elmeVio.CarRental.Components
 
                     if (!sfd.FileName.Equals(""))
                     {
-						DevExpress.XtraSplashScreen.SplashScreenManager.ShowForm(typeof(elmeVio.CarRental.Views.WaitForm1));
+						DevExpress.XtraSplashScreen.SplashScreenManager.ShowForm(typeof(WaitForm1));
 						try
                         {
-                            List<Tuple<string, object>> data = Query(DataSourceNameQuery.ExportGetData, new object[] { export_Id });
+                            List<Tuple<string, object>> data = Query(DataSourceNameQuery.ExportXLSDownload, new object[] { export_Id });
                             if (data != null)
                             {
                                 System.IO.File.WriteAllBytes(sfd.FileName, data.ElementAt(0).Item2 as byte[]);
@@ -3786,6 +3810,143 @@ namespace elmeVio.CarRental.Components
             }
         }
         #endregion // CIS
+
+        #region CALL_SHAPES
+
+        /// <summary>
+        /// The views pass a helper's values and the controls it fills as one argument list, named
+        /// params_ and components where they name them: Query(name, id, ctrl1, ctrl2),
+        /// Query(name, new object[] { a, b }, ctrl1), QueryGrid(name, dict, grid),
+        /// Query(name, id, new List&lt;BaseComponent&gt; { ... }). The values come first (an object[] is the
+        /// list of values, and a control in it is read); the first control, or list of controls, starts
+        /// the outputs.
+        /// </summary>
+        private static void SplitArguments(object params_, object[] components, out object[] inputs, out object[] outputs)
+        {
+            inputs = params_ as object[] ?? new[] { params_ };
+            int first = 0;
+            if (!(params_ is object[]) && components != null)
+            {
+                while (first < components.Length && !IsOutput(components[first])) first++;
+                inputs = inputs.Concat(components.Take(first)).ToArray();
+            }
+            outputs = components?.Skip(first).SelectMany(o => o is IEnumerable<object> list && !(o is Component) ? list : new[] { o }).ToArray();
+        }
+
+        private static bool IsOutput(object argument)
+        {
+            return argument is Component || argument is IEnumerable<Component> || argument is IEnumerable<BaseComponent>;
+        }
+
+        public List<Tuple<string, object>> Query(DataSourceNameQuery queryName, object params_, params object[] components)
+        {
+            SplitArguments(params_, components, out var inputs, out var outputs);
+            return Query(queryName, inputs, outputs);
+        }
+
+        /// <summary>
+        /// Every argument after the name is a value here: OpenReport(name, id, null) sends the null too.
+        /// </summary>
+        public List<Tuple<string, object>> OpenReport(DataSourceNameReport queryName, object params_, params object[] components)
+        {
+            SplitArguments(params_, components ?? new object[] { null }, out var inputs, out var outputs);
+            return OpenReport(queryName, inputs, outputs);
+        }
+
+        public void QueryCis(DataSourceNameCis dataSourceName, object params_, params object[] components)
+        {
+            SplitArguments(params_, components, out var inputs, out var outputs);
+            QueryCis(dataSourceName, inputs, outputs);
+        }
+
+        public void QueryGrid(DataSourceNameGrid dataSourceName, object params_, params object[] components)
+        {
+            SplitArguments(params_, components, out var inputs, out var outputs);
+            QueryGrid(dataSourceName, inputs, outputs);
+        }
+
+        public List<Tuple<string, object>> QueryFile(DataSourceNameFiles dataSourceName, object params_, params object[] components)
+        {
+            SplitArguments(params_, components, out var inputs, out var outputs);
+            return QueryFile(dataSourceName, inputs, outputs);
+        }
+
+        public void QueryGridExportXls(DataSourceNameGridXLS dataSourceName, object params_, params object[] components)
+        {
+            SplitArguments(params_, components, out var inputs, out var outputs);
+            QueryGridExportXls(dataSourceName, inputs, outputs);
+        }
+
+        #endregion // CALL_SHAPES
+
+        #region FILES
+
+        /// <summary>
+        /// Lets the user pick one image file and returns its bytes and name parts with this view's Id
+        /// and the given table name, as the upload data sources read them; null if cancelled.
+        /// </summary>
+        public Dictionary<string, object> ChoosePhotoToUpload(string inTableName)
+        {
+            return ChooseUpload(inTableName, "Image files (*.jpg, *.jpeg, *.jpe, *.jfif, *.png) | *.jpg; *.jpeg; *.jpe; *.jfif; *.png");
+        }
+
+        /// <summary>
+        /// Same as ChoosePhotoToUpload, with the filter widened to text, Office and PDF files.
+        /// </summary>
+        public Dictionary<string, object> ChooseFileToUpload(string inTableName)
+        {
+            return ChooseUpload(inTableName, "Supported files (*.jpg, *.jpeg, *.jpe, *.jfif, *.png, *.txt, *.xls, *.xlsx, *.doc, *.docx, *.pdf ) | *.jpg; *.jpeg; *.jpe; *.jfif; *.png; *.txt; *.xls; *.xlsx; *.doc; *.docx; *.pdf");
+        }
+
+        private Dictionary<string, object> ChooseUpload(string inTableName, string filter)
+        {
+            OpenFileDialog ofd = new OpenFileDialog { Filter = filter, Title = "Upload File To" };
+            if (ofd.ShowDialog() != DialogResult.OK)
+            {
+                return null;
+            }
+            // For a record not saved yet the view's Id, and so "id", is null.
+            return new Dictionary<string, object>
+            {
+                { "fileContent", File.ReadAllBytes(ofd.FileName) },
+                { "fileName", Path.GetFileNameWithoutExtension(ofd.FileName) },
+                { "fileExtension", Path.GetExtension(ofd.FileName) },
+                { "filePath", Path.GetDirectoryName(ofd.FileName) },
+                { "id", Id },
+                { "tableName", inTableName },
+            };
+        }
+
+        /// <summary>
+        /// The stored photo's bytes (small: its reduced copy), or null when there is no id or no reply.
+        /// </summary>
+        protected byte[] LoadFile(int? fileId, bool small)
+        {
+            if (fileId.HasValue)
+            {
+                List<Tuple<string, object>> loadedFile = QueryFile(DataSourceNameFiles.PhotoDownload, new object[] { fileId, small }, null);
+                if (loadedFile != null && loadedFile.Count > 0)
+                {
+                    return (byte[])loadedFile[0].Item2;
+                }
+            }
+            return null;
+        }
+
+        /// <summary>
+        /// The wait window between grid searches; a second show or a close without one does no harm.
+        /// </summary>
+        protected void ShowWait()
+        {
+            SplashScreenManager.ShowForm(typeof(WaitForm1));
+        }
+
+        protected void CloseWait()
+        {
+            SplashScreenManager.CloseForm();
+        }
+
+        #endregion // FILES
 
         #endregion // QUERIES
 
@@ -3854,9 +4015,9 @@ namespace elmeVio.CarRental.Components
 
         #region CUSTOM_PRIVATE_METHODS
 
-        private AccessRight saveButtonAccessRight = AccessRight.None;
+        private AccessRight saveButtonAccessRight = AccessRight.Default;
 
-        private AccessRight editButtonAccessRight = AccessRight.None;
+        private AccessRight editButtonAccessRight = AccessRight.Default;
 
         #endregion // CUSTOM_PRIVATE_METHODS
     }

@@ -4,7 +4,7 @@ using System.ComponentModel.Design.Serialization;
 using System.Drawing;
 using System.Drawing.Design;
 using System.Globalization;
-using elmeVio.CarRental.Shared.Enums;
+using elmeVio.BriraTro.Shared.Enums;
 
 namespace elmeVio.CarRental.Components
 {
@@ -68,7 +68,7 @@ namespace elmeVio.CarRental.Components
         private BaseViewModeComponentBehaviour detailModeBehaviour = BaseViewModeComponentBehaviour.ReadOnly;
         private BaseViewModeComponentBehaviour customModeBehaviour;
 
-        [DefaultValue(AccessRight.UNDEFINED)]
+        [DefaultValue(AccessRight.Default)]
         [Category("elmeVio")]
         public AccessRight AccessRightName
         {

@@ -8,9 +8,9 @@ using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraLayout;
 using elmeVio.CarRental.Models;
-using elmeVio.CarRental.Shared;
-using elmeVio.CarRental.Shared.DataContracts;
-using elmeVio.CarRental.Shared.Enums;
+using elmeVio.BriraTro.Shared;
+using elmeVio.BriraTro.Shared.DataContracts;
+using elmeVio.BriraTro.Shared.Enums;
 using Microsoft.Practices.Unity;
 using System;
 
@@ -91,7 +91,7 @@ namespace elmeVio.CarRental.Components
             set { detailModeBehaviour = value; }
         }
 
-        [DefaultValue(AccessRight.None), Category("elmeVio")]
+        [DefaultValue(AccessRight.Default), Category("elmeVio")]
         public AccessRight AccessRightName
         {
             get { return accessRightName; }
@@ -114,9 +114,9 @@ namespace elmeVio.CarRental.Components
             // Stored on every call, even when access is denied or the mode is CustomMode.
             this.mode = mode;
 
-            // AccessRight.None means no right is needed; any other value must be in the logged-in
+            // AccessRight.Default means no right is needed; any other value must be in the logged-in
             // user's rights or the control is disabled and hidden.
-            if(accessRightName == AccessRight.None || ControllerUtils.Default.UnityContainer.Resolve<LoginModel>().LoggedUser.AccessRights.Contains(accessRightName))
+            if(accessRightName == AccessRight.Default || ControllerUtils.Default.UnityContainer.Resolve<LoginModel>().LoggedUser.AccessRights.Contains(accessRightName))
             {
                 // CustomMode leaves visibility, read-only state and colours as they are.
                 if (mode != BaseViewMode.CustomMode)

@@ -2,8 +2,8 @@ using System.ComponentModel;
 using DevExpress.XtraEditors;
 using DevExpress.XtraLayout;
 using elmeVio.CarRental.Models;
-using elmeVio.CarRental.Shared;
-using elmeVio.CarRental.Shared.Enums;
+using elmeVio.BriraTro.Shared;
+using elmeVio.BriraTro.Shared.Enums;
 using Microsoft.Practices.Unity;
 
 namespace elmeVio.CarRental.Components
@@ -41,7 +41,7 @@ namespace elmeVio.CarRental.Components
             set { detailModeBehaviour = value; }
         }
 
-        [DefaultValue(AccessRight.None), Category("elmeVio")]
+        [DefaultValue(AccessRight.Default), Category("elmeVio")]
         public AccessRight AccessRightName
         {
             get { return accessRightName; }
@@ -50,9 +50,9 @@ namespace elmeVio.CarRental.Components
 
         public void UpdateBehaviour(BaseViewMode? mode)
         {
-            // AccessRight.None means no right is needed; otherwise the logged-in user must hold
+            // AccessRight.Default means no right is needed; otherwise the logged-in user must hold
             // the right, or the control is disabled and hidden.
-            if (accessRightName == AccessRight.None || ControllerUtils.Default.UnityContainer.Resolve<LoginModel>().LoggedUser.AccessRights.Contains(accessRightName))
+            if (accessRightName == AccessRight.Default || ControllerUtils.Default.UnityContainer.Resolve<LoginModel>().LoggedUser.AccessRights.Contains(accessRightName))
             {
                 // CustomMode leaves the current state untouched.
                 if (mode != BaseViewMode.CustomMode)

@@ -10,9 +10,9 @@ using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraLayout;
 using elmeVio.CarRental.Models;
-using elmeVio.CarRental.Shared;
-using elmeVio.CarRental.Shared.DataContracts;
-using elmeVio.CarRental.Shared.Enums;
+using elmeVio.BriraTro.Shared;
+using elmeVio.BriraTro.Shared.DataContracts;
+using elmeVio.BriraTro.Shared.Enums;
 using Microsoft.Practices.Unity;
 
 namespace elmeVio.CarRental.Components
@@ -77,7 +77,7 @@ namespace elmeVio.CarRental.Components
             set { detailModeBehaviour = value; }
         }
 
-        [DefaultValue(AccessRight.None), Category("elmeVio")]
+        [DefaultValue(AccessRight.Default), Category("elmeVio")]
         public AccessRight AccessRightName
         {
             get { return accessRightName; }
@@ -131,9 +131,9 @@ namespace elmeVio.CarRental.Components
 
         public void UpdateBehaviour(BaseViewMode? mode)
         {
-            // AccessRight.None means no right is needed; otherwise a missing right disables and
+            // AccessRight.Default means no right is needed; otherwise a missing right disables and
             // hides the control.
-            if (accessRightName == AccessRight.None || ControllerUtils.Default.UnityContainer.Resolve<LoginModel>().LoggedUser.AccessRights.Contains(accessRightName))
+            if (accessRightName == AccessRight.Default || ControllerUtils.Default.UnityContainer.Resolve<LoginModel>().LoggedUser.AccessRights.Contains(accessRightName))
             {
                 // CustomMode leaves visibility, read-only state and colours unchanged.
                 if (mode != BaseViewMode.CustomMode)

@@ -5,7 +5,7 @@ using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors.Repository;
 using elmeVio.CarRental.Models;
-using elmeVio.CarRental.Shared.Enums;
+using elmeVio.BriraTro.Shared.Enums;
 using Microsoft.Practices.Unity;
 using System;
 using System.Collections.Generic;
@@ -31,7 +31,7 @@ namespace elmeVio.CarRental.Components
         BaseViewModeComponentBehaviour m_newModeBehaviour = BaseViewModeComponentBehaviour.Visible;
         BaseViewModeComponentBehaviour m_editModeBehaviour = BaseViewModeComponentBehaviour.Visible;
         BaseViewModeComponentBehaviour m_detailModeBehaviour = BaseViewModeComponentBehaviour.ReadOnly;
-        AccessRight m_accessRightName = AccessRight.None;
+        AccessRight m_accessRightName = AccessRight.Default;
 
         bool m_useCache = true;
 
@@ -76,7 +76,7 @@ namespace elmeVio.CarRental.Components
             set { m_detailModeBehaviour = value; }
         }
 
-        [Category("elmeVio"), DefaultValue(AccessRight.None)]
+        [Category("elmeVio"), DefaultValue(AccessRight.Default)]
         public AccessRight AccessRightName
         {
             get { return m_accessRightName; }
@@ -90,7 +90,7 @@ namespace elmeVio.CarRental.Components
         /// </summary>
         public void UpdateBehaviour(BaseViewMode? mode)
         {
-            if (this.m_accessRightName == AccessRight.None || ControllerUtils.Default.UnityContainer.Resolve<LoginModel>().LoggedUser.AccessRights.Contains(m_accessRightName))
+            if (this.m_accessRightName == AccessRight.Default || ControllerUtils.Default.UnityContainer.Resolve<LoginModel>().LoggedUser.AccessRights.Contains(m_accessRightName))
             {
                 if (mode != BaseViewMode.CustomMode)
                 {

@@ -5,9 +5,9 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using elmeVio.CarRental.Models;
 using Microsoft.Practices.Unity;
-using elmeVio.CarRental.Shared;
-using elmeVio.CarRental.Shared.Enums;
-using elmeVio.CarRental.Shared.DataContracts;
+using elmeVio.BriraTro.Shared;
+using elmeVio.BriraTro.Shared.Enums;
+using elmeVio.BriraTro.Shared.DataContracts;
 using System.Drawing;
 
 namespace elmeVio.CarRental.Components
@@ -28,7 +28,7 @@ namespace elmeVio.CarRental.Components
         private BaseViewModeComponentBehaviour newModeBehaviour = BaseViewModeComponentBehaviour.Visible;
         private BaseViewModeComponentBehaviour editModeBehaviour = BaseViewModeComponentBehaviour.Visible;
         private BaseViewModeComponentBehaviour detailModeBehaviour = BaseViewModeComponentBehaviour.ReadOnly;
-        private AccessRight accessRightName = AccessRight.None;
+        private AccessRight accessRightName = AccessRight.Default;
 
 		public ComboBoxEdit()
 		{  
@@ -141,7 +141,7 @@ namespace elmeVio.CarRental.Components
             }
         }
 
-        [DefaultValue(AccessRight.None), Category("elmeVio")]
+        [DefaultValue(AccessRight.Default), Category("elmeVio")]
         public AccessRight AccessRightName
         {
             get
@@ -170,10 +170,10 @@ namespace elmeVio.CarRental.Components
             this.mode = mode;
 
             var loginModel = ControllerUtils.Default.UnityContainer.Resolve<LoginModel>();
-            // AccessRight.None means no right is needed. A user lacking the right gets the control
+            // AccessRight.Default means no right is needed. A user lacking the right gets the control
             // disabled and hidden, and the mode behaviour is skipped entirely. Buttons are still
             // rebuilt at the end.
-            if (accessRightName != AccessRight.None && !loginModel.LoggedUser.AccessRights.Contains(accessRightName))
+            if (accessRightName != AccessRight.Default && !loginModel.LoggedUser.AccessRights.Contains(accessRightName))
             {
                 this.Enabled = false;
                 this.Visible = false;

@@ -3,7 +3,7 @@ using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraLayout;
 using elmeVio.CarRental.Models;
-using elmeVio.CarRental.Shared.Enums;
+using elmeVio.BriraTro.Shared.Enums;
 using Microsoft.Practices.Unity;
 using System;
 using System.ComponentModel;
@@ -54,7 +54,7 @@ namespace elmeVio.CarRental.Components
         }
         private BaseViewModeComponentBehaviour detailModeBehaviour = BaseViewModeComponentBehaviour.ReadOnly;
 
-        [DefaultValue(AccessRight.NoRight)]
+        [DefaultValue(AccessRight.Default)]
         [Category("elmeVio")]
         public AccessRight AccessRightName
         {
@@ -81,7 +81,7 @@ namespace elmeVio.CarRental.Components
         {
             
 
-            if (accessRightName == AccessRight.NoRight ||
+            if (accessRightName == AccessRight.Default ||
                 ControllerUtils.Default.UnityContainer.Resolve<LoginModel>().LoggedUser.AccessRights.Contains(accessRightName))
             {
                 if (mode != BaseViewMode.CustomMode)

@@ -5,9 +5,9 @@ using System.Drawing;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using elmeVio.CarRental.Models;
-using elmeVio.CarRental.Shared;
-using elmeVio.CarRental.Shared.DataContracts;
-using elmeVio.CarRental.Shared.Enums;
+using elmeVio.BriraTro.Shared;
+using elmeVio.BriraTro.Shared.DataContracts;
+using elmeVio.BriraTro.Shared.Enums;
 using Microsoft.Practices.Unity;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Base;
@@ -119,9 +119,9 @@ namespace elmeVio.CarRental.Components
       set { detailModeBehaviour = value; }
     }
 
-    private AccessRight accessRightName = AccessRight.None;
+    private AccessRight accessRightName = AccessRight.Default;
     [Category("elmeVio")]
-    [DefaultValue(AccessRight.None)]
+    [DefaultValue(AccessRight.Default)]
     public AccessRight AccessRightName
     {
       get { return accessRightName; }
@@ -130,10 +130,10 @@ namespace elmeVio.CarRental.Components
 
     public void UpdateBehaviour(BaseViewMode? mode)
     {
-      // AccessRight.None means no right is required. Otherwise the logged-in user must hold the
+      // AccessRight.Default means no right is required. Otherwise the logged-in user must hold the
       // right, or the control is hidden and disabled. Nothing in this method sets Visible back to
       // true.
-      if (this.accessRightName == AccessRight.None || ControllerUtils.Default.UnityContainer.Resolve<LoginModel>().LoggedUser.AccessRights.Contains(this.accessRightName))
+      if (this.accessRightName == AccessRight.Default || ControllerUtils.Default.UnityContainer.Resolve<LoginModel>().LoggedUser.AccessRights.Contains(this.accessRightName))
       {
         if (mode != BaseViewMode.CustomMode)
         {

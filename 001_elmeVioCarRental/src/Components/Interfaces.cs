@@ -1,6 +1,20 @@
 namespace elmeVio.CarRental.Components
 {
     /// <summary>
+    /// Marks the project's own components
+    /// </summary>
+    public interface IISWComponent : BaseComponent
+    {
+    }
+
+    /// <summary>
+    /// Any of the project's own components, as the views list them (for example as a Query's outputs)
+    /// </summary>
+    public interface BaseComponent
+    {
+    }
+
+    /// <summary>
     /// Validation basic interface
     /// </summary>
     public interface IISWComponentValidatable

@@ -7,7 +7,7 @@ using DevExpress.XtraEditors.Drawing;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraLayout;
 using elmeVio.CarRental.Models;
-using elmeVio.CarRental.Shared.Enums;
+using elmeVio.BriraTro.Shared.Enums;
 using Microsoft.Practices.Unity;
 using System;
 using System.ComponentModel;
@@ -28,7 +28,7 @@ namespace elmeVio.CarRental.Components
         BaseViewModeComponentBehaviour m_newModeBehaviour = BaseViewModeComponentBehaviour.Visible;
         BaseViewModeComponentBehaviour m_editModeBehaviour = BaseViewModeComponentBehaviour.Visible;
         BaseViewModeComponentBehaviour m_detailModeBehaviour = BaseViewModeComponentBehaviour.ReadOnly;
-        AccessRight m_accessRightName = AccessRight.None;
+        AccessRight m_accessRightName = AccessRight.Default;
 
         [Category("elmeVio"), DefaultValue(false)]
         public bool Mandatory
@@ -58,7 +58,7 @@ namespace elmeVio.CarRental.Components
             set { m_detailModeBehaviour = value; }
         }
 
-        [Category("elmeVio"), DefaultValue(AccessRight.None)]
+        [Category("elmeVio"), DefaultValue(AccessRight.Default)]
         public AccessRight AccessRightName
         {
             get { return m_accessRightName; }
@@ -71,7 +71,7 @@ namespace elmeVio.CarRental.Components
         /// </summary>
         public void UpdateBehaviour(BaseViewMode? mode)
         {
-            if (this.m_accessRightName == AccessRight.None || ControllerUtils.Default.UnityContainer.Resolve<LoginModel>().LoggedUser.AccessRights.Contains(m_accessRightName))
+            if (this.m_accessRightName == AccessRight.Default || ControllerUtils.Default.UnityContainer.Resolve<LoginModel>().LoggedUser.AccessRights.Contains(m_accessRightName))
             {
                 if (mode != BaseViewMode.CustomMode)
                 {

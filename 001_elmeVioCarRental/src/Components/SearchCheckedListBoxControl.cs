@@ -7,7 +7,7 @@ using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraLayout;
 using elmeVio.CarRental.Models;
-using elmeVio.CarRental.Shared.Enums;
+using elmeVio.BriraTro.Shared.Enums;
 using Microsoft.Practices.Unity;
 
 namespace elmeVio.CarRental.Components
@@ -48,7 +48,7 @@ namespace elmeVio.CarRental.Components
             set { detailModeBehaviour = value; }
         }
 
-        [DefaultValue(AccessRight.None), Category("elmeVio")]
+        [DefaultValue(AccessRight.Default), Category("elmeVio")]
         public AccessRight AccessRightName
         {
             get { return accessRightName; }
@@ -99,7 +99,7 @@ namespace elmeVio.CarRental.Components
 
         public void UpdateBehaviour(BaseViewMode? mode)
         {
-            if (accessRightName == AccessRight.None || ControllerUtils.Default.UnityContainer.Resolve<LoginModel>().LoggedUser.AccessRights.Contains(accessRightName))
+            if (accessRightName == AccessRight.Default || ControllerUtils.Default.UnityContainer.Resolve<LoginModel>().LoggedUser.AccessRights.Contains(accessRightName))
             {
                 if (mode != BaseViewMode.CustomMode)
                 {

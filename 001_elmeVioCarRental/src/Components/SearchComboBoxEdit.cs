@@ -4,9 +4,9 @@ using DevExpress.XtraEditors.Drawing;
 using DevExpress.XtraLayout;
 using DevExpress.XtraLayout.Utils;
 using elmeVio.CarRental.Models;
-using elmeVio.CarRental.Shared;
-using elmeVio.CarRental.Shared.DataContracts;
-using elmeVio.CarRental.Shared.Enums;
+using elmeVio.BriraTro.Shared;
+using elmeVio.BriraTro.Shared.DataContracts;
+using elmeVio.BriraTro.Shared.Enums;
 using Microsoft.Practices.Unity;
 using System;
 using System.Collections.Generic;
@@ -87,7 +87,7 @@ namespace elmeVio.CarRental.Components
         }
         private BaseViewModeComponentBehaviour detailModeBehaviour = BaseViewModeComponentBehaviour.ReadOnly;
 
-        [DefaultValue(AccessRight.NoRight)]
+        [DefaultValue(AccessRight.Default)]
         [Category("elmeVio")]
         public AccessRight AccessRightName
         {
@@ -108,7 +108,7 @@ namespace elmeVio.CarRental.Components
         public void UpdateBehaviour(BaseViewMode? mode)
         {
             this.mode = mode;
-            if (accessRightName == AccessRight.NoRight ||
+            if (accessRightName == AccessRight.Default ||
                 ControllerUtils.Default.UnityContainer.Resolve<LoginModel>().LoggedUser.AccessRights.Contains(accessRightName))
             {
                 if (mode != BaseViewMode.CustomMode)

@@ -1,7 +1,7 @@
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Repository;
 using elmeVio.CarRental.Models;
-using elmeVio.CarRental.Shared.Enums;
+using elmeVio.BriraTro.Shared.Enums;
 using Microsoft.Practices.Unity;
 using System;
 using System.ComponentModel;
@@ -22,7 +22,7 @@ namespace elmeVio.CarRental.Components
         BaseViewModeComponentBehaviour m_editModeBehaviour = BaseViewModeComponentBehaviour.Visible;
         BaseViewModeComponentBehaviour m_detailModeBehaviour = BaseViewModeComponentBehaviour.ReadOnly;
         BaseViewModeComponentBehaviour m_customModeBehaviour = BaseViewModeComponentBehaviour.Visible;
-        AccessRight m_accessRightName = AccessRight.None;
+        AccessRight m_accessRightName = AccessRight.Default;
       
 
         public SimpleButton()
@@ -69,7 +69,7 @@ namespace elmeVio.CarRental.Components
             set { m_customModeBehaviour = value; }
         }
 
-        [Category("elmeVio"), DefaultValue(AccessRight.None)]
+        [Category("elmeVio"), DefaultValue(AccessRight.Default)]
         public AccessRight AccessRightName
         {
             get { return m_accessRightName; }
@@ -83,7 +83,7 @@ namespace elmeVio.CarRental.Components
         /// </summary>
         public void UpdateBehaviour(BaseViewMode? mode)
         {
-            if (this.m_accessRightName == AccessRight.None || ControllerUtils.Default.UnityContainer.Resolve<LoginModel>().LoggedUser.AccessRights.Contains(m_accessRightName))
+            if (this.m_accessRightName == AccessRight.Default || ControllerUtils.Default.UnityContainer.Resolve<LoginModel>().LoggedUser.AccessRights.Contains(m_accessRightName))
             {
                 if (mode != BaseViewMode.CustomMode)
                 {

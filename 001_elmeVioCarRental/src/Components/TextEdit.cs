@@ -4,8 +4,8 @@ using System.Linq;
 using System.Windows.Forms;
 using elmeVio.CarRental.Models;
 using Microsoft.Practices.Unity;
-using elmeVio.CarRental.Shared;
-using elmeVio.CarRental.Shared.Enums;
+using elmeVio.BriraTro.Shared;
+using elmeVio.BriraTro.Shared.Enums;
 using DevExpress.XtraLayout;
 using System.Drawing;
 using DevExpress.LookAndFeel;
@@ -26,7 +26,7 @@ namespace elmeVio.CarRental.Components
         private BaseViewModeComponentBehaviour newModeBehaviour = BaseViewModeComponentBehaviour.Visible;
         private BaseViewModeComponentBehaviour editModeBehaviour = BaseViewModeComponentBehaviour.Visible;
         private BaseViewModeComponentBehaviour detailModeBehaviour = BaseViewModeComponentBehaviour.ReadOnly;
-        private AccessRight accessRightName = AccessRight.None;
+        private AccessRight accessRightName = AccessRight.Default;
 
 		public TextEdit()
 		{
@@ -92,7 +92,7 @@ namespace elmeVio.CarRental.Components
             }
         }
 
-        [DefaultValue(AccessRight.None), Category("elmeVio")]
+        [DefaultValue(AccessRight.Default), Category("elmeVio")]
         public AccessRight AccessRightName
         {
             get
@@ -113,9 +113,9 @@ namespace elmeVio.CarRental.Components
         public void UpdateBehaviour(BaseViewMode? mode)
         {
             var loginModel = ControllerUtils.Default.UnityContainer.Resolve<LoginModel>();
-            // AccessRight.None means no right is needed. Without the right, the control is
+            // AccessRight.Default means no right is needed. Without the right, the control is
             // disabled and hidden and mode behaviour is not applied.
-            if (accessRightName != AccessRight.None && !loginModel.LoggedUser.AccessRights.Contains(accessRightName))
+            if (accessRightName != AccessRight.Default && !loginModel.LoggedUser.AccessRights.Contains(accessRightName))
             {
                 this.Enabled = false;
                 this.Visible = false;

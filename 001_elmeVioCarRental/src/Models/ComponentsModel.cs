@@ -1,7 +1,7 @@
 using elmeVio.CarRental.Services;
-using elmeVio.CarRental.Shared.DataContracts;
-using elmeVio.CarRental.Shared.Enums;
-using elmeVio.CarRental.Shared.Extensions;
+using elmeVio.BriraTro.Shared.DataContracts;
+using elmeVio.BriraTro.Shared.Enums;
+using elmeVio.BriraTro.Shared.Extensions;
 using Microsoft.Practices.Unity;
 using System;
 using System.Collections.Concurrent;

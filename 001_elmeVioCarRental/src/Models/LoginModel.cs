@@ -1,5 +1,5 @@
 using elmeVio.CarRental.Services;
-using elmeVio.CarRental.Shared.DataContracts;
+using elmeVio.BriraTro.Shared.DataContracts;
 using Microsoft.Practices.Unity;
 using System;
 

@@ -101,7 +101,7 @@ namespace elmeVio.CarRental.Views
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.Controls.Add(this.layoutControl1);
             this.DetailModeCaption = "Detail obsadenosti";
-            this.EditAccessRight = elmeVio.CarRental.Shared.Enums.AccessRight.Obsadenost;
+            this.EditAccessRight = elmeVio.BriraTro.Shared.Enums.AccessRight.Obsadenost;
             this.EditModeCaption = "Zmena obsadenosti";
             this.EditModeEnabled = false;
             this.Name = "CalendarView";

@@ -1,6 +1,6 @@
 using DevExpress.XtraBars;
 using elmeVio.CarRental.Components;
-using elmeVio.CarRental.Shared.Enums;
+using elmeVio.BriraTro.Shared.Enums;
 using Microsoft.Practices.Unity;
 using System;
 using System.Collections.Generic;

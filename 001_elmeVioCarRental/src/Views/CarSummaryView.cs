@@ -15,19 +15,15 @@ using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 using elmeVio.CarRental.Components;
 using elmeVio.CarRental.Models;
-using elmeVio.CarRental.Proxies;
 using elmeVio.CarRental.Properties;
-using elmeVio.CarRental.Shared;
-using elmeVio.CarRental.Shared.Cis;
-using elmeVio.CarRental.Shared.Custom;
-using elmeVio.CarRental.Shared.Enums;
-using elmeVio.CarRental.Shared.Grid;
+using elmeVio.BriraTro.Shared;
+using elmeVio.BriraTro.Shared.Enums;
 using Microsoft.Practices.Unity;
 
 
 namespace elmeVio.CarRental.Views
 {
-    public partial class CarSummaryView : BaseView
+    public partial class CarSummaryView : Components.BaseView
     {
         #region Dependencies
 
@@ -127,15 +123,15 @@ namespace elmeVio.CarRental.Views
             //slovniky sa nacitavaju vzdy prvy krat
             if (reloadCis)
             {
-                QueryCis(DataSourceNameCis.CarManufacturerSummary, new object [] { },manufacturerComboBoxEdit);
-                QueryCis(DataSourceNameCis.CarModelSummary, new object[] { }, modelComboBoxEdit);
-                QueryCis(DataSourceNameCis.WheelDriveSummary, new object[] { }, wheelDriveComboBoxEdit);
-                QueryCis(DataSourceNameCis.FuelSummary, new object[] { }, fuelComboBoxEdit);
-                QueryCis(DataSourceNameCis.TransmisionSummary, new object[] { }, transmisionComboBoxEdit);
-                QueryCis(DataSourceNameCis.ColorSummary, new object[] { }, colorComboBoxEdit);
-                QueryCis(DataSourceNameCis.VehicleClassificationSummary, new object[] { }, vehicleClassificationComboBoxEdit);
-                QueryCis(DataSourceNameCis.CarStatusSummary, new object[] { }, carStatusComboBoxEdit);
-                QueryCis(DataSourceNameCis.CarClassSummary, new object[] { }, carClassComboBoxEdit);
+                QueryCis(DataSourceNameCis.Manufacturer, new object [] { },manufacturerComboBoxEdit);
+                QueryCis(DataSourceNameCis.CarModel, new object[] { }, modelComboBoxEdit);
+                QueryCis(DataSourceNameCis.WheelDrive, new object[] { }, wheelDriveComboBoxEdit);
+                QueryCis(DataSourceNameCis.Fuel, new object[] { }, fuelComboBoxEdit);
+                QueryCis(DataSourceNameCis.Transmission, new object[] { }, transmisionComboBoxEdit);
+                QueryCis(DataSourceNameCis.CarColor, new object[] { }, colorComboBoxEdit);
+                QueryCis(DataSourceNameCis.VehicleClassification, new object[] { }, vehicleClassificationComboBoxEdit);
+                QueryCis(DataSourceNameCis.CarStatus, new object[] { }, carStatusComboBoxEdit);
+                QueryCis(DataSourceNameCis.CarClass, new object[] { }, carClassComboBoxEdit);
 
 
                 QueryCis(DataSourceNameCis.ActivityType, new object[] { }, cvActivityTypeCheckedListBoxControl);

@@ -448,11 +448,11 @@ namespace elmeVio.CarRental.Views
                 });
             this.Controls.Add(this.layoutControl1);
             this.DetailModeCaption = "Detail preberacieho protokolu";
-            this.EditAccessRight = elmeVio.CarRental.Shared.Enums.AccessRight.Uprav_preberaci_protokol;
+            this.EditAccessRight = elmeVio.BriraTro.Shared.Enums.AccessRight.Uprav_preberaci_protokol;
             this.EditModeCaption = "Zmena preberacieho protokolu";
             this.Name = "CheckProtocolView";
             this.NewModeCaption = "Nový preberací protokol";
-            this.SaveButtonAccessRight = elmeVio.CarRental.Shared.Enums.AccessRight.Vytvor_preberaci_protokol;
+            this.SaveButtonAccessRight = elmeVio.BriraTro.Shared.Enums.AccessRight.Vytvor_preberaci_protokol;
             this.Size = new System.Drawing.Size(1501, 656);
             ((System.ComponentModel.ISupportInitialize)(this.repositoryItemButtonEdit1)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.layoutControl1)).EndInit();
@@ -527,7 +527,7 @@ namespace elmeVio.CarRental.Views
         private DevExpress.XtraLayout.LayoutControlItem layoutControlItem13;
         private DevExpress.XtraLayout.EmptySpaceItem emptySpaceItem1;
 
-        [Microsoft.Practices.Unity.Dependency]
+        [Dependency]
         public elmeVio.CarRental.Models.LoginModel LoginModel { get; set; }
         private DevExpress.XtraLayout.LayoutControlGroup layoutControlGroup2;
     }

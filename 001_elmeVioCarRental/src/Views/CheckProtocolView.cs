@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
+using DevExpress.XtraReports.UI;
 using System.Linq;
 using System.Windows.Forms;
 
@@ -8,15 +9,15 @@ using DevExpress.XtraEditors.Controls;
 
 using elmeVio.CarRental.Components;
 using elmeVio.CarRental.Models;
-using elmeVio.CarRental.Shared.DataContracts;
-using elmeVio.CarRental.Shared.Enums;
+using elmeVio.BriraTro.Shared.DataContracts;
+using elmeVio.BriraTro.Shared.Enums;
 using DevExpress.XtraGrid.Views.Base;
 using System.Drawing;
 using System.IO;
 
 namespace elmeVio.CarRental.Views
 {
-    public partial class CheckProtocolView : BaseView
+    public partial class CheckProtocolView : Components.BaseView
     {
         /// <summary>
         /// Builds the view and indexes the designer's extra buttons by their Tag. The tags
@@ -60,22 +61,22 @@ namespace elmeVio.CarRental.Views
                 // the one it has just loaded.
                 foreach (var item in data["Protocols"] as List<Tuple<int, string>>)
                 {
-                    Shared.Reports.TemplateCheckProtocol report = null;
+                    BriraTro.Shared.Reports.TemplateCheckProtocol report = null;
                     // Each chosen protocol's detail layout is loaded with the current OrderCarId
                     // and the picked protocol id. Data must contain OrderCarId, or the cast throws
                     // before any report loads.
-                    var result = OpenReport(DataSourceNameReport.SablonaPreberaciProtokol, (int)Data["OrderCarId"], item.Item1);
+                    var result = OpenReport(DataSourceNameReport.CheckProtocolCopy, (int)Data["OrderCarId"], item.Item1);
                     // The report result is positional. Item 0 is a success flag, item 1 is the
                     // layout bytes and item 2 is the data source. All three must be present
                     // whenever the flag is true.
                     if (result != null && result.Count > 0 && Convert.ToBoolean(result[0].Item2))
                     {
                         System.IO.MemoryStream stream = new System.IO.MemoryStream((byte[])result[1].Item2);
-                        report = new Shared.Reports.TemplateCheckProtocol();
+                        report = new BriraTro.Shared.Reports.TemplateCheckProtocol();
                         report.LoadLayout(stream);
                         report.DataSource = result[2].Item2;
                         this.documentViewer.DocumentSource = report;
-                        ((this.documentViewer.DocumentSource as Shared.Reports.TemplateCheckProtocol)).PropertyChanged += this.TemplateCheckProtocolNumberEditor_PropertyChanged1;
+                        ((this.documentViewer.DocumentSource as BriraTro.Shared.Reports.TemplateCheckProtocol)).PropertyChanged += this.TemplateCheckProtocolNumberEditor_PropertyChanged1;
                         // CreateDocument must run before GetTemplateProtocolsData. The editing
                         // fields exist only once the document has been built.
                         report.CreateDocument();
@@ -92,7 +93,7 @@ namespace elmeVio.CarRental.Views
 
         private void ReturnProtocolPrint_Click1(object sender, EventArgs e)
         {
-            ((documentViewer.DocumentSource as Shared.Reports.TemplateCheckProtocol)).PrintDialog();
+            ((documentViewer.DocumentSource as BriraTro.Shared.Reports.TemplateCheckProtocol)).PrintDialog();
         }
 
         private void CheckProtocolView_PropertyChanged(object sender, PropertyChangedEventArgs e)
@@ -108,7 +109,7 @@ namespace elmeVio.CarRental.Views
         {
             if (System.Windows.Forms.MessageBox.Show("Naozaj si prajete protokol stornovať?", "Potvrdenie", System.Windows.Forms.MessageBoxButtons.YesNo, System.Windows.Forms.MessageBoxIcon.Question) == System.Windows.Forms.DialogResult.Yes)
             {
-                var result = this.Query(DataSourceNameQuery.DeleteOrderCarCheckProtocol, this.Id);
+                var result = this.Query(DataSourceNameQuery.StornoCheckProtocol, this.Id);
                 this.Id = null;
                 this.ViewMode = BaseViewMode.NewMode;
                 this.RefreshView();
@@ -123,7 +124,7 @@ namespace elmeVio.CarRental.Views
         {
             if (fileId.HasValue)
             {
-                var result = this.QueryFile(DataSourceNameFiles.DownloadFile, fileId, small);
+                var result = this.QueryFile(DataSourceNameFiles.PhotoDownload, fileId, small);
                 if (result != null && result.Count > 0)
                 {
                     return (byte[])result[0].Item2;
@@ -172,7 +173,7 @@ namespace elmeVio.CarRental.Views
         public override void RefreshView()
         {
             base.RefreshView();
-            Shared.Reports.TemplateCheckProtocol report = null;
+            BriraTro.Shared.Reports.TemplateCheckProtocol report = null;
             if (Data != null)
             {
                 if (Data.ContainsKey("OrderCarId") && Data["OrderCarId"] != null)
@@ -180,16 +181,16 @@ namespace elmeVio.CarRental.Views
                     if (this.ViewMode == BaseViewMode.NewMode)
                     {
                         this.idTextEdit.EditValue = null;
-                        var result1 = this.Query(DataSourceNameQuery.OrderCarCheckProtocolNew, Data["OrderCarId"], this.clientSearchComboBoxEdit, this.carComboBoxEdit, this.orderComboBoxEdit);
-                        var result = OpenReport(DataSourceNameReport.SablonaPreberaciProtokolNovy, Data["OrderCarId"]);
+                        var result1 = this.Query(DataSourceNameQuery.CheckProtocolDetailFromOrder, Data["OrderCarId"], this.clientSearchComboBoxEdit, this.carComboBoxEdit, this.orderComboBoxEdit);
+                        var result = OpenReport(DataSourceNameReport.CheckProtocolNew, Data["OrderCarId"]);
                         if (result != null && result.Count > 0 && Convert.ToBoolean(result[0].Item2))
                         {
                             System.IO.MemoryStream stream = new System.IO.MemoryStream((byte[])result[1].Item2);
-                            report = new Shared.Reports.TemplateCheckProtocol();
+                            report = new BriraTro.Shared.Reports.TemplateCheckProtocol();
                             report.LoadLayout(stream);
                             report.DataSource = result[2].Item2;
                             this.documentViewer.DocumentSource = report;
-                            ((this.documentViewer.DocumentSource as Shared.Reports.TemplateCheckProtocol)).PropertyChanged += this.TemplateCheckProtocolNumberEditor_PropertyChanged1;
+                            ((this.documentViewer.DocumentSource as BriraTro.Shared.Reports.TemplateCheckProtocol)).PropertyChanged += this.TemplateCheckProtocolNumberEditor_PropertyChanged1;
                             report.CreateDocument();
                             GetTemplateProtocolsData();
                         }
@@ -199,20 +200,20 @@ namespace elmeVio.CarRental.Views
             // -1 is treated like null, meaning no saved protocol to load.
             if (Id != null && Id != -1)
             {
-                var result1 = this.Query(DataSourceNameQuery.OrderCarProtocolsCheck, this.Id, this.idTextEdit, this.clientSearchComboBoxEdit, this.carComboBoxEdit, this.orderComboBoxEdit);
-                var result2 = OpenReport(DataSourceNameReport.SablonaPreberaciProtokolDetail, this.Id, null);
+                var result1 = this.Query(DataSourceNameQuery.CheckProtocolDetail, this.Id, this.idTextEdit, this.clientSearchComboBoxEdit, this.carComboBoxEdit, this.orderComboBoxEdit);
+                var result2 = OpenReport(DataSourceNameReport.CheckProtocol, this.Id, null);
                 if (result2 != null && result2.Count > 0 && Convert.ToBoolean(result2[0].Item2))
                 {
                     System.IO.MemoryStream stream = new System.IO.MemoryStream((byte[])result2[1].Item2);
-                    report = new Shared.Reports.TemplateCheckProtocol();
+                    report = new BriraTro.Shared.Reports.TemplateCheckProtocol();
                     report.LoadLayout(stream);
                     report.DataSource = result2[2].Item2;
                     this.documentViewer.DocumentSource = report;
-                    ((this.documentViewer.DocumentSource as Shared.Reports.TemplateCheckProtocol)).PropertyChanged += this.TemplateCheckProtocolNumberEditor_PropertyChanged1;
+                    ((this.documentViewer.DocumentSource as BriraTro.Shared.Reports.TemplateCheckProtocol)).PropertyChanged += this.TemplateCheckProtocolNumberEditor_PropertyChanged1;
                     report.CreateDocument();
                     GetTemplateProtocolsData();
                 }
-                var result3 = this.QueryGrid(DataSourceNameGrid.OrderCarCheckProtocol, this.Id, this.photosCheckGrid);
+                this.QueryGrid(DataSourceNameGrid.OrderCarCheckProtocol, this.Id, this.photosCheckGrid);
             }
 
             // Both calls below expect a report in the viewer. A refresh that loaded no report
@@ -227,31 +228,31 @@ namespace elmeVio.CarRental.Views
         /// data source must be a non-empty BindingList&lt;TemplateProtocolsData&gt;, or the indexer
         /// throws.
         /// </summary>
-        private Shared.Reports.TemplateProtocolsData GetTemplateProtocolsData()
+        private BriraTro.Shared.Reports.TemplateProtocolsData GetTemplateProtocolsData()
         {
             Dictionary<string, object> buffer = new Dictionary<string, object>();
             // Collects every editing field into a dictionary keyed by its ID. A template with two
             // fields sharing one ID makes Add throw. A template missing any ID named below makes
             // the dictionary lookup throw KeyNotFoundException. Template and record must therefore
             // stay in step.
-            for (int i = 0; i < (documentViewer.DocumentSource as Shared.Reports.TemplateCheckProtocol).PrintingSystem.EditingFields.Count; i++)
+            for (int i = 0; i < (documentViewer.DocumentSource as BriraTro.Shared.Reports.TemplateCheckProtocol).PrintingSystem.EditingFields.Count; i++)
             {
-                object bufferValue = (documentViewer.DocumentSource as Shared.Reports.TemplateCheckProtocol).PrintingSystem.EditingFields[i].EditValue;
-                string bufferName = (documentViewer.DocumentSource as Shared.Reports.TemplateCheckProtocol).PrintingSystem.EditingFields[i].ID;
+                object bufferValue = (documentViewer.DocumentSource as BriraTro.Shared.Reports.TemplateCheckProtocol).PrintingSystem.EditingFields[i].EditValue;
+                string bufferName = (documentViewer.DocumentSource as BriraTro.Shared.Reports.TemplateCheckProtocol).PrintingSystem.EditingFields[i].ID;
                 buffer.Add(bufferName, bufferValue);
             }
 
-            var data = new Shared.Reports.TemplateProtocolsData()
+            var data = new BriraTro.Shared.Reports.TemplateProtocolsData()
             {
-                OrderCarId = ((documentViewer.DocumentSource as Shared.Reports.TemplateCheckProtocol).DataSource as System.ComponentModel.BindingList<Shared.Reports.TemplateProtocolsData>)[0].OrderCarId,
-                CarId = ((documentViewer.DocumentSource as Shared.Reports.TemplateCheckProtocol).DataSource as System.ComponentModel.BindingList<Shared.Reports.TemplateProtocolsData>)[0].CarId,
-                OrderCarCheckProtocolId = ((documentViewer.DocumentSource as Shared.Reports.TemplateCheckProtocol).DataSource as System.ComponentModel.BindingList<Shared.Reports.TemplateProtocolsData>)[0].OrderCarCheckProtocolId,
-                OrderCarReturnProtocolId = ((documentViewer.DocumentSource as Shared.Reports.TemplateCheckProtocol).DataSource as System.ComponentModel.BindingList<Shared.Reports.TemplateProtocolsData>)[0].OrderCarReturnProtocolId,
-                ClientId = ((documentViewer.DocumentSource as Shared.Reports.TemplateCheckProtocol).DataSource as System.ComponentModel.BindingList<Shared.Reports.TemplateProtocolsData>)[0].ClientId,
-                OrderId = ((documentViewer.DocumentSource as Shared.Reports.TemplateCheckProtocol).DataSource as System.ComponentModel.BindingList<Shared.Reports.TemplateProtocolsData>)[0].OrderId,
-                CheckStatusId = ((documentViewer.DocumentSource as Shared.Reports.TemplateCheckProtocol).DataSource as System.ComponentModel.BindingList<Shared.Reports.TemplateProtocolsData>)[0].CheckStatusId,
-                ReturnStatusId = ((documentViewer.DocumentSource as Shared.Reports.TemplateCheckProtocol).DataSource as System.ComponentModel.BindingList<Shared.Reports.TemplateProtocolsData>)[0].ReturnStatusId,
-                VatRate = ((documentViewer.DocumentSource as Shared.Reports.TemplateCheckProtocol).DataSource as System.ComponentModel.BindingList<Shared.Reports.TemplateProtocolsData>)[0].VatRate,
+                OrderCarId = ((documentViewer.DocumentSource as BriraTro.Shared.Reports.TemplateCheckProtocol).DataSource as System.ComponentModel.BindingList<BriraTro.Shared.Reports.TemplateProtocolsData>)[0].OrderCarId,
+                CarId = ((documentViewer.DocumentSource as BriraTro.Shared.Reports.TemplateCheckProtocol).DataSource as System.ComponentModel.BindingList<BriraTro.Shared.Reports.TemplateProtocolsData>)[0].CarId,
+                OrderCarCheckProtocolId = ((documentViewer.DocumentSource as BriraTro.Shared.Reports.TemplateCheckProtocol).DataSource as System.ComponentModel.BindingList<BriraTro.Shared.Reports.TemplateProtocolsData>)[0].OrderCarCheckProtocolId,
+                OrderCarReturnProtocolId = ((documentViewer.DocumentSource as BriraTro.Shared.Reports.TemplateCheckProtocol).DataSource as System.ComponentModel.BindingList<BriraTro.Shared.Reports.TemplateProtocolsData>)[0].OrderCarReturnProtocolId,
+                ClientId = ((documentViewer.DocumentSource as BriraTro.Shared.Reports.TemplateCheckProtocol).DataSource as System.ComponentModel.BindingList<BriraTro.Shared.Reports.TemplateProtocolsData>)[0].ClientId,
+                OrderId = ((documentViewer.DocumentSource as BriraTro.Shared.Reports.TemplateCheckProtocol).DataSource as System.ComponentModel.BindingList<BriraTro.Shared.Reports.TemplateProtocolsData>)[0].OrderId,
+                CheckStatusId = ((documentViewer.DocumentSource as BriraTro.Shared.Reports.TemplateCheckProtocol).DataSource as System.ComponentModel.BindingList<BriraTro.Shared.Reports.TemplateProtocolsData>)[0].CheckStatusId,
+                ReturnStatusId = ((documentViewer.DocumentSource as BriraTro.Shared.Reports.TemplateCheckProtocol).DataSource as System.ComponentModel.BindingList<BriraTro.Shared.Reports.TemplateProtocolsData>)[0].ReturnStatusId,
+                VatRate = ((documentViewer.DocumentSource as BriraTro.Shared.Reports.TemplateCheckProtocol).DataSource as System.ComponentModel.BindingList<BriraTro.Shared.Reports.TemplateProtocolsData>)[0].VatRate,
 
                 rentNumberTextEdit = Convert.ToString(buffer["rentNumberTextEdit"]),
                 pickupPlaceTextEdit = Convert.ToString(buffer["pickupPlaceTextEdit"]),
@@ -333,9 +334,9 @@ namespace elmeVio.CarRental.Views
         {
             if (ViewMode == BaseViewMode.DetailMode)
             {
-                for (int i = 0; i < (documentViewer.DocumentSource as Shared.Reports.TemplateCheckProtocol).PrintingSystem.EditingFields.Count; i++)
+                for (int i = 0; i < (documentViewer.DocumentSource as BriraTro.Shared.Reports.TemplateCheckProtocol).PrintingSystem.EditingFields.Count; i++)
                 {
-                    (documentViewer.DocumentSource as Shared.Reports.TemplateCheckProtocol).PrintingSystem.EditingFields[i].ReadOnly = true;
+                    (documentViewer.DocumentSource as BriraTro.Shared.Reports.TemplateCheckProtocol).PrintingSystem.EditingFields[i].ReadOnly = true;
                 }
             }
 
@@ -442,7 +443,7 @@ namespace elmeVio.CarRental.Views
                 // the user is told so and false is returned.
                 if (LoginModel.LoggedUser.AccessRights.Contains(AccessRight.Otvor_preberaci_protokol))
                 {
-                    var result1 = this.Query(DataSourceNameQuery.CreateOrderCarCheckProtocol, GetTemplateProtocolsData());
+                    var result1 = this.Query(DataSourceNameQuery.CheckProtocolInsert, GetTemplateProtocolsData());
                     if (result1 != null && result1.Count > 0)
                     {
                         this.Id = (int)result1[0].Item2;
@@ -456,7 +457,7 @@ namespace elmeVio.CarRental.Views
             }
             else if (ViewMode == BaseViewMode.EditMode)
             {
-                var result1 = this.Query(DataSourceNameQuery.UpdateOrderCarCheckProtocol, GetTemplateProtocolsData());
+                var result1 = this.Query(DataSourceNameQuery.CheckProtocolUpdate, GetTemplateProtocolsData());
                 if (result1 != null && result1.Count > 0)
                 {
                     result = true;
@@ -498,49 +499,49 @@ namespace elmeVio.CarRental.Views
             // reorder its editing fields freely. An ID missing from the template leaves its local
             // at 0 and the method does not fail. Convert.ToDecimal turns a null EditValue into 0
             // and throws on text that is not a number.
-            for (int i = 0; i < (documentViewer.DocumentSource as Shared.Reports.TemplateCheckProtocol).PrintingSystem.EditingFields.Count; i++)
+            for (int i = 0; i < (documentViewer.DocumentSource as BriraTro.Shared.Reports.TemplateCheckProtocol).PrintingSystem.EditingFields.Count; i++)
             {
-                string name = (documentViewer.DocumentSource as Shared.Reports.TemplateCheckProtocol).PrintingSystem.EditingFields[i].ID;
+                string name = (documentViewer.DocumentSource as BriraTro.Shared.Reports.TemplateCheckProtocol).PrintingSystem.EditingFields[i].ID;
                 if (name == "checkDepositSpinEdit")
                 {
-                    checkDepositSpinEdit = Convert.ToDecimal((documentViewer.DocumentSource as Shared.Reports.TemplateCheckProtocol).PrintingSystem.EditingFields[i].EditValue);
+                    checkDepositSpinEdit = Convert.ToDecimal((documentViewer.DocumentSource as BriraTro.Shared.Reports.TemplateCheckProtocol).PrintingSystem.EditingFields[i].EditValue);
                 }
                 if (name == "checkExtraAccidentInsuranceSpinEdit")
                 {
-                    checkExtraAccidentInsuranceSpinEdit = Convert.ToDecimal((documentViewer.DocumentSource as Shared.Reports.TemplateCheckProtocol).PrintingSystem.EditingFields[i].EditValue);
+                    checkExtraAccidentInsuranceSpinEdit = Convert.ToDecimal((documentViewer.DocumentSource as BriraTro.Shared.Reports.TemplateCheckProtocol).PrintingSystem.EditingFields[i].EditValue);
                 }
                 if (name == "checkExtraAccidentInsuranceSpinEditToPay")
                 {
-                    checkExtraAccidentInsuranceSpinEditToPay = Convert.ToDecimal((documentViewer.DocumentSource as Shared.Reports.TemplateCheckProtocol).PrintingSystem.EditingFields[i].EditValue);
+                    checkExtraAccidentInsuranceSpinEditToPay = Convert.ToDecimal((documentViewer.DocumentSource as BriraTro.Shared.Reports.TemplateCheckProtocol).PrintingSystem.EditingFields[i].EditValue);
                 }
                 else if (name == "orderPriceWithDiscountWithVatRateSpinEdit")
                 {
-                    orderPriceWithDiscountWithVatRateSpinEdit = Convert.ToDecimal((documentViewer.DocumentSource as Shared.Reports.TemplateCheckProtocol).PrintingSystem.EditingFields[i].EditValue);
+                    orderPriceWithDiscountWithVatRateSpinEdit = Convert.ToDecimal((documentViewer.DocumentSource as BriraTro.Shared.Reports.TemplateCheckProtocol).PrintingSystem.EditingFields[i].EditValue);
                 }
                 else if (name == "orderPriceWithDiscountWithDepositWithVatRateSpinEdit")
                 {
-                    orderPriceWithDiscountWithDepositWithVatRateSpinEdit = Convert.ToDecimal((documentViewer.DocumentSource as Shared.Reports.TemplateCheckProtocol).PrintingSystem.EditingFields[i].EditValue);
+                    orderPriceWithDiscountWithDepositWithVatRateSpinEdit = Convert.ToDecimal((documentViewer.DocumentSource as BriraTro.Shared.Reports.TemplateCheckProtocol).PrintingSystem.EditingFields[i].EditValue);
                 }
                 else if (name == "checkPaymentType1ComboBoxEdit")
                 {
-                    checkPaymentType1ComboBoxEdit = Convert.ToBoolean((documentViewer.DocumentSource as Shared.Reports.TemplateCheckProtocol).PrintingSystem.EditingFields[i].EditValue);
+                    checkPaymentType1ComboBoxEdit = Convert.ToBoolean((documentViewer.DocumentSource as BriraTro.Shared.Reports.TemplateCheckProtocol).PrintingSystem.EditingFields[i].EditValue);
                 }
                 else if (name == "checkPaymentType4ComboBoxEdit")
                 {
-                    checkPaymentType4ComboBoxEdit = Convert.ToBoolean((documentViewer.DocumentSource as Shared.Reports.TemplateCheckProtocol).PrintingSystem.EditingFields[i].EditValue);
+                    checkPaymentType4ComboBoxEdit = Convert.ToBoolean((documentViewer.DocumentSource as BriraTro.Shared.Reports.TemplateCheckProtocol).PrintingSystem.EditingFields[i].EditValue);
                 }
                 else if (name == "receivedRentWithVatSpinEdit")
                 {
-                    receivedRentWithVatSpinEdit = Convert.ToDecimal((documentViewer.DocumentSource as Shared.Reports.TemplateCheckProtocol).PrintingSystem.EditingFields[i].EditValue);
+                    receivedRentWithVatSpinEdit = Convert.ToDecimal((documentViewer.DocumentSource as BriraTro.Shared.Reports.TemplateCheckProtocol).PrintingSystem.EditingFields[i].EditValue);
                 }
             }
             // The total is written in its own pass, after every input has been read. Folding it
             // into the read loop would let the fields' order in the template change the result.
-            for (int i = 0; i < (documentViewer.DocumentSource as Shared.Reports.TemplateCheckProtocol).PrintingSystem.EditingFields.Count; i++)
+            for (int i = 0; i < (documentViewer.DocumentSource as BriraTro.Shared.Reports.TemplateCheckProtocol).PrintingSystem.EditingFields.Count; i++)
             {
-                if ((documentViewer.DocumentSource as Shared.Reports.TemplateCheckProtocol).PrintingSystem.EditingFields[i].ID == "totalPriceWithVatSpinEdit")
+                if ((documentViewer.DocumentSource as BriraTro.Shared.Reports.TemplateCheckProtocol).PrintingSystem.EditingFields[i].ID == "totalPriceWithVatSpinEdit")
                 {
-                    (documentViewer.DocumentSource as Shared.Reports.TemplateCheckProtocol).PrintingSystem.EditingFields[i].EditValue = orderPriceWithDiscountWithDepositWithVatRateSpinEdit +
+                    (documentViewer.DocumentSource as BriraTro.Shared.Reports.TemplateCheckProtocol).PrintingSystem.EditingFields[i].EditValue = orderPriceWithDiscountWithDepositWithVatRateSpinEdit +
                         checkPaymentType2ComboBoxEdit + checkPaymentType3ComboBoxEdit +
                         fuelCheck1 + fuelCheck2 + fuelCheck3 + fuelCheck4 + fuelCheck5 + fuelCheck6 + fuelCheck7 + fuelCheck8;
                 }
@@ -548,11 +549,11 @@ namespace elmeVio.CarRental.Views
             // The debt field is written only after the read loop above has finished, so it always
             // uses the values as they stood before this pass. Writing an EditValue can raise
             // PropertyChanged on the report, and that handler runs this same method again.
-            for (int i = 0; i < (documentViewer.DocumentSource as Shared.Reports.TemplateCheckProtocol).PrintingSystem.EditingFields.Count; i++)
+            for (int i = 0; i < (documentViewer.DocumentSource as BriraTro.Shared.Reports.TemplateCheckProtocol).PrintingSystem.EditingFields.Count; i++)
             {
-                if ((documentViewer.DocumentSource as Shared.Reports.TemplateCheckProtocol).PrintingSystem.EditingFields[i].ID == "debtSpinEdit")
+                if ((documentViewer.DocumentSource as BriraTro.Shared.Reports.TemplateCheckProtocol).PrintingSystem.EditingFields[i].ID == "debtSpinEdit")
                 {
-                    (documentViewer.DocumentSource as Shared.Reports.TemplateCheckProtocol).PrintingSystem.EditingFields[i].EditValue = orderPriceWithDiscountWithDepositWithVatRateSpinEdit - checkDepositSpinEdit -
+                    (documentViewer.DocumentSource as BriraTro.Shared.Reports.TemplateCheckProtocol).PrintingSystem.EditingFields[i].EditValue = orderPriceWithDiscountWithDepositWithVatRateSpinEdit - checkDepositSpinEdit -
                         checkExtraAccidentInsuranceSpinEdit + debtSpinEdit + checkPaymentType2ComboBoxEdit + checkPaymentType3ComboBoxEdit + fuelCheck1 + fuelCheck2 + fuelCheck3 + fuelCheck4 + fuelCheck5 + fuelCheck6 + fuelCheck7 + fuelCheck8 - receivedRentWithVatSpinEdit - checkDepositSpinEdit;
                 }
             }
@@ -588,52 +589,52 @@ namespace elmeVio.CarRental.Views
             decimal debtSpinEdit = 0;
             // printTool must already hold a TemplateCheckProtocol before this runs. Nothing in
             // this file assigns it.
-            for (int i = 0; i < (printTool.Report as Shared.Reports.TemplateCheckProtocol).PrintingSystem.EditingFields.Count; i++)
+            for (int i = 0; i < (printTool.Report as BriraTro.Shared.Reports.TemplateCheckProtocol).PrintingSystem.EditingFields.Count; i++)
             {
-                string name = (printTool.Report as Shared.Reports.TemplateCheckProtocol).PrintingSystem.EditingFields[i].ID;
+                string name = (printTool.Report as BriraTro.Shared.Reports.TemplateCheckProtocol).PrintingSystem.EditingFields[i].ID;
                 if (name == "checkDepositSpinEdit")
                 {
-                    checkDepositSpinEdit = Convert.ToDecimal((printTool.Report as Shared.Reports.TemplateCheckProtocol).PrintingSystem.EditingFields[i].EditValue);
+                    checkDepositSpinEdit = Convert.ToDecimal((printTool.Report as BriraTro.Shared.Reports.TemplateCheckProtocol).PrintingSystem.EditingFields[i].EditValue);
                 }
                 if (name == "checkExtraAccidentInsuranceSpinEdit")
                 {
-                    checkExtraAccidentInsuranceSpinEdit = Convert.ToDecimal((printTool.Report as Shared.Reports.TemplateCheckProtocol).PrintingSystem.EditingFields[i].EditValue);
+                    checkExtraAccidentInsuranceSpinEdit = Convert.ToDecimal((printTool.Report as BriraTro.Shared.Reports.TemplateCheckProtocol).PrintingSystem.EditingFields[i].EditValue);
                 }
                 else if (name == "receivedRentWithVatSpinEdit")
                 {
-                    receivedRentWithVatSpinEdit = Convert.ToDecimal((printTool.Report as Shared.Reports.TemplateCheckProtocol).PrintingSystem.EditingFields[i].EditValue);
+                    receivedRentWithVatSpinEdit = Convert.ToDecimal((printTool.Report as BriraTro.Shared.Reports.TemplateCheckProtocol).PrintingSystem.EditingFields[i].EditValue);
                 }
                 else if (name == "orderPriceWithDiscountWithVatRateSpinEdit")
                 {
-                    orderPriceWithDiscountWithVatRateSpinEdit = Convert.ToDecimal((printTool.Report as Shared.Reports.TemplateCheckProtocol).PrintingSystem.EditingFields[i].EditValue);
+                    orderPriceWithDiscountWithVatRateSpinEdit = Convert.ToDecimal((printTool.Report as BriraTro.Shared.Reports.TemplateCheckProtocol).PrintingSystem.EditingFields[i].EditValue);
                 }
                 else if (name == "orderPriceWithDiscountWithDepositWithVatRateSpinEdit")
                 {
-                    orderPriceWithDiscountWithDepositWithVatRateSpinEdit = Convert.ToDecimal((printTool.Report as Shared.Reports.TemplateCheckProtocol).PrintingSystem.EditingFields[i].EditValue);
+                    orderPriceWithDiscountWithDepositWithVatRateSpinEdit = Convert.ToDecimal((printTool.Report as BriraTro.Shared.Reports.TemplateCheckProtocol).PrintingSystem.EditingFields[i].EditValue);
                 }
                 else if (name == "checkPaymentType1ComboBoxEdit")
                 {
-                    checkPaymentType1ComboBoxEdit = Convert.ToBoolean((documentViewer.DocumentSource as Shared.Reports.TemplateCheckProtocol).PrintingSystem.EditingFields[i].EditValue);
+                    checkPaymentType1ComboBoxEdit = Convert.ToBoolean((documentViewer.DocumentSource as BriraTro.Shared.Reports.TemplateCheckProtocol).PrintingSystem.EditingFields[i].EditValue);
                 }
                 else if (name == "checkPaymentType4ComboBoxEdit")
                 {
-                    checkPaymentType4ComboBoxEdit = Convert.ToBoolean((documentViewer.DocumentSource as Shared.Reports.TemplateCheckProtocol).PrintingSystem.EditingFields[i].EditValue);
+                    checkPaymentType4ComboBoxEdit = Convert.ToBoolean((documentViewer.DocumentSource as BriraTro.Shared.Reports.TemplateCheckProtocol).PrintingSystem.EditingFields[i].EditValue);
                 }
             }
-            for (int i = 0; i < (printTool.Report as Shared.Reports.TemplateCheckProtocol).PrintingSystem.EditingFields.Count; i++)
+            for (int i = 0; i < (printTool.Report as BriraTro.Shared.Reports.TemplateCheckProtocol).PrintingSystem.EditingFields.Count; i++)
             {
-                if ((printTool.Report as Shared.Reports.TemplateCheckProtocol).PrintingSystem.EditingFields[i].ID == "totalPriceWithVatSpinEdit")
+                if ((printTool.Report as BriraTro.Shared.Reports.TemplateCheckProtocol).PrintingSystem.EditingFields[i].ID == "totalPriceWithVatSpinEdit")
                 {
-                    (printTool.Report as Shared.Reports.TemplateCheckProtocol).PrintingSystem.EditingFields[i].EditValue = orderPriceWithDiscountWithDepositWithVatRateSpinEdit +
+                    (printTool.Report as BriraTro.Shared.Reports.TemplateCheckProtocol).PrintingSystem.EditingFields[i].EditValue = orderPriceWithDiscountWithDepositWithVatRateSpinEdit +
                         checkExtraAccidentInsuranceSpinEditToPay + checkPaymentType2ComboBoxEdit + checkPaymentType3ComboBoxEdit +
                         fuelCheck1 + fuelCheck2 + fuelCheck3 + fuelCheck4 + fuelCheck5 + fuelCheck6 + fuelCheck7 + fuelCheck8;
                 }
             }
-            for (int i = 0; i < (printTool.Report as Shared.Reports.TemplateCheckProtocol).PrintingSystem.EditingFields.Count; i++)
+            for (int i = 0; i < (printTool.Report as BriraTro.Shared.Reports.TemplateCheckProtocol).PrintingSystem.EditingFields.Count; i++)
             {
-                if ((printTool.Report as Shared.Reports.TemplateCheckProtocol).PrintingSystem.EditingFields[i].ID == "debtSpinEdit")
+                if ((printTool.Report as BriraTro.Shared.Reports.TemplateCheckProtocol).PrintingSystem.EditingFields[i].ID == "debtSpinEdit")
                 {
-                    (printTool.Report as Shared.Reports.TemplateCheckProtocol).PrintingSystem.EditingFields[i].EditValue = orderPriceWithDiscountWithDepositWithVatRateSpinEdit - checkDepositSpinEdit -
+                    (printTool.Report as BriraTro.Shared.Reports.TemplateCheckProtocol).PrintingSystem.EditingFields[i].EditValue = orderPriceWithDiscountWithDepositWithVatRateSpinEdit - checkDepositSpinEdit -
                         checkExtraAccidentInsuranceSpinEdit + debtSpinEdit + checkExtraAccidentInsuranceSpinEditToPay + checkPaymentType2ComboBoxEdit + checkPaymentType3ComboBoxEdit + fuelCheck1 + fuelCheck2 + fuelCheck3 + fuelCheck4 + fuelCheck5 + fuelCheck6 + fuelCheck7 + fuelCheck8 - receivedRentWithVatSpinEdit - checkDepositSpinEdit;
                 }
             }
@@ -648,7 +649,7 @@ namespace elmeVio.CarRental.Views
         {
             if (System.Windows.Forms.MessageBox.Show("Naozaj si prajete požiadavku zrušiť?", "Potvrdenie", System.Windows.Forms.MessageBoxButtons.YesNo, System.Windows.Forms.MessageBoxIcon.Question) == System.Windows.Forms.DialogResult.Yes)
             {
-                var result = this.Query(DataSourceNameQuery.ChangeStatusReservation, GetNamesAndValuesFromComponents(this.idTextEdit, new Tuple<string, object>("statusComboBoxEdit", (int)OrderStates.Cancel)));
+                var result = this.Query(DataSourceNameQuery.StornoOrder, GetNamesAndValuesFromComponents(this.idTextEdit, new Tuple<string, object>("statusComboBoxEdit", (int)OrderStates.Cancel)));
                 if (result != null)
                 {
                     System.Windows.Forms.MessageBox.Show("Požiadavka bola úspešne zrušená.", "Potvrdenie", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Asterisk);
@@ -684,7 +685,7 @@ namespace elmeVio.CarRental.Views
                     return;
                 }
 
-                var result = this.QueryFile(DataSourceNameFiles.UploadFileOrderCarCheckProtocol, data);
+                var result = this.QueryFile(DataSourceNameFiles.PhotoAdd, data);
 
                 if (result != null)
                 {
@@ -764,7 +765,7 @@ namespace elmeVio.CarRental.Views
             // server.
             if (photosCheckGrid.gridView.SelectedRowsCount > 0)
             {
-                var result = this.QueryFile(DataSourceNameFiles.DeleteFileOrderCarCheckProtocol, Convert.ToInt32(photosCheckGrid.gridView.GetRowCellValue(photosCheckGrid.gridView.GetSelectedRows()[0], "file_id")));
+                var result = this.QueryFile(DataSourceNameFiles.PhotoDelete, Convert.ToInt32(photosCheckGrid.gridView.GetRowCellValue(photosCheckGrid.gridView.GetSelectedRows()[0], "file_id")));
 
                 if (result != null)
                 {

@@ -1,8 +1,8 @@
 using elmeVio.CarRental.Classes;
 using elmeVio.CarRental.Components;
-using elmeVio.CarRental.Shared;
-using elmeVio.CarRental.Shared.DataContracts;
-using elmeVio.CarRental.Shared.Enums;
+using elmeVio.BriraTro.Shared;
+using elmeVio.BriraTro.Shared.DataContracts;
+using elmeVio.BriraTro.Shared.Enums;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -26,7 +26,7 @@ namespace elmeVio.CarRental.Views
         /// </summary>
         private bool reloadCis = true;
 
-        [Microsoft.Practices.Unity.Dependency]
+        [Dependency]
         public Models.LoginModel LoginModel { get; set; }
 
         public ClientSummaryView()
@@ -74,7 +74,7 @@ namespace elmeVio.CarRental.Views
                     // The export gets the same editors and the same ("active", true) pair as the
                     // grid query in RefreshView, so the file matches the list on screen. Keep the
                     // two lists in step.
-                    this.QueryGridExportXls(DataSourceNameGridXLS.SKLIENTOVIA,
+                    this.QueryGridExportXls(DataSourceNameGridXLS.ClientSummaryXLS,
                         this.GetNamesAndValuesFromComponents(
                         clientIdTextEdit,
                         typeComboBoxEdit,
@@ -123,15 +123,15 @@ namespace elmeVio.CarRental.Views
 
             if (reloadCis)
             {
-                QueryCis(DataSourceNameCis.CLIENT_TYPE, new object[0], typeComboBoxEdit);
-                QueryCis(DataSourceNameCis.GENERAL_STATE, new object[0], stateComboBoxEdit);
-                QueryCis(DataSourceNameCis.PROPERTY, new object[] { true }, propertyComboBoxEdit);
+                QueryCis(DataSourceNameCis.ClientType, new object[0], typeComboBoxEdit);
+                QueryCis(DataSourceNameCis.State, new object[0], stateComboBoxEdit);
+                QueryCis(DataSourceNameCis.ClientProperty, new object[] { true }, propertyComboBoxEdit);
 
                 // Later refreshes reuse the loaded items instead of querying the code lists again.
                 reloadCis = false;
             }           
 
-            QueryGrid(DataSourceNameGrid.SKLIENTI,
+            QueryGrid(DataSourceNameGrid.ClientSummary,
             this.GetNamesAndValuesFromComponents(
                 clientIdTextEdit,
                 typeComboBoxEdit,

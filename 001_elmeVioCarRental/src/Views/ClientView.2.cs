@@ -5,9 +5,9 @@ using elmeVio.CarRental.Components;
 using elmeVio.CarRental.Components.ClientCarGrid;
 using elmeVio.CarRental.Components.ClientCarItemGrid;
 using elmeVio.CarRental.Models;
-using elmeVio.CarRental.Shared.DataContracts.ClientCarItemPrice;
-using elmeVio.CarRental.Shared.DataContracts.ClientCarPrice;
-using elmeVio.CarRental.Shared.Enums;
+using elmeVio.BriraTro.Shared.DataContracts.ClientCarItemPrice;
+using elmeVio.BriraTro.Shared.DataContracts.ClientCarPrice;
+using elmeVio.BriraTro.Shared.Enums;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -32,7 +32,7 @@ namespace elmeVio.CarRental.Views
                 {
                     // The contact grid is reloaded only on OK, with the same arguments as in every
                     // other contact refresh.
-                    QueryGrid(DataSourceNameGrid.ClientContactGrid, new object[] { this.Id, true }, contactsGrid);
+                    QueryGrid(DataSourceNameGrid.ClientContactSummary, new object[] { this.Id, true }, contactsGrid);
                 }
             }
         }
@@ -47,7 +47,7 @@ namespace elmeVio.CarRental.Views
                         Convert.ToInt32(contactsGrid.gridView.GetRowCellValue(contactsGrid.gridView.GetSelectedRows()[0], "client_contact_id")),
                         Id) == DialogResult.OK)
                 {
-                    QueryGrid(DataSourceNameGrid.ClientContactGrid, new object[] { this.Id, true }, contactsGrid);
+                    QueryGrid(DataSourceNameGrid.ClientContactSummary, new object[] { this.Id, true }, contactsGrid);
                 }
             }
         }
@@ -72,11 +72,11 @@ namespace elmeVio.CarRental.Views
                     System.Windows.Forms.MessageBoxButtons.YesNo,
                     System.Windows.Forms.MessageBoxIcon.Question) == System.Windows.Forms.DialogResult.Yes)
                 {
-                    Query(DataSourceNameQuery.DeleteClientContact,
+                    Query(DataSourceNameQuery.ClientContactDelete,
                         new object[] { Convert.ToInt32(contactsGrid.gridView.GetRowCellValue(contactsGrid.gridView.GetSelectedRows()[0], "client_contact_id")) });
 
                     // Reloading after the delete keeps the grid in step with the stored contacts.
-                    QueryGrid(DataSourceNameGrid.ClientContactGrid, new object[] { Id, true }, contactsGrid);
+                    QueryGrid(DataSourceNameGrid.ClientContactSummary, new object[] { Id, true }, contactsGrid);
                 }
             }
         }
@@ -85,7 +85,7 @@ namespace elmeVio.CarRental.Views
         {
             // The right is checked before anything else, so a user without it always gets the
             // message, even when the client has no Id yet.
-            if (LoginModel.LoggedUser.AccessRights.Contains(AccessRight.UploadFiles))
+            if (LoginModel.LoggedUser.AccessRights.Contains(AccessRight.PhotoInsert))
             {
                 // Without an Id there is no client to attach the photo to, so the method returns
                 // without a message.
@@ -103,7 +103,7 @@ namespace elmeVio.CarRental.Views
 
                 // A non-null result counts as a successful upload. On null, the grid is not
                 // reloaded and no message is shown.
-                if (QueryFile(DataSourceNameFiles.UploadFile, new object[] { photoMetaData }) != null)
+                if (QueryFile(DataSourceNameFiles.PhotoAdd, new object[] { photoMetaData }) != null)
                 {
                     QueryGrid(DataSourceNameGrid.ClientPhotoGrid, new object[] { Id }, clientPhotosGrid);
 
@@ -159,7 +159,7 @@ namespace elmeVio.CarRental.Views
 
         private void downloadPhotoSimpleButton_Click(object sender, EventArgs e)
         {
-            if (LoginModel.LoggedUser.AccessRights.Contains(AccessRight.DownloadFiles))
+            if (LoginModel.LoggedUser.AccessRights.Contains(AccessRight.DownloadFile))
             {
                 if (clientPhotosGrid.gridView.SelectedRowsCount > 0)
                 {
@@ -192,7 +192,7 @@ namespace elmeVio.CarRental.Views
 
                         // The stream must stay open while the image is decoded and saved, so Save
                         // happens inside the using block.
-                        using (var ms = new MemoryStream(LoadFile(fileId)))
+                        using (var ms = new MemoryStream(LoadFile(fileId, false)))
                         {
                             // The stored bytes are decoded and re-encoded to the chosen path
                             // rather than written as they are, so the loaded content must be a
@@ -223,7 +223,7 @@ namespace elmeVio.CarRental.Views
                 int fileId = Convert.ToInt32(clientPhotosGrid.gridView.GetRowCellValue(clientPhotosGrid.gridView.GetSelectedRows()[0], "file_id"));
                 // A non-null result counts as success. Only then is the photo grid reloaded and
                 // the message shown.
-                var success = QueryFile(DataSourceNameFiles.DeleteFile, new object[] { fileId });
+                var success = QueryFile(DataSourceNameFiles.PhotoDelete, new object[] { fileId });
                 if (success != null)
                 {
                     QueryGrid(DataSourceNameGrid.ClientPhotoGrid, new object[] { Id }, clientPhotosGrid);
@@ -242,7 +242,7 @@ namespace elmeVio.CarRental.Views
 
             if (view.SelectedRowsCount > 0)
             {
-                var clientCarItemRow = view.GetRow(view.GetSelectedRows()[0]) as ClientCarItem;
+                var clientCarItemRow = view.GetRow(view.GetSelectedRows()[0]);
 
                 // No id is passed; the dialog gets the selected row object itself to know which
                 // client item it edits.
@@ -272,7 +272,7 @@ namespace elmeVio.CarRental.Views
 
             if (view.SelectedRowsCount > 0)
             {
-                var clientCarRow = view.GetRow(view.GetSelectedRows()[0]) as ClientCar;
+                var clientCarRow = view.GetRow(view.GetSelectedRows()[0]);
 
                 // As with item prices, the selected ClientCar row is passed instead of an id.
                 if (ControllerUtils.Default.OpenViewAsDialog<ClientCarPriceView>(
@@ -330,7 +330,7 @@ namespace elmeVio.CarRental.Views
         private void RefreshClientCarGrid()
         {
             // Query returns a list of result sets, and only the first one's rows are bound.
-            var clientCars = Query(DataSourceNameQuery.ClientCarModelSelectAll, new object[] { base.Id });
+            var clientCars = Query(DataSourceNameQuery.FillClientCarPrices, new object[] { base.Id });
             this.clientCarGridControl.DataSource = clientCars[0].Item2;
             // Grouping uses the column at index 1, so changing the column order changes the
             // grouping. All groups are then expanded so no rows stay hidden after a refresh.
@@ -340,7 +340,7 @@ namespace elmeVio.CarRental.Views
 
         private void RefreshClientCarItemGrid()
         {
-            var clientCarItems = Query(DataSourceNameQuery.ClientCarItemSelectAll, new object[] { base.Id });
+            var clientCarItems = Query(DataSourceNameQuery.FillClientCarItemPrices, new object[] { base.Id });
             this.clientCarItemGridControl.DataSource = clientCarItems[0].Item2;
         }
 
@@ -383,7 +383,7 @@ namespace elmeVio.CarRental.Views
                 {
                     // Unlike contact deletion, the owner id is sent as a name/value set built by
                     // GetNamesAndValuesFromComponents.
-                    Query(DataSourceNameQuery.DeleteCarOwner,
+                    Query(DataSourceNameQuery.CarOwnerDelete,
                         new object[] {
                             GetNamesAndValuesFromComponents(
                                 new Tuple<string, object>("car_owner_id", Convert.ToInt32(ownedCarsGrid.gridView.GetRowCellValue(ownedCarsGrid.gridView.GetSelectedRows()[0], "car_owner_id")))
@@ -436,7 +436,7 @@ namespace elmeVio.CarRental.Views
                     System.Windows.Forms.MessageBoxIcon.Question) == System.Windows.Forms.DialogResult.Yes)
                 {
                     // The holder id is sent as a name/value set, matching how owners are deleted.
-                    Query(DataSourceNameQuery.DeleteCarHolder,
+                    Query(DataSourceNameQuery.CarHolderDelete,
                         new object[] {
                             GetNamesAndValuesFromComponents(
                                 new Tuple<string, object>("car_holder_id", Convert.ToInt32(holdedCarsGrid.gridView.GetRowCellValue(holdedCarsGrid.gridView.GetSelectedRows()[0], "car_holder_id")))

@@ -5,10 +5,9 @@ using System.Windows.Forms;
 using Microsoft.Practices.Unity;
 using DevExpress.XtraEditors;
 using elmeVio.CarRental.Components;
-using elmeVio.CarRental.Controllers;
 using elmeVio.CarRental.Models;
-using elmeVio.CarRental.Shared.Enums;
-using elmeVio.CarRental.Shared.DataContracts;
+using elmeVio.BriraTro.Shared.Enums;
+using elmeVio.BriraTro.Shared.DataContracts;
 using System.Collections.Generic;
 using System.ComponentModel.DataAnnotations;
 using DevExpress.Data.Filtering;
@@ -174,7 +173,7 @@ namespace elmeVio.CarRental.Views
         public ClientView()
         {
             this.InitializeComponent();
-            this.UpdateAccessRights(AccessRight.ClientAdd, AccessRight.ClientEdit);
+            this.UpdateAccessRights(AccessRight.ClientCreate, AccessRight.ClientEdit);
             // This is wired here, not in the designer, so the photo preview follows the focused
             // row of the shared grid component.
             this.clientPhotosGrid.gridView.FocusedRowChanged += gridView_SelectionChanged;
@@ -189,7 +188,7 @@ namespace elmeVio.CarRental.Views
         {
             if (fileId.HasValue)
             {
-                var result = this.QueryFile(DataSourceNameFiles.ClientFile, new object[] { fileId, small }, null);
+                var result = this.QueryFile(DataSourceNameFiles.PhotoDownload, new object[] { fileId, small }, null);
                 if (result != null && result.Count > 0)
                 {
                     return (byte[])result[0].Item2;
@@ -277,19 +276,19 @@ namespace elmeVio.CarRental.Views
             {
                 this.QueryCis(DataSourceNameCis.ClientTypeAll, new object[] { true }, this.typeComboBoxEdit);
                 this.QueryCis(DataSourceNameCis.StateAll, new object[] { true }, this.stateComboBoxEdit);
-                this.QueryCis(DataSourceNameCis.PropertyAll, new object[] { true }, this.propertyComboBoxEdit);
+                this.QueryCis(DataSourceNameCis.ClientPropertyAll, new object[] { true }, this.propertyComboBoxEdit);
             }
             else
             {
-                this.QueryCis(DataSourceNameCis.ClientTypeActive, new object[] { }, this.typeComboBoxEdit);
-                this.QueryCis(DataSourceNameCis.StateActive, new object[] { }, this.stateComboBoxEdit);
-                this.QueryCis(DataSourceNameCis.PropertyActive, new object[] { }, this.propertyComboBoxEdit);
+                this.QueryCis(DataSourceNameCis.ClientType, new object[] { }, this.typeComboBoxEdit);
+                this.QueryCis(DataSourceNameCis.State, new object[] { }, this.stateComboBoxEdit);
+                this.QueryCis(DataSourceNameCis.ClientProperty, new object[] { }, this.propertyComboBoxEdit);
             }
 
             // Nacitanie existujuceho klienta
             if (this.Id.HasValue && this.Id != -1)
             {
-                this.Query(DataSourceNameQuery.ClientSelectById, new object[] { Id }, this.idTextEdit, this.nameTextEdit, this.firstNameTextEdit, this.surrnameTextEdit, this.streetTextEdit, 
+                this.Query(DataSourceNameQuery.ClientDetail, new object[] { Id }, this.idTextEdit, this.nameTextEdit, this.firstNameTextEdit, this.surrnameTextEdit, this.streetTextEdit, 
                     this.cityTextEdit, this.stateComboBoxEdit, this.companyNameTextEdit, this.typeComboBoxEdit, this.postCodeTextEdit, this.icoTextEdit, this.dicTextEdit, 
                     this.icdphTextEdit, this.rentNumberTextEdit, this.emailTextEdit, this.phoneNumberTextEdit, this.propertyComboBoxEdit, 
                     this.idCardNumberTextEdit, this.drivingLicenceNumberTextEdit, this.birthdateDateEdit);
@@ -357,7 +356,7 @@ namespace elmeVio.CarRental.Views
 
             if (this.ViewMode != null && this.ViewMode == BaseViewMode.NewMode)
             {
-                if (this.LoginModel.LoggedUser.AccessRights.Contains(AccessRight.ClientAdd))
+                if (this.LoginModel.LoggedUser.AccessRights.Contains(AccessRight.ClientCreate))
                 {
                     var result = this.Query(DataSourceNameQuery.ClientInsert, new[] { this.GetNamesAndValuesFromComponents(
                                                 idTextEdit,
@@ -472,7 +471,7 @@ namespace elmeVio.CarRental.Views
             switch (this.xtraTabControl1.SelectedTabPageIndex)
             {
                 case 0:
-                    this.QueryGrid(DataSourceNameGrid.ClientContactGrid, new object[] { Id, true }, this.contactsGrid);
+                    this.QueryGrid(DataSourceNameGrid.ClientContactSummary, new object[] { Id, true }, this.contactsGrid);
                     break;
                 case 1:
                     this.QueryGrid(DataSourceNameGrid.ClientFileGrid, new object[] { Id }, this.clientPhotosGrid);
@@ -611,7 +610,7 @@ namespace elmeVio.CarRental.Views
             if (ControllerUtils.Default.OpenViewAsDialog<ClientContactView>(BaseViewMode.NewMode, null, this.Id, false) == DialogResult.OK)
             {
                 // znovu nacitanie gridu
-                this.QueryGrid(DataSourceNameGrid.ClientContactGrid, new object[] { Id, true }, contactsGrid);
+                this.QueryGrid(DataSourceNameGrid.ClientContactSummary, new object[] { Id, true }, contactsGrid);
             }
         }
     }

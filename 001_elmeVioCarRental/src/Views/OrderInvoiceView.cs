@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
 using System.Windows.Forms;
-using elmeVio.CarRental.Shared.Enums;
+using elmeVio.BriraTro.Shared.Enums;
 using elmeVio.CarRental.Models;
 using elmeVio.CarRental.Components;
 using Microsoft.Practices.Unity;
@@ -45,17 +45,17 @@ namespace elmeVio.CarRental.Views
             // when a value is set. Detail mode loads the full type list. The other modes load the
             // OrderInvoicesTypeSalor list with a true argument.
             if (ViewMode != BaseViewMode.DetailMode)
-                QueryCis(DataSourceNameCis.OrderInvoicesTypeSalor, new object[] { true }, typeComboBoxEdit);
+                QueryCis(DataSourceNameCis.InvoiceType, new object[] { true }, typeComboBoxEdit);
             else
-                QueryCis(DataSourceNameCis.OrderInvoicesType, new object[0], typeComboBoxEdit);
+                QueryCis(DataSourceNameCis.InvoiceTypeAll, new object[0], typeComboBoxEdit);
 
             // An Id of -1 counts the same as no Id. The form is then seeded from Data through the
             // wizard query instead of being loaded by Id.
             if (Id.HasValue && Id != -1)
-                Query(DataSourceNameQuery.OrderInvoicesItemById, new object[] { Id }, orderComboBoxEdit, invoiceNumberSpinEdit, toDateEdit, priceSpinEdit,
+                Query(DataSourceNameQuery.OrderInvoiceDetail, new object[] { Id }, orderComboBoxEdit, invoiceNumberSpinEdit, toDateEdit, priceSpinEdit,
                     typeComboBoxEdit, paidCheckEdit);
             else
-                Query(DataSourceNameQuery.OrderInvoicesItemWizzard, new object[] { Data }, orderComboBoxEdit, invoiceNumberSpinEdit, toDateEdit, priceSpinEdit,
+                Query(DataSourceNameQuery.FillOrderInvoiceNew, new object[] { Data }, orderComboBoxEdit, invoiceNumberSpinEdit, toDateEdit, priceSpinEdit,
                     typeComboBoxEdit, paidCheckEdit);
         }
 
@@ -75,7 +75,7 @@ namespace elmeVio.CarRental.Views
             {
                 if (LoginModel.LoggedUser.AccessRights.Contains(AccessRight.OrderInvoicesRead))
                 {
-                    var results = Query(DataSourceNameQuery.OrderInvoicesInsert,
+                    var results = Query(DataSourceNameQuery.OrderInvoiceInsert,
                         new object[] { GetNamesAndValuesFromComponents(orderComboBoxEdit, invoiceNumberSpinEdit, toDateEdit, priceSpinEdit, typeComboBoxEdit, paidCheckEdit) });
 
                     if (results != null)

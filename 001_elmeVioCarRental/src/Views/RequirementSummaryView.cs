@@ -8,7 +8,7 @@ using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 using DevExpress.XtraLayout;
 using elmeVio.CarRental;
 using elmeVio.CarRental.Models;
-using elmeVio.CarRental.Shared.Enums;
+using elmeVio.BriraTro.Shared.Enums;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -74,7 +74,7 @@ namespace elmeVio.CarRental.Views
         private elmeVio.CarRental.Components.CheckedListBoxControl paymentTypeCheckedListBoxControl;
         private DevExpress.XtraLayout.LayoutControlItem layoutControlItem15;
 
-        [global::Microsoft.Practices.Unity.Dependency]
+        [Dependency]
         public elmeVio.CarRental.Models.LoginModel LoginModel { get; set; }
 
 
@@ -151,13 +151,13 @@ namespace elmeVio.CarRental.Views
         public override void UpdateViewLayout()
         {
             base.UpdateViewLayout();
-             QueryCis(DataSourceNameCis.forRentVehicle,new object[] { }, new object[] { vehicleClassComboBoxEdit });
+             QueryCis(DataSourceNameCis.CarClass,new object[] { }, new object[] { vehicleClassComboBoxEdit });
 
             QueryCis(DataSourceNameCis.RequirementStatus, new object[] { }, new object[] { statusComboBoxEdit });
-            QueryCis(DataSourceNameCis.RequirementTypes, new object[] { }, new object[] { requirementTypeComboBoxEdit });
+            QueryCis(DataSourceNameCis.RequirementType, new object[] { }, new object[] { requirementTypeComboBoxEdit });
 
-            QueryCis(DataSourceNameCis.RouteTypes, new object[] { }, new object[] { routeTypeCheckedListBoxControl });
-            QueryCis(DataSourceNameCis.PaymentTypes, new object[] { }, new object[] { paymentTypeCheckedListBoxControl });
+            QueryCis(DataSourceNameCis.RouteType, new object[] { }, new object[] { routeTypeCheckedListBoxControl });
+            QueryCis(DataSourceNameCis.PaymentType, new object[] { }, new object[] { paymentTypeCheckedListBoxControl });
         }
 
         #endregion

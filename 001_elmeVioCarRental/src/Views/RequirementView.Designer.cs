@@ -584,7 +584,7 @@ namespace elmeVio.CarRental.Views
             // 
             // editOfferSimpleButton
             // 
-            this.editOfferSimpleButton.AccessRightName = elmeVio.CarRental.Shared.Enums.AccessRight.OfferEdit;
+            this.editOfferSimpleButton.AccessRightName = elmeVio.BriraTro.Shared.Enums.AccessRight.OfferEdit;
             this.editOfferSimpleButton.DetailModeBehaviour = elmeVio.CarRental.Components.BaseViewModeComponentBehaviour.Visible;
             this.editOfferSimpleButton.EditModeBehaviour = elmeVio.CarRental.Components.BaseViewModeComponentBehaviour.ReadOnly;
             this.editOfferSimpleButton.Image = global::elmeVio.CarRental.Properties.Resources.editButton;
@@ -602,7 +602,7 @@ namespace elmeVio.CarRental.Views
             // 
             // newOfferSimpleButton
             // 
-            this.newOfferSimpleButton.AccessRightName = elmeVio.CarRental.Shared.Enums.AccessRight.OfferCreate;
+            this.newOfferSimpleButton.AccessRightName = elmeVio.BriraTro.Shared.Enums.AccessRight.OfferCreate;
             this.newOfferSimpleButton.DetailModeBehaviour = elmeVio.CarRental.Components.BaseViewModeComponentBehaviour.Visible;
             this.newOfferSimpleButton.EditModeBehaviour = elmeVio.CarRental.Components.BaseViewModeComponentBehaviour.ReadOnly;
             this.newOfferSimpleButton.Image = global::elmeVio.CarRental.Properties.Resources.addItemButton;
@@ -1026,11 +1026,11 @@ namespace elmeVio.CarRental.Views
             this.Buttons.Add(baseViewButton1);
             this.Controls.Add(this.layoutControl1);
             this.DetailModeCaption = "Detail požiadavky";
-            this.EditAccessRight = elmeVio.CarRental.Shared.Enums.AccessRight.RequirementEdit;
+            this.EditAccessRight = elmeVio.BriraTro.Shared.Enums.AccessRight.RequirementEdit;
             this.EditModeCaption = "Zmena požiadavky";
             this.Name = "RequirementView";
             this.NewModeCaption = "Nová požiadavka";
-            this.SaveButtonAccessRight = elmeVio.CarRental.Shared.Enums.AccessRight.RequirementCreate;
+            this.SaveButtonAccessRight = elmeVio.BriraTro.Shared.Enums.AccessRight.RequirementCreate;
             this.Size = new System.Drawing.Size(1237, 885);
             ((System.ComponentModel.ISupportInitialize)(this.layoutControl1)).EndInit();
             this.layoutControl1.ResumeLayout(false);
@@ -1161,7 +1161,7 @@ namespace elmeVio.CarRental.Views
         private elmeVio.CarRental.Components.SimpleButton printWithoutEndSimpleButton;
         private DevExpress.XtraLayout.LayoutControlItem layoutControlItem26;
 
-        [Microsoft.Practices.Unity.Dependency]
+        [Dependency]
         public elmeVio.CarRental.Models.LoginModel LoginModel { get; set; }
     }
 }

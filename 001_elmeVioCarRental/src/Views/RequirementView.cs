@@ -7,13 +7,13 @@ using DevExpress.XtraBars;
 using DevExpress.XtraGrid;
 using DevExpress.XtraTab;
 using elmeVio.CarRental.Components;
-using elmeVio.CarRental.Shared;
-using elmeVio.CarRental.Shared.Enums;
+using elmeVio.BriraTro.Shared;
+using elmeVio.BriraTro.Shared.Enums;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraGrid.Views.Grid;
 using System.IO;
 using DevExpress.XtraReports.UI;
-using elmeVio.CarRental.Shared.DataContracts;
+using elmeVio.BriraTro.Shared.DataContracts;
 using DevExpress.XtraEditors.Repository;
 using System.Net.Mail;
 
@@ -87,7 +87,7 @@ namespace elmeVio.CarRental.Views
             {
                 // Cancelling the requirement also cancels all its offers, as the prompt warns. The
                 // view reloads only when the query returns a result.
-                var result = this.Query(DataSourceNameQuery.Requirement_Cancel, GetNamesAndValuesFromComponents(new Tuple<String, object>("requirement_id", Id)), null);
+                var result = this.Query(DataSourceNameQuery.StornoRequirement, GetNamesAndValuesFromComponents(new Tuple<String, object>("requirement_id", Id)), null);
                 
                 if (result != null)
                 { this.RefreshView(); }
@@ -108,7 +108,7 @@ namespace elmeVio.CarRental.Views
                 offerIds.Add(offerId);
             }
 
-            List<Tuple<string, object>> outputs = this.OpenReport(DataSourceNameReport.Requirement_OffersReport, Id, offerIds.ToArray(), false);
+            List<Tuple<string, object>> outputs = this.OpenReport(DataSourceNameReport.RequirementOffers, Id, offerIds.ToArray(), false);
             // The preview appears only when the first output flag is true. Otherwise the wait form
             // just closes with no message.
             if (outputs != null && outputs.Count > 0 && Convert.ToBoolean(outputs.ElementAt(0).Item2))
@@ -139,7 +139,7 @@ namespace elmeVio.CarRental.Views
             // data source, and 3 to 5 the recipient, subject and body. Any change to this order on
             // the producing side must be matched here.
             List<Tuple<string, object>> mailOutputs = 
-                this.OpenReport(DataSourceNameReport.Requirement_OffersReport, this.Id,  offerIds.ToArray(), withoutEnd);
+                this.OpenReport(DataSourceNameReport.RequirementOffers, this.Id,  offerIds.ToArray(), withoutEnd);
 
             if (mailOutputs != null && mailOutputs.Count > 0 && Convert.ToBoolean(mailOutputs.ElementAt(0).Item2))
             {
@@ -262,7 +262,7 @@ namespace elmeVio.CarRental.Views
             // whatever happened to the mail, and runs even when no rows are selected.
             this.PrepareOffersEmail(offerIds, false);
 
-            var result = this.Query(DataSourceNameQuery.Requirement_SendRequirementOffers,
+            var result = this.Query(DataSourceNameQuery.SendOffers,
                 GetNamesAndValuesFromComponents(
                             new Tuple<string, object>("requirement_id", Id),
                             new Tuple<string, object>("offerIds", offerIds.ToArray())));
@@ -295,17 +295,17 @@ namespace elmeVio.CarRental.Views
             // values still display in detail mode.
             if (this.ViewMode == null || this.ViewMode != BaseViewMode.DetailMode)
             {
-                this.QueryCis(DataSourceNameCis.Requirement_GetRequirementTypes, new object[] { true }, this.requirementTypeComboBoxEdit);
-                this.QueryCis(DataSourceNameCis.Requirement_GetStates, new object[] { true }, this.stateButtonEdit);
-                this.QueryCis(DataSourceNameCis.Requirement_GetRouteTypes, new object[] { true }, this.routeTypeComboBoxEdit);
-                this.QueryCis(DataSourceNameCis.Requirement_GetPaymentType, new object[] { true }, this.paymentTypeComboBoxEdit);
+                this.QueryCis(DataSourceNameCis.RequirementType, new object[] { true }, this.requirementTypeComboBoxEdit);
+                this.QueryCis(DataSourceNameCis.RequirementStatus, new object[] { true }, this.stateButtonEdit);
+                this.QueryCis(DataSourceNameCis.RouteType, new object[] { true }, this.routeTypeComboBoxEdit);
+                this.QueryCis(DataSourceNameCis.PaymentType, new object[] { true }, this.paymentTypeComboBoxEdit);
             }
             else
             {
-                this.QueryCis(DataSourceNameCis.Requirement_GetAllRequirementTypes, new object[] { }, this.requirementTypeComboBoxEdit);
-                this.QueryCis(DataSourceNameCis.Requirement_GetAllStates, new object[] { }, this.stateButtonEdit);
-                this.QueryCis(DataSourceNameCis.Requirement_GetAllRouteTypes, new object[] { }, this.routeTypeComboBoxEdit);
-                this.QueryCis(DataSourceNameCis.Requirement_GetAllPaymentType, new object[] { }, this.paymentTypeComboBoxEdit);
+                this.QueryCis(DataSourceNameCis.RequirementTypeAll, new object[] { }, this.requirementTypeComboBoxEdit);
+                this.QueryCis(DataSourceNameCis.RequirementStatusAll, new object[] { }, this.stateButtonEdit);
+                this.QueryCis(DataSourceNameCis.RouteTypeAll, new object[] { }, this.routeTypeComboBoxEdit);
+                this.QueryCis(DataSourceNameCis.PaymentTypeAll, new object[] { }, this.paymentTypeComboBoxEdit);
             }
             
             if (this.ViewMode == null || this.ViewMode != BaseViewMode.NewMode)
@@ -325,7 +325,7 @@ namespace elmeVio.CarRental.Views
 
             if (this.Id != null && this.Id != -1)
             {
-                this.Query(DataSourceNameQuery.Requirement_GetByID, this.Id,
+                this.Query(DataSourceNameQuery.RequirementDetail, this.Id,
                      new List<BaseComponent>()
                     { this.idTextEdit, this.fromDateEdit, this.toDateEdit, this.clientSearchComboBoxEdit, this.pickupPlaceTextEdit,
                         this.pickupTimeDateEdit, this.returnPlaceTextEdit, this.returnTimeDateEdit, this.limitKmSpinEdit,
@@ -509,7 +509,7 @@ namespace elmeVio.CarRental.Views
             {
                 if (this.LoginModel.LoggedUser.AccessRights.Contains(AccessRight.RequirementCreate))
                 {
-                    List<Tuple<string, object>> result = this.Query(DataSourceNameQuery.Requirement_Create, GetNamesAndValuesFromComponents (
+                    List<Tuple<string, object>> result = this.Query(DataSourceNameQuery.RequirementInsert, GetNamesAndValuesFromComponents (
                         this.idTextEdit, this.fromDateEdit, this.toDateEdit, this.clientSearchComboBoxEdit, this.pickupPlaceTextEdit,
                         this.pickupTimeDateEdit, this.returnPlaceTextEdit, this.returnTimeDateEdit, this.requirementTypeComboBoxEdit, 
                         this.routeTypeComboBoxEdit, this.stateButtonEdit,this.descriptionMemoEdit, this.orderSearchComboBoxEdit,
@@ -531,7 +531,7 @@ namespace elmeVio.CarRental.Views
             {
                 if (this.LoginModel.LoggedUser.AccessRights.Contains(AccessRight.RequirementEdit))
                 {
-                    if (this.Query(DataSourceNameQuery.Requirement_Update, GetNamesAndValuesFromComponents(
+                    if (this.Query(DataSourceNameQuery.RequirementUpdate, GetNamesAndValuesFromComponents(
                         this.idTextEdit, this.fromDateEdit, this.toDateEdit, this.clientSearchComboBoxEdit, this.pickupPlaceTextEdit,
                         this.pickupTimeDateEdit, this.returnPlaceTextEdit, this.returnTimeDateEdit, this.requirementTypeComboBoxEdit, 
                         this.routeTypeComboBoxEdit, this.stateButtonEdit,this.descriptionMemoEdit, this.orderSearchComboBoxEdit,
@@ -648,7 +648,7 @@ namespace elmeVio.CarRental.Views
             {
                 if (MessageBox.Show("Naozaj si prajete požiadavku zrušiť?", "Potvrdenie", MessageBoxButtons.YesNo, MessageBoxIcon.Question)
                      == DialogResult.Yes)
-                    if (this.Query(DataSourceNameQuery.Offer_Delete, GetNamesAndValuesFromComponents(new Tuple<string, object>("offer_id", Convert.ToInt32(this.offersGrid.gridView.GetRowCellValue(this.offersGrid.gridView.GetSelectedRows()[0], "offer_id"))))) != null)
+                    if (this.Query(DataSourceNameQuery.OfferDelete, GetNamesAndValuesFromComponents(new Tuple<string, object>("offer_id", Convert.ToInt32(this.offersGrid.gridView.GetRowCellValue(this.offersGrid.gridView.GetSelectedRows()[0], "offer_id"))))) != null)
                     { 
                         this.QueryGrid(DataSourceNameGrid.Requirement_MergedOffersWithClientFilterAll, GetNamesAndValuesFromComponents(
                             new Tuple<string, object>("idTextEdit", this.Id), new Tuple<string, object>("active", true)
@@ -721,7 +721,7 @@ namespace elmeVio.CarRental.Views
                 if (MessageBox.Show("Naozaj si prajete ponuku stornovať?", "Potvrdenie", MessageBoxButtons.YesNo, MessageBoxIcon.Question)
                      == DialogResult.Yes)
                 {
-                    var result = this.Query(DataSourceNameQuery.Offer_Cancel, GetNamesAndValuesFromComponents(
+                    var result = this.Query(DataSourceNameQuery.OfferStatusUpdate, GetNamesAndValuesFromComponents(
                 new Tuple<string, object>("offer_id", Convert.ToInt32(this.offersGrid.gridView.GetRowCellValue(this.offersGrid.gridView.GetSelectedRows()[0], "ID ponuky"))),
                 new Tuple<string, object>("status_id", 5)));
                     if (result != null)
@@ -797,7 +797,7 @@ namespace elmeVio.CarRental.Views
 
             this.PrepareOffersEmail(offerIds, true);
 
-            var result = this.Query(DataSourceNameQuery.Requirement_SendRequirementOffers,
+            var result = this.Query(DataSourceNameQuery.SendOffers,
                 GetNamesAndValuesFromComponents(
                             new Tuple<string, object>("requirement_id", Id),
                             new Tuple<string, object>("offerIds", offerIds.ToArray())));
@@ -816,7 +816,7 @@ namespace elmeVio.CarRental.Views
                 offerIds.Add(offerId);
             }
 
-            List<Tuple<string, object>> outputs = this.OpenReport(DataSourceNameReport.Requirement_OffersReport, Id, offerIds.ToArray(), true);
+            List<Tuple<string, object>> outputs = this.OpenReport(DataSourceNameReport.RequirementOffers, Id, offerIds.ToArray(), true);
             if (outputs != null && outputs.Count > 0 && Convert.ToBoolean(outputs.ElementAt(0).Item2))
             {
                 MemoryStream reportDataStream = new MemoryStream((byte[])outputs.ElementAt(1).Item2);

@@ -607,11 +607,11 @@ namespace elmeVio.CarRental.Views
             this.Buttons.Add(baseViewButton2);
             this.Controls.Add(this.layoutControl1);
             this.DetailModeCaption = "Detail odovzdávacieho protokolu";
-            this.EditAccessRight = elmeVio.CarRental.Shared.Enums.AccessRight.e_access_202;
+            this.EditAccessRight = elmeVio.BriraTro.Shared.Enums.AccessRight.e_access_202;
             this.EditModeCaption = "Zmena odovzdávacieho protokolu";
             this.Name = "ReturnProtocolView";
             this.NewModeCaption = "Nový odovzdávací protokol";
-            this.SaveButtonAccessRight = elmeVio.CarRental.Shared.Enums.AccessRight.e_access_201;
+            this.SaveButtonAccessRight = elmeVio.BriraTro.Shared.Enums.AccessRight.e_access_201;
             this.Size = new System.Drawing.Size(1501, 976);
             ((System.ComponentModel.ISupportInitialize)(this.repositoryItemButtonEdit1)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.layoutControl1)).EndInit();

@@ -9,13 +9,12 @@ using DevExpress.DocumentView;
 using DevExpress.XtraPrinting.Preview;
 using DevExpress.XtraReports.UI;
 using elmeVio.CarRental.Components;
-using elmeVio.CarRental.Controllers;
 using elmeVio.CarRental.Models;
-using elmeVio.CarRental.Shared.DataContracts;
-using elmeVio.CarRental.Shared.Enums;
-using elmeVio.CarRental.Shared.Utils;
+using elmeVio.BriraTro.Shared.DataContracts;
+using elmeVio.BriraTro.Shared.Enums;
+using elmeVio.BriraTro.Shared.Utils;
 using Microsoft.Practices.Unity;
-using elmeVio.CarRental.Shared.Reports;
+using elmeVio.BriraTro.Shared.Reports;
 
 // ReSharper disable once LocalizableElement
 

@@ -1,15 +1,15 @@
 using DevExpress.Utils;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
-using elmeVio.BriraTro.Components;
-using elmeVio.BriraTro.Models;
+using elmeVio.CarRental.Components;
+using elmeVio.CarRental;
+using elmeVio.CarRental.Models;
 using elmeVio.BriraTro.Shared.DataContracts;
 using elmeVio.BriraTro.Shared.Enums;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
-using elmeVio.BriraTro.Shared.Messages;
 using System.Resources;
 using DevExpress.XtraGrid.Views.Layout;
 using DevExpress.XtraLayout;
@@ -66,9 +66,9 @@ namespace elmeVio.BriraTro.Views
             {
                 // Selection and access right are checked together. With no row selected, the
                 // rights message is shown even to users who hold the right.
-                if (weightGainControlGrid.gridView.SelectedRowsCount > 0 && LoginModel.LoggedUser.AccessRights.Contains(AccessRight.B_R_DELETE))
+                if (weightGainControlGrid.gridView.SelectedRowsCount > 0 && LoginModel.LoggedUser.AccessRights.Contains(AccessRight.GrowHistoryDelete))
                 {
-                    var response = Query(DataSourceNameQuery.InseminationDelete,
+                    var response = Query(DataSourceNameQuery.GrowHistoryDelete,
                     new object[] { GetNamesAndValuesFromComponents(new Tuple<string, object>("Id",
                             Convert.ToInt32(this.weightGainControlGrid.gridView.GetRowCellValue
                             (this.weightGainControlGrid.gridView.GetSelectedRows()[0], "ID")))) });
@@ -110,23 +110,23 @@ namespace elmeVio.BriraTro.Views
                         this.earNumberSearchComboBoxEdit.Properties.Items.Add(new ItemWithCaption(eanNumber.Item1, eanNumber.Item2));
                     }
                     // The first item is selected before the query, because the query reads the
-                    // parent id from SelectedItem.
+                    // ear number id from SelectedItem; the detail is read only, not bound.
                     this.earNumberSearchComboBoxEdit.SelectedIndex = 0;
-                    var response = Query(DataSourceNameQuery.EarNumberGetByParentId,
+                    var response = Query(DataSourceNameQuery.EarNumberDetail,
                     new object[] { Convert.ToInt32(((ItemWithCaption)earNumberSearchComboBoxEdit.SelectedItem).Value) },
-                    new object[] { earNumberSearchComboBoxEdit });
+                    new object[] { null });
                 }
             }
             else if (e.Button.Kind == ButtonPredefines.Glyph)
             {
-                // Glyph opens the detail of the current ear number, read from EditValue. The combo
-                // box items are then reloaded for the selected parent, so changes made in the
-                // dialog show up.
+                // Glyph opens the detail of the current ear number, read from EditValue, then reads
+                // the number again. No server case returns an ear number as a combo item, so
+                // nothing is bound and the combo keeps its item.
                 ControllerUtils.Default.OpenViewAsDialog<EarNumberView>(BaseViewMode.DetailMode,
                 Convert.ToInt32(((ItemWithCaption)this.earNumberSearchComboBoxEdit.EditValue).Value) as int?, null);
-                List<Tuple<string, object>> eanNumberAdded = Query(DataSourceNameQuery.EarNumberGetByParentId,
+                List<Tuple<string, object>> eanNumberAdded = Query(DataSourceNameQuery.EarNumberDetail,
                 new object[] { Convert.ToInt32(((ItemWithCaption)earNumberSearchComboBoxEdit.SelectedItem).Value) },
-                new object[] { earNumberSearchComboBoxEdit });
+                new object[] { null });
                 
             }
         }
@@ -156,7 +156,7 @@ namespace elmeVio.BriraTro.Views
             if (DialogResult.Yes == MessageBox.Show("Naozaj si prajete zmazať veterinárny záznam?", "Potvrdenie", MessageBoxButtons.YesNo, MessageBoxIcon.Question))
             {
                 // Needs G_DELETE. As above, having no selection also leads to the rights message.
-                if (this.veterinaryChecksGrid.gridView.SelectedRowsCount > 0 && this.LoginModel.LoggedUser.AccessRights.Contains(AccessRight.G_DELETE))
+                if (this.veterinaryChecksGrid.gridView.SelectedRowsCount > 0 && this.LoginModel.LoggedUser.AccessRights.Contains(AccessRight.VeterinaryChecksDelete))
                 {
                     var response = Query(DataSourceNameQuery.VeterinaryChecksDelete,
                     new object[] { GetNamesAndValuesFromComponents(new Tuple<string, object>("Id",
@@ -201,7 +201,7 @@ namespace elmeVio.BriraTro.Views
             if (DialogResult.Yes == MessageBox.Show("Naozaj si prajete zmazať veterinárny záznam?", "Potvrdenie", MessageBoxButtons.YesNo, MessageBoxIcon.Question))
             {
                 // Needs DW_DELETE. Having no selection also shows the rights message.
-                if (this.dewormingGrid.gridView.SelectedRowsCount > 0 && LoginModel.LoggedUser.AccessRights.Contains(AccessRight.DW_DELETE))
+                if (this.dewormingGrid.gridView.SelectedRowsCount > 0 && LoginModel.LoggedUser.AccessRights.Contains(AccessRight.DewormingDelete))
                 {
                     var response = Query(DataSourceNameQuery.DewormingDelete,
                     new object[] { GetNamesAndValuesFromComponents(new Tuple<string, object>("Id",
@@ -235,7 +235,7 @@ namespace elmeVio.BriraTro.Views
             if (DialogResult.Yes == MessageBox.Show("Naozaj si prajete zmazať dokument?", "Potvrdenie", MessageBoxButtons.YesNo, MessageBoxIcon.Question))
             {
                 // Needs BD_DELETE. Having no selection also shows the rights message.
-                if (documentGrid.gridView.SelectedRowsCount > 0 && LoginModel.LoggedUser.AccessRights.Contains(AccessRight.BD_DELETE))
+                if (documentGrid.gridView.SelectedRowsCount > 0 && LoginModel.LoggedUser.AccessRights.Contains(AccessRight.DocumentDelete))
                 {
                     // The stored file is removed before the document record. Only the result of
                     // the record delete decides whether the tab is reloaded.
@@ -243,7 +243,7 @@ namespace elmeVio.BriraTro.Views
                                         new object[] {Convert.ToInt32(this.documentGrid.gridView.GetRowCellValue
                                         (this.documentGrid.gridView.GetSelectedRows()[0], "file_id"))});
 
-                    response = Query(DataSourceNameQuery.BreedingDocumentDelete,
+                    response = Query(DataSourceNameQuery.DocumentDelete,
                     new object[] { GetNamesAndValuesFromComponents(new Tuple<string, object>("Id",
                             Convert.ToInt32(this.documentGrid.gridView.GetRowCellValue(this.documentGrid.gridView.GetSelectedRows()[0], "ID")))) });
 
@@ -316,9 +316,9 @@ namespace elmeVio.BriraTro.Views
             if (DialogResult.Yes == MessageBox.Show("Naozaj si prajete zmazať záznam?", "Potvrdenie", MessageBoxButtons.YesNo, MessageBoxIcon.Question))
             {
                 // Needs BA_DELETE. Having no selection also shows the rights message.
-                if (this.activityGrid.gridView.SelectedRowsCount > 0 && LoginModel.LoggedUser.AccessRights.Contains(AccessRight.BA_DELETE))
+                if (this.activityGrid.gridView.SelectedRowsCount > 0 && LoginModel.LoggedUser.AccessRights.Contains(AccessRight.ActivityDelete))
                 {
-                    var response = Query(DataSourceNameQuery.BreedingActivityDelete,
+                    var response = Query(DataSourceNameQuery.ActivityDelete,
                     new object[] { GetNamesAndValuesFromComponents(new Tuple<string, object>("Id",
                             Convert.ToInt32(this.activityGrid.gridView.GetRowCellValue(this.activityGrid.gridView.GetSelectedRows()[0], "ID")))) });
 
@@ -354,40 +354,40 @@ namespace elmeVio.BriraTro.Views
             // value leaves e.Item unset.
             if (e.DataObject is GenealogyItem)
             {
-                if ((e.DataObject as GenealogyItem).Type.Equals(GenealogyItemType.STALLION))
+                if ((e.DataObject as GenealogyItem).Type.Equals(GenealogyItemType.Root))
                 {
-                    if ((e.DataObject as GenealogyItem).Gender.Equals(GenealogyItemGender.FEMALE))
+                    if ((e.DataObject as GenealogyItem).Gender.Equals(GenealogyItemGender.Krava))
                     {
                         e.Item = e.CreateItemFromTemplate("RootItemFemale");
                     }
-                    else if ((e.DataObject as GenealogyItem).Gender.Equals(GenealogyItemGender.UNKNOWN))
+                    else if ((e.DataObject as GenealogyItem).Gender.Equals(GenealogyItemGender.Jalovica))
                     {
                         e.Item = e.CreateItemFromTemplate("RootItemFemale");
                     }
-                    else if ((e.DataObject as GenealogyItem).Gender.Equals(GenealogyItemGender.MALE))
+                    else if ((e.DataObject as GenealogyItem).Gender.Equals(GenealogyItemGender.Byk))
                     {
                         e.Item = e.CreateItemFromTemplate("RootItemMale");
                     }
-                    else if ((e.DataObject as GenealogyItem).Gender.Equals(GenealogyItemGender.MIXED))
+                    else if ((e.DataObject as GenealogyItem).Gender.Equals(GenealogyItemGender.PlemenntByk))
                     {
                         e.Item = e.CreateItemFromTemplate("RootItemMale");
                     }
                 }
                 else
                 {
-                    if ((e.DataObject as GenealogyItem).Gender.Equals(GenealogyItemGender.FEMALE))
+                    if ((e.DataObject as GenealogyItem).Gender.Equals(GenealogyItemGender.Krava))
                     {
                         e.Item = e.CreateItemFromTemplate("RedItem");
                     }
-                    else if ((e.DataObject as GenealogyItem).Gender.Equals(GenealogyItemGender.UNKNOWN))
+                    else if ((e.DataObject as GenealogyItem).Gender.Equals(GenealogyItemGender.Jalovica))
                     {
                         e.Item = e.CreateItemFromTemplate("RedItem");
                     }
-                    else if ((e.DataObject as GenealogyItem).Gender.Equals(GenealogyItemGender.MALE))
+                    else if ((e.DataObject as GenealogyItem).Gender.Equals(GenealogyItemGender.Byk))
                     {
                         e.Item = e.CreateItemFromTemplate("GreenItem");
                     }
-                    else if ((e.DataObject as GenealogyItem).Gender.Equals(GenealogyItemGender.MIXED))
+                    else if ((e.DataObject as GenealogyItem).Gender.Equals(GenealogyItemGender.PlemenntByk))
                     {
                         e.Item = e.CreateItemFromTemplate("GreenItem");
                     }
@@ -451,7 +451,7 @@ namespace elmeVio.BriraTro.Views
                 if (DialogResult.Yes == MessageBox.Show("Naozaj si prajete zmazať dokument?", "Potvrdenie", MessageBoxButtons.YesNo, MessageBoxIcon.Question))
                 {
                     // Needs P_DELETE.
-                    if (animalPhotosGrid.gridView.SelectedRowsCount > 0 && LoginModel.LoggedUser.AccessRights.Contains(AccessRight.P_DELETE))
+                    if (animalPhotosGrid.gridView.SelectedRowsCount > 0 && LoginModel.LoggedUser.AccessRights.Contains(AccessRight.PhotoDelete))
                     {
                         // The photo file is removed before its record. Only the result of the
                         // record delete is checked.
@@ -482,12 +482,12 @@ namespace elmeVio.BriraTro.Views
         {
             // The right is checked before the selection. Without a selected row nothing happens
             // and no message is shown.
-            if (this.LoginModel.LoggedUser.AccessRights.Contains(AccessRight.P_MARK_PROFILE))
+            if (this.LoginModel.LoggedUser.AccessRights.Contains(AccessRight.AnimalPhotoMark))
             {
                 if (animalPhotosGrid.gridView.SelectedRowsCount > 0)
                 {
                     // The call sends the photo row ID together with its breeding_id.
-                    var tuple = QueryFile(DataSourceNameFiles.FileChangeVisibility,
+                    var tuple = QueryFile(DataSourceNameFiles.PhotoMark,
                     new object[] { Convert.ToInt32(this.animalPhotosGrid.gridView.GetRowCellValue(this.animalPhotosGrid.gridView.GetSelectedRows()[0], "ID")),
                                     Convert.ToInt32(this.animalPhotosGrid.gridView.GetRowCellValue(this.animalPhotosGrid.gridView.GetSelectedRows()[0], "breeding_id")) });
                     if (tuple != null)
@@ -530,7 +530,7 @@ namespace elmeVio.BriraTro.Views
                         // persisted.
                         if (this.diag.AddConnection(parentId, breeding.Item1, true, true))
                         {
-                            var response = this.Query(DataSourceNameQuery.BreedingAddLink,
+                            var response = this.Query(DataSourceNameQuery.GenealogyConnectionAdd,
                                         new object[] 
                                         { GetNamesAndValuesFromComponents(
                                             new Tuple<string, object>("parent_id", parentId),

@@ -2,7 +2,8 @@ using System;
 using System.ComponentModel;
 using System.Windows.Forms;
 using DevExpress.XtraDiagram;
-using elmeVio.BriraTro.Components;
+using elmeVio.CarRental.Components;
+using elmeVio.CarRental;
 using elmeVio.BriraTro.Shared.DataContracts;
 using elmeVio.BriraTro.Shared.Enums;
 
@@ -36,7 +37,7 @@ namespace elmeVio.BriraTro.Views
                         // connection, so a link already gone from the diagram sends no query.
                         if (diag.RemoveConnection(di1.Id, di2.Id))
                         {
-                            Query(DataSourceNameQuery.LinkDeleteById, new object[]
+                            Query(DataSourceNameQuery.GenealogyConnectionRemove, new object[]
                             {
                                 GetNamesAndValuesFromComponents(new Tuple<string, object>("parent_id", di1.Id),
                                     new Tuple<string, object>("child_id", di2.Id))
@@ -71,11 +72,11 @@ namespace elmeVio.BriraTro.Views
             {
                 if (con.Item1.Id == id || con.Item2.Id == id)
                 {
-                    con.Type = GenealogyLinkType.ParentChildConnection;
+                    con.Type = GenealogyLinkType.Selected;
                 }
                 else
                 {
-                    con.Type = GenealogyLinkType.Default;
+                    con.Type = GenealogyLinkType.NonSelected;
                 }
             }
         }

@@ -1,8 +1,9 @@
 namespace elmeVio.BriraTro.Views {
-    using elmeVio.BriraTro.Components;
+    using elmeVio.CarRental.Components;
+    using elmeVio.CarRental;
     using elmeVio.BriraTro.Shared.DataContracts;
     using elmeVio.BriraTro.Shared.Enums;
-    using elmeVio.BriraTro.Shared.ServiceContracts;
+    using elmeVio.BriraTro.Shared.Utils;
     using System.Linq;
     using System;
     using System.Collections.Generic;
@@ -18,34 +19,34 @@ namespace elmeVio.BriraTro.Views {
     public partial class BreedingView : BaseView {
         #region Controls
 
-        private elmeVio.BriraTro.Components.GroupControl groupControl1;
-        private elmeVio.BriraTro.Components.GroupControl groupControl2;
-        private elmeVio.BriraTro.Components.TextEdit idTextEdit;
-        private elmeVio.BriraTro.Components.TextEdit zliVliTextEdit;
+        private elmeVio.CarRental.Components.GroupControl groupControl1;
+        private elmeVio.CarRental.Components.GroupControl groupControl2;
+        private elmeVio.CarRental.Components.TextEdit idTextEdit;
+        private elmeVio.CarRental.Components.TextEdit zliVliTextEdit;
         private DevExpress.XtraEditors.LabelControl labelControl3;
-        private elmeVio.BriraTro.Components.TextEdit nameTextEdit;
+        private elmeVio.CarRental.Components.TextEdit nameTextEdit;
         private DevExpress.XtraEditors.LabelControl labelControl2;
         private DevExpress.XtraEditors.LabelControl labelControl1;
-        private elmeVio.BriraTro.Components.DateEdit birthDateDateEdit;
+        private elmeVio.CarRental.Components.DateEdit birthDateDateEdit;
         private DevExpress.XtraEditors.LabelControl labelControl4;
-        private elmeVio.BriraTro.Components.ComboBoxEdit genderComboBoxEdit;
+        private elmeVio.CarRental.Components.ComboBoxEdit genderComboBoxEdit;
         private DevExpress.XtraEditors.LabelControl labelControl5;
         private DevExpress.XtraEditors.LabelControl labelControl7;
         private DevExpress.XtraEditors.LabelControl labelControl6;
         private DevExpress.XtraEditors.LabelControl labelControl8;
-        private elmeVio.BriraTro.Components.CheckEdit dnaCheckEdit;
+        private elmeVio.CarRental.Components.CheckEdit dnaCheckEdit;
         private DevExpress.XtraEditors.LabelControl labelControl11;
         private DevExpress.XtraEditors.LabelControl labelControl9;
-        private elmeVio.BriraTro.Components.SpinEdit totalChildrenSpinEdit;
-        private elmeVio.BriraTro.Components.SpinEdit ownedChildrenSpinEdit;
+        private elmeVio.CarRental.Components.SpinEdit totalChildrenSpinEdit;
+        private elmeVio.CarRental.Components.SpinEdit ownedChildrenSpinEdit;
         private DevExpress.XtraEditors.LabelControl labelControl12;
         private DevExpress.XtraEditors.LabelControl labelControl13;
-        private elmeVio.BriraTro.Components.ComboBoxEdit statusComboBoxEdit;
+        private elmeVio.CarRental.Components.ComboBoxEdit statusComboBoxEdit;
         private DevExpress.XtraEditors.LabelControl labelControl14;
         private DevExpress.XtraEditors.LabelControl labelControl15;
-        private elmeVio.BriraTro.Components.MemoEdit noteMemoEdit;
-        private elmeVio.BriraTro.Components.ComboBoxEdit animalTypeComboBoxEdit;
-        private elmeVio.BriraTro.Components.ComboBoxEdit breedComboBoxEdit;
+        private elmeVio.CarRental.Components.MemoEdit noteMemoEdit;
+        private elmeVio.CarRental.Components.ComboBoxEdit animalTypeComboBoxEdit;
+        private elmeVio.CarRental.Components.ComboBoxEdit breedComboBoxEdit;
         private System.Windows.Forms.TabControl tabControl1;
         private System.Windows.Forms.TabPage tabPage1;
         private System.Windows.Forms.TabPage tabPage2;
@@ -55,56 +56,56 @@ namespace elmeVio.BriraTro.Views {
         private System.Windows.Forms.TabPage tabPage6;
         private System.Windows.Forms.TabPage tabPage7;
         private System.Windows.Forms.TabPage tabPage8;
-        private elmeVio.BriraTro.Components.TextEdit farmTextEdit;
-        private elmeVio.BriraTro.Components.GroupControl groupControl3;
+        private elmeVio.CarRental.Components.TextEdit farmTextEdit;
+        private elmeVio.CarRental.Components.GroupControl groupControl3;
         private DevExpress.XtraEditors.PictureEdit profilPictureEdit;
-        private elmeVio.BriraTro.Components.SimpleButton deleteConnectionSimpleButton;
-        private elmeVio.BriraTro.Components.SimpleButton addChildSimpleButton;
-        private elmeVio.BriraTro.Components.SimpleButton addParentSimpleButton;
-        private elmeVio.BriraTro.Components.SimpleButton editInsemRecordButton;
-        private elmeVio.BriraTro.Components.SimpleButton addInsemRecordButton;
-        private elmeVio.BriraTro.Components.SimpleButton deleteInseminationRecordSimpleButton;
-        private elmeVio.BriraTro.Components.Grid inseminationGrid;
-        private elmeVio.BriraTro.Components.Grid weightGainControlGrid;
-        private elmeVio.BriraTro.Components.SimpleButton deleteWeightGainSimpleButton;
-        private elmeVio.BriraTro.Components.SimpleButton editWeightGainSimpleButton;
-        private elmeVio.BriraTro.Components.SimpleButton addWeightGainSimpleButton;
-        private elmeVio.BriraTro.Components.Grid veterinaryChecksGrid;
-        private elmeVio.BriraTro.Components.SimpleButton deleteVeterinaryChecksSimpleButton;
-        private elmeVio.BriraTro.Components.SimpleButton editVeterinaryCheckssimpleButton;
-        private elmeVio.BriraTro.Components.SimpleButton addVeterinaryChecksSimpleButton;
-        private elmeVio.BriraTro.Components.Grid dewormingGrid;
-        private elmeVio.BriraTro.Components.SimpleButton dewormingDeleteSimpleButton;
-        private elmeVio.BriraTro.Components.SimpleButton dewormingEditSimpleButton;
-        private elmeVio.BriraTro.Components.SimpleButton dewormingAddSimpleButton;
-        private elmeVio.BriraTro.Components.Grid documentGrid;
-        private elmeVio.BriraTro.Components.SimpleButton documentDeleteSimpleButton;
-        private elmeVio.BriraTro.Components.SimpleButton documentAddSimpleButton;
-        private elmeVio.BriraTro.Components.SimpleButton downloadDocumentSimpleButton;
+        private elmeVio.CarRental.Components.SimpleButton deleteConnectionSimpleButton;
+        private elmeVio.CarRental.Components.SimpleButton addChildSimpleButton;
+        private elmeVio.CarRental.Components.SimpleButton addParentSimpleButton;
+        private elmeVio.CarRental.Components.SimpleButton editInsemRecordButton;
+        private elmeVio.CarRental.Components.SimpleButton addInsemRecordButton;
+        private elmeVio.CarRental.Components.SimpleButton deleteInseminationRecordSimpleButton;
+        private elmeVio.CarRental.Components.Grid inseminationGrid;
+        private elmeVio.CarRental.Components.Grid weightGainControlGrid;
+        private elmeVio.CarRental.Components.SimpleButton deleteWeightGainSimpleButton;
+        private elmeVio.CarRental.Components.SimpleButton editWeightGainSimpleButton;
+        private elmeVio.CarRental.Components.SimpleButton addWeightGainSimpleButton;
+        private elmeVio.CarRental.Components.Grid veterinaryChecksGrid;
+        private elmeVio.CarRental.Components.SimpleButton deleteVeterinaryChecksSimpleButton;
+        private elmeVio.CarRental.Components.SimpleButton editVeterinaryCheckssimpleButton;
+        private elmeVio.CarRental.Components.SimpleButton addVeterinaryChecksSimpleButton;
+        private elmeVio.CarRental.Components.Grid dewormingGrid;
+        private elmeVio.CarRental.Components.SimpleButton dewormingDeleteSimpleButton;
+        private elmeVio.CarRental.Components.SimpleButton dewormingEditSimpleButton;
+        private elmeVio.CarRental.Components.SimpleButton dewormingAddSimpleButton;
+        private elmeVio.CarRental.Components.Grid documentGrid;
+        private elmeVio.CarRental.Components.SimpleButton documentDeleteSimpleButton;
+        private elmeVio.CarRental.Components.SimpleButton documentAddSimpleButton;
+        private elmeVio.CarRental.Components.SimpleButton downloadDocumentSimpleButton;
         private System.Windows.Forms.FolderBrowserDialog folderBrowserDialog1;
-        private elmeVio.BriraTro.Components.Grid activityGrid;
-        private elmeVio.BriraTro.Components.SimpleButton deleteActivitySimpleButton;
-        private elmeVio.BriraTro.Components.SimpleButton editActivitySimpleButton2;
-        private elmeVio.BriraTro.Components.SimpleButton addActivitySimpleButton;
-        private elmeVio.BriraTro.Components.ComboBoxEdit droveComboBoxEdit;
+        private elmeVio.CarRental.Components.Grid activityGrid;
+        private elmeVio.CarRental.Components.SimpleButton deleteActivitySimpleButton;
+        private elmeVio.CarRental.Components.SimpleButton editActivitySimpleButton2;
+        private elmeVio.CarRental.Components.SimpleButton addActivitySimpleButton;
+        private elmeVio.CarRental.Components.ComboBoxEdit droveComboBoxEdit;
         private DevExpress.XtraEditors.LabelControl labelControl10;
-        private elmeVio.BriraTro.Components.SearchComboBoxEdit earNumberSearchComboBoxEdit;
+        private elmeVio.CarRental.Components.SearchComboBoxEdit earNumberSearchComboBoxEdit;
         private DevExpress.XtraDiagram.DiagramDataBindingController ParentsDiagramDataBindingController;
         private System.Windows.Forms.BindingSource ParentsGenealogyLinkBindingSource;
         private System.Windows.Forms.BindingSource ParentsGenealogyItemBindingSource;
         private DevExpress.XtraEditors.LabelControl labelControl16;
-        private elmeVio.BriraTro.Components.DateEdit bonitationDateEdit;
+        private elmeVio.CarRental.Components.DateEdit bonitationDateEdit;
         private DevExpress.XtraEditors.LabelControl labelControl17;
-        private elmeVio.BriraTro.Components.DateEdit dnaDateEdit;
+        private elmeVio.CarRental.Components.DateEdit dnaDateEdit;
         private System.Windows.Forms.TabPage tabPage10;
-        private elmeVio.BriraTro.Components.SimpleButton downloadPhotoSimpleButton;
-        private elmeVio.BriraTro.Components.SimpleButton deletePhotoSimpleButton;
-        private elmeVio.BriraTro.Components.SimpleButton addPhotoSimpleButton;
-        private elmeVio.BriraTro.Components.Grid animalPhotosGrid;
-        private elmeVio.BriraTro.Components.SimpleButton markAsProfilePhotoSimpleButton;
+        private elmeVio.CarRental.Components.SimpleButton downloadPhotoSimpleButton;
+        private elmeVio.CarRental.Components.SimpleButton deletePhotoSimpleButton;
+        private elmeVio.CarRental.Components.SimpleButton addPhotoSimpleButton;
+        private elmeVio.CarRental.Components.Grid animalPhotosGrid;
+        private elmeVio.CarRental.Components.SimpleButton markAsProfilePhotoSimpleButton;
         private DevExpress.XtraEditors.PictureEdit smallPhotoPictureEdit;
         private DevExpress.XtraDiagram.DiagramControl diagramControl3;
-        private elmeVio.BriraTro.Components.SimpleButton detailSimpleButton2;
+        private elmeVio.CarRental.Components.SimpleButton detailSimpleButton2;
         private DevExpress.XtraDiagram.DiagramContainer diagramContainer1;
         private DevExpress.XtraDiagram.DiagramImage diagramImage1;
         private DevExpress.XtraDiagram.DiagramContainer diagramContainer2;
@@ -164,8 +165,8 @@ namespace elmeVio.BriraTro.Views {
 
         #region Components
 
-        [global::Microsoft.Practices.Unity.Dependency]
-        public global::elmeVio.BriraTro.Models.LoginModel LoginModel {
+        [Dependency]
+        public global::elmeVio.CarRental.Models.LoginModel LoginModel {
             get;
             set;
         }
@@ -192,7 +193,7 @@ namespace elmeVio.BriraTro.Views {
             this.ParentsDiagramDataBindingController.ConnectorsZOrder = DevExpress.Diagram.Core.ConnectorsZOrder.Top;
             this.ParentsDiagramDataBindingController.Diagram.FitToDrawing();
 
-            this.UpdateAccessRights(AccessRight.BreedingView_Add, AccessRight.BreedingView_Edit);
+            this.UpdateAccessRights(AccessRight.BreedingCreateBreed, AccessRight.BreedingEditBreed);
 
             // One handler serves both selection and focus changes, so the small preview follows
             // the row whether it is clicked or reached with the keyboard.
@@ -228,29 +229,29 @@ namespace elmeVio.BriraTro.Views {
             // A new record gets code lists that include an empty entry, so the user can leave a
             // choice blank. Existing records get the "WithoutEmpty" variants of the same lists.
             if (this.ViewMode == BaseViewMode.NewMode) {
-                this.QueryCis(DataSourceNameCis.CisGender, new Object[] { }, this.genderComboBoxEdit);
+                this.QueryCis(DataSourceNameCis.AnimalGender, new Object[] { }, this.genderComboBoxEdit);
 
-                this.QueryCis(DataSourceNameCis.CisType, new Object[] { }, this.animalTypeComboBoxEdit);
+                this.QueryCis(DataSourceNameCis.AnimalType, new Object[] { }, this.animalTypeComboBoxEdit);
 
-                this.QueryCis(DataSourceNameCis.CisBreed, new Object[] { }, this.breedComboBoxEdit);
+                this.QueryCis(DataSourceNameCis.Breed, new Object[] { }, this.breedComboBoxEdit);
 
-                this.QueryCis(DataSourceNameCis.CisDrove, new Object[] { }, this.droveComboBoxEdit);
+                this.QueryCis(DataSourceNameCis.Drove, new Object[] { }, this.droveComboBoxEdit);
 
-                this.QueryCis(DataSourceNameCis.CisAnimalStatusChange, new Object[] { }, this.statusComboBoxEdit);
+                this.QueryCis(DataSourceNameCis.AnimalStatus, new Object[] { }, this.statusComboBoxEdit);
 
                 // Zablokovanie dalších tab-ov.
                 this.tabControl1.Enabled = false;                
             }
             else {
-                this.QueryCis(DataSourceNameCis.CisGenderWithoutEmpty, new Object[] { }, this.genderComboBoxEdit);
+                this.QueryCis(DataSourceNameCis.AnimalGenderAll, new Object[] { }, this.genderComboBoxEdit);
 
-                this.QueryCis(DataSourceNameCis.CisTypeWithoutEmpty, new Object[] { }, this.animalTypeComboBoxEdit);
+                this.QueryCis(DataSourceNameCis.AnimalTypeAll, new Object[] { }, this.animalTypeComboBoxEdit);
 
-                this.QueryCis(DataSourceNameCis.CisBreedWithoutEmpty, new Object[] { }, this.breedComboBoxEdit);
+                this.QueryCis(DataSourceNameCis.BreedAll, new Object[] { }, this.breedComboBoxEdit);
 
-                this.QueryCis(DataSourceNameCis.CisDroveWithoutEmpty, new Object[] { }, this.droveComboBoxEdit);
+                this.QueryCis(DataSourceNameCis.DroveAll, new Object[] { }, this.droveComboBoxEdit);
 
-                this.QueryCis(DataSourceNameCis.CisAnimalStatusChangeWithoutEmpty, new Object[] { }, this.statusComboBoxEdit);
+                this.QueryCis(DataSourceNameCis.AnimalStatusAll, new Object[] { }, this.statusComboBoxEdit);
 
 
                 // Povolenie záznamov v rodokmeni.
@@ -283,11 +284,11 @@ namespace elmeVio.BriraTro.Views {
             Boolean result = false;
 
             if (this.ViewMode == BaseViewMode.NewMode) {
-                if (this.LoginModel.LoggedUser.AccessRights.Contains(AccessRight.BreedingView_Add) == true) {
+                if (this.LoginModel.LoggedUser.AccessRights.Contains(AccessRight.BreedingCreateBreed) == true) {
                     // The order of the controls here sets the order of the name/value pairs sent
                     // to the add query.
                     List<Tuple<String, Object>> queryResult = this.Query(
-                        DataSourceNameQuery.QueryAddAnimalToBreeding,
+                        DataSourceNameQuery.BreedingInsert,
                         new Object[] {
                             this.GetNamesAndValuesFromComponents(
                                 this.genderComboBoxEdit,
@@ -323,7 +324,7 @@ namespace elmeVio.BriraTro.Views {
                         // The Id of the new animal fills the Id, parent and child slots together.
                         // This call passes type_id 2 and the next one passes type_id 1.
                         List<Tuple<String, Object>> parentResult = this.Query(
-                            DataSourceNameQuery.QueryAddAnimalParentChildInfo,
+                            DataSourceNameQuery.FamilyTreeItemInsert,
                             new Object[] {
                                 this.GetNamesAndValuesFromComponents(
                                 new Tuple<String, Object>("Id", this.Id),
@@ -339,7 +340,7 @@ namespace elmeVio.BriraTro.Views {
                         }
 
                         List<Tuple<String, Object>> childResult = this.Query(
-                        DataSourceNameQuery.QueryAddAnimalParentChildInfo,
+                        DataSourceNameQuery.FamilyTreeItemInsert,
                         new Object[] {
                             this.GetNamesAndValuesFromComponents(
                                 new Tuple<String, Object>("Id", this.Id),
@@ -368,9 +369,9 @@ namespace elmeVio.BriraTro.Views {
                 }
             }
             else if (this.ViewMode == BaseViewMode.EditMode) {
-                if (this.LoginModel.LoggedUser.AccessRights.Contains(AccessRight.BreedingView_Edit) == true) {
+                if (this.LoginModel.LoggedUser.AccessRights.Contains(AccessRight.BreedingEditBreed) == true) {
                     List<Tuple<String, Object>> queryResult = this.Query(
-                        DataSourceNameQuery.QueryEditAnimalToBreeding,
+                        DataSourceNameQuery.BreedingEdit,
                         new Object[] {
                             this.GetNamesAndValuesFromComponents(
                                 this.idTextEdit,
@@ -423,7 +424,7 @@ namespace elmeVio.BriraTro.Views {
                 // (idTextEdit is index 0 and birthDateDateEdit is 14), and that slot holds the
                 // profile photo id, which is bound to no control.
                 List<Tuple<String, Object>> queryResult = this.Query(
-                    DataSourceNameQuery.QueryLoadAnimalToBreeding,
+                    DataSourceNameQuery.BreedingDetail,
                     new Object[] { this.Id },
                     this.idTextEdit,
                     this.genderComboBoxEdit,
@@ -481,7 +482,7 @@ namespace elmeVio.BriraTro.Views {
             filteredDiagram = new GenealogyDiagram();
 
             List<Tuple<String, Object>> queryResult = this.Query(
-                DataSourceNameQuery.QueryParentChild,
+                DataSourceNameQuery.GenealogyConnections,
                 new Object[] { },
                 new Object[] { null }
             );
@@ -490,7 +491,7 @@ namespace elmeVio.BriraTro.Views {
                 // Item rows are (id, name, image bytes, gender code). The gender code is cast
                 // directly to GenealogyItemGender.
                 foreach (var breed in queryResult.ElementAt(0).Item2 as Tuple<Int32, String, Byte[], Int32>[]) {
-                    this.diag.AddItem(breed.Item1, breed.Item2, breed.Item3, GenealogyItemType.BreedingAnimal, (GenealogyItemGender)breed.Item4);
+                    this.diag.AddItem(breed.Item1, breed.Item2, breed.Item3, GenealogyItemType.Parent, (GenealogyItemGender)breed.Item4);
                 }
 
                 // Connection rows are (Item1, Item2) id pairs, added in that order.
@@ -527,49 +528,49 @@ namespace elmeVio.BriraTro.Views {
 
                 case 1: {
                         // Inseminačné záznamy.
-                        this.QueryGrid(DataSourceNameGrid.GridInsemination, new Object[] {
+                        this.QueryGrid(DataSourceNameGrid.InseminationSummary, new Object[] {
                             this.GetNamesAndValuesFromComponents(new Tuple<String,Object> ("animalId", this.Id))
                     }, this.inseminationGrid);
                     } break;
 
                 case 2: {
                         // Priberania
-                        this.QueryGrid(DataSourceNameGrid.GridWeightGain, new Object[] {
+                        this.QueryGrid(DataSourceNameGrid.GrowthHistorySummary, new Object[] {
                             this.GetNamesAndValuesFromComponents(new Tuple<String,Object> ("breedingIdSearchComboBoxEdit", this.Id))
                         }, this.weightGainControlGrid);
                     } break;
 
                 case 3: {
                         // Veterinárne prehliadky.
-                        this.QueryGrid(DataSourceNameGrid.GridVeterinaryChecks, new Object[]{
+                        this.QueryGrid(DataSourceNameGrid.VeterinaryChecksSummary, new Object[]{
                             this.GetNamesAndValuesFromComponents(new Tuple<String, Object>("breedingIdSearchComboBoxEdit", this.Id))
                         }, this.veterinaryChecksGrid);
                     } break;
 
                 case 4: {
                         // Odčervovanie.
-                        this.QueryGrid(DataSourceNameGrid.GridDeworming, new Object[]{
+                        this.QueryGrid(DataSourceNameGrid.DewormingSummary, new Object[]{
                             this.GetNamesAndValuesFromComponents(new Tuple<String, Object>("breedingIdSearchComboBoxEdit", this.Id))
                         }, this.dewormingGrid);
                     } break;
 
                 case 5: {
                         // Dokumenty.
-                        this.QueryGrid(DataSourceNameGrid.GridDocument, new Object[] {
+                        this.QueryGrid(DataSourceNameGrid.DocumentSummary, new Object[] {
                             this.GetNamesAndValuesFromComponents (new Tuple<String,Object> ("breedingIdSearchComboBoxEdit", this.Id))
                     }, this.documentGrid);
                     } break;
 
                 case 6: {
                         // Aktivity.
-                        this.QueryGrid(DataSourceNameGrid.GridActivity, new Object[] {
+                        this.QueryGrid(DataSourceNameGrid.ActivitySummary, new Object[] {
                             this.GetNamesAndValuesFromComponents(new Tuple<String,Object> ("breedingIdSearchComboBoxEdit", this.Id))
                         }, this.activityGrid);
                     } break;
 
                 case 8: {
                     // Fotografie.
-                    this.QueryGrid(DataSourceNameGrid.GridAnimalPhotos, new Object[]{
+                    this.QueryGrid(DataSourceNameGrid.AnimalPhotoSummary, new Object[]{
                             this.GetNamesAndValuesFromComponents(new Tuple<String, Object>("breedingIdSearchComboBoxEdit", this.Id))
                         }, this.animalPhotosGrid);
                 } break;
@@ -605,7 +606,7 @@ namespace elmeVio.BriraTro.Views {
                         // it. Links it rejects are neither stored nor counted.
                         if (this.diag.AddConnection(breeding.Item1, parentId, true, true))
                         {
-                            this.Query(DataSourceNameQuery.AddConnection,
+                            this.Query(DataSourceNameQuery.GenealogyConnectionAdd,
                             new Object[] {
                                 this.GetNamesAndValuesFromComponents(
                                     new Tuple<String, Object>("parent_id", breeding.Item1),
@@ -632,8 +633,8 @@ namespace elmeVio.BriraTro.Views {
         private void deleteInseminationRecordSimpleButton_Click(Object sender, EventArgs e) {
 
             if (MessageBox.Show("Naozaj si prajete zmazať inseminačný záznam?", "Potvrdenie", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes) {
-                if (this.LoginModel.LoggedUser.AccessRights.Contains(AccessRight.InseminationView_Delete) == true) {
-                    var queryResult = this.Query(DataSourceNameQuery.DeleteInseminationRecord,
+                if (this.LoginModel.LoggedUser.AccessRights.Contains(AccessRight.InseminationDelete) == true) {
+                    var queryResult = this.Query(DataSourceNameQuery.InseminationDelete,
                         new Object[] {
                             this.GetNamesAndValuesFromComponents(
                                 new Tuple<String, Object>("Id", Convert.ToInt32(this.inseminationGrid.gridView.GetRowCellValue(this.inseminationGrid.gridView.GetSelectedRows()[0], "ID")))

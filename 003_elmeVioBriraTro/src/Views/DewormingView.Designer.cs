@@ -25,31 +25,31 @@ namespace elmeVio.BriraTro.Views
         /// </summary>
         private void InitializeComponent()
         {
-            this.aplicationTypeGroupControl = new elmeVio.BriraTro.Components.GroupControl();
+            this.aplicationTypeGroupControl = new elmeVio.CarRental.Components.GroupControl();
             this.labelControl9 = new DevExpress.XtraEditors.LabelControl();
-            this.medicamentAmountTextEdit = new elmeVio.BriraTro.Components.TextEdit();
+            this.medicamentAmountTextEdit = new elmeVio.CarRental.Components.TextEdit();
             this.labelControl5 = new DevExpress.XtraEditors.LabelControl();
-            this.noteMemoEdit = new elmeVio.BriraTro.Components.MemoEdit();
+            this.noteMemoEdit = new elmeVio.CarRental.Components.MemoEdit();
             this.labelControl11 = new DevExpress.XtraEditors.LabelControl();
-            this.medicamentMemoEdit = new elmeVio.BriraTro.Components.MemoEdit();
-            this.dewormingDateEdit = new elmeVio.BriraTro.Components.DateEdit();
+            this.medicamentMemoEdit = new elmeVio.CarRental.Components.MemoEdit();
+            this.dewormingDateEdit = new elmeVio.CarRental.Components.DateEdit();
             this.labelControl6 = new DevExpress.XtraEditors.LabelControl();
-            this.breedingIdSearchComboBoxEdit = new elmeVio.BriraTro.Components.SearchComboBoxEdit();
+            this.breedingIdSearchComboBoxEdit = new elmeVio.CarRental.Components.SearchComboBoxEdit();
             this.labelControl2 = new DevExpress.XtraEditors.LabelControl();
             this.labelControl1 = new DevExpress.XtraEditors.LabelControl();
-            this.idTextEdit = new elmeVio.BriraTro.Components.TextEdit();
+            this.idTextEdit = new elmeVio.CarRental.Components.TextEdit();
             this.labelControl14 = new DevExpress.XtraEditors.LabelControl();
-            this.earNumberTextEdit = new elmeVio.BriraTro.Components.TextEdit();
+            this.earNumberTextEdit = new elmeVio.CarRental.Components.TextEdit();
             this.labelControl4 = new DevExpress.XtraEditors.LabelControl();
-            this.birthDateDateEdit = new elmeVio.BriraTro.Components.DateEdit();
-            this.zliVliTextEdit = new elmeVio.BriraTro.Components.TextEdit();
+            this.birthDateDateEdit = new elmeVio.CarRental.Components.DateEdit();
+            this.zliVliTextEdit = new elmeVio.CarRental.Components.TextEdit();
             this.labelControl3 = new DevExpress.XtraEditors.LabelControl();
-            this.groupControl3 = new elmeVio.BriraTro.Components.GroupControl();
+            this.groupControl3 = new elmeVio.CarRental.Components.GroupControl();
             this.profilPictureEdit = new DevExpress.XtraEditors.PictureEdit();
-            this.groupControl2 = new elmeVio.BriraTro.Components.GroupControl();
-            this.nameTextEdit = new elmeVio.BriraTro.Components.TextEdit();
+            this.groupControl2 = new elmeVio.CarRental.Components.GroupControl();
+            this.nameTextEdit = new elmeVio.CarRental.Components.TextEdit();
             this.labelControl8 = new DevExpress.XtraEditors.LabelControl();
-            this.animalIdTextEdit = new elmeVio.BriraTro.Components.TextEdit();
+            this.animalIdTextEdit = new elmeVio.CarRental.Components.TextEdit();
             this.labelControl7 = new DevExpress.XtraEditors.LabelControl();
             ((System.ComponentModel.ISupportInitialize)(this.aplicationTypeGroupControl)).BeginInit();
             this.aplicationTypeGroupControl.SuspendLayout();
@@ -197,10 +197,10 @@ namespace elmeVio.BriraTro.Views
             // 
             // idTextEdit
             // 
-            this.idTextEdit.EditModeBehaviour = elmeVio.BriraTro.Components.BaseViewModeComponentBehaviour.ReadOnly;
+            this.idTextEdit.EditModeBehaviour = elmeVio.CarRental.Components.BaseViewModeComponentBehaviour.ReadOnly;
             this.idTextEdit.Location = new System.Drawing.Point(121, 26);
             this.idTextEdit.Name = "idTextEdit";
-            this.idTextEdit.NewModeBehaviour = elmeVio.BriraTro.Components.BaseViewModeComponentBehaviour.ReadOnly;
+            this.idTextEdit.NewModeBehaviour = elmeVio.CarRental.Components.BaseViewModeComponentBehaviour.ReadOnly;
             this.idTextEdit.Size = new System.Drawing.Size(153, 20);
             this.idTextEdit.TabIndex = 0;
             // 
@@ -214,10 +214,10 @@ namespace elmeVio.BriraTro.Views
             // 
             // earNumberTextEdit
             // 
-            this.earNumberTextEdit.EditModeBehaviour = elmeVio.BriraTro.Components.BaseViewModeComponentBehaviour.ReadOnly;
+            this.earNumberTextEdit.EditModeBehaviour = elmeVio.CarRental.Components.BaseViewModeComponentBehaviour.ReadOnly;
             this.earNumberTextEdit.Location = new System.Drawing.Point(121, 105);
             this.earNumberTextEdit.Name = "earNumberTextEdit";
-            this.earNumberTextEdit.NewModeBehaviour = elmeVio.BriraTro.Components.BaseViewModeComponentBehaviour.ReadOnly;
+            this.earNumberTextEdit.NewModeBehaviour = elmeVio.CarRental.Components.BaseViewModeComponentBehaviour.ReadOnly;
             this.earNumberTextEdit.Size = new System.Drawing.Size(153, 20);
             this.earNumberTextEdit.TabIndex = 10;
             this.earNumberTextEdit.TabStop = false;
@@ -232,11 +232,11 @@ namespace elmeVio.BriraTro.Views
             // 
             // birthDateDateEdit
             // 
-            this.birthDateDateEdit.EditModeBehaviour = elmeVio.BriraTro.Components.BaseViewModeComponentBehaviour.ReadOnly;
+            this.birthDateDateEdit.EditModeBehaviour = elmeVio.CarRental.Components.BaseViewModeComponentBehaviour.ReadOnly;
             this.birthDateDateEdit.EditValue = null;
             this.birthDateDateEdit.Location = new System.Drawing.Point(121, 131);
             this.birthDateDateEdit.Name = "birthDateDateEdit";
-            this.birthDateDateEdit.NewModeBehaviour = elmeVio.BriraTro.Components.BaseViewModeComponentBehaviour.ReadOnly;
+            this.birthDateDateEdit.NewModeBehaviour = elmeVio.CarRental.Components.BaseViewModeComponentBehaviour.ReadOnly;
             this.birthDateDateEdit.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
             new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Combo)});
             this.birthDateDateEdit.Properties.CalendarTimeProperties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
@@ -247,10 +247,10 @@ namespace elmeVio.BriraTro.Views
             // 
             // zliVliTextEdit
             // 
-            this.zliVliTextEdit.EditModeBehaviour = elmeVio.BriraTro.Components.BaseViewModeComponentBehaviour.ReadOnly;
+            this.zliVliTextEdit.EditModeBehaviour = elmeVio.CarRental.Components.BaseViewModeComponentBehaviour.ReadOnly;
             this.zliVliTextEdit.Location = new System.Drawing.Point(121, 79);
             this.zliVliTextEdit.Name = "zliVliTextEdit";
-            this.zliVliTextEdit.NewModeBehaviour = elmeVio.BriraTro.Components.BaseViewModeComponentBehaviour.ReadOnly;
+            this.zliVliTextEdit.NewModeBehaviour = elmeVio.CarRental.Components.BaseViewModeComponentBehaviour.ReadOnly;
             this.zliVliTextEdit.Size = new System.Drawing.Size(153, 20);
             this.zliVliTextEdit.TabIndex = 7;
             this.zliVliTextEdit.TabStop = false;
@@ -315,10 +315,10 @@ namespace elmeVio.BriraTro.Views
             // 
             // nameTextEdit
             // 
-            this.nameTextEdit.EditModeBehaviour = elmeVio.BriraTro.Components.BaseViewModeComponentBehaviour.ReadOnly;
+            this.nameTextEdit.EditModeBehaviour = elmeVio.CarRental.Components.BaseViewModeComponentBehaviour.ReadOnly;
             this.nameTextEdit.Location = new System.Drawing.Point(121, 53);
             this.nameTextEdit.Name = "nameTextEdit";
-            this.nameTextEdit.NewModeBehaviour = elmeVio.BriraTro.Components.BaseViewModeComponentBehaviour.ReadOnly;
+            this.nameTextEdit.NewModeBehaviour = elmeVio.CarRental.Components.BaseViewModeComponentBehaviour.ReadOnly;
             this.nameTextEdit.Size = new System.Drawing.Size(153, 20);
             this.nameTextEdit.TabIndex = 36;
             this.nameTextEdit.TabStop = false;
@@ -333,10 +333,10 @@ namespace elmeVio.BriraTro.Views
             // 
             // animalIdTextEdit
             // 
-            this.animalIdTextEdit.EditModeBehaviour = elmeVio.BriraTro.Components.BaseViewModeComponentBehaviour.ReadOnly;
+            this.animalIdTextEdit.EditModeBehaviour = elmeVio.CarRental.Components.BaseViewModeComponentBehaviour.ReadOnly;
             this.animalIdTextEdit.Location = new System.Drawing.Point(121, 27);
             this.animalIdTextEdit.Name = "animalIdTextEdit";
-            this.animalIdTextEdit.NewModeBehaviour = elmeVio.BriraTro.Components.BaseViewModeComponentBehaviour.ReadOnly;
+            this.animalIdTextEdit.NewModeBehaviour = elmeVio.CarRental.Components.BaseViewModeComponentBehaviour.ReadOnly;
             this.animalIdTextEdit.Size = new System.Drawing.Size(153, 20);
             this.animalIdTextEdit.TabIndex = 34;
             this.animalIdTextEdit.TabStop = false;
@@ -357,12 +357,12 @@ namespace elmeVio.BriraTro.Views
             this.Controls.Add(this.groupControl3);
             this.Controls.Add(this.aplicationTypeGroupControl);
             this.DetailModeCaption = "Detail záznamu";
-            this.EditAccessRight = elmeVio.BriraTro.Shared.Enums.AccessRight.NoAccess;
+            this.EditAccessRight = elmeVio.BriraTro.Shared.Enums.AccessRight.Default;
             this.EditModeCaption = "Zmena záznamu";
             this.Name = "DewormingView";
             this.NewModeCaption = "Nový záznam";
             this.ResizeableDialog = false;
-            this.SaveButtonAccessRight = elmeVio.BriraTro.Shared.Enums.AccessRight.NoAccess;
+            this.SaveButtonAccessRight = elmeVio.BriraTro.Shared.Enums.AccessRight.Default;
             this.SaveButtonText = "Uložiť";
             this.Size = new System.Drawing.Size(560, 356);
             ((System.ComponentModel.ISupportInitialize)(this.aplicationTypeGroupControl)).EndInit();
@@ -393,31 +393,31 @@ namespace elmeVio.BriraTro.Views
 
         #endregion
 
-        private Components.GroupControl aplicationTypeGroupControl;
-        private elmeVio.BriraTro.Components.TextEdit idTextEdit;
-        private elmeVio.BriraTro.Components.TextEdit zliVliTextEdit;
+        private elmeVio.CarRental.Components.GroupControl aplicationTypeGroupControl;
+        private elmeVio.CarRental.Components.TextEdit idTextEdit;
+        private elmeVio.CarRental.Components.TextEdit zliVliTextEdit;
         private DevExpress.XtraEditors.LabelControl labelControl3;
         private DevExpress.XtraEditors.LabelControl labelControl2;
         private DevExpress.XtraEditors.LabelControl labelControl1;
         private DevExpress.XtraEditors.LabelControl labelControl4;
         private DevExpress.XtraEditors.LabelControl labelControl14;
-        private Components.TextEdit earNumberTextEdit;
-        private Components.GroupControl groupControl3;
+        private elmeVio.CarRental.Components.TextEdit earNumberTextEdit;
+        private elmeVio.CarRental.Components.GroupControl groupControl3;
         private DevExpress.XtraEditors.PictureEdit profilPictureEdit;
-        private Components.GroupControl groupControl2;
-        private Components.SearchComboBoxEdit breedingIdSearchComboBoxEdit;
-        private Components.DateEdit dewormingDateEdit;
-        private Components.TextEdit animalIdTextEdit;
+        private elmeVio.CarRental.Components.GroupControl groupControl2;
+        private elmeVio.CarRental.Components.SearchComboBoxEdit breedingIdSearchComboBoxEdit;
+        private elmeVio.CarRental.Components.DateEdit dewormingDateEdit;
+        private elmeVio.CarRental.Components.TextEdit animalIdTextEdit;
         private DevExpress.XtraEditors.LabelControl labelControl7;
-        private Components.TextEdit nameTextEdit;
+        private elmeVio.CarRental.Components.TextEdit nameTextEdit;
         private DevExpress.XtraEditors.LabelControl labelControl8;
         private DevExpress.XtraEditors.LabelControl labelControl6;
         private DevExpress.XtraEditors.LabelControl labelControl11;
-        private Components.MemoEdit medicamentMemoEdit;
+        private elmeVio.CarRental.Components.MemoEdit medicamentMemoEdit;
         private DevExpress.XtraEditors.LabelControl labelControl5;
-        private Components.MemoEdit noteMemoEdit;
-        private Components.DateEdit birthDateDateEdit;
+        private elmeVio.CarRental.Components.MemoEdit noteMemoEdit;
+        private elmeVio.CarRental.Components.DateEdit birthDateDateEdit;
         private DevExpress.XtraEditors.LabelControl labelControl9;
-        private Components.TextEdit medicamentAmountTextEdit;
+        private elmeVio.CarRental.Components.TextEdit medicamentAmountTextEdit;
     }
 }

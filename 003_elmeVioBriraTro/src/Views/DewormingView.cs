@@ -4,13 +4,12 @@ using System.Linq;
 using System.Windows.Forms;
 using elmeVio.BriraTro.Shared;
 using elmeVio.BriraTro.Shared.Enums;
-using elmeVio.BriraTro.Components;
+using elmeVio.CarRental.Components;
+using elmeVio.CarRental;
 using Microsoft.Practices.Unity;
-using elmeVio.BriraTro.Commands;
-using elmeVio.BriraTro.Models;
+using elmeVio.CarRental.Models;
 using elmeVio.BriraTro.Shared.DataContracts;
 using DevExpress.XtraEditors.Controls;
-using elmeVio.BriraTro.Handlers;
 using elmeVio.BriraTro.Shared.Utils;
 namespace elmeVio.BriraTro.Views
 {
@@ -23,7 +22,7 @@ namespace elmeVio.BriraTro.Views
         public DewormingView()
         {
             InitializeComponent();
-            UpdateAccessRights(AccessRight.ViewBreedingAccessRight, AccessRight.EditBreedingAccessRight);
+            UpdateAccessRights(AccessRight.DewormingCreate, AccessRight.DewormingEdit);
         }
 
         #region Override of BaseView
@@ -47,9 +46,9 @@ namespace elmeVio.BriraTro.Views
             {
                 // Rights are checked against the logged-in user at save time, on top of the
                 // view-level rights set in the constructor.
-                if (LoginModel.LoggedUser.AccessRights.Contains(AccessRight.AddNewDewormingAccessRight))
+                if (LoginModel.LoggedUser.AccessRights.Contains(AccessRight.DewormingCreate))
                 {
-                    var result = Query(DataSourceNameQuery.ActivityDewormingAdd, new object[] { GetNamesAndValuesFromComponents(
+                    var result = Query(DataSourceNameQuery.DewormingInsert, new object[] { GetNamesAndValuesFromComponents(
                         breedingIdSearchComboBoxEdit,
                         dewormingDateEdit,
                         medicamentAmountTextEdit,
@@ -63,7 +62,7 @@ namespace elmeVio.BriraTro.Views
                     {
                         // Data must hold the animal id here, as in RefreshView. Convert.ToInt32
                         // throws if it is not numeric. With null it yields 0.
-                        var result2 = Query(DataSourceNameQuery.ActivityAdd, new object[] { GetNamesAndValuesFromComponents(
+                        var result2 = Query(DataSourceNameQuery.ActivityInsert, new object[] { GetNamesAndValuesFromComponents(
                         new Tuple<string, object>("animalId", Convert.ToInt32(Data)),
                         new Tuple<string, object>("activityTypeComboBoxEdit", 8),
                         new Tuple<string, object>("activityDateDateEdit", Convert.ToDateTime(dewormingDateEdit.EditValue)),
@@ -84,9 +83,9 @@ namespace elmeVio.BriraTro.Views
             }
             else if (ViewMode == BaseViewMode.EditMode)
             {
-                if (LoginModel.LoggedUser.AccessRights.Contains(AccessRight.EditDewormingAccessRight))
+                if (LoginModel.LoggedUser.AccessRights.Contains(AccessRight.DewormingEdit))
                 {
-                    var result = Query(DataSourceNameQuery.ActivityDewormingEdit, new object[] { GetNamesAndValuesFromComponents(
+                    var result = Query(DataSourceNameQuery.DewormingEdit, new object[] { GetNamesAndValuesFromComponents(
                         idTextEdit,
                         breedingIdSearchComboBoxEdit,
                         dewormingDateEdit,
@@ -117,7 +116,7 @@ namespace elmeVio.BriraTro.Views
             {
                 // When the view opens for one animal, the combo is filled with that animal and
                 // locked.
-                var animalFeedRow = Query(DataSourceNameQuery.BreedingDetailCombo, new object[] { Convert.ToInt32(Data) }, new Control[] { breedingIdSearchComboBoxEdit });
+                var animalFeedRow = Query(DataSourceNameQuery.BreedingBaseInfo, new object[] { Convert.ToInt32(Data) }, new Control[] { breedingIdSearchComboBoxEdit });
                 breedingIdSearchComboBoxEdit.ReadOnly = true;
             }
 
@@ -125,7 +124,7 @@ namespace elmeVio.BriraTro.Views
             // above.
             if (Id != null)
             {
-                var treatmentFeedRow = Query(DataSourceNameQuery.ActivityDewormingDetail, new object[] { Id }, new Control[] { idTextEdit,
+                var treatmentFeedRow = Query(DataSourceNameQuery.DewormingDetail, new object[] { Id }, new Control[] { idTextEdit,
                 breedingIdSearchComboBoxEdit,
                 dewormingDateEdit,
                 medicamentAmountTextEdit,
@@ -142,7 +141,7 @@ namespace elmeVio.BriraTro.Views
         {
             if (breedingIdSearchComboBoxEdit.EditValue != null)
             {
-                var result = Query(DataSourceNameQuery.BreedingNewActivityCalculation, new[] { breedingIdSearchComboBoxEdit }, new Control[] { animalIdTextEdit, nameTextEdit, zliVliTextEdit, earNumberTextEdit, birthDateDateEdit });
+                var result = Query(DataSourceNameQuery.InseminatorDetail, new[] { breedingIdSearchComboBoxEdit }, new Control[] { animalIdTextEdit, nameTextEdit, zliVliTextEdit, earNumberTextEdit, birthDateDateEdit });
                 // Position 5 of the returned row holds the profile photo id. ElementAt(5) throws
                 // if the row has fewer than six values.
                 if (result != null && result.ElementAt(5).Item2 != null)

@@ -16,18 +16,18 @@ namespace elmeVio.BriraTro.Views
         private void InitializeComponent()
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(DocumentView));
-            this.aplicationTypeGroupControl = new elmeVio.BriraTro.Components.GroupControl();
+            this.aplicationTypeGroupControl = new elmeVio.CarRental.Components.GroupControl();
             this.labelControl4 = new DevExpress.XtraEditors.LabelControl();
-            this.nameTextEdit = new elmeVio.BriraTro.Components.TextEdit();
+            this.nameTextEdit = new elmeVio.CarRental.Components.TextEdit();
             this.labelControl3 = new DevExpress.XtraEditors.LabelControl();
-            this.openFileSimpleButton = new elmeVio.BriraTro.Components.SimpleButton();
-            this.filePathTextEdit = new elmeVio.BriraTro.Components.TextEdit();
+            this.openFileSimpleButton = new elmeVio.CarRental.Components.SimpleButton();
+            this.filePathTextEdit = new elmeVio.CarRental.Components.TextEdit();
             this.labelControl2 = new DevExpress.XtraEditors.LabelControl();
-            this.documentTypeComboBoxEdit = new elmeVio.BriraTro.Components.ComboBoxEdit();
+            this.documentTypeComboBoxEdit = new elmeVio.CarRental.Components.ComboBoxEdit();
             this.labelControl5 = new DevExpress.XtraEditors.LabelControl();
-            this.noteMemoEdit = new elmeVio.BriraTro.Components.MemoEdit();
+            this.noteMemoEdit = new elmeVio.CarRental.Components.MemoEdit();
             this.labelControl1 = new DevExpress.XtraEditors.LabelControl();
-            this.idTextEdit = new elmeVio.BriraTro.Components.TextEdit();
+            this.idTextEdit = new elmeVio.CarRental.Components.TextEdit();
             ((System.ComponentModel.ISupportInitialize)(this.aplicationTypeGroupControl)).BeginInit();
             this.aplicationTypeGroupControl.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.nameTextEdit.Properties)).BeginInit();
@@ -89,7 +89,7 @@ namespace elmeVio.BriraTro.Views
             // 
             // openFileSimpleButton
             // 
-            this.openFileSimpleButton.Image = ((System.Drawing.Image)(resources.GetObject("openFileSimpleButton.Image")));
+            this.openFileSimpleButton.Image = new System.Drawing.Bitmap(16, 16); // blank placeholder: the view has no .resx
             this.openFileSimpleButton.ImageLocation = DevExpress.XtraEditors.ImageLocation.MiddleCenter;
             this.openFileSimpleButton.Location = new System.Drawing.Point(523, 123);
             this.openFileSimpleButton.Name = "openFileSimpleButton";
@@ -99,10 +99,10 @@ namespace elmeVio.BriraTro.Views
             // 
             // filePathTextEdit
             // 
-            this.filePathTextEdit.EditModeBehaviour = elmeVio.BriraTro.Components.BaseViewModeComponentBehaviour.ReadOnly;
+            this.filePathTextEdit.EditModeBehaviour = elmeVio.CarRental.Components.BaseViewModeComponentBehaviour.ReadOnly;
             this.filePathTextEdit.Location = new System.Drawing.Point(121, 125);
             this.filePathTextEdit.Name = "filePathTextEdit";
-            this.filePathTextEdit.NewModeBehaviour = elmeVio.BriraTro.Components.BaseViewModeComponentBehaviour.ReadOnly;
+            this.filePathTextEdit.NewModeBehaviour = elmeVio.CarRental.Components.BaseViewModeComponentBehaviour.ReadOnly;
             this.filePathTextEdit.Size = new System.Drawing.Size(396, 20);
             this.filePathTextEdit.TabIndex = 30;
             this.filePathTextEdit.TabStop = false;
@@ -150,10 +150,10 @@ namespace elmeVio.BriraTro.Views
             // 
             // idTextEdit
             // 
-            this.idTextEdit.EditModeBehaviour = elmeVio.BriraTro.Components.BaseViewModeComponentBehaviour.ReadOnly;
+            this.idTextEdit.EditModeBehaviour = elmeVio.CarRental.Components.BaseViewModeComponentBehaviour.ReadOnly;
             this.idTextEdit.Location = new System.Drawing.Point(121, 26);
             this.idTextEdit.Name = "idTextEdit";
-            this.idTextEdit.NewModeBehaviour = elmeVio.BriraTro.Components.BaseViewModeComponentBehaviour.ReadOnly;
+            this.idTextEdit.NewModeBehaviour = elmeVio.CarRental.Components.BaseViewModeComponentBehaviour.ReadOnly;
             this.idTextEdit.Size = new System.Drawing.Size(153, 20);
             this.idTextEdit.TabIndex = 0;
             // 
@@ -181,17 +181,17 @@ namespace elmeVio.BriraTro.Views
 
         }
 
-        private elmeVio.BriraTro.Components.GroupControl aplicationTypeGroupControl;
-        private elmeVio.BriraTro.Components.TextEdit idTextEdit;
+        private elmeVio.CarRental.Components.GroupControl aplicationTypeGroupControl;
+        private elmeVio.CarRental.Components.TextEdit idTextEdit;
         private DevExpress.XtraEditors.LabelControl labelControl1;
         private DevExpress.XtraEditors.LabelControl labelControl5;
-        private elmeVio.BriraTro.Components.MemoEdit noteMemoEdit;
+        private elmeVio.CarRental.Components.MemoEdit noteMemoEdit;
         private DevExpress.XtraEditors.LabelControl labelControl2;
-        private elmeVio.BriraTro.Components.ComboBoxEdit documentTypeComboBoxEdit;
-        private elmeVio.BriraTro.Components.SimpleButton openFileSimpleButton;
-        private elmeVio.BriraTro.Components.TextEdit filePathTextEdit;
+        private elmeVio.CarRental.Components.ComboBoxEdit documentTypeComboBoxEdit;
+        private elmeVio.CarRental.Components.SimpleButton openFileSimpleButton;
+        private elmeVio.CarRental.Components.TextEdit filePathTextEdit;
         private DevExpress.XtraEditors.LabelControl labelControl3;
         private DevExpress.XtraEditors.LabelControl labelControl4;
-        private elmeVio.BriraTro.Components.TextEdit nameTextEdit;
+        private elmeVio.CarRental.Components.TextEdit nameTextEdit;
     }
 }

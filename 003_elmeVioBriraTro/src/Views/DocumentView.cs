@@ -1,9 +1,7 @@
 using DevExpress.XtraGrid.Columns;
-using elmeVio.BriraTro.Components;
-using elmeVio.BriraTro.Models;
-using elmeVio.BriraTro.Presenters;
-using elmeVio.BriraTro.Resources;
-using elmeVio.BriraTro.Services;
+using elmeVio.CarRental.Components;
+using elmeVio.CarRental;
+using elmeVio.CarRental.Models;
 using elmeVio.BriraTro.Shared.Enums;
 using System;
 using System.Collections.Generic;
@@ -14,7 +12,7 @@ namespace elmeVio.BriraTro.Views
 {
     public partial class DocumentView : BaseView
     {
-        [Microsoft.Practices.Unity.Dependency]
+        [Dependency]
         public LoginModel LoginModel { get; set; }
 
         /// <summary>
@@ -27,7 +25,7 @@ namespace elmeVio.BriraTro.Views
         {
             InitializeComponent();
 
-            UpdateAccessRights(AccessRight.BreedDocumentManagementAllow, AccessRight.BreedDocumentManagementAllowProfile);
+            UpdateAccessRights(AccessRight.DocumentCreate, AccessRight.DocumentCreate);
         }
         
         public override void UpdateViewLayout()
@@ -37,9 +35,9 @@ namespace elmeVio.BriraTro.Views
             // New documents load the autofill list of types, while existing ones load the full
             // list, so that stored types can still be displayed.
             if (ViewMode == BaseViewMode.NewMode)
-                QueryCis(DataSourceNameCis.DC_Types_of_documents_autofill, new object[] { }, documentTypeComboBoxEdit);
+                QueryCis(DataSourceNameCis.DocumentType, new object[] { }, documentTypeComboBoxEdit);
             else
-                QueryCis(DataSourceNameCis.DC_Types_of_documents, new object[] { }, documentTypeComboBoxEdit);
+                QueryCis(DataSourceNameCis.DocumentTypeAll, new object[] { }, documentTypeComboBoxEdit);
         }
 
         protected override void CustomValidations()
@@ -54,7 +52,7 @@ namespace elmeVio.BriraTro.Views
             // Only new mode writes anything; in every other mode Save returns false.
             if (ViewMode == BaseViewMode.NewMode)
             {
-                if (LoginModel.LoggedUser.AccessRights.Contains(AccessRight.SuperAdminAllow))
+                if (LoginModel.LoggedUser.AccessRights.Contains(AccessRight.DocumentCreate))
                 {
             		// Saving without a chosen file returns false before the wait form is shown, so
             		// there is nothing to close.
@@ -62,7 +60,7 @@ namespace elmeVio.BriraTro.Views
 
                     DevExpress.XtraSplashScreen.SplashScreenManager.ShowForm(typeof(WaitForm1));
 
-                    List<Tuple<string, object>> resultFile = base.QueryFile(DataSourceNameFiles.breed_document_upload_file, new object[] { uploadFileDictionary }, null);
+                    List<Tuple<string, object>> resultFile = base.QueryFile(DataSourceNameFiles.FileAdd, new object[] { uploadFileDictionary }, null);
                     int? _fileId = null;
                     if (resultFile != null && resultFile.Count > 0)
                     {
@@ -72,7 +70,7 @@ namespace elmeVio.BriraTro.Views
             			
                         // The same list variable now holds the document-creation result, so from
                         // here on resultFile[0] refers to the new document row, not the upload.
-                        resultFile = base.Query(DataSourceNameQuery.Create_Document, new object[] { base.GetNamesAndValuesFromComponents(documentTypeComboBoxEdit, 
+                        resultFile = base.Query(DataSourceNameQuery.DocumentInsert, new object[] { base.GetNamesAndValuesFromComponents(documentTypeComboBoxEdit, 
                                                                                                                             noteMemoEdit, 
                                                                                                                             new Tuple<string, object>("breeding_id", Convert.ToInt32(this.Data)),
                                                                                                                             new Tuple<string, object>("fileId", _fileId),
@@ -80,7 +78,7 @@ namespace elmeVio.BriraTro.Views
                         if (resultFile != null && resultFile.Count > 0)
                         {
                             // Automaticke vytvorenie aktivity
-                            List<Tuple<string, object>> resultActivity = base.Query(DataSourceNameQuery.Create_Activity_For_Old_Breeding, new object[] { base.GetNamesAndValuesFromComponents(new Tuple<string, object>("animalId", Convert.ToInt32(this.Data)),
+                            List<Tuple<string, object>> resultActivity = base.Query(DataSourceNameQuery.ActivityInsert, new object[] { base.GetNamesAndValuesFromComponents(new Tuple<string, object>("animalId", Convert.ToInt32(this.Data)),
                                                                                                                                                                        new Tuple<string, object>("activityTypeComboBoxEdit", 9),
                                                                                                                                                                        new Tuple<string, object>("activityDateDateEdit", DateTime.Now),
                                                                                                                                                                        new Tuple<string, object>("noteMemoEdit", "Automaticky vytvorená aktivita systémom.")) });
@@ -124,7 +122,7 @@ namespace elmeVio.BriraTro.Views
 
             if (this.Id != null)
             {
-                List<Tuple<string, object>> result = base.Query(DataSourceNameQuery.Read_BreedDocument, new object[] { this.Id }, idTextEdit, documentTypeComboBoxEdit, noteMemoEdit);
+                List<Tuple<string, object>> result = base.Query(DataSourceNameQuery.DocumentDetail, new object[] { this.Id }, idTextEdit, documentTypeComboBoxEdit, noteMemoEdit);
 
                 // The window caption shows the loaded record id.
                 CaptionSuffix = idTextEdit.Text;

@@ -6,8 +6,9 @@ using DevExpress.Utils;
 using DevExpress.XtraBars;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
-using elmeVio.BriraTro.Components;
-using elmeVio.BriraTro.Models;
+using elmeVio.CarRental.Components;
+using elmeVio.CarRental;
+using elmeVio.CarRental.Models;
 using elmeVio.BriraTro.Shared.Enums;
 using elmeVio.BriraTro.Shared.DataContracts;
 using Microsoft.Practices.Unity;
@@ -16,41 +17,41 @@ namespace elmeVio.BriraTro.Views
 {
     public class GrowHistoryView : BaseView
     {
-        private elmeVio.BriraTro.Components.GroupControl groupControl1;
-        private elmeVio.BriraTro.Components.TextEdit idTextEdit;
+        private elmeVio.CarRental.Components.GroupControl groupControl1;
+        private elmeVio.CarRental.Components.TextEdit idTextEdit;
         private LabelControl labelControl3;
         private LabelControl labelControl2;
         private LabelControl labelControl1;
-        private elmeVio.BriraTro.Components.DateEdit birthDateDateEdit;
+        private elmeVio.CarRental.Components.DateEdit birthDateDateEdit;
         private LabelControl labelControl14;
-        private elmeVio.BriraTro.Components.TextEdit earNumberTextEdit;
-        private elmeVio.BriraTro.Components.GroupControl groupControl2;
-        private elmeVio.BriraTro.Components.SearchComboBoxEdit breedingIdSearchComboBoxEdit;
+        private elmeVio.CarRental.Components.TextEdit earNumberTextEdit;
+        private elmeVio.CarRental.Components.GroupControl groupControl2;
+        private elmeVio.CarRental.Components.SearchComboBoxEdit breedingIdSearchComboBoxEdit;
         private LabelControl labelControl6;
         private LabelControl labelControl7;
         private LabelControl labelControl8;
         private LabelControl labelControl9;
-        private elmeVio.BriraTro.Components.SpinEdit birthWeightSpinEdit;
-        private elmeVio.BriraTro.Components.SpinEdit d120WeightSpinEdit;
-        private elmeVio.BriraTro.Components.SpinEdit d360WeightSpinEdit;
-        private elmeVio.BriraTro.Components.SpinEdit d210WeightspinEdit;
-        private elmeVio.BriraTro.Components.SpinEdit d500WeightSpinEdit;
+        private elmeVio.CarRental.Components.SpinEdit birthWeightSpinEdit;
+        private elmeVio.CarRental.Components.SpinEdit d120WeightSpinEdit;
+        private elmeVio.CarRental.Components.SpinEdit d360WeightSpinEdit;
+        private elmeVio.CarRental.Components.SpinEdit d210WeightspinEdit;
+        private elmeVio.CarRental.Components.SpinEdit d500WeightSpinEdit;
         private LabelControl labelControl4;
-        private elmeVio.BriraTro.Components.DateEdit d210DateEdit;
-        private elmeVio.BriraTro.Components.DateEdit d120DateEdit;
+        private elmeVio.CarRental.Components.DateEdit d210DateEdit;
+        private elmeVio.CarRental.Components.DateEdit d120DateEdit;
         private LabelControl labelControl10;
         private LabelControl labelControl5;
-        private elmeVio.BriraTro.Components.DateEdit d500DateEdit;
-        private elmeVio.BriraTro.Components.DateEdit d360DateEdit;
+        private elmeVio.CarRental.Components.DateEdit d500DateEdit;
+        private elmeVio.CarRental.Components.DateEdit d360DateEdit;
         private LabelControl labelControl15;
         private LabelControl labelControl11;
         private LabelControl labelControl12;
         private LabelControl labelControl13;
-        private elmeVio.BriraTro.Components.GroupControl groupControl3;
+        private elmeVio.CarRental.Components.GroupControl groupControl3;
         private LabelControl labelControl16;
-        private elmeVio.BriraTro.Components.DateEdit measureDateEdit;
+        private elmeVio.CarRental.Components.DateEdit measureDateEdit;
         private LabelControl labelControl17;
-        private elmeVio.BriraTro.Components.SpinEdit heightInCrosesSpinEdit;
+        private elmeVio.CarRental.Components.SpinEdit heightInCrosesSpinEdit;
 
         [Dependency]
         public LoginModel LoginModel { get; set; }
@@ -64,8 +65,8 @@ namespace elmeVio.BriraTro.Views
             InitializeComponent();
 
             UpdateAccessRights(
-                AccessRight.EmployeeEdit,
-                AccessRight.EmployeeCreate);
+                AccessRight.GrowHistoryEdit,
+                AccessRight.GrowHistoryCreate);
         }
 
         #region BaseView Implementation
@@ -135,7 +136,7 @@ namespace elmeVio.BriraTro.Views
             {
                 if (LoginModel.LoggedUser.AccessRights.Contains(AccessRight.GrowHistoryCreate))
                 {
-                    var result = Query(DataSourceNameQuery.InsertGrowHistory,
+                    var result = Query(DataSourceNameQuery.GrowHistoryInsert,
                 new object[] { GetNamesAndValuesFromComponents(
                     earNumberTextEdit,
                     birthDateDateEdit,
@@ -160,7 +161,7 @@ namespace elmeVio.BriraTro.Views
                         {
                             // Data is read as the animal id, so it must be convertible to an int
                             // here.
-                            var activityInfoNew = Query(DataSourceNameQuery.InsertActivity, new object[] { GetNamesAndValuesFromComponents(
+                            var activityInfoNew = Query(DataSourceNameQuery.ActivityInsert, new object[] { GetNamesAndValuesFromComponents(
                     new Tuple<string, object>("animalId", Convert.ToInt32(Data)),
                     new Tuple<string, object>("activityTypeComboBoxEdit", (int)6),
                     new Tuple<string, object>("activityDateDateEdit", DateTime.Now),
@@ -195,12 +196,12 @@ namespace elmeVio.BriraTro.Views
             else
             {
                 // Any mode other than new or edit falls through with saved still false.
-                if (ViewMode == elmeVio.BriraTro.Components.BaseViewMode.EditMode)
+                if (ViewMode == elmeVio.CarRental.Components.BaseViewMode.EditMode)
                 {
                     if (LoginModel.LoggedUser.AccessRights.Contains(AccessRight.GrowHistoryEdit))
                 {
                             // The Id tuple goes first so the update can find the record to change.
-                            var queryResult = Query(DataSourceNameQuery.UpdateGrowHistory,
+                            var queryResult = Query(DataSourceNameQuery.GrowHistoryEdit,
                             new object[] { GetNamesAndValuesFromComponents(
                             new Tuple<string, object>("Id", Id),
                             birthWeightSpinEdit,
@@ -223,7 +224,7 @@ namespace elmeVio.BriraTro.Views
                             // result still proceeds to log the activity.
                             if (queryResult != null)
                             {
-                                var activityInfoNew = Query(DataSourceNameQuery.InsertActivity, new object[] { GetNamesAndValuesFromComponents(
+                                var activityInfoNew = Query(DataSourceNameQuery.ActivityInsert, new object[] { GetNamesAndValuesFromComponents(
                                     new Tuple<string, object>("animalId", Convert.ToInt32(Data)),
                                     new Tuple<string, object>("activityTypeComboBoxEdit", (int)10),
                                     new Tuple<string, object>("activityDateDateEdit", DateTime.Now),
@@ -295,7 +296,7 @@ namespace elmeVio.BriraTro.Views
             // breedings are listed, and the choice is locked.
             if (Data != null && Id == null)
             {
-                var queryOpened = Query(DataSourceNameQuery.Breedings,
+                var queryOpened = Query(DataSourceNameQuery.BreedingBaseInfo,
                     new object[] { Convert.ToInt32(Data) },
                 breedingIdSearchComboBoxEdit
                 );
@@ -306,7 +307,7 @@ namespace elmeVio.BriraTro.Views
             // The editor order here must match the column order the GrowHistory query returns.
             if (Id != null)
             {
-                var queryOpened = Query(DataSourceNameQuery.GrowHistory,
+                var queryOpened = Query(DataSourceNameQuery.GrowHistoryDetail,
                     new object[] { Id, },
                 idTextEdit,
                 earNumberTextEdit,
@@ -343,7 +344,7 @@ namespace elmeVio.BriraTro.Views
 
                 breedingIdSearchComboBoxEdit.ReadOnly = true;
 
-                var queryOpened = Query(DataSourceNameQuery.Animal,
+                var queryOpened = Query(DataSourceNameQuery.BreedingBaseInfo,
            new object[] { breedingIdSearchComboBoxEdit },
            breedingIdSearchComboBoxEdit
            );
@@ -363,7 +364,7 @@ namespace elmeVio.BriraTro.Views
         {
             if (breedingIdSearchComboBoxEdit.EditValue != null)
             {
-                var queryOpened = Query(DataSourceNameQuery.AnimalBirthDate, new object[] { breedingIdSearchComboBoxEdit }, ViewMode == BaseViewMode.NewMode ? earNumberTextEdit : null, birthDateDateEdit);
+                var queryOpened = Query(DataSourceNameQuery.SimpleInseminatorDetail, new object[] { breedingIdSearchComboBoxEdit }, ViewMode == BaseViewMode.NewMode ? earNumberTextEdit : null, birthDateDateEdit);
                 // setDates runs after the birth date arrives; called earlier, it would use the old
                 // birth date or none.
                 setDates();
@@ -421,41 +422,41 @@ namespace elmeVio.BriraTro.Views
 
         private void InitializeComponent()
         {
-            this.groupControl1 = new elmeVio.BriraTro.Components.GroupControl();
-            this.birthWeightSpinEdit = new elmeVio.BriraTro.Components.SpinEdit();
+            this.groupControl1 = new elmeVio.CarRental.Components.GroupControl();
+            this.birthWeightSpinEdit = new elmeVio.CarRental.Components.SpinEdit();
             this.labelControl9 = new DevExpress.XtraEditors.LabelControl();
             this.labelControl6 = new DevExpress.XtraEditors.LabelControl();
             this.labelControl14 = new DevExpress.XtraEditors.LabelControl();
-            this.breedingIdSearchComboBoxEdit = new elmeVio.BriraTro.Components.SearchComboBoxEdit();
-            this.birthDateDateEdit = new elmeVio.BriraTro.Components.DateEdit();
+            this.breedingIdSearchComboBoxEdit = new elmeVio.CarRental.Components.SearchComboBoxEdit();
+            this.birthDateDateEdit = new elmeVio.CarRental.Components.DateEdit();
             this.labelControl2 = new DevExpress.XtraEditors.LabelControl();
-            this.earNumberTextEdit = new elmeVio.BriraTro.Components.TextEdit();
+            this.earNumberTextEdit = new elmeVio.CarRental.Components.TextEdit();
             this.labelControl1 = new DevExpress.XtraEditors.LabelControl();
-            this.idTextEdit = new elmeVio.BriraTro.Components.TextEdit();
+            this.idTextEdit = new elmeVio.CarRental.Components.TextEdit();
             this.labelControl3 = new DevExpress.XtraEditors.LabelControl();
-            this.groupControl2 = new elmeVio.BriraTro.Components.GroupControl();
+            this.groupControl2 = new elmeVio.CarRental.Components.GroupControl();
             this.labelControl15 = new DevExpress.XtraEditors.LabelControl();
             this.labelControl11 = new DevExpress.XtraEditors.LabelControl();
             this.labelControl12 = new DevExpress.XtraEditors.LabelControl();
             this.labelControl13 = new DevExpress.XtraEditors.LabelControl();
-            this.d500DateEdit = new elmeVio.BriraTro.Components.DateEdit();
-            this.d360DateEdit = new elmeVio.BriraTro.Components.DateEdit();
+            this.d500DateEdit = new elmeVio.CarRental.Components.DateEdit();
+            this.d360DateEdit = new elmeVio.CarRental.Components.DateEdit();
             this.labelControl10 = new DevExpress.XtraEditors.LabelControl();
             this.labelControl5 = new DevExpress.XtraEditors.LabelControl();
-            this.d210DateEdit = new elmeVio.BriraTro.Components.DateEdit();
-            this.d120DateEdit = new elmeVio.BriraTro.Components.DateEdit();
-            this.d500WeightSpinEdit = new elmeVio.BriraTro.Components.SpinEdit();
+            this.d210DateEdit = new elmeVio.CarRental.Components.DateEdit();
+            this.d120DateEdit = new elmeVio.CarRental.Components.DateEdit();
+            this.d500WeightSpinEdit = new elmeVio.CarRental.Components.SpinEdit();
             this.labelControl4 = new DevExpress.XtraEditors.LabelControl();
-            this.d360WeightSpinEdit = new elmeVio.BriraTro.Components.SpinEdit();
-            this.d210WeightspinEdit = new elmeVio.BriraTro.Components.SpinEdit();
-            this.d120WeightSpinEdit = new elmeVio.BriraTro.Components.SpinEdit();
+            this.d360WeightSpinEdit = new elmeVio.CarRental.Components.SpinEdit();
+            this.d210WeightspinEdit = new elmeVio.CarRental.Components.SpinEdit();
+            this.d120WeightSpinEdit = new elmeVio.CarRental.Components.SpinEdit();
             this.labelControl8 = new DevExpress.XtraEditors.LabelControl();
             this.labelControl7 = new DevExpress.XtraEditors.LabelControl();
-            this.groupControl3 = new elmeVio.BriraTro.Components.GroupControl();
+            this.groupControl3 = new elmeVio.CarRental.Components.GroupControl();
             this.labelControl16 = new DevExpress.XtraEditors.LabelControl();
-            this.measureDateEdit = new elmeVio.BriraTro.Components.DateEdit();
+            this.measureDateEdit = new elmeVio.CarRental.Components.DateEdit();
             this.labelControl17 = new DevExpress.XtraEditors.LabelControl();
-            this.heightInCrosesSpinEdit = new elmeVio.BriraTro.Components.SpinEdit();
+            this.heightInCrosesSpinEdit = new elmeVio.CarRental.Components.SpinEdit();
             ((System.ComponentModel.ISupportInitialize)(this.groupControl1)).BeginInit();
             this.groupControl1.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.birthWeightSpinEdit.Properties)).BeginInit();
@@ -616,10 +617,10 @@ namespace elmeVio.BriraTro.Views
             // 
             // idTextEdit
             // 
-            this.idTextEdit.EditModeBehaviour = elmeVio.BriraTro.Components.BaseViewModeComponentBehaviour.ReadOnly;
+            this.idTextEdit.EditModeBehaviour = elmeVio.CarRental.Components.BaseViewModeComponentBehaviour.ReadOnly;
             this.idTextEdit.Location = new System.Drawing.Point(121, 26);
             this.idTextEdit.Name = "idTextEdit";
-            this.idTextEdit.NewModeBehaviour = elmeVio.BriraTro.Components.BaseViewModeComponentBehaviour.ReadOnly;
+            this.idTextEdit.NewModeBehaviour = elmeVio.CarRental.Components.BaseViewModeComponentBehaviour.ReadOnly;
             this.idTextEdit.Size = new System.Drawing.Size(153, 20);
             this.idTextEdit.TabIndex = 0;
             // 

@@ -1,6 +1,7 @@
 using DevExpress.XtraSplashScreen;
-using elmeVio.BriraTro.Components;
-using elmeVio.BriraTro.Models;
+using elmeVio.CarRental.Components;
+using elmeVio.CarRental;
+using elmeVio.CarRental.Models;
 using elmeVio.BriraTro.Shared.Enums;
 using Microsoft.Practices.Unity;
 using System;
@@ -19,7 +20,7 @@ namespace elmeVio.BriraTro.Views
         /// <summary>
         /// Skupina pre zaklady data, doklad.
         /// </summary>
-        private Components.GroupControl aplicationTypeGroupControl;
+        private elmeVio.CarRental.Components.GroupControl aplicationTypeGroupControl;
 
         /// <summary>
         /// Textovy popis pre stitok (poznamka).
@@ -29,7 +30,7 @@ namespace elmeVio.BriraTro.Views
         /// <summary>
         /// Textove pole pre dlhy text (poznamka).
         /// </summary>
-        private Components.MemoEdit noteMemoEdit;
+        private elmeVio.CarRental.Components.MemoEdit noteMemoEdit;
 
         /// <summary>
         /// Textovy popis pre stitok (dátum foteniea).
@@ -39,12 +40,12 @@ namespace elmeVio.BriraTro.Views
         /// <summary>
         /// Tlačidlo pre otvorenie dialogu pre vyber suboru.
         /// </summary>
-        private Components.SimpleButton openFileSimpleButton;
+        private elmeVio.CarRental.Components.SimpleButton openFileSimpleButton;
 
         /// <summary>
         /// PopUpContainer pre vyber suboru (Text Edit)
         /// </summary>
-        private Components.TextEdit filePathTextEdit;
+        private elmeVio.CarRental.Components.TextEdit filePathTextEdit;
 
         /// <summary>
         /// Textovy popis pre stitok (cesta k suboru).
@@ -54,7 +55,7 @@ namespace elmeVio.BriraTro.Views
         /// <summary>
         /// Zobrazenie dát v TextEdit pre dátum fotenia
         /// </summary>
-        private Components.DateEdit photoDateEdit;
+        private elmeVio.CarRental.Components.DateEdit photoDateEdit;
 
         /// <summary>
         /// Povinný model na riadenie používateľskej relácie a prístupu používateľov k aplikácii.
@@ -83,7 +84,7 @@ namespace elmeVio.BriraTro.Views
             InitializeComponent();
 
             // aktualizovanie prav aplikacie
-            UpdateAccessRights(AccessRight.CanOpenApplicationDialog, AccessRight.CanSaveApplicationDialog);
+            UpdateAccessRights(AccessRight.PhotoInsert, AccessRight.PhotoInsert);
         }
 
         /// <summary>
@@ -118,7 +119,7 @@ namespace elmeVio.BriraTro.Views
             if (ViewMode == BaseViewMode.NewMode)
             {
                 // kontrola prav
-                if (LoginModel.LoggedUser.AccessRights.Contains(AccessRight.CanAddBreedPhoto))
+                if (LoginModel.LoggedUser.AccessRights.Contains(AccessRight.PhotoInsert))
                 {
                     // Ak nie je upload súboru v NewMode, ukončím metódu
                     if (uploadFileDictionary == null)
@@ -134,7 +135,7 @@ namespace elmeVio.BriraTro.Views
 
                     // Uloží dáta z uploadDictionary do SQL servera ako Blob
                     List<Tuple<string, object>> queryResult = 
-                        QueryFile(DataSourceNameFiles.InsertBreedingFile, new object[]{ uploadFileDictionary }, null);
+                        QueryFile(DataSourceNameFiles.PhotoAdd, new object[]{ uploadFileDictionary }, null);
 
                     // Stays null if the file insert returns no usable second item; that null is
                     // passed on as the photo's file reference.
@@ -155,7 +156,7 @@ namespace elmeVio.BriraTro.Views
                         }
 
                         // Vloží GUI dáta a ID súboru do SQL servera do tabuliek Breed_Photo
-                        queryResult = Query(DataSourceNameQuery.BreedPhotoInsert, new object[] { GetNamesAndValuesFromComponents(noteMemoEdit, photoDateEdit, new Tuple<string, object>("breeding_id", Convert.ToInt32(Id)), new Tuple<string, object>("fileId", fileId)) }, new object[] { });
+                        queryResult = Query(DataSourceNameQuery.PhotoInsert, new object[] { GetNamesAndValuesFromComponents(noteMemoEdit, photoDateEdit, new Tuple<string, object>("breeding_id", Convert.ToInt32(Id)), new Tuple<string, object>("fileId", fileId)) }, new object[] { });
 
                         // The photo insert is treated as successful only when it returns at least
                         // one item; otherwise result stays false and the view keeps its previous
@@ -163,10 +164,10 @@ namespace elmeVio.BriraTro.Views
                         if (queryResult != null && queryResult.Count > 0)
                         {
                             // Ak má uživateľ práva, aby sa k zadaniu fotografie zaznamenala aj aktivita týkajúca sa danej osoby
-                            if (LoginModel.LoggedUser.AccessRights.Contains(AccessRight.CanAddBreedActivity))
+                            if (LoginModel.LoggedUser.AccessRights.Contains(AccessRight.ActivityCreate))
                             {
                                 // Nastavenie parametrov v DevExpress-GUI pre log do Activovy
-                                List<Tuple<string, object>> columnValue = Query(DataSourceNameQuery.BreedActivityInsert, new object[] { GetNamesAndValuesFromComponents(new Tuple<string, object>("animalId", Convert.ToInt32(Id)), new Tuple<string, object>("activityTypeComboBoxEdit", 9), new Tuple<string, object>("activityDateDateEdit", DateTime.Now), new Tuple<string, object>("noteMemoEdit", "Automaticky vytvorená aktivita systémom.")) }, new object[] { });
+                                List<Tuple<string, object>> columnValue = Query(DataSourceNameQuery.ActivityInsert, new object[] { GetNamesAndValuesFromComponents(new Tuple<string, object>("animalId", Convert.ToInt32(Id)), new Tuple<string, object>("activityTypeComboBoxEdit", 9), new Tuple<string, object>("activityDateDateEdit", DateTime.Now), new Tuple<string, object>("noteMemoEdit", "Automaticky vytvorená aktivita systémom.")) }, new object[] { });
                             }
 
                             // Nastavenie ID z DB
@@ -212,7 +213,7 @@ namespace elmeVio.BriraTro.Views
             {
                 // Query fills the date and note editors with the stored detail values; the
                 // returned list is not used further.
-                List<Tuple<string, object>> ownerResult = Query(DataSourceNameQuery.RadPhotoDetail, new object[] { Id }, new object[] { photoDateEdit, noteMemoEdit });
+                List<Tuple<string, object>> ownerResult = Query(DataSourceNameQuery.BreedingPhotoDetail, new object[] { Id }, new object[] { photoDateEdit, noteMemoEdit });
             }
         }
 
@@ -260,14 +261,14 @@ namespace elmeVio.BriraTro.Views
         private void InitializeComponent()
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(PhotoView));
-            this.aplicationTypeGroupControl = new elmeVio.BriraTro.Components.GroupControl();
+            this.aplicationTypeGroupControl = new elmeVio.CarRental.Components.GroupControl();
             this.labelControl3 = new DevExpress.XtraEditors.LabelControl();
-            this.openFileSimpleButton = new elmeVio.BriraTro.Components.SimpleButton();
-            this.filePathTextEdit = new elmeVio.BriraTro.Components.TextEdit();
+            this.openFileSimpleButton = new elmeVio.CarRental.Components.SimpleButton();
+            this.filePathTextEdit = new elmeVio.CarRental.Components.TextEdit();
             this.labelControl2 = new DevExpress.XtraEditors.LabelControl();
             this.labelControl5 = new DevExpress.XtraEditors.LabelControl();
-            this.noteMemoEdit = new elmeVio.BriraTro.Components.MemoEdit();
-            this.photoDateEdit = new elmeVio.BriraTro.Components.DateEdit();
+            this.noteMemoEdit = new elmeVio.CarRental.Components.MemoEdit();
+            this.photoDateEdit = new elmeVio.CarRental.Components.DateEdit();
             ((System.ComponentModel.ISupportInitialize)(this.aplicationTypeGroupControl)).BeginInit();
             this.aplicationTypeGroupControl.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.filePathTextEdit.Properties)).BeginInit();
@@ -309,7 +310,7 @@ namespace elmeVio.BriraTro.Views
             // 
             // openFileSimpleButton
             // 
-            this.openFileSimpleButton.Image = ((System.Drawing.Image)(resources.GetObject("openFileSimpleButton.Image")));
+            this.openFileSimpleButton.Image = new System.Drawing.Bitmap(16, 16); // blank placeholder: the view has no .resx
             this.openFileSimpleButton.ImageLocation = DevExpress.XtraEditors.ImageLocation.MiddleCenter;
             this.openFileSimpleButton.Location = new System.Drawing.Point(523, 98);
             this.openFileSimpleButton.Name = "openFileSimpleButton";
@@ -319,10 +320,10 @@ namespace elmeVio.BriraTro.Views
             // 
             // filePathTextEdit
             // 
-            this.filePathTextEdit.EditModeBehaviour = elmeVio.BriraTro.Components.BaseViewModeComponentBehaviour.ReadOnly;
+            this.filePathTextEdit.EditModeBehaviour = elmeVio.CarRental.Components.BaseViewModeComponentBehaviour.ReadOnly;
             this.filePathTextEdit.Location = new System.Drawing.Point(121, 100);
             this.filePathTextEdit.Name = "filePathTextEdit";
-            this.filePathTextEdit.NewModeBehaviour = elmeVio.BriraTro.Components.BaseViewModeComponentBehaviour.ReadOnly;
+            this.filePathTextEdit.NewModeBehaviour = elmeVio.CarRental.Components.BaseViewModeComponentBehaviour.ReadOnly;
             this.filePathTextEdit.Size = new System.Drawing.Size(396, 20);
             this.filePathTextEdit.TabIndex = 30;
             this.filePathTextEdit.TabStop = false;

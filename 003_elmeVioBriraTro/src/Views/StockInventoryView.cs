@@ -5,8 +5,10 @@ using System.Windows.Forms;
 using DevExpress.Diagram.Core;
 using DevExpress.Utils;
 using DevExpress.XtraDiagram;
-using elmeVio.BriraTro.Components;
-using elmeVio.BriraTro.Models;
+using elmeVio.CarRental.Components;
+using elmeVio.CarRental;
+using elmeVio.CarRental.Models;
+using elmeVio.CarRental.Views;
 using elmeVio.BriraTro.Shared.DataContracts;
 using elmeVio.BriraTro.Shared.Enums;
 using Microsoft.Practices.Unity;
@@ -97,7 +99,7 @@ namespace elmeVio.BriraTro.Views
             InitializeComponent();
             // Registers the view and edit rights with the base view. Creating and modifying
             // records are checked again in Save.
-            UpdateAccessRights(AccessRight.ViewStockInventories, AccessRight.EditStockInventories);
+            UpdateAccessRights(AccessRight.StockInventoryCreate, AccessRight.StockInventoryEdit);
         }
         #endregion
 
@@ -113,9 +115,9 @@ namespace elmeVio.BriraTro.Views
 
             // Stock inventory type setup
             if (ViewMode == BaseViewMode.NewMode)
-                QueryCis(DataSourceNameCis.get_StockInventoryType, new object[0], typeComboBoxEdit);
+                QueryCis(DataSourceNameCis.StockInvertoryType, new object[0], typeComboBoxEdit);
             else
-                QueryCis(DataSourceNameCis.get_StockInventoryByTypeDetail, new object[0], typeComboBoxEdit);
+                QueryCis(DataSourceNameCis.StockInvertoryTypeAll, new object[0], typeComboBoxEdit);
         }
 
         protected override void CustomValidations()
@@ -138,11 +140,11 @@ namespace elmeVio.BriraTro.Views
                 // The create right is checked here, separately from the view and edit rights
                 // registered in the constructor. Without it, the user gets a message and nothing
                 // is sent.
-                if (LoginModel.LoggedUser.AccessRights.Contains(AccessRight.CreateStockInventories))
+                if (LoginModel.LoggedUser.AccessRights.Contains(AccessRight.StockInventoryCreate))
                 {
                     // The unused-pieces editor is never sent. It is read-only here and is only
                     // filled by the data loaded in RefreshView.
-                    var results = Query(DataSourceNameQuery.post_StockInventory, new object[] { GetNamesAndValuesFromComponents(typeComboBoxEdit, priceWithoutVATSpinEdit, clientIdSearchComboBoxEdit, breedingIdSearchComboBoxEdit, totalPCSspinEdit, usedPCSSpinEdit, damagedPCSSpinEdit, noteMemoEdit) });
+                    var results = Query(DataSourceNameQuery.StockInventoryInsert, new object[] { GetNamesAndValuesFromComponents(typeComboBoxEdit, priceWithoutVATSpinEdit, clientIdSearchComboBoxEdit, breedingIdSearchComboBoxEdit, totalPCSspinEdit, usedPCSSpinEdit, damagedPCSSpinEdit, noteMemoEdit) });
                     // A new record counts as saved only if the server returns at least one result.
                     // Its first value is taken as the new id.
                     if (results != null && results.Count > 0)
@@ -160,11 +162,11 @@ namespace elmeVio.BriraTro.Views
             }
             else if (ViewMode == BaseViewMode.EditMode)
             {
-                if (LoginModel.LoggedUser.AccessRights.Contains(AccessRight.ModifyStockInventories))
+                if (LoginModel.LoggedUser.AccessRights.Contains(AccessRight.StockInventoryEdit))
                 {
                     // The edit request also carries idTextEdit, so that field must already hold
                     // the loaded id from RefreshView.
-                    var results = Query(DataSourceNameQuery.put_StockInventory, new object[] { GetNamesAndValuesFromComponents(idTextEdit, typeComboBoxEdit, priceWithoutVATSpinEdit, totalPCSspinEdit, usedPCSSpinEdit, damagedPCSSpinEdit, noteMemoEdit, breedingIdSearchComboBoxEdit, clientIdSearchComboBoxEdit) });
+                    var results = Query(DataSourceNameQuery.StockInventoryEdit, new object[] { GetNamesAndValuesFromComponents(idTextEdit, typeComboBoxEdit, priceWithoutVATSpinEdit, totalPCSspinEdit, usedPCSSpinEdit, damagedPCSSpinEdit, noteMemoEdit, breedingIdSearchComboBoxEdit, clientIdSearchComboBoxEdit) });
                     // Any non-null result counts as saved, even an empty one.
                     if (results != null)
                         saved = true;
@@ -188,7 +190,7 @@ namespace elmeVio.BriraTro.Views
                 // Loads the item into the listed editors, including the read-only unused count.
                 // Setting the bull and client selectors here can raise their EditValueChanged
                 // handlers, which then load the detail panels.
-                var results = Query(DataSourceNameQuery.get_StockInventory, new object[] { Id },
+                var results = Query(DataSourceNameQuery.StockInventoryDetail, new object[] { Id },
                     idTextEdit, typeComboBoxEdit, priceWithoutVATSpinEdit, clientIdSearchComboBoxEdit, breedingIdSearchComboBoxEdit, totalPCSspinEdit, usedPCSSpinEdit, unusedPCSSpinEdit, damagedPCSSpinEdit, noteMemoEdit);
 
                 // This has to run after the query so the caption shows the id that was just
@@ -209,7 +211,7 @@ namespace elmeVio.BriraTro.Views
             // with no value.
             if (clientIdSearchComboBoxEdit.EditValue != null)
             {
-                var results = Query(DataSourceNameQuery.get_Client, new object[] { clientIdSearchComboBoxEdit }, clientIDtextEdit, clientNameTextEdit,surNametextEdit,companyNameTextEdit, clientAddressTextEdit);
+                var results = Query(DataSourceNameQuery.ClientSimpleDetail, new object[] { clientIdSearchComboBoxEdit }, clientIDtextEdit, clientNameTextEdit,surNametextEdit,companyNameTextEdit, clientAddressTextEdit);
             }
         }
         private void animalIdSearchComboBoxEdit_EditValueChanged(object sender, EventArgs e)
@@ -217,7 +219,7 @@ namespace elmeVio.BriraTro.Views
             // The bull detail fields are refreshed only for a non-null selection.
             if (breedingIdSearchComboBoxEdit.EditValue != null)
             {
-                var results = Query(DataSourceNameQuery.get_BreedingDetail, new object[] { breedingIdSearchComboBoxEdit }, animalIdTextEdit, nameTextEdit, zliVliTextEdit,earNumberTextEdit, birthDateDateEdit);
+                var results = Query(DataSourceNameQuery.InseminatorDetail, new object[] { breedingIdSearchComboBoxEdit }, animalIdTextEdit, nameTextEdit, zliVliTextEdit,earNumberTextEdit, birthDateDateEdit);
             }
         }
 

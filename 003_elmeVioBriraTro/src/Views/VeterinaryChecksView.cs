@@ -5,16 +5,15 @@ using System.Linq;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
-using elmeVio.BriraTro.Components;
-using elmeVio.BriraTro.Properties;
+using elmeVio.CarRental.Components;
+using elmeVio.CarRental;
+using elmeVio.CarRental.Properties;
 using elmeVio.BriraTro.Shared.DataContracts;
 using elmeVio.BriraTro.Shared.Enums;
 using Microsoft.Practices.Unity;
-using elmeVio.BriraTro.Models;
-using elmeVio.BriraTro.Presenters;
+using elmeVio.CarRental.Models;
 using elmeVio.BriraTro.Shared;
-using elmeVio.BriraTro.Shared.Messages.Requests;
-using elmeVio.BriraTro.Shared.Messages.Responses;
+using elmeVio.BriraTro.Shared.Utils;
 
 namespace elmeVio.BriraTro.Views
 {
@@ -24,42 +23,42 @@ namespace elmeVio.BriraTro.Views
     /// </summary>
     public class VeterinaryChecksView : BaseView
     {
-        private GroupControl aplicationTypeGroupControl;
-        private TextEdit idTextEdit;
-        private TextEdit zliVliTextEdit;
+        private elmeVio.CarRental.Components.GroupControl aplicationTypeGroupControl;
+        private elmeVio.CarRental.Components.TextEdit idTextEdit;
+        private elmeVio.CarRental.Components.TextEdit zliVliTextEdit;
         private LabelControl labelControl3;
         private LabelControl labelControl2;
         private LabelControl labelControl1;
-        private DateEdit birthDateDateEdit;
+        private elmeVio.CarRental.Components.DateEdit birthDateDateEdit;
         private LabelControl labelControl4;
         private LabelControl labelControl14;
-        private TextEdit earNumberTextEdit;
-        private GroupControl groupControl3;
-        private PictureEdit profilPictureEdit;
-        private GroupControl groupControl2;
+        private elmeVio.CarRental.Components.TextEdit earNumberTextEdit;
+        private elmeVio.CarRental.Components.GroupControl groupControl3;
+        private DevExpress.XtraEditors.PictureEdit profilPictureEdit;
+        private elmeVio.CarRental.Components.GroupControl groupControl2;
         private SearchComboBoxEdit breedingIdSearchComboBoxEdit;
-        private DateEdit checkActionDateEdit;
-        private TextEdit animalIdTextEdit;
+        private elmeVio.CarRental.Components.DateEdit checkActionDateEdit;
+        private elmeVio.CarRental.Components.TextEdit animalIdTextEdit;
         private LabelControl labelControl7;
-        private TextEdit nameTextEdit;
+        private elmeVio.CarRental.Components.TextEdit nameTextEdit;
         private LabelControl labelControl8;
-        private ComboBoxEdit droveComboBoxEdit;
+        private elmeVio.CarRental.Components.ComboBoxEdit droveComboBoxEdit;
         private LabelControl labelControl9;
         private LabelControl labelControl6;
         private LabelControl labelControl5;
-        private MemoEdit diagnosisMemoEdit;
+        private elmeVio.CarRental.Components.MemoEdit diagnosisMemoEdit;
         private LabelControl labelControl10;
-        private MemoEdit veterinaryActionMemoEdit;
+        private elmeVio.CarRental.Components.MemoEdit veterinaryActionMemoEdit;
         private LabelControl labelControl11;
-        private MemoEdit medicamentMemoEdit;
+        private elmeVio.CarRental.Components.MemoEdit medicamentMemoEdit;
         private LabelControl labelControl13;
-        private TextEdit checkDurationTextEdit;
+        private elmeVio.CarRental.Components.TextEdit checkDurationTextEdit;
         private LabelControl labelControl12;
-        private TextEdit quantityTextEdit;
+        private elmeVio.CarRental.Components.TextEdit quantityTextEdit;
         private LabelControl labelControl15;
-        private ComboBoxEdit aplicationTypeComboBoxEdit;
+        private elmeVio.CarRental.Components.ComboBoxEdit aplicationTypeComboBoxEdit;
         private LabelControl labelControl16;
-        private ComboBoxEdit checkTypeComboBoxEdit;
+        private elmeVio.CarRental.Components.ComboBoxEdit checkTypeComboBoxEdit;
 
         #region Injections
         /// <summary>
@@ -81,7 +80,7 @@ namespace elmeVio.BriraTro.Views
         public VeterinaryChecksView() : base()
         {
             InitializeComponent();
-            UpdateAccessRights(AccessRight.Breeding_Insert, AccessRight.Breeding_Edit);
+            UpdateAccessRights(AccessRight.VeterinaryChecksCreate, AccessRight.VeterinaryChecksEdit);
         }
 
         /// <summary>
@@ -99,15 +98,15 @@ namespace elmeVio.BriraTro.Views
             // application type list is the same in both modes.
             if (ViewMode == BaseViewMode.NewMode)
             {
-                QueryCis(DataSourceNameCis.DroveType, params_: new object[0], components: new ComboBoxEdit[] { droveComboBoxEdit });
-                QueryCis(DataSourceNameCis.CheckType, params_: new object[0], components: new ComboBoxEdit[] { checkTypeComboBoxEdit });
-                QueryCis(DataSourceNameCis.AplicationType, params_: new object[0], components: new ComboBoxEdit[] { aplicationTypeComboBoxEdit });
+                QueryCis(DataSourceNameCis.Drove, params_: new object[0], components: new elmeVio.CarRental.Components.ComboBoxEdit[] { droveComboBoxEdit });
+                QueryCis(DataSourceNameCis.CheckType, params_: new object[0], components: new elmeVio.CarRental.Components.ComboBoxEdit[] { checkTypeComboBoxEdit });
+                QueryCis(DataSourceNameCis.CheckAplicationType, params_: new object[0], components: new elmeVio.CarRental.Components.ComboBoxEdit[] { aplicationTypeComboBoxEdit });
             }
             else
             {
-                QueryCis(DataSourceNameCis.DroveTypeAll, params_: new object[0], components: new ComboBoxEdit[] { droveComboBoxEdit });
-                QueryCis(DataSourceNameCis.CheckTypeAll, params_: new object[0], components: new ComboBoxEdit[] { checkTypeComboBoxEdit });
-                QueryCis(DataSourceNameCis.AplicationType, params_: new object[0], components: new ComboBoxEdit[] { aplicationTypeComboBoxEdit });
+                QueryCis(DataSourceNameCis.DroveAll, params_: new object[0], components: new elmeVio.CarRental.Components.ComboBoxEdit[] { droveComboBoxEdit });
+                QueryCis(DataSourceNameCis.CheckTypeAll, params_: new object[0], components: new elmeVio.CarRental.Components.ComboBoxEdit[] { checkTypeComboBoxEdit });
+                QueryCis(DataSourceNameCis.CheckAplicationType, params_: new object[0], components: new elmeVio.CarRental.Components.ComboBoxEdit[] { aplicationTypeComboBoxEdit });
             }
         }
 
@@ -129,18 +128,18 @@ namespace elmeVio.BriraTro.Views
             // Modes other than NewMode and EditMode save nothing and return false.
             if (ViewMode == BaseViewMode.NewMode)
             {
-                // User has to obtain user right 'elmeVio.BriraTro.Shared.Enums.AccessRight.Vet_ChecksInsert' in order to submit new check action.
-                if (LoginModel.LoggedUser.AccessRights.Contains(AccessRight.Vet_ChecksInsert))
+                // User has to obtain user right 'elmeVio.BriraTro.Shared.Enums.AccessRight.VeterinaryChecksCreate' in order to submit new check action.
+                if (LoginModel.LoggedUser.AccessRights.Contains(AccessRight.VeterinaryChecksCreate))
                 {
                     // The component list here matches the one used by the update and detail
                     // queries; adding a field means adding it to all three.
-                    List<Tuple<string, object>> queryResponse = Query(DataSourceNameQuery.BreedingInsert, new object[] { GetNamesAndValuesFromComponents(new Object[] { idTextEdit, breedingIdSearchComboBoxEdit, checkActionDateEdit, droveComboBoxEdit, diagnosisMemoEdit, veterinaryActionMemoEdit, medicamentMemoEdit, quantityTextEdit, checkDurationTextEdit, aplicationTypeComboBoxEdit, checkTypeComboBoxEdit }) });
+                    List<Tuple<string, object>> queryResponse = Query(DataSourceNameQuery.VeterinaryChecksInsert, new object[] { GetNamesAndValuesFromComponents(new Object[] { idTextEdit, breedingIdSearchComboBoxEdit, checkActionDateEdit, droveComboBoxEdit, diagnosisMemoEdit, veterinaryActionMemoEdit, medicamentMemoEdit, quantityTextEdit, checkDurationTextEdit, aplicationTypeComboBoxEdit, checkTypeComboBoxEdit }) });
                     if (queryResponse != null && queryResponse.Count > 0)
                     {
                         // The planned activity is written only after the check insert returned a
                         // row, and only if the user also holds Activity_Insert; without that right
                         // the check is still saved and reported as successful.
-                        if (LoginModel.LoggedUser.AccessRights.Contains(AccessRight.Activity_Insert))
+                        if (LoginModel.LoggedUser.AccessRights.Contains(AccessRight.ActivityCreate))
                         {
                             //aktivita pre plan generovanie
                             List<Tuple<string, object>> queryResponse2 = Query(DataSourceNameQuery.ActivityInsert, new object[] { GetNamesAndValuesFromComponents(new object[]{new Tuple<string, object>("animalId", Convert.ToInt32(Data)),
@@ -164,10 +163,10 @@ namespace elmeVio.BriraTro.Views
             }
             else if (ViewMode == BaseViewMode.EditMode)
             {
-                // User has to obtain user right 'elmeVio.BriraTro.Shared.Enums.AccessRight.Vet_ChecksEdit' in order to submit changes of existing check action.
-                if (LoginModel.LoggedUser.AccessRights.Contains(AccessRight.Vet_ChecksEdit))
+                // User has to obtain user right 'elmeVio.BriraTro.Shared.Enums.AccessRight.VeterinaryChecksEdit' in order to submit changes of existing check action.
+                if (LoginModel.LoggedUser.AccessRights.Contains(AccessRight.VeterinaryChecksEdit))
                 {
-                    List<Tuple<string, object>> queryResponse = Query(DataSourceNameQuery.BreedingUpdate, new object[] { GetNamesAndValuesFromComponents(new Object[] { idTextEdit, breedingIdSearchComboBoxEdit, checkActionDateEdit, droveComboBoxEdit, diagnosisMemoEdit, veterinaryActionMemoEdit, medicamentMemoEdit, quantityTextEdit, checkDurationTextEdit, aplicationTypeComboBoxEdit, checkTypeComboBoxEdit }) });
+                    List<Tuple<string, object>> queryResponse = Query(DataSourceNameQuery.VeterinaryChecksEdit, new object[] { GetNamesAndValuesFromComponents(new Object[] { idTextEdit, breedingIdSearchComboBoxEdit, checkActionDateEdit, droveComboBoxEdit, diagnosisMemoEdit, veterinaryActionMemoEdit, medicamentMemoEdit, quantityTextEdit, checkDurationTextEdit, aplicationTypeComboBoxEdit, checkTypeComboBoxEdit }) });
                     // An update counts as successful for any non-null response, even an empty one,
                     // unlike the insert, which needs at least one row.
                     if (queryResponse != null)
@@ -197,14 +196,14 @@ namespace elmeVio.BriraTro.Views
             // breedings and locked so the check stays bound to it.
             if (Data != null)
             {
-                List<Tuple<string, object>> queryResponse = Query(DataSourceNameQuery.BreedingList, params_: new object[] { Convert.ToInt32(Data) }, components: breedingIdSearchComboBoxEdit);
+                List<Tuple<string, object>> queryResponse = Query(DataSourceNameQuery.BreedingBaseInfo, params_: new object[] { Convert.ToInt32(Data) }, components: breedingIdSearchComboBoxEdit);
                 breedingIdSearchComboBoxEdit.ReadOnly = true;
             }
             // The detail query runs after the breeding list is loaded, so the stored breeding can
             // be selected among the loaded items.
             if (Id != null)
             {
-                List<Tuple<string, object>> queryResponse = Query(DataSourceNameQuery.BreedingDetail, params_: new object[] { Id }, components: new Object[] { idTextEdit, breedingIdSearchComboBoxEdit, checkActionDateEdit, droveComboBoxEdit, diagnosisMemoEdit, veterinaryActionMemoEdit, medicamentMemoEdit, quantityTextEdit, checkDurationTextEdit, aplicationTypeComboBoxEdit, checkTypeComboBoxEdit });
+                List<Tuple<string, object>> queryResponse = Query(DataSourceNameQuery.VeterinaryChecksDetail, params_: new object[] { Id }, components: new Object[] { idTextEdit, breedingIdSearchComboBoxEdit, checkActionDateEdit, droveComboBoxEdit, diagnosisMemoEdit, veterinaryActionMemoEdit, medicamentMemoEdit, quantityTextEdit, checkDurationTextEdit, aplicationTypeComboBoxEdit, checkTypeComboBoxEdit });
                 // The record id shown in the caption comes from the text box that the detail query
                 // has just filled.
                 CaptionSuffix = idTextEdit.Text;
@@ -217,7 +216,7 @@ namespace elmeVio.BriraTro.Views
             if (breedingIdSearchComboBoxEdit.EditValue != null)
             {
 
-                List<Tuple<string, object>> queryResponseData = Query(DataSourceNameQuery.AnimalEvidenceNumberDetail, params_: new object[] { breedingIdSearchComboBoxEdit }, components: new object[] { animalIdTextEdit, nameTextEdit, zliVliTextEdit, earNumberTextEdit, birthDateDateEdit });
+                List<Tuple<string, object>> queryResponseData = Query(DataSourceNameQuery.InseminatorDetail, params_: new object[] { breedingIdSearchComboBoxEdit }, components: new object[] { animalIdTextEdit, nameTextEdit, zliVliTextEdit, earNumberTextEdit, birthDateDateEdit });
 
                 // The sixth entry of the detail response carries the profile photo id; entries 0
                 // to 4 fill the five read-only animal fields passed as components.
@@ -252,7 +251,7 @@ namespace elmeVio.BriraTro.Views
             if (e.Button.Kind == ButtonPredefines.Redo)
             {
                 var queryParams = new Dictionary<string, object>();
-                var success = ControllerUtils.Default.OpenViewAsDialog<BreedingSummaryView>(BaseViewMode.NewMode, setData: queryParams);
+                var success = ControllerUtils.Default.OpenViewAsDialog<BreedingSummaryView>(BaseViewMode.NewMode, data: queryParams);
                 // Without that key the current items stay untouched.
                 if (queryParams.ContainsKey("Breedings"))
                 {
@@ -271,7 +270,7 @@ namespace elmeVio.BriraTro.Views
             {
                 // The Glyph button opens the selected breeding read-only in DetailMode, using the
                 // Value of the selected ItemWithCaption as its id.
-                ControllerUtils.Default.OpenViewAsDialog<BreedingView>(BaseViewMode.DetailMode, setId: Convert.ToInt32((breedingIdSearchComboBoxEdit.EditValue as ItemWithCaption).Value));
+                ControllerUtils.Default.OpenViewAsDialog<BreedingView>(BaseViewMode.DetailMode, id: Convert.ToInt32((breedingIdSearchComboBoxEdit.EditValue as ItemWithCaption).Value));
             }
         }
 
@@ -301,41 +300,41 @@ namespace elmeVio.BriraTro.Views
         /// </summary>
         private void InitializeComponent()
         {
-            this.aplicationTypeGroupControl = new elmeVio.BriraTro.Components.GroupControl();
+            this.aplicationTypeGroupControl = new elmeVio.CarRental.Components.GroupControl();
             this.labelControl16 = new DevExpress.XtraEditors.LabelControl();
-            this.checkTypeComboBoxEdit = new elmeVio.BriraTro.Components.ComboBoxEdit();
+            this.checkTypeComboBoxEdit = new elmeVio.CarRental.Components.ComboBoxEdit();
             this.labelControl15 = new DevExpress.XtraEditors.LabelControl();
-            this.aplicationTypeComboBoxEdit = new elmeVio.BriraTro.Components.ComboBoxEdit();
+            this.aplicationTypeComboBoxEdit = new elmeVio.CarRental.Components.ComboBoxEdit();
             this.labelControl13 = new DevExpress.XtraEditors.LabelControl();
-            this.checkDurationTextEdit = new elmeVio.BriraTro.Components.TextEdit();
+            this.checkDurationTextEdit = new elmeVio.CarRental.Components.TextEdit();
             this.labelControl12 = new DevExpress.XtraEditors.LabelControl();
-            this.quantityTextEdit = new elmeVio.BriraTro.Components.TextEdit();
+            this.quantityTextEdit = new elmeVio.CarRental.Components.TextEdit();
             this.labelControl11 = new DevExpress.XtraEditors.LabelControl();
-            this.medicamentMemoEdit = new elmeVio.BriraTro.Components.MemoEdit();
+            this.medicamentMemoEdit = new elmeVio.CarRental.Components.MemoEdit();
             this.labelControl10 = new DevExpress.XtraEditors.LabelControl();
-            this.veterinaryActionMemoEdit = new elmeVio.BriraTro.Components.MemoEdit();
+            this.veterinaryActionMemoEdit = new elmeVio.CarRental.Components.MemoEdit();
             this.labelControl5 = new DevExpress.XtraEditors.LabelControl();
-            this.diagnosisMemoEdit = new elmeVio.BriraTro.Components.MemoEdit();
+            this.diagnosisMemoEdit = new elmeVio.CarRental.Components.MemoEdit();
             this.labelControl9 = new DevExpress.XtraEditors.LabelControl();
-            this.droveComboBoxEdit = new elmeVio.BriraTro.Components.ComboBoxEdit();
-            this.checkActionDateEdit = new elmeVio.BriraTro.Components.DateEdit();
+            this.droveComboBoxEdit = new elmeVio.CarRental.Components.ComboBoxEdit();
+            this.checkActionDateEdit = new elmeVio.CarRental.Components.DateEdit();
             this.labelControl6 = new DevExpress.XtraEditors.LabelControl();
-            this.breedingIdSearchComboBoxEdit = new elmeVio.BriraTro.Components.SearchComboBoxEdit();
+            this.breedingIdSearchComboBoxEdit = new elmeVio.CarRental.Components.SearchComboBoxEdit();
             this.labelControl2 = new DevExpress.XtraEditors.LabelControl();
             this.labelControl1 = new DevExpress.XtraEditors.LabelControl();
-            this.idTextEdit = new elmeVio.BriraTro.Components.TextEdit();
+            this.idTextEdit = new elmeVio.CarRental.Components.TextEdit();
             this.labelControl14 = new DevExpress.XtraEditors.LabelControl();
-            this.earNumberTextEdit = new elmeVio.BriraTro.Components.TextEdit();
+            this.earNumberTextEdit = new elmeVio.CarRental.Components.TextEdit();
             this.labelControl4 = new DevExpress.XtraEditors.LabelControl();
-            this.birthDateDateEdit = new elmeVio.BriraTro.Components.DateEdit();
-            this.zliVliTextEdit = new elmeVio.BriraTro.Components.TextEdit();
+            this.birthDateDateEdit = new elmeVio.CarRental.Components.DateEdit();
+            this.zliVliTextEdit = new elmeVio.CarRental.Components.TextEdit();
             this.labelControl3 = new DevExpress.XtraEditors.LabelControl();
-            this.groupControl3 = new elmeVio.BriraTro.Components.GroupControl();
+            this.groupControl3 = new elmeVio.CarRental.Components.GroupControl();
             this.profilPictureEdit = new DevExpress.XtraEditors.PictureEdit();
-            this.groupControl2 = new elmeVio.BriraTro.Components.GroupControl();
-            this.nameTextEdit = new elmeVio.BriraTro.Components.TextEdit();
+            this.groupControl2 = new elmeVio.CarRental.Components.GroupControl();
+            this.nameTextEdit = new elmeVio.CarRental.Components.TextEdit();
             this.labelControl8 = new DevExpress.XtraEditors.LabelControl();
-            this.animalIdTextEdit = new elmeVio.BriraTro.Components.TextEdit();
+            this.animalIdTextEdit = new elmeVio.CarRental.Components.TextEdit();
             this.labelControl7 = new DevExpress.XtraEditors.LabelControl();
             ((System.ComponentModel.ISupportInitialize)(this.aplicationTypeGroupControl)).BeginInit();
             this.aplicationTypeGroupControl.SuspendLayout();
@@ -586,10 +585,10 @@ namespace elmeVio.BriraTro.Views
             // 
             // idTextEdit
             // 
-            this.idTextEdit.EditModeBehaviour = elmeVio.BriraTro.Components.BaseViewModeComponentBehaviour.ReadOnly;
+            this.idTextEdit.EditModeBehaviour = elmeVio.CarRental.Components.BaseViewModeComponentBehaviour.ReadOnly;
             this.idTextEdit.Location = new System.Drawing.Point(121, 26);
             this.idTextEdit.Name = "idTextEdit";
-            this.idTextEdit.NewModeBehaviour = elmeVio.BriraTro.Components.BaseViewModeComponentBehaviour.ReadOnly;
+            this.idTextEdit.NewModeBehaviour = elmeVio.CarRental.Components.BaseViewModeComponentBehaviour.ReadOnly;
             this.idTextEdit.Size = new System.Drawing.Size(153, 20);
             this.idTextEdit.TabIndex = 0;
             // 
@@ -603,10 +602,10 @@ namespace elmeVio.BriraTro.Views
             // 
             // earNumberTextEdit
             // 
-            this.earNumberTextEdit.EditModeBehaviour = elmeVio.BriraTro.Components.BaseViewModeComponentBehaviour.ReadOnly;
+            this.earNumberTextEdit.EditModeBehaviour = elmeVio.CarRental.Components.BaseViewModeComponentBehaviour.ReadOnly;
             this.earNumberTextEdit.Location = new System.Drawing.Point(121, 105);
             this.earNumberTextEdit.Name = "earNumberTextEdit";
-            this.earNumberTextEdit.NewModeBehaviour = elmeVio.BriraTro.Components.BaseViewModeComponentBehaviour.ReadOnly;
+            this.earNumberTextEdit.NewModeBehaviour = elmeVio.CarRental.Components.BaseViewModeComponentBehaviour.ReadOnly;
             this.earNumberTextEdit.Size = new System.Drawing.Size(153, 20);
             this.earNumberTextEdit.TabIndex = 10;
             this.earNumberTextEdit.TabStop = false;
@@ -621,11 +620,11 @@ namespace elmeVio.BriraTro.Views
             // 
             // birthDateDateEdit
             // 
-            this.birthDateDateEdit.EditModeBehaviour = elmeVio.BriraTro.Components.BaseViewModeComponentBehaviour.ReadOnly;
+            this.birthDateDateEdit.EditModeBehaviour = elmeVio.CarRental.Components.BaseViewModeComponentBehaviour.ReadOnly;
             this.birthDateDateEdit.EditValue = null;
             this.birthDateDateEdit.Location = new System.Drawing.Point(121, 131);
             this.birthDateDateEdit.Name = "birthDateDateEdit";
-            this.birthDateDateEdit.NewModeBehaviour = elmeVio.BriraTro.Components.BaseViewModeComponentBehaviour.ReadOnly;
+            this.birthDateDateEdit.NewModeBehaviour = elmeVio.CarRental.Components.BaseViewModeComponentBehaviour.ReadOnly;
             this.birthDateDateEdit.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
             new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Combo)});
             this.birthDateDateEdit.Properties.CalendarTimeProperties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
@@ -636,10 +635,10 @@ namespace elmeVio.BriraTro.Views
             // 
             // zliVliTextEdit
             // 
-            this.zliVliTextEdit.EditModeBehaviour = elmeVio.BriraTro.Components.BaseViewModeComponentBehaviour.ReadOnly;
+            this.zliVliTextEdit.EditModeBehaviour = elmeVio.CarRental.Components.BaseViewModeComponentBehaviour.ReadOnly;
             this.zliVliTextEdit.Location = new System.Drawing.Point(121, 79);
             this.zliVliTextEdit.Name = "zliVliTextEdit";
-            this.zliVliTextEdit.NewModeBehaviour = elmeVio.BriraTro.Components.BaseViewModeComponentBehaviour.ReadOnly;
+            this.zliVliTextEdit.NewModeBehaviour = elmeVio.CarRental.Components.BaseViewModeComponentBehaviour.ReadOnly;
             this.zliVliTextEdit.Size = new System.Drawing.Size(153, 20);
             this.zliVliTextEdit.TabIndex = 7;
             this.zliVliTextEdit.TabStop = false;
@@ -704,10 +703,10 @@ namespace elmeVio.BriraTro.Views
             // 
             // nameTextEdit
             // 
-            this.nameTextEdit.EditModeBehaviour = elmeVio.BriraTro.Components.BaseViewModeComponentBehaviour.ReadOnly;
+            this.nameTextEdit.EditModeBehaviour = elmeVio.CarRental.Components.BaseViewModeComponentBehaviour.ReadOnly;
             this.nameTextEdit.Location = new System.Drawing.Point(121, 53);
             this.nameTextEdit.Name = "nameTextEdit";
-            this.nameTextEdit.NewModeBehaviour = elmeVio.BriraTro.Components.BaseViewModeComponentBehaviour.ReadOnly;
+            this.nameTextEdit.NewModeBehaviour = elmeVio.CarRental.Components.BaseViewModeComponentBehaviour.ReadOnly;
             this.nameTextEdit.Size = new System.Drawing.Size(153, 20);
             this.nameTextEdit.TabIndex = 36;
             this.nameTextEdit.TabStop = false;
@@ -722,10 +721,10 @@ namespace elmeVio.BriraTro.Views
             // 
             // animalIdTextEdit
             // 
-            this.animalIdTextEdit.EditModeBehaviour = elmeVio.BriraTro.Components.BaseViewModeComponentBehaviour.ReadOnly;
+            this.animalIdTextEdit.EditModeBehaviour = elmeVio.CarRental.Components.BaseViewModeComponentBehaviour.ReadOnly;
             this.animalIdTextEdit.Location = new System.Drawing.Point(121, 27);
             this.animalIdTextEdit.Name = "animalIdTextEdit";
-            this.animalIdTextEdit.NewModeBehaviour = elmeVio.BriraTro.Components.BaseViewModeComponentBehaviour.ReadOnly;
+            this.animalIdTextEdit.NewModeBehaviour = elmeVio.CarRental.Components.BaseViewModeComponentBehaviour.ReadOnly;
             this.animalIdTextEdit.Size = new System.Drawing.Size(153, 20);
             this.animalIdTextEdit.TabIndex = 34;
             this.animalIdTextEdit.TabStop = false;
@@ -784,4 +783,7 @@ namespace elmeVio.BriraTro.Views
         }
         #endregion
     }
+
+    /// <summary>Activity type ids written with a veterinary check (the other views pass theirs as literals: 6, 8, 9, 10).</summary>
+    public enum ActivityType { VetCheck = 7 }
 }

@@ -27,6 +27,9 @@ namespace elmeVio.BriraTro.Shared.Enums
 		FileDownload,
 
 		BREED_PHOTO,
+		e_files_0,
+		e_files_1,
+		e_files_2,
 
 		Publication
 	}

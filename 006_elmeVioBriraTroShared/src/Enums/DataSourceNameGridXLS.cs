@@ -14,6 +14,7 @@ namespace elmeVio.BriraTro.Shared.Enums
 		/// </summary>
 		PrehladFakturXLS,
 		ClientSummaryXLS,
+		CarSummary,
 		TaskAssigner_UsersSummary
 	}
 }

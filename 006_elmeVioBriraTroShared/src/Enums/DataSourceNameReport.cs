@@ -38,6 +38,8 @@ namespace elmeVio.BriraTro.Shared.Enums
 		Order = 5,
 		CheckProtocolNew = 6,
 		ReturnProtocolNew = 7,
+		e_report_4 = 10,
+		e_report_7 = 11,
 		CheckProtocolCopy = 8,
 		ReturnProtocolCopy = 9
 	}

@@ -5,6 +5,7 @@ using DevExpress.XtraGrid.Views.Base.ViewInfo;
 
 namespace elmeVio.CarRental.Components.CarClientGrid
 {
+    using BaseView = DevExpress.XtraGrid.Views.Base.BaseView; // the grid's view, not elmeVio.CarRental.Components.BaseView
 	class CarClientGridInfoRegistrator : GridInfoRegistrator
 	{
 		/// <summary>

@@ -12,6 +12,7 @@ using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 
 namespace elmeVio.CarRental.Components.ClientCarGrid
 {
+    using BaseView = DevExpress.XtraGrid.Views.Base.BaseView; // the grid's view, not elmeVio.CarRental.Components.BaseView
     /// <summary>
     /// Grid that lists each car's client prices, one unbound column per rental length, and marks
     /// prices that differ from the catalogue price.
@@ -104,15 +105,15 @@ namespace elmeVio.CarRental.Components.ClientCarGrid
             if (hitInfo.HitTest == GridHitTest.RowCell)
             {
                 object cellInfo = view.GetRowCellValue(hitInfo.RowHandle, hitInfo.Column);
-                if (!(cellInfo is Shared.DataContracts.ClientCarPrice.ClientCarPrice))
+                if (!(cellInfo is elmeVio.BriraTro.Shared.DataContracts.ClientCarPrice.ClientCarPrice))
                     return;
                 // When the prices are equal the text is empty, and the check further down then
                 // returns without a tooltip.
-                string text = (cellInfo as Shared.DataContracts.ClientCarPrice.ClientCarPrice).CatalogPrice == (cellInfo as Shared.DataContracts.ClientCarPrice.ClientCarPrice).ClientPrice? "" : "Katalógova cena: " + (cellInfo as Shared.DataContracts.ClientCarPrice.ClientCarPrice).CatalogPrice + " €";
+                string text = (cellInfo as elmeVio.BriraTro.Shared.DataContracts.ClientCarPrice.ClientCarPrice).CatalogPrice == (cellInfo as elmeVio.BriraTro.Shared.DataContracts.ClientCarPrice.ClientCarPrice).ClientPrice? "" : "Katalógova cena: " + (cellInfo as elmeVio.BriraTro.Shared.DataContracts.ClientCarPrice.ClientCarPrice).CatalogPrice + " €";
                 // A missing catalogue price shows "-" instead of an empty amount.
-                if ((cellInfo as Shared.DataContracts.ClientCarPrice.ClientCarPrice).CatalogPrice == null)
+                if ((cellInfo as elmeVio.BriraTro.Shared.DataContracts.ClientCarPrice.ClientCarPrice).CatalogPrice == null)
                     text = "Katalógova cena: -";
-                if ((cellInfo as Shared.DataContracts.ClientCarPrice.ClientCarPrice).CatalogPrice == (cellInfo as Shared.DataContracts.ClientCarPrice.ClientCarPrice).ClientPrice)
+                if ((cellInfo as elmeVio.BriraTro.Shared.DataContracts.ClientCarPrice.ClientCarPrice).CatalogPrice == (cellInfo as elmeVio.BriraTro.Shared.DataContracts.ClientCarPrice.ClientCarPrice).ClientPrice)
                     return;
                 // The object key joins hit test and row handle, so moving between cells of one row
                 // keeps the same tooltip while moving to another row replaces it.
@@ -132,7 +133,7 @@ namespace elmeVio.CarRental.Components.ClientCarGrid
         {
             // The row is assumed to be a CarPriceDetail; any other row type gives null here and
             // the next line throws.
-            Shared.DataContracts.ClientCarPrice.CarPriceDetail car = e.Row as Shared.DataContracts.ClientCarPrice.CarPriceDetail;
+            elmeVio.BriraTro.Shared.DataContracts.ClientCarPrice.CarPriceDetail car = e.Row as elmeVio.BriraTro.Shared.DataContracts.ClientCarPrice.CarPriceDetail;
             if (car.ClientCarPriceList.Count > e.Column.AbsoluteIndex)
             {
                 e.Value = car.ClientCarPriceList[e.Column.AbsoluteIndex];
@@ -145,9 +146,9 @@ namespace elmeVio.CarRental.Components.ClientCarGrid
             // Only cells whose client price is set and differs from the catalogue price get the
             // tomato background. A null client price is never highlighted, even when a catalogue
             // price exists.
-            if (e.CellValue is Shared.DataContracts.ClientCarPrice.ClientCarPrice
-                && (e.CellValue as Shared.DataContracts.ClientCarPrice.ClientCarPrice).CatalogPrice != (e.CellValue as Shared.DataContracts.ClientCarPrice.ClientCarPrice).ClientPrice
-                && (e.CellValue as Shared.DataContracts.ClientCarPrice.ClientCarPrice).ClientPrice != null)
+            if (e.CellValue is elmeVio.BriraTro.Shared.DataContracts.ClientCarPrice.ClientCarPrice
+                && (e.CellValue as elmeVio.BriraTro.Shared.DataContracts.ClientCarPrice.ClientCarPrice).CatalogPrice != (e.CellValue as elmeVio.BriraTro.Shared.DataContracts.ClientCarPrice.ClientCarPrice).ClientPrice
+                && (e.CellValue as elmeVio.BriraTro.Shared.DataContracts.ClientCarPrice.ClientCarPrice).ClientPrice != null)
             {
                 e.Graphics.FillRectangle(Brushes.Tomato, e.Bounds);
             }
@@ -172,11 +173,11 @@ namespace elmeVio.CarRental.Components.ClientCarGrid
             // The columns are built from the first row's price list, so every row is expected to
             // list the same lengths in the same order. An empty or non-list source gets no price
             // columns.
-            List<Shared.DataContracts.ClientCarPrice.CarPriceDetail> dataSource = e.View.DataSource as List<Shared.DataContracts.ClientCarPrice.CarPriceDetail>;
+            List<elmeVio.BriraTro.Shared.DataContracts.ClientCarPrice.CarPriceDetail> dataSource = e.View.DataSource as List<elmeVio.BriraTro.Shared.DataContracts.ClientCarPrice.CarPriceDetail>;
             if (dataSource != null
                 && dataSource.Count > 0)
             {
-                foreach (Shared.DataContracts.ClientCarPrice.ClientCarPrice dayPrice in dataSource[0].ClientCarPriceList)
+                foreach (elmeVio.BriraTro.Shared.DataContracts.ClientCarPrice.ClientCarPrice dayPrice in dataSource[0].ClientCarPriceList)
                 {
                     DevExpress.XtraGrid.Columns.GridColumn column = new DevExpress.XtraGrid.Columns.GridColumn();
                     column.AppearanceCell.TextOptions.HAlignment = DevExpress.Utils.HorzAlignment.Far;

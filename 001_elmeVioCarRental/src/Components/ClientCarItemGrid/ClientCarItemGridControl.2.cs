@@ -13,10 +13,11 @@ using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Base.ViewInfo;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
-using elmeVio.CarRental.Shared.DataContracts.ClientCarItemPrice;
+using elmeVio.BriraTro.Shared.DataContracts.ClientCarItemPrice;
 
 namespace elmeVio.CarRental.Components.ClientCarItemGrid
 {
+    using BaseView = DevExpress.XtraGrid.Views.Base.BaseView; // the grid's view, not elmeVio.CarRental.Components.BaseView
 	[ToolboxItem(true)]
 	class ClientCarItemGridControl : GridControl
 	{
@@ -249,7 +250,7 @@ namespace elmeVio.CarRental.Components.ClientCarItemGrid
 		{
 			 // If a detail view is focused, manually focus the corresponding master row.
 			if (e.View != null && e.View.IsDetailView)
-				((e.View.ParentView as GridView).FocusedRowHandle = e.View.SourceRowHandle);
+				(e.View.ParentView as GridView).FocusedRowHandle = e.View.SourceRowHandle;
 		}
 	}
 }

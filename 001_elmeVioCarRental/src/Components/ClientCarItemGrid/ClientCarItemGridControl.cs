@@ -11,6 +11,7 @@ using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 
 namespace elmeVio.CarRental.Components.ClientCarItemGrid
 {
+    using BaseView = DevExpress.XtraGrid.Views.Base.BaseView; // the grid's view, not elmeVio.CarRental.Components.BaseView
     /// <summary>
     /// Uses the same view name as the price grid's registrator. Each control registers only its
     /// own, so the name resolves per control.

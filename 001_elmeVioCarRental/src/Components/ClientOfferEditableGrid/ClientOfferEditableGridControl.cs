@@ -16,18 +16,19 @@ using DevExpress.XtraGrid.Views.BandedGrid.Painter;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid.Views.Printing;
-using elmeVio.CarRental.Shared.DataContracts;
-using elmeVio.CarRental.Shared.DataContracts.ClientOffer;
+using elmeVio.BriraTro.Shared.DataContracts;
+using elmeVio.BriraTro.Shared.DataContracts.ClientOffer;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 using System.ComponentModel;
-using elmeVio.CarRental.Shared.DataContracts.ClientOfferEditable;
+using elmeVio.BriraTro.Shared.DataContracts.ClientOfferEditable;
 
 namespace elmeVio.CarRental.Components.ClientOfferEditableGrid
 {
+    using BaseView = DevExpress.XtraGrid.Views.Base.BaseView; // the grid's view, not elmeVio.CarRental.Components.BaseView
     /// <summary>
     /// Grid for editable client offers: master rows pick a branch and carry delete and detail
     /// buttons, and detail views list prices by rental length with catalogue differences

@@ -1,4 +1,4 @@
-using elmeVio.CarRental.Shared.DataContracts.ClientOfferEditable;
+using elmeVio.BriraTro.Shared.DataContracts.ClientOfferEditable;
 using System;
 
 namespace elmeVio.CarRental.Components.ClientOfferEditableGrid

@@ -9,7 +9,7 @@ using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
-using elmeVio.CarRental.Shared.DataContracts.ClientOffer;
+using elmeVio.BriraTro.Shared.DataContracts.ClientOffer;
 using System.Drawing;
 using System.ComponentModel;
 using System.Drawing.Drawing2D;
@@ -18,6 +18,7 @@ using System.Collections.Generic;
 
 namespace elmeVio.CarRental.Components.ClientOfferGrid
 {
+    using BaseView = DevExpress.XtraGrid.Views.Base.BaseView; // the grid's view, not elmeVio.CarRental.Components.BaseView
 	[ToolboxItem(true)]
     internal class ClientOfferGridControl : GridControl
 	{

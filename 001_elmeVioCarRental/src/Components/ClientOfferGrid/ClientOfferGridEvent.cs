@@ -1,5 +1,5 @@
 using System;
-using elmeVio.CarRental.Shared.DataContracts.ClientOffer;
+using elmeVio.BriraTro.Shared.DataContracts.ClientOffer;
 
 namespace elmeVio.CarRental.Components.ClientOfferGrid
 {

@@ -11,11 +11,12 @@ using DevExpress.XtraGrid.Registrator;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
-using elmeVio.CarRental.Shared.DataContracts.ClientOrderEditable;
+using elmeVio.BriraTro.Shared.DataContracts.ClientOrderEditable;
 using System.Drawing;
 
 namespace elmeVio.CarRental.Components.ClientOrderEditableGrid
 {
+    using BaseView = DevExpress.XtraGrid.Views.Base.BaseView; // the grid's view, not elmeVio.CarRental.Components.BaseView
     /// <summary>
     /// Grid for editable client orders; MainView is a ClientOrderEditableGridView, created through
     /// the registrator added in RegisterAvailableViewsCore.
@@ -235,15 +236,15 @@ namespace elmeVio.CarRental.Components.ClientOrderEditableGrid
                 object priceObject = view.GetRowCellValue(hitInfo.RowHandle, hitInfo.Column);
                 // Only price cells of the nested tables get a tooltip; the order rows hold other
                 // values.
-                if (!(priceObject is elmeVio.CarRental.Shared.DataContracts.ClientOffer.ClientOfferItemPrice))
+                if (!(priceObject is elmeVio.BriraTro.Shared.DataContracts.ClientOffer.ClientOfferItemPrice))
                     return;
                 string priceString;
                 // Equal prices, including both null, give no tooltip.
-                if ((priceObject as elmeVio.CarRental.Shared.DataContracts.ClientOffer.ClientOfferItemPrice).CatalogPrice == (priceObject as elmeVio.CarRental.Shared.DataContracts.ClientOffer.ClientOfferItemPrice).ClientPrice)
+                if ((priceObject as elmeVio.BriraTro.Shared.DataContracts.ClientOffer.ClientOfferItemPrice).CatalogPrice == (priceObject as elmeVio.BriraTro.Shared.DataContracts.ClientOffer.ClientOfferItemPrice).ClientPrice)
                     return;
-                priceString = "Katalógova cena: " + (priceObject as elmeVio.CarRental.Shared.DataContracts.ClientOffer.ClientOfferItemPrice).CatalogPrice.ToString()+" €";
+                priceString = "Katalógova cena: " + (priceObject as elmeVio.BriraTro.Shared.DataContracts.ClientOffer.ClientOfferItemPrice).CatalogPrice.ToString()+" €";
                 // A null catalogue price would print as " €", so a dash is shown in its place.
-                if (!(priceObject as elmeVio.CarRental.Shared.DataContracts.ClientOffer.ClientOfferItemPrice).CatalogPrice.HasValue)
+                if (!(priceObject as elmeVio.BriraTro.Shared.DataContracts.ClientOffer.ClientOfferItemPrice).CatalogPrice.HasValue)
                     priceString = "Katalógova cena: -";
                 // The key is built from the hit type and row handle, so the tooltip is refreshed
                 // when the mouse moves to another row.
@@ -261,7 +262,7 @@ namespace elmeVio.CarRental.Components.ClientOrderEditableGrid
         /// </summary>
         private void CustomUnboundColumnData(object sender, CustomColumnDataEventArgs e)
         {
-            elmeVio.CarRental.Shared.DataContracts.ClientOffer.ClientOfferItemPriceDetail rowData = e.Row as elmeVio.CarRental.Shared.DataContracts.ClientOffer.ClientOfferItemPriceDetail;
+            elmeVio.BriraTro.Shared.DataContracts.ClientOffer.ClientOfferItemPriceDetail rowData = e.Row as elmeVio.BriraTro.Shared.DataContracts.ClientOffer.ClientOfferItemPriceDetail;
             if (rowData.ClientOfferItemPriceList.Count > e.Column.AbsoluteIndex)
             {
                 e.Value = rowData.ClientOfferItemPriceList[e.Column.AbsoluteIndex];
@@ -274,11 +275,11 @@ namespace elmeVio.CarRental.Components.ClientOrderEditableGrid
         /// </summary>
         private void CustomDrawCell(object sender, RowCellCustomDrawEventArgs e)
         {
-            if (e.CellValue is elmeVio.CarRental.Shared.DataContracts.ClientOffer.ClientOfferItemPrice)
+            if (e.CellValue is elmeVio.BriraTro.Shared.DataContracts.ClientOffer.ClientOfferItemPrice)
             {
-                if ((e.CellValue as elmeVio.CarRental.Shared.DataContracts.ClientOffer.ClientOfferItemPrice).CatalogPrice!=
-                    (e.CellValue as elmeVio.CarRental.Shared.DataContracts.ClientOffer.ClientOfferItemPrice).ClientPrice
-                    && (e.CellValue as elmeVio.CarRental.Shared.DataContracts.ClientOffer.ClientOfferItemPrice).ClientPrice!=null)
+                if ((e.CellValue as elmeVio.BriraTro.Shared.DataContracts.ClientOffer.ClientOfferItemPrice).CatalogPrice!=
+                    (e.CellValue as elmeVio.BriraTro.Shared.DataContracts.ClientOffer.ClientOfferItemPrice).ClientPrice
+                    && (e.CellValue as elmeVio.BriraTro.Shared.DataContracts.ClientOffer.ClientOfferItemPrice).ClientPrice!=null)
                 {
                     e.Graphics.FillRectangle(Brushes.MistyRose, e.Bounds);
                 }
@@ -308,7 +309,7 @@ namespace elmeVio.CarRental.Components.ClientOrderEditableGrid
 
             // Column headers come from the first row's price list, so every row is assumed to
             // share the same rental lengths in the same order.
-            var rowData = e.View.DataSource as List<elmeVio.CarRental.Shared.DataContracts.ClientOffer.ClientOfferItemPriceDetail>;
+            var rowData = e.View.DataSource as List<elmeVio.BriraTro.Shared.DataContracts.ClientOffer.ClientOfferItemPriceDetail>;
             if (rowData != null && rowData.Count() > 0)
             {
                 foreach (var label in rowData[0].ClientOfferItemPriceList)

@@ -1,5 +1,5 @@
 using System;
-using elmeVio.CarRental.Shared.DataContracts.ClientOrderEditable;
+using elmeVio.BriraTro.Shared.DataContracts.ClientOrderEditable;
 
 namespace elmeVio.CarRental.Components.ClientOrderEditableGrid
 {

@@ -5,6 +5,7 @@ using DevExpress.XtraGrid.Views.Base.ViewInfo;
 
 namespace elmeVio.CarRental.Components.ClientOrderEditableGrid
 {
+    using BaseView = DevExpress.XtraGrid.Views.Base.BaseView; // the grid's view, not elmeVio.CarRental.Components.BaseView
     /// <summary>
     /// Registers the custom view and view info with the grid. ViewName must match the view's
     /// ViewName "MyGridView".

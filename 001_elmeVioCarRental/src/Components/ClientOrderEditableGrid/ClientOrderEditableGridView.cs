@@ -7,9 +7,9 @@ using DevExpress.XtraGrid.Views.Base.Drawing;
 using DevExpress.XtraGrid.Views.Base.ViewInfo;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
-using elmeVio.CarRental.Shared.DataContracts.ClientOffer;
-using elmeVio.CarRental.Shared.DataContracts.ClientOrderEditable;
-using elmeVio.CarRental.Shared.Enums;
+using elmeVio.BriraTro.Shared.DataContracts.ClientOffer;
+using elmeVio.BriraTro.Shared.DataContracts.ClientOrderEditable;
+using elmeVio.BriraTro.Shared.Enums;
 using elmeVio.CarRental.Views;
 using System;
 using System.Collections.Generic;
@@ -89,8 +89,8 @@ namespace elmeVio.CarRental.Components.ClientOrderEditableGrid
                     dates.Add(new Tuple<DateTime, DateTime, int, bool>(item.DateFrom, item.DateTo, (int)item.Status, item.UndefinedDateTo));
                 }
 
-                ControllerUtils.Default.OpenViewAsDialog<CalendarView>(BaseViewMode.DetailMode, parameters: new Dictionary<string, object>()
-                { { "dates", dates } ,{"CalendarFrom", this.CalendarFrom}, { "CalendarTo", this.CalendarTo}, { "Month", GetClickedMonth(column, (e as DevExpress.Utils.DXMouseEventArgs).X)}  } , updating: false);
+                ControllerUtils.Default.OpenViewAsDialog<CalendarView>(BaseViewMode.DetailMode, data: new Dictionary<string, object>()
+                { { "dates", dates } ,{"CalendarFrom", this.CalendarFrom}, { "CalendarTo", this.CalendarTo}, { "Month", GetClickedMonth(column, (e as DevExpress.Utils.DXMouseEventArgs).X)}  });
                
             }
         }

@@ -1,0 +1,48 @@
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+using DevExpress.XtraEditors;
+
+namespace elmeVio.CarRental.Components
+{
+    /// <summary>
+    /// Marks a view that ControllerUtils.OpenView always opens as a dialog.
+    /// </summary>
+    public interface IBaseViewDialogOnly
+    {
+    }
+
+    /// <summary>
+    /// Modal window around a BaseView, with the view's buttons along the bottom. It closes with OK when
+    /// the view closes itself after a save (save and close), or on any save when the view's
+    /// CloseOnReturn is set; closed by the user it gives OK if something was saved meanwhile.
+    /// </summary>
+    public class ViewDialog : XtraForm
+    {
+        private readonly BaseView view;
+
+        public ViewDialog(BaseView view)
+        {
+            this.view = view;
+            view.CreateAdditionalButtons();
+            var buttons = new FlowLayoutPanel { Dock = DockStyle.Bottom, FlowDirection = FlowDirection.RightToLeft, AutoSize = true, Padding = new Padding(6) };
+            buttons.Controls.AddRange(view.StandardButtons.ToArray());
+            ClientSize = new Size(view.Width, view.Height + buttons.PreferredSize.Height);
+            view.Dock = DockStyle.Fill;
+            Controls.Add(view);
+            Controls.Add(buttons);
+            StartPosition = FormStartPosition.CenterParent;
+            ShowInTaskbar = false;
+            MinimizeBox = false;
+            view.ViewModeChanged += (s, e) => Text = view.ActualModeCaption;
+            view.ViewClosed += (s, e) => DialogResult = DialogResult.OK;
+            view.ViewSaved += (s, e) => { if (view.CloseOnReturn) DialogResult = DialogResult.OK; };
+        }
+
+        public new DialogResult ShowDialog()
+        {
+            var result = base.ShowDialog();
+            return result != DialogResult.OK && view.IsViewChanged ? DialogResult.OK : result;
+        }
+    }
+}
