@@ -31,7 +31,7 @@ namespace elmeVio.Tests.Services
         public HostFixture()
         {
             var program = Assembly.Load("elmeVio.BriraTro.Services.Host").GetType("elmeVio.BriraTro.Services.Host.Program");
-            var assemblies = new[] { program.Assembly, typeof(IComponentsService).Assembly };
+            var assemblies = new[] { program.Assembly, typeof(IComponentsService).Assembly, Assembly.Load("elmeVio.CarRental") };
             // Mono's settings provider reads the config of the entry program, which the xunit runner's domain lacks
             foreach (var section in XDocument.Load(typeof(HostFixture).Assembly.Location + ".config").Descendants("setting").GroupBy(e => e.Parent.Name.LocalName))
             {

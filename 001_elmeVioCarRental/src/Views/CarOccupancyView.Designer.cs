@@ -47,6 +47,7 @@ namespace elmeVio.CarRental.Views
             // 
             this.carClassComboBoxEdit.Name = "carClassComboBoxEdit";
             this.carClassComboBoxEdit.StyleController = this.layoutControl1;
+            this.carClassComboBoxEdit.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] { new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Combo) });
             // 
             // useFilterSimpleButton
             // 

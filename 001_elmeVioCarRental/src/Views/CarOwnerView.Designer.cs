@@ -42,6 +42,7 @@ namespace elmeVio.CarRental.Views
             // 
             this.carComboBoxEdit.Name = "carComboBoxEdit";
             this.carComboBoxEdit.StyleController = this.layoutControl1;
+            this.carComboBoxEdit.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] { new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Combo) });
             // 
             // dateFromDateEdit
             // 

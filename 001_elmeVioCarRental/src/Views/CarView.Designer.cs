@@ -63,46 +63,55 @@ namespace elmeVio.CarRental.Views
             // 
             this.manufacturerComboBoxEdit.Name = "manufacturerComboBoxEdit";
             this.manufacturerComboBoxEdit.StyleController = this.layoutControl1;
+            this.manufacturerComboBoxEdit.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] { new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Combo) });
             // 
             // modelComboBoxEdit
             // 
             this.modelComboBoxEdit.Name = "modelComboBoxEdit";
             this.modelComboBoxEdit.StyleController = this.layoutControl1;
+            this.modelComboBoxEdit.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] { new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Combo) });
             // 
             // transmisionComboBoxEdit
             // 
             this.transmisionComboBoxEdit.Name = "transmisionComboBoxEdit";
             this.transmisionComboBoxEdit.StyleController = this.layoutControl1;
+            this.transmisionComboBoxEdit.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] { new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Combo) });
             // 
             // fuelComboBoxEdit
             // 
             this.fuelComboBoxEdit.Name = "fuelComboBoxEdit";
             this.fuelComboBoxEdit.StyleController = this.layoutControl1;
+            this.fuelComboBoxEdit.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] { new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Combo) });
             // 
             // wheelDriveComboBoxEdit
             // 
             this.wheelDriveComboBoxEdit.Name = "wheelDriveComboBoxEdit";
             this.wheelDriveComboBoxEdit.StyleController = this.layoutControl1;
+            this.wheelDriveComboBoxEdit.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] { new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Combo) });
             // 
             // colorComboBoxEdit
             // 
             this.colorComboBoxEdit.Name = "colorComboBoxEdit";
             this.colorComboBoxEdit.StyleController = this.layoutControl1;
+            this.colorComboBoxEdit.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] { new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Combo) });
             // 
             // vehicleClassificationComboBoxEdit
             // 
             this.vehicleClassificationComboBoxEdit.Name = "vehicleClassificationComboBoxEdit";
             this.vehicleClassificationComboBoxEdit.StyleController = this.layoutControl1;
+            this.vehicleClassificationComboBoxEdit.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] { new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Combo) });
             // 
             // carStatusComboBoxEdit
             // 
             this.carStatusComboBoxEdit.Name = "carStatusComboBoxEdit";
             this.carStatusComboBoxEdit.StyleController = this.layoutControl1;
+            this.carStatusComboBoxEdit.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] { new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Combo) });
             // 
             // carClassComboBoxEdit
             // 
             this.carClassComboBoxEdit.Name = "carClassComboBoxEdit";
             this.carClassComboBoxEdit.StyleController = this.layoutControl1;
+            this.carClassComboBoxEdit.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] { new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Combo) });
             // 
             // engineCapacityTextEdit
             // 

@@ -111,12 +111,14 @@ namespace elmeVio.CarRental.Views
             // 
             this.typeComboBoxEdit.Name = "typeComboBoxEdit";
             this.typeComboBoxEdit.StyleController = this.layoutControl1;
+            this.typeComboBoxEdit.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] { new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Combo) });
             this.typeComboBoxEdit.SelectedValueChanged += new System.EventHandler(this.typeComboBoxEdit_SelectedValueChanged);
             // 
             // propertyComboBoxEdit
             // 
             this.propertyComboBoxEdit.Name = "propertyComboBoxEdit";
             this.propertyComboBoxEdit.StyleController = this.layoutControl1;
+            this.propertyComboBoxEdit.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] { new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Combo) });
             // 
             // rentNumberTextEdit
             // 
@@ -172,6 +174,7 @@ namespace elmeVio.CarRental.Views
             // 
             this.stateComboBoxEdit.Name = "stateComboBoxEdit";
             this.stateComboBoxEdit.StyleController = this.layoutControl1;
+            this.stateComboBoxEdit.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] { new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Combo) });
             // 
             // emailTextEdit
             // 

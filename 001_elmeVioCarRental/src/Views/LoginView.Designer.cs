@@ -103,7 +103,7 @@ namespace elmeVio.CarRental.Views
             this.panelControl2.Appearance.Options.UseBorderColor = true;
             this.panelControl2.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
             this.panelControl2.BorderStyle = DevExpress.XtraEditors.Controls.BorderStyles.Simple;
-            this.panelControl2.ContentImage = ((System.Drawing.Image)(resources.GetObject("panelControl2.ContentImage")));
+            this.panelControl2.ContentImage = new System.Drawing.Bitmap(16, 16); // blank placeholder for the image of the missing .resx
             this.panelControl2.Location = new System.Drawing.Point(12, 32);
             this.panelControl2.LookAndFeel.Style = DevExpress.LookAndFeel.LookAndFeelStyle.Flat;
             this.panelControl2.LookAndFeel.UseDefaultLookAndFeel = false;

@@ -21,7 +21,7 @@ namespace elmeVio.CarRental.Views
         public OfferSummaryView()
         {
             InitializeComponent();
-            offerSummaryGrid.gridView.DoubleClick += (s, e) => detailSimpleButton_Click(s, e);
+            offerSummaryGrid.gridControl.DoubleClick += (s, e) => detailSimpleButton_Click(s, e);
         }
 
         public override void RefreshView()

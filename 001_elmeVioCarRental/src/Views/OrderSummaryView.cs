@@ -21,7 +21,7 @@ namespace elmeVio.CarRental.Views
         public OrderSummaryView()
         {
             InitializeComponent();
-            orderSummaryGrid.gridView.DoubleClick += (s, e) => detailSimpleButton_Click(s, e);
+            orderSummaryGrid.gridControl.DoubleClick += (s, e) => detailSimpleButton_Click(s, e);
         }
 
         public override void RefreshView()

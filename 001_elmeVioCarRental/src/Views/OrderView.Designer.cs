@@ -55,6 +55,7 @@ namespace elmeVio.CarRental.Views
             // 
             this.statusComboBoxEdit.Name = "statusComboBoxEdit";
             this.statusComboBoxEdit.StyleController = this.layoutControl1;
+            this.statusComboBoxEdit.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] { new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Combo) });
             // 
             // dateFromDateEdit
             // 

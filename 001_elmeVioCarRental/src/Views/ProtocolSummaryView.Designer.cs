@@ -58,11 +58,13 @@ namespace elmeVio.CarRental.Views
             // 
             this.protocolTypeComboBoxEdit.Name = "protocolTypeComboBoxEdit";
             this.protocolTypeComboBoxEdit.StyleController = this.layoutControl1;
+            this.protocolTypeComboBoxEdit.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] { new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Combo) });
             // 
             // statusComboBoxEdit
             // 
             this.statusComboBoxEdit.Name = "statusComboBoxEdit";
             this.statusComboBoxEdit.StyleController = this.layoutControl1;
+            this.statusComboBoxEdit.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] { new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Combo) });
             // 
             // dateFromDateEdit
             // 

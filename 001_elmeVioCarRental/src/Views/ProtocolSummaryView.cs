@@ -21,7 +21,7 @@ namespace elmeVio.CarRental.Views
         public ProtocolSummaryView()
         {
             InitializeComponent();
-            protocolSummaryGrid.gridView.DoubleClick += (s, e) => detailSimpleButton_Click(s, e);
+            protocolSummaryGrid.gridControl.DoubleClick += (s, e) => detailSimpleButton_Click(s, e);
         }
 
         public override void RefreshView()

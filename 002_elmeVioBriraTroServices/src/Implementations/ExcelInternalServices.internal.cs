@@ -293,7 +293,7 @@ where exporty_id=:exporty_id";
                                 {
                                     if (tokens.ElementAt(iTokenIndex).Task_thread != null)
                                     {
-                                        tokens.ElementAt(iTokenIndex).Task_thread.Abort();
+                                        tokens.ElementAt(iTokenIndex).Token_Cancelation.Cancel();
                                     }
                                     tokens.RemoveAt(iTokenIndex);
 
@@ -325,7 +325,7 @@ where exporty_id=:exporty_id";
                                 {
                                     if (tokens.ElementAt(iTokenIndex).Task_thread != null)
                                     {
-                                        tokens.ElementAt(iTokenIndex).Task_thread.Abort();
+                                        tokens.ElementAt(iTokenIndex).Token_Cancelation.Cancel();
                                     }
                                     tokens.RemoveAt(iTokenIndex);
 
