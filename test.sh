@@ -7,7 +7,7 @@ dotnet build elmeVio.slnx -nologo -v q || exit 1
 stubs/MonoWcf/certificate.sh || exit 1
 db/start.sh --reset || exit 1
 runner=$(ls ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe)
-mono "$runner" tests/bin/Debug/net48/elmeVio.Tests.dll -noshadow -xml tests/bin/results.xml "$@"
+$([ -n "$DISPLAY" ] || echo xvfb-run -a) mono "$runner" tests/bin/Debug/net48/elmeVio.Tests.dll -noshadow -xml tests/bin/results.xml "$@"
 python3 - <<'PY'
 import sys, xml.etree.ElementTree as ET
 a = ET.parse("tests/bin/results.xml").getroot().find("assembly")

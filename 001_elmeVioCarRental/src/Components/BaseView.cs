@@ -396,13 +396,13 @@ namespace elmeVio.CarRental.Components
             // them stay in StandardButtons and StandardButtonsTab.
             buttons.Clear();
             // Children are disposed from the end, since disposing a control can remove it from the
-            // collection.
-            for (int i = Controls.Count - 1; i >= 0; i--)
+            // collection; only on an explicit Dispose, as the finalizer thread must not touch controls.
+            for (int i = Controls.Count - 1; disposing && i >= 0; i--)
             {
                 Controls[i].Dispose();
             }
 
-            Controls.Clear();
+            if (disposing) Controls.Clear();
 
             // The components container is disposed only on an explicit Dispose, not from the
             // finalizer path.

@@ -244,9 +244,14 @@ namespace elmeVio.CarRental.Components
             return false;
         }
 
+        /// <summary>Picker button the view's ButtonClick handles (Plus, Minus, Redo), added before the dropdown in new and edit mode while editable; null adds none.</summary>
+        [DefaultValue(null), Category("elmeVio")] public ButtonPredefines? PickerButton { get; set; }
+        /// <summary>Kind of the detail button ShowDetailButton adds (Glyph with the info image, or OK, Ellipsis, Redo as the view's ButtonClick tests).</summary>
+        [DefaultValue(ButtonPredefines.Glyph), Category("elmeVio")] public ButtonPredefines DetailButton { get; set; } = ButtonPredefines.Glyph;
+        private EditorButton DetailEditorButton() => new EditorButton(DetailButton, DetailButton == ButtonPredefines.Glyph ? elmeVio.CarRental.Properties.Resources.infoButton : null, null);
         /// <summary>
         /// The buttons are rebuilt from scratch on every mode or selection change. The order is
-        /// clear, then info, then dropdown, so the dropdown's index is the number of optional
+        /// clear, then info, then picker, then dropdown, so the dropdown's index is the number of optional
         /// buttons added before it. For example, with clear and info present the dropdown sits at
         /// index 2.
         /// </summary>
@@ -261,7 +266,7 @@ namespace elmeVio.CarRental.Components
                     this.Properties.Buttons[0].Visible = false;
                     if (this.SelectedItem != null)
                     {
-                        this.Properties.Buttons.Add(new EditorButton(ButtonPredefines.Glyph, elmeVio.CarRental.Properties.Resources.infoButton, null));
+                        this.Properties.Buttons.Add(DetailEditorButton());
                     }
                 }
                 // In detail mode the dropdown button, added at index 0, stays hidden so the list
@@ -280,9 +285,10 @@ namespace elmeVio.CarRental.Components
                 }
                 if (showDetailButton && this.SelectedItem != null)
                 {
-                    this.Properties.Buttons.Add(new EditorButton(ButtonPredefines.Glyph, elmeVio.CarRental.Properties.Resources.infoButton, null));
+                    this.Properties.Buttons.Add(DetailEditorButton());
                     indexOfDeleteButton += 1;
                 }
+                if (PickerButton != null && editModeBehaviour == BaseViewModeComponentBehaviour.Visible) { this.Properties.Buttons.Add(new EditorButton(PickerButton.Value)); indexOfDeleteButton += 1; }
                 this.Properties.Buttons.Add(new EditorButton(ButtonPredefines.Delete));
                 this.Properties.ActionButtonIndex = indexOfDeleteButton;
 
@@ -303,9 +309,10 @@ namespace elmeVio.CarRental.Components
                 }
                 if (showDetailButton && this.SelectedItem != null)
                 {
-                    this.Properties.Buttons.Add(new EditorButton(ButtonPredefines.Glyph, elmeVio.CarRental.Properties.Resources.infoButton, null));
+                    this.Properties.Buttons.Add(DetailEditorButton());
                     indexOfDeleteButton += 1;
                 }
+                if (PickerButton != null && newModeBehaviour == BaseViewModeComponentBehaviour.Visible) { this.Properties.Buttons.Add(new EditorButton(PickerButton.Value)); indexOfDeleteButton += 1; }
                 this.Properties.Buttons.Add(new EditorButton(ButtonPredefines.Delete));
                 this.Properties.ActionButtonIndex = indexOfDeleteButton;
 

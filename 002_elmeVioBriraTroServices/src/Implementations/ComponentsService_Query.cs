@@ -278,6 +278,15 @@ namespace elmeVio.BriraTro.Services.Implementations
                     EarNumerInternalService.EarNumberDetail(response, inputParameters);
                     break;
 
+                case DataSourceNameQuery.EarNumberGetByParentId:
+                    EarNumerInternalService.EarNumberGetByParentId(response, inputParameters);
+                    break;
+                case DataSourceNameQuery.DocumentDetail:
+                    DocumentInternalService.DocumentDetail(response, inputParameters);
+                    break;
+                case DataSourceNameQuery.BreedingPhotoDetail:
+                    PhotoInternalService.PhotoDetail(response, inputParameters);
+                    break;
                 case DataSourceNameQuery.EarNumberDelete:
                     EarNumerInternalService.EarNumberDelete(response, inputParameters);
                     break;

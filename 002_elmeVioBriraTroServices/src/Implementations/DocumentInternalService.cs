@@ -126,6 +126,34 @@ where bd.document_id = :indocument_id", conn);
             }
         }
 
+        /// <summary>Loads one document for DocumentView: id, type id, note. inputParameters[0] is the document id.</summary>
+        public static void DocumentDetail(ResponseContract<List<Tuple<string, object>>> response, List<object> inputParameters)
+        {
+            var outParameters = new List<Tuple<string, object>>();
+            if (inputParameters.Count != 1)
+            {
+                response.AddError(new ResponseMessage(Errors.VALIDATION_ERROR_GENERIC));
+                return;
+            }
+            using (NpgsqlConnection conn = ServicesUtils.Default.Connection)
+            {
+                conn.Open();
+                var command = new NpgsqlCommand(@"SELECT document_id, type_id, note FROM " + Settings.Default.DBSchema + @".breed_document WHERE document_id = :indocument_id", conn);
+                command.Parameters.AddWithValue("indocument_id", inputParameters[0].ObjectToInt64());
+                ServicesUtils.Default.Log(ServicesUtils.Default.getFormattedCommandString(command), ServiceLogLevel.Debug);
+                using (NpgsqlDataReader reader = command.ExecuteReader())
+                {
+                    if (reader.Read())
+                    {
+                        outParameters.Add(new Tuple<string, object>(reader.GetName(0), reader[0].ObjectToInt32()));
+                        outParameters.Add(new Tuple<string, object>(reader.GetName(1), reader[1].ObjectToNullableInt32()));
+                        outParameters.Add(new Tuple<string, object>(reader.GetName(2), reader[2].ObjectToNullableString()));
+                    }
+                }
+            }
+            response.Response = outParameters;
+        }
+
         public static void DocumentInsert(ResponseContract<List<Tuple<string, object>>> response, List<object> inputParameters)
         {
             var outParameters = new List<Tuple<string, object>>();

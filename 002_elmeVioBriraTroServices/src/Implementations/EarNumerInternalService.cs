@@ -491,6 +491,29 @@ WHERE en.ear_number_id=:inear_number_id ", conn);
             }
             response.Response = parameters;
         }
+        /// <summary>Returns one tag as a combo item (id, ear number) for the animal card's ear-number field. inputParameters[0] is the tag id.</summary>
+        public static void EarNumberGetByParentId(ResponseContract<List<Tuple<string, object>>> response, List<Object> inputParameters)
+        {
+            var parameters = new List<Tuple<string, object>>();
+            if (inputParameters.Count != 1)
+            {
+                response.AddError(new ResponseMessage(Errors.VALIDATION_ERROR_GENERIC));
+                return;
+            }
+            using (NpgsqlConnection conn = ServicesUtils.Default.Connection)
+            {
+                conn.Open();
+                NpgsqlCommand command = new NpgsqlCommand("SELECT ear_number_id, ear_number FROM " + Properties.Settings.Default.DBSchema + @".ear_number WHERE ear_number_id=:inear_number_id", conn);
+                command.Parameters.AddWithValue("inear_number_id", inputParameters[0].ObjectToInt32());
+                ServicesUtils.Default.Log(ServicesUtils.Default.getFormattedCommandString(command), ServiceLogLevel.Debug, null);
+                using (NpgsqlDataReader reader = command.ExecuteReader())
+                {
+                    if (reader.Read())
+                        parameters.Add(new Tuple<string, object>("ear_number", new ItemWithCaption(reader[0].ObjectToNullableInt64(), reader[1].ObjectToNullableString())));
+                }
+            }
+            response.Response = parameters;
+        }
         /// <summary>
         /// Soft delete: the tag is only marked inactive, so the listing hides it while the row and
         /// any animal link remain. Requires DELETE. The dictionary must contain "Id".

@@ -172,6 +172,33 @@ where photo_id = :inphoto_id", vConnection);
             }
         }
 
+        /// <summary>Loads one photo for PhotoView: date taken, note. inputParameters[0] is the photo id.</summary>
+        public static void PhotoDetail(ResponseContract<List<Tuple<string, object>>> response, List<object> inputParameters)
+        {
+            var vResponseData = new List<Tuple<string, object>>();
+            if (inputParameters.Count != 1)
+            {
+                response.AddError(new ResponseMessage(Errors.VALIDATION_ERROR_GENERIC));
+                return;
+            }
+            using (NpgsqlConnection vConnection = ServicesUtils.Default.Connection)
+            {
+                vConnection.Open();
+                NpgsqlCommand vCommand = new NpgsqlCommand(@"SELECT picture_taken, note FROM " + Settings.Default.DBSchema + @".breed_photo WHERE photo_id = :inphoto_id", vConnection);
+                vCommand.Parameters.AddWithValue("inphoto_id", inputParameters[0].ObjectToInt64());
+                ServicesUtils.Default.Log(ServicesUtils.Default.getFormattedCommandString(vCommand), ServiceLogLevel.Debug);
+                using (NpgsqlDataReader vReader = vCommand.ExecuteReader())
+                {
+                    if (vReader.Read())
+                    {
+                        vResponseData.Add(new Tuple<string, object>(vReader.GetName(0), vReader[0] == DBNull.Value ? null : (object)(DateTime)vReader[0]));
+                        vResponseData.Add(new Tuple<string, object>(vReader.GetName(1), vReader[1].ObjectToNullableString()));
+                    }
+                }
+            }
+            response.Response = vResponseData;
+        }
+
         public static void PhotoInsert(ResponseContract<List<Tuple<string, object>>> response, List<object> inputParameters)
         {
             var vResponseData = new List<Tuple<string, object>>();

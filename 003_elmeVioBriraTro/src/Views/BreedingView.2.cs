@@ -110,23 +110,22 @@ namespace elmeVio.BriraTro.Views
                         this.earNumberSearchComboBoxEdit.Properties.Items.Add(new ItemWithCaption(eanNumber.Item1, eanNumber.Item2));
                     }
                     // The first item is selected before the query, because the query reads the
-                    // ear number id from SelectedItem; the detail is read only, not bound.
+                    // ear number id from SelectedItem; the reply refills the combo with that item.
                     this.earNumberSearchComboBoxEdit.SelectedIndex = 0;
-                    var response = Query(DataSourceNameQuery.EarNumberDetail,
+                    var response = Query(DataSourceNameQuery.EarNumberGetByParentId,
                     new object[] { Convert.ToInt32(((ItemWithCaption)earNumberSearchComboBoxEdit.SelectedItem).Value) },
-                    new object[] { null });
+                    new object[] { earNumberSearchComboBoxEdit });
                 }
             }
             else if (e.Button.Kind == ButtonPredefines.Glyph)
             {
                 // Glyph opens the detail of the current ear number, read from EditValue, then reads
-                // the number again. No server case returns an ear number as a combo item, so
-                // nothing is bound and the combo keeps its item.
+                // the number again into the combo (it may have been edited).
                 ControllerUtils.Default.OpenViewAsDialog<EarNumberView>(BaseViewMode.DetailMode,
                 Convert.ToInt32(((ItemWithCaption)this.earNumberSearchComboBoxEdit.EditValue).Value) as int?, null);
-                List<Tuple<string, object>> eanNumberAdded = Query(DataSourceNameQuery.EarNumberDetail,
+                List<Tuple<string, object>> eanNumberAdded = Query(DataSourceNameQuery.EarNumberGetByParentId,
                 new object[] { Convert.ToInt32(((ItemWithCaption)earNumberSearchComboBoxEdit.SelectedItem).Value) },
-                new object[] { null });
+                new object[] { earNumberSearchComboBoxEdit });
                 
             }
         }

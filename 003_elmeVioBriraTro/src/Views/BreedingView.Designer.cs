@@ -287,6 +287,7 @@ namespace elmeVio.BriraTro.Views
             // earNumberSearchComboBoxEdit
             this.earNumberSearchComboBoxEdit.Location = new System.Drawing.Point(130, 30);
             this.earNumberSearchComboBoxEdit.Name = "earNumberSearchComboBoxEdit";
+            this.earNumberSearchComboBoxEdit.PickerButton = DevExpress.XtraEditors.Controls.ButtonPredefines.Minus; this.earNumberSearchComboBoxEdit.ShowDetailButton = true;
             this.earNumberSearchComboBoxEdit.Size = new System.Drawing.Size(153, 20);
             this.earNumberSearchComboBoxEdit.TabIndex = 21;
             this.groupControl2.Controls.Add(this.earNumberSearchComboBoxEdit);

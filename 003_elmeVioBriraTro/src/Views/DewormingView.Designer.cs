@@ -171,6 +171,7 @@ namespace elmeVio.BriraTro.Views
             this.breedingIdSearchComboBoxEdit.Location = new System.Drawing.Point(393, 26);
             this.breedingIdSearchComboBoxEdit.Mandatory = true;
             this.breedingIdSearchComboBoxEdit.Name = "breedingIdSearchComboBoxEdit";
+            this.breedingIdSearchComboBoxEdit.PickerButton = DevExpress.XtraEditors.Controls.ButtonPredefines.Plus; this.breedingIdSearchComboBoxEdit.DetailButton = DevExpress.XtraEditors.Controls.ButtonPredefines.OK; this.breedingIdSearchComboBoxEdit.ShowDetailButton = true;
             this.breedingIdSearchComboBoxEdit.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
             new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Combo)});
             this.breedingIdSearchComboBoxEdit.Properties.TextEditStyle = DevExpress.XtraEditors.Controls.TextEditStyles.DisableTextEditor;

@@ -57,6 +57,7 @@ namespace elmeVio.BriraTro.Views
             		// Saving without a chosen file returns false before the wait form is shown, so
             		// there is nothing to close.
             		if (uploadFileDictionary == null) return result;
+            		uploadFileDictionary["id"] = Convert.ToInt32(this.Data); // the animal id travels in Data; Id is null in new mode
 
                     DevExpress.XtraSplashScreen.SplashScreenManager.ShowForm(typeof(WaitForm1));
 

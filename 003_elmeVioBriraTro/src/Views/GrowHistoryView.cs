@@ -575,6 +575,7 @@ namespace elmeVio.BriraTro.Views
             new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Combo)});
             this.breedingIdSearchComboBoxEdit.Properties.TextEditStyle = DevExpress.XtraEditors.Controls.TextEditStyles.HideTextEditor;
             this.breedingIdSearchComboBoxEdit.ShowDetailButton = true;
+            this.breedingIdSearchComboBoxEdit.PickerButton = DevExpress.XtraEditors.Controls.ButtonPredefines.Plus; this.breedingIdSearchComboBoxEdit.DetailButton = DevExpress.XtraEditors.Controls.ButtonPredefines.Ellipsis;
             this.breedingIdSearchComboBoxEdit.Size = new System.Drawing.Size(153, 20);
             this.breedingIdSearchComboBoxEdit.TabIndex = 4;
             this.breedingIdSearchComboBoxEdit.ButtonClick += new DevExpress.XtraEditors.Controls.ButtonPressedEventHandler(this.animalIdSearchComboBoxEdit_ButtonClick);

@@ -209,7 +209,7 @@ namespace elmeVio.BriraTro.Views
             base.RefreshView();
 
             // Ak je pohľad v rezime detailu
-            if (Id != null) 
+            if (Id != null && ViewMode != BaseViewMode.NewMode) 
             {
                 // Query fills the date and note editors with the stored detail values; the
                 // returned list is not used further.

@@ -689,6 +689,7 @@ namespace elmeVio.BriraTro.Views
             new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Combo)});
             this.breedingIdSearchComboBoxEdit.Properties.TextEditStyle = DevExpress.XtraEditors.Controls.TextEditStyles.DisableTextEditor;
             this.breedingIdSearchComboBoxEdit.ShowDetailButton = true;
+            this.breedingIdSearchComboBoxEdit.PickerButton = DevExpress.XtraEditors.Controls.ButtonPredefines.Plus; this.breedingIdSearchComboBoxEdit.DetailButton = DevExpress.XtraEditors.Controls.ButtonPredefines.Redo;
             this.breedingIdSearchComboBoxEdit.Size = new System.Drawing.Size(153, 20);
             this.breedingIdSearchComboBoxEdit.TabIndex = 9;
             this.breedingIdSearchComboBoxEdit.ButtonClick += new DevExpress.XtraEditors.Controls.ButtonPressedEventHandler(this.animalIdSearchComboBoxEdit_ButtonClick);
@@ -698,6 +699,7 @@ namespace elmeVio.BriraTro.Views
             // 
             this.clientIdSearchComboBoxEdit.Location = new System.Drawing.Point(420, 198);
             this.clientIdSearchComboBoxEdit.Name = "clientIdSearchComboBoxEdit";
+            this.clientIdSearchComboBoxEdit.PickerButton = DevExpress.XtraEditors.Controls.ButtonPredefines.Plus; this.clientIdSearchComboBoxEdit.DetailButton = DevExpress.XtraEditors.Controls.ButtonPredefines.Redo; this.clientIdSearchComboBoxEdit.ShowDetailButton = true;
             this.clientIdSearchComboBoxEdit.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
             new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Combo)});
             this.clientIdSearchComboBoxEdit.Properties.TextEditStyle = DevExpress.XtraEditors.Controls.TextEditStyles.DisableTextEditor;

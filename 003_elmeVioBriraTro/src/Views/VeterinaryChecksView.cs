@@ -562,6 +562,7 @@ namespace elmeVio.BriraTro.Views
             new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Combo)});
             this.breedingIdSearchComboBoxEdit.Properties.TextEditStyle = DevExpress.XtraEditors.Controls.TextEditStyles.DisableTextEditor;
             this.breedingIdSearchComboBoxEdit.ShowDetailButton = true;
+            this.breedingIdSearchComboBoxEdit.PickerButton = DevExpress.XtraEditors.Controls.ButtonPredefines.Redo;
             this.breedingIdSearchComboBoxEdit.Size = new System.Drawing.Size(153, 20);
             this.breedingIdSearchComboBoxEdit.TabIndex = 1;
             this.breedingIdSearchComboBoxEdit.ButtonClick += new DevExpress.XtraEditors.Controls.ButtonPressedEventHandler(this.animalIdSearchComboBoxEdit_ButtonClick);

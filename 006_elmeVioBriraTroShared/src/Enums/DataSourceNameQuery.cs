@@ -69,6 +69,7 @@ namespace elmeVio.BriraTro.Shared.Enums
 		EarNumberInsert,
 		EarNumberEdit,
 		EarNumberDetail,
+		EarNumberGetByParentId,
 		EarNumberDelete,
 		ClientUpdate,
 		ClientDetail,
