@@ -491,7 +491,7 @@ WHERE en.ear_number_id=:inear_number_id ", conn);
             }
             response.Response = parameters;
         }
-        /// <summary>Returns one tag as a combo item (id, ear number) for the animal card's ear-number field. inputParameters[0] is the tag id.</summary>
+        /// <summary>Returns one tag as a combo item for the animal card's ear-number field, captioned "id, ear number" as Breeding_Detail gives it. inputParameters[0] is the tag id.</summary>
         public static void EarNumberGetByParentId(ResponseContract<List<Tuple<string, object>>> response, List<Object> inputParameters)
         {
             var parameters = new List<Tuple<string, object>>();
@@ -503,7 +503,7 @@ WHERE en.ear_number_id=:inear_number_id ", conn);
             using (NpgsqlConnection conn = ServicesUtils.Default.Connection)
             {
                 conn.Open();
-                NpgsqlCommand command = new NpgsqlCommand("SELECT ear_number_id, ear_number FROM " + Properties.Settings.Default.DBSchema + @".ear_number WHERE ear_number_id=:inear_number_id", conn);
+                NpgsqlCommand command = new NpgsqlCommand("SELECT ear_number_id, ear_number_id || ', ' || ear_number FROM " + Properties.Settings.Default.DBSchema + @".ear_number WHERE ear_number_id=:inear_number_id", conn);
                 command.Parameters.AddWithValue("inear_number_id", inputParameters[0].ObjectToInt32());
                 ServicesUtils.Default.Log(ServicesUtils.Default.getFormattedCommandString(command), ServiceLogLevel.Debug, null);
                 using (NpgsqlDataReader reader = command.ExecuteReader())

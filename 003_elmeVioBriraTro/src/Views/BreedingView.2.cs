@@ -101,19 +101,11 @@ namespace elmeVio.BriraTro.Views
                 // is missing nothing was chosen, and the current items are kept.
                 if (resultMap.ContainsKey("earNumbers"))
                 {
-                    // The old items are cleared so the combo box lists only the numbers just
-                    // chosen.
+                    // The old items are cleared: an empty combo takes the reply for the first
+                    // chosen number as its only item (a filled one keeps only an equal item).
                     this.earNumberSearchComboBoxEdit.Properties.Items.Clear();
-
-                    foreach (Tuple<int, string> eanNumber in (List<Tuple<int, string>>)resultMap["earNumbers"])
-                    {
-                        this.earNumberSearchComboBoxEdit.Properties.Items.Add(new ItemWithCaption(eanNumber.Item1, eanNumber.Item2));
-                    }
-                    // The first item is selected before the query, because the query reads the
-                    // ear number id from SelectedItem; the reply refills the combo with that item.
-                    this.earNumberSearchComboBoxEdit.SelectedIndex = 0;
                     var response = Query(DataSourceNameQuery.EarNumberGetByParentId,
-                    new object[] { Convert.ToInt32(((ItemWithCaption)earNumberSearchComboBoxEdit.SelectedItem).Value) },
+                    new object[] { ((List<Tuple<int, string>>)resultMap["earNumbers"])[0].Item1 },
                     new object[] { earNumberSearchComboBoxEdit });
                 }
             }

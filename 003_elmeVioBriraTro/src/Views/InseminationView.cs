@@ -36,7 +36,7 @@ namespace elmeVio.BriraTro.Views
                 animalIdSearchComboBoxEdit.ReadOnly = true;
             }
             if (Id != null)
-                Query(DataSourceNameQuery.InseminatioDetail, new object[] { Id }, new object[] { idTextEdit, inseminationDateEdit, typeComboBoxEdit, animalIdSearchComboBoxEdit, inseminationDoseIdSearchComboBoxEdit, successCheckEdit });
+                Query(DataSourceNameQuery.InseminatioDetail, new object[] { Id }, new object[] { idTextEdit, inseminationDateEdit, typeComboBoxEdit, inseminationDoseIdSearchComboBoxEdit, animalIdSearchComboBoxEdit, successCheckEdit });
         }
 
         public override bool Save()

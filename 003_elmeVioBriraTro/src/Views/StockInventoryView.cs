@@ -189,7 +189,10 @@ namespace elmeVio.BriraTro.Views
             {
                 // Loads the item into the listed editors, including the read-only unused count.
                 // Setting the bull and client selectors here can raise their EditValueChanged
-                // handlers, which then load the detail panels.
+                // handlers, which then load the detail panels. The items the pickers added are cleared
+                // first: a filled selector keeps only an equal item and would drop the stored one.
+                clientIdSearchComboBoxEdit.Properties.Items.Clear();
+                breedingIdSearchComboBoxEdit.Properties.Items.Clear();
                 var results = Query(DataSourceNameQuery.StockInventoryDetail, new object[] { Id },
                     idTextEdit, typeComboBoxEdit, priceWithoutVATSpinEdit, clientIdSearchComboBoxEdit, breedingIdSearchComboBoxEdit, totalPCSspinEdit, usedPCSSpinEdit, unusedPCSSpinEdit, damagedPCSSpinEdit, noteMemoEdit);
 
