@@ -160,6 +160,8 @@ CREATE TABLE briratro.code_check_aplication_type (type_id    integer PRIMARY KEY
 CREATE TABLE briratro.code_breed_document_type   (type_id    integer PRIMARY KEY, name text NOT NULL, active boolean NOT NULL DEFAULT true);
 CREATE TABLE briratro.code_breed_activity_status (status_id  integer PRIMARY KEY, name text NOT NULL, active boolean NOT NULL DEFAULT true);
 CREATE TABLE briratro.code_ear_number_type       (type_id    integer PRIMARY KEY, name text NOT NULL, active boolean NOT NULL DEFAULT true); -- 3 = excluded from the "already assigned" check
+CREATE TABLE briratro.code_client_type           (type_id     integer PRIMARY KEY, name text NOT NULL, active boolean NOT NULL DEFAULT true); -- 3 = person (ClientView hides the company fields)
+CREATE TABLE briratro.code_client_property       (property_id integer PRIMARY KEY, name text NOT NULL, active boolean NOT NULL DEFAULT true);
 CREATE TABLE briratro.code_task_type             (task_type_id        integer PRIMARY KEY, name text NOT NULL);  -- TaskType
 CREATE TABLE briratro.code_task_interval         (task_interval_id    integer PRIMARY KEY, name text NOT NULL, value integer NOT NULL); -- value in days
 CREATE TABLE briratro.code_task_status           (task_status_id      integer PRIMARY KEY, name text NOT NULL);  -- 1 open, 2 finished, 4 updated
@@ -356,6 +358,13 @@ CREATE TABLE briratro.client (
     country_id         integer,
     note               text,
     active             boolean NOT NULL DEFAULT true,
+    type_id            integer,                               -- type_id .. birthdate, first_name, surr_name: the car-rental ClientView's fields (name = its "Názov", country_id its "Štát")
+    property_id        integer,
+    post_code          text,
+    rent_number        text,
+    id_card_number     text,
+    driving_licence_number text,
+    birthdate          date,
     first_name         text,                                  -- first_name, surr_name: read by the car report only
     surr_name          text
 );
@@ -369,8 +378,10 @@ CREATE TABLE briratro.client_contact (
     email              text,
     phone              text,
     note               text,
+    function           text,
     active             boolean NOT NULL DEFAULT true
 );
+CREATE TABLE briratro.client_photos (client_id bigint, file_id integer);  -- PhotoAdd with tableName "client_photos"
 CREATE TABLE briratro.client_log (                           -- FrameworkService.AddLogRecord
     logged_by_client_id integer,
     valid_from timestamp, valid_to timestamp,
@@ -407,16 +418,18 @@ CREATE TABLE briratro.task_assignment (
     assigned_user_id   integer NOT NULL
 );
 
--- car-rental tables, read only by the AnimalCard report (ReportsInternalServices.GenerateTemplateCar)
-CREATE TABLE briratro.code_manufacturer           (manufacturer_id           integer PRIMARY KEY, name text);
-CREATE TABLE briratro.code_model                  (model_id                  integer PRIMARY KEY, name text);
-CREATE TABLE briratro.code_wheel_drive            (wheel_drive_id            integer PRIMARY KEY, name text);
-CREATE TABLE briratro.code_fuel                   (fuel_id                   integer PRIMARY KEY, name text);
-CREATE TABLE briratro.code_transmission           (transmission_id           integer PRIMARY KEY, name text);
-CREATE TABLE briratro.code_color                  (color_id                  integer PRIMARY KEY, name text);
-CREATE TABLE briratro.code_vehicle_classification (vehicle_classification_id integer PRIMARY KEY, name text);
-CREATE TABLE briratro.code_car_status             (car_status_id             integer PRIMARY KEY, name text);
-CREATE TABLE briratro.code_car_class              (car_class_id              integer PRIMARY KEY, name text);
+-- car-rental tables: cars, their code lists, owners and holders (read by the car card report too, ReportsInternalServices.GenerateTemplateCar), placements, price lists
+CREATE TABLE briratro.code_manufacturer           (manufacturer_id           integer PRIMARY KEY, name text, active boolean NOT NULL DEFAULT true);
+CREATE TABLE briratro.code_model                  (model_id                  integer PRIMARY KEY, name text, active boolean NOT NULL DEFAULT true);
+CREATE TABLE briratro.code_wheel_drive            (wheel_drive_id            integer PRIMARY KEY, name text, active boolean NOT NULL DEFAULT true);
+CREATE TABLE briratro.code_fuel                   (fuel_id                   integer PRIMARY KEY, name text, active boolean NOT NULL DEFAULT true);
+CREATE TABLE briratro.code_transmission           (transmission_id           integer PRIMARY KEY, name text, active boolean NOT NULL DEFAULT true);
+CREATE TABLE briratro.code_color                  (color_id                  integer PRIMARY KEY, name text, active boolean NOT NULL DEFAULT true);
+CREATE TABLE briratro.code_vehicle_classification (vehicle_classification_id integer PRIMARY KEY, name text, active boolean NOT NULL DEFAULT true);
+CREATE TABLE briratro.code_car_status             (car_status_id             integer PRIMARY KEY, name text, active boolean NOT NULL DEFAULT true);
+CREATE TABLE briratro.code_car_class              (car_class_id              integer PRIMARY KEY, name text, active boolean NOT NULL DEFAULT true);
+CREATE TABLE briratro.code_filial                 (filial_id                 integer PRIMARY KEY, name text, active boolean NOT NULL DEFAULT true);
+CREATE TABLE briratro.code_car_item               (car_item_id               integer PRIMARY KEY, name text, active boolean NOT NULL DEFAULT true);  -- extras rented with a car
 CREATE TABLE briratro.car (
     car_id                    bigserial PRIMARY KEY,
     manufacturer_id integer, model_id integer, wheel_drive_id integer, fuel_id integer, transmission_id integer,
@@ -427,8 +440,15 @@ CREATE TABLE briratro.car (
     first_registration        date,
     unregistered              date,
     note                      text,
-    vin                       text
+    vin                       text,
+    active                    boolean NOT NULL DEFAULT true
 );
-CREATE TABLE briratro.car_owner  (car_id bigint, owner_client_id bigint,  date_from timestamp, date_to timestamp, active boolean NOT NULL DEFAULT true);
-CREATE TABLE briratro.car_holder (car_id bigint, holder_client_id bigint, date_from timestamp, date_to timestamp, active boolean NOT NULL DEFAULT true);
+CREATE TABLE briratro.car_owner  (car_owner_id  bigserial PRIMARY KEY, car_id bigint, owner_client_id bigint,  date_from timestamp, date_to timestamp, note text, active boolean NOT NULL DEFAULT true);
+CREATE TABLE briratro.car_holder (car_holder_id bigserial PRIMARY KEY, car_id bigint, holder_client_id bigint, date_from timestamp, date_to timestamp, note text, active boolean NOT NULL DEFAULT true);
 CREATE TABLE briratro.car_photos (car_id bigint, file_id integer, profile_photo boolean NOT NULL DEFAULT false);
+CREATE TABLE briratro.car_placement (car_id bigint, filial_id integer, date_from timestamp, date_to timestamp);  -- the car stands at a filial
+-- price lists: a price for a rental of so many days, from the catalogue or agreed with one client
+CREATE TABLE briratro.car_price             (car_id bigint, days integer, price numeric(10,2), PRIMARY KEY (car_id, days));
+CREATE TABLE briratro.client_car_price      (client_id bigint, car_id bigint, days integer, price numeric(10,2), PRIMARY KEY (client_id, car_id, days));
+CREATE TABLE briratro.car_item_price        (car_item_id integer, days integer, price numeric(10,2), PRIMARY KEY (car_item_id, days));
+CREATE TABLE briratro.client_car_item_price (client_id bigint, car_item_id integer, days integer, price numeric(10,2), PRIMARY KEY (client_id, car_item_id, days));

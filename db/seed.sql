@@ -62,8 +62,23 @@ INSERT INTO briratro.code_check_aplication_type VALUES (1, 'Perorálne'), (2, 'I
 INSERT INTO briratro.code_breed_document_type VALUES (1, 'Plemenný preukaz'), (2, 'Rodokmeň'), (3, 'Veterinárny záznam'), (4, 'Iný');
 INSERT INTO briratro.code_breed_activity_status VALUES (1, 'Narodenie'), (2, 'Kúpa'), (3, 'Predaj'), (4, 'Úhyn'), (5, 'Presun');
 INSERT INTO briratro.code_ear_number_type VALUES (1, 'Ušná známka'), (2, 'Náhradná známka'), (3, 'Vyradená');  -- 3 = excluded
+INSERT INTO briratro.code_client_type VALUES (1, 'Právnická osoba'), (2, 'Živnostník'), (3, 'Fyzická osoba');  -- 3 = person
+INSERT INTO briratro.code_client_property VALUES (1, 'Štandardný'), (2, 'VIP'), (3, 'Rizikový');
 INSERT INTO briratro.code_task_type VALUES (1, 'Úloha'), (2, 'Notifikácia'), (3, 'Notifikácia s e-mailom'), (4, 'Úloha s e-mailom');  -- = TaskType
 INSERT INTO briratro.code_task_interval VALUES (1, 'Denne', 1), (2, 'Týždenne', 7), (3, 'Mesačne', 30), (4, 'Ročne', 365);
 INSERT INTO briratro.code_task_status VALUES (1, 'Otvorená'), (2, 'Ukončená'), (4, 'Aktualizovaná');
 INSERT INTO briratro.code_task_object_type VALUES (1, 'Technická kontrola'), (2, 'Poistenie vozidla'), (3, 'Fakturácia'), (4, 'Objednávka'),
     (5, 'Zviera'), (11, 'Plánovaná úloha');  -- = TaskObjectType
+
+-- car-rental code lists
+INSERT INTO briratro.code_manufacturer VALUES (1, 'Škoda'), (2, 'Volkswagen'), (3, 'Hyundai'), (4, 'Toyota'), (5, 'Ford');
+INSERT INTO briratro.code_model VALUES (1, 'Fabia'), (2, 'Octavia'), (3, 'Superb'), (4, 'Golf'), (5, 'Passat'), (6, 'i30'), (7, 'Corolla'), (8, 'Transit');
+INSERT INTO briratro.code_wheel_drive VALUES (1, 'Predný'), (2, 'Zadný'), (3, '4x4');
+INSERT INTO briratro.code_fuel VALUES (1, 'Benzín'), (2, 'Nafta'), (3, 'LPG'), (4, 'Elektrina'), (5, 'Hybrid');
+INSERT INTO briratro.code_transmission VALUES (1, 'Manuálna'), (2, 'Automatická');
+INSERT INTO briratro.code_color VALUES (1, 'Biela'), (2, 'Čierna'), (3, 'Strieborná'), (4, 'Modrá'), (5, 'Červená');
+INSERT INTO briratro.code_vehicle_classification VALUES (1, 'M1 osobné'), (2, 'N1 úžitkové');
+INSERT INTO briratro.code_car_status VALUES (1, 'V prevádzke'), (2, 'V servise'), (3, 'Vyradené');
+INSERT INTO briratro.code_car_class VALUES (1, 'Ekonomická'), (2, 'Stredná'), (3, 'Vyššia'), (4, 'Dodávka');
+INSERT INTO briratro.code_filial VALUES (1, 'Bratislava'), (2, 'Košice'), (3, 'Žilina');
+INSERT INTO briratro.code_car_item VALUES (1, 'Detská sedačka'), (2, 'GPS navigácia'), (3, 'Strešný nosič'), (4, 'Snehové reťaze');

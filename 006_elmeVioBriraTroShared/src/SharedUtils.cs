@@ -97,6 +97,9 @@ namespace elmeVio.BriraTro.Shared
             // even though it has no contract attributes.
             res.Add(typeof(Collection<TemplateCarData>));
             res.Add(typeof(Tuple<Nullable<long>, string>));
+            // The client's price lists, bound as lists by ClientView's price grids.
+            res.Add(typeof(List<DataContracts.ClientCarPrice.CarPriceDetail>));
+            res.Add(typeof(List<DataContracts.ClientCarItemPrice.CarItemPriceDetail>));
             return res;
         }
     }

@@ -23,8 +23,6 @@ namespace elmeVio.Tests.Services
         [Fact]
         public void OpenReportCarReturnsTheCarCardLayoutAndData()
         {
-            Db.Scalar(string.Concat(new[] { "manufacturer", "model", "wheel_drive", "fuel", "transmission", "color", "vehicle_classification", "car_status", "car_class" }
-                .Select(c => $"INSERT INTO briratro.code_{c} VALUES (1, '{c} 1') ON CONFLICT DO NOTHING;")));
             var car = Db.Scalar(@"INSERT INTO briratro.car (manufacturer_id, model_id, wheel_drive_id, fuel_id, transmission_id, color_id, vehicle_classification_id, car_status_id, car_class_id,
                 engine_capacity, plate_number, manufactured_year, first_registration, vin) VALUES (1, 1, 1, 1, 1, 1, 1, 1, 1, 1.6, 'BA-123XY', '2019', '2019-05-02', 'VIN1') RETURNING car_id");
             var owner = Db.Scalar("INSERT INTO briratro.client (first_name, surr_name) VALUES ('Ján', 'Novák') RETURNING client_id");
@@ -40,7 +38,7 @@ namespace elmeVio.Tests.Services
             Assert.Empty(response.Errors);
             Assert.Equal(true, response.Response[0].Item2);
             var data = ((Collection<TemplateCarData>)response.Response[2].Item2).Single();
-            Assert.Equal(("manufacturer 1", "BA-123XY", "02.05.2019", "  AgroFarm", "  AgroFarm"), (data.manufacturer, data.plate_number, data.first_registration, data.owner, data.holder));
+            Assert.Equal(("Škoda", "BA-123XY", "02.05.2019", "  AgroFarm", "  AgroFarm"), (data.manufacturer, data.plate_number, data.first_registration, data.owner, data.holder));
             Assert.Equal(new Size(4, 3), data.photo.Size);
 
             var report = new TemplateCar();

@@ -68,6 +68,8 @@ namespace elmeVio.CarRental.Services
                     channelFactory.Credentials.UserName.Password = password;
                     channelFactory.Endpoint.Behaviors.Add(new CustomBehavior());
                     MonoWcfSupport.Apply(channelFactory);
+                    // opened here, once: two first calls at a time (a combo's load and a query) would both open it
+                    channelFactory.Open();
                     factories[typeof(TChannel)] = factory = channelFactory;
                 }
             }

@@ -88,7 +88,6 @@ namespace elmeVio.CarRental.Views
                             transmisionComboBoxEdit,
                             colorComboBoxEdit,
                             plateNumberTextEdit,
-                            fuelComboBoxEdit,
                             manufacturedYearTextEdit,
                             vehicleClassificationComboBoxEdit,
                             firstRegistrationDateEdit,

@@ -10,7 +10,7 @@ namespace elmeVio.CarRental.Views
 {
     /// <summary>
     /// Dialog that sets the client's price for one rental length of the price-list row in Data
-    /// (a row of the client's car price grid, with Id and Name).
+    /// (a row of the client's car price grid, with Id and Name) for the client whose Id the dialog gets.
     /// </summary>
     public partial class ClientCarPriceView : BaseView
     {
@@ -41,6 +41,7 @@ namespace elmeVio.CarRental.Views
         {
             var input = GetNamesAndValuesFromComponents(daysSpinEdit, catalogPriceSpinEdit, clientPriceSpinEdit);
             input["Id"] = RowValue("Id");
+            input["clientId"] = Id;
             return Query(DataSourceNameQuery.ClientCarPricesUpdate, new object[] { input }) != null;
         }
     }

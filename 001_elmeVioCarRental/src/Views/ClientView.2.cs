@@ -244,25 +244,13 @@ namespace elmeVio.CarRental.Views
             {
                 var clientCarItemRow = view.GetRow(view.GetSelectedRows()[0]);
 
-                // No id is passed; the dialog gets the selected row object itself to know which
-                // client item it edits.
+                // The dialog gets the client's Id and the selected row object itself to know which
+                // client item it edits; the saved price shows once the list is read again.
                 if (ControllerUtils.Default.OpenViewAsDialog<ClientCarItemPriceView>(
-                    BaseViewMode.EditMode, default(int?), clientCarItemRow) == DialogResult.OK)
+                    BaseViewMode.EditMode, Id, clientCarItemRow) == DialogResult.OK)
                 {
-                    RefreshUpdatedCarItemPriceRow(view);
+                    RefreshClientCarItemGrid();
                 }
-            }
-        }
-
-        private void RefreshUpdatedCarItemPriceRow(GridView view)
-        {
-            if (view.SelectedRowsCount > 0)
-            {
-                // Collapsing and re-expanding the master row makes the grid build its detail rows
-                // again, so they show the price saved in the dialog. Only the first selected row
-                // is refreshed.
-                view.CollapseMasterRow(view.GetSelectedRows()[0]);
-                view.ExpandMasterRow(view.GetSelectedRows()[0]);
             }
         }
 
@@ -274,24 +262,12 @@ namespace elmeVio.CarRental.Views
             {
                 var clientCarRow = view.GetRow(view.GetSelectedRows()[0]);
 
-                // As with item prices, the selected ClientCar row is passed instead of an id.
+                // As with item prices, the client's Id and the selected car's row are passed.
                 if (ControllerUtils.Default.OpenViewAsDialog<ClientCarPriceView>(
-                    BaseViewMode.EditMode, default(int?), clientCarRow) == DialogResult.OK)
+                    BaseViewMode.EditMode, Id, clientCarRow) == DialogResult.OK)
                 {
-                    RefreshUpdatedCarPriceRow(view);
+                    RefreshClientCarGrid();
                 }
-            }
-        }
-
-        private void RefreshUpdatedCarPriceRow(GridView view)
-        {
-            if (view.SelectedRowsCount > 0)
-            {
-                // Same collapse-and-expand step as for car item prices: the detail rows of the
-                // selected car are rebuilt so the new price shows without reloading the whole
-                // grid.
-                view.CollapseMasterRow(view.GetSelectedRows()[0]);
-                view.ExpandMasterRow(view.GetSelectedRows()[0]);
             }
         }
 

@@ -37,6 +37,22 @@ namespace elmeVio.BriraTro.Services.Implementations
         }
 
         /// <summary>
+        /// The form value under the first of the keys present, null when none is: BriraTro's forms and
+        /// the car-rental client's (001) name some fields differently and each sends only its own.
+        /// </summary>
+        private static object Field(Dictionary<string, object> parameters, params string[] keys)
+        {
+            foreach (var key in keys)
+            {
+                if (parameters.ContainsKey(key))
+                {
+                    return parameters[key];
+                }
+            }
+            return null;
+        }
+
+        /// <summary>
         /// Returns either the page query or, with countCommand, the matching row count for the same
         /// filters. Both use one WHERE text, so the total and the pages always agree. On a bad
         /// parameter count it returns null and records an error.
@@ -119,6 +135,34 @@ namespace elmeVio.BriraTro.Services.Implementations
                 wherecondition += " " + ServicesUtils.Default.GetFormatedCompareString("cl.surname", parameters["surnameTextEdit"].ToString()) + " ";
                 sqlparams.Add(new Tuple<string, object>("cl.surname", ServicesUtils.Default.GetFormatedCompareParameter(parameters["surnameTextEdit"].ToString())));
             }
+            // The car-rental overview's (ClientSummaryView) filters: text editors, checked lists and the birth date.
+            var textFilters = new Dictionary<string, string> {
+                { "clientIdTextEdit", "cl.client_id" }, { "dicTextEdit", "cl.dic" }, { "icdphTextEdit", "cl.icdph" }, { "companyNameTextEdit", "cl.company_name" },
+                { "nameTextEdit", "cl.name" }, { "firstNameTextEdit", "cl.first_name" }, { "surrnameTextEdit", "cl.surr_name" }, { "rentNumberTextEdit", "cl.rent_number" },
+                { "idCardNumberTextEdit", "cl.id_card_number" }, { "drivingLicenceNumberTextEdit", "cl.driving_licence_number" }, { "streetTextEdit", "cl.street" },
+                { "cityTextEdit", "cl.city" }, { "postCodeTextEdit", "cl.post_code" }, { "emailTextEdit", "cl.email" }, { "phoneNumberTextEdit", "cl.phone" } };
+            foreach (var filter in textFilters)
+            {
+                if (parameters.ContainsKey(filter.Key) && parameters[filter.Key] != null && !parameters[filter.Key].ToString().Equals(""))
+                {
+                    wherecondition += " AND " + ServicesUtils.Default.GetFormatedCompareString(filter.Value, parameters[filter.Key].ToString()) + " ";
+                    sqlparams.Add(new Tuple<string, object>(filter.Value, ServicesUtils.Default.GetFormatedCompareParameter(parameters[filter.Key].ToString())));
+                }
+            }
+            var listFilters = new Dictionary<string, string> { { "typeComboBoxEdit", "type_id" }, { "propertyComboBoxEdit", "property_id" }, { "stateComboBoxEdit", "country_id" } };
+            foreach (var filter in listFilters)
+            {
+                if (parameters.ContainsKey(filter.Key) && parameters[filter.Key] is List<object> && (parameters[filter.Key] as List<object>).Count > 0)
+                {
+                    wherecondition += " AND cl." + filter.Value + " = ANY(:" + filter.Value + ") ";
+                    sqlparams.Add(new Tuple<string, object>(filter.Value, (parameters[filter.Key] as List<object>).ConvertAll(v => v.ObjectToInt32()).ToArray()));
+                }
+            }
+            if (parameters.ContainsKey("birthdateDateEdit") && parameters["birthdateDateEdit"] is DateTime)
+            {
+                wherecondition += " AND cl.birthdate = :birthdate ";
+                sqlparams.Add(new Tuple<string, object>("birthdate", ((DateTime)parameters["birthdateDateEdit"]).Date));
+            }
             
             // The count query gets no LIMIT or OFFSET, so it counts every filtered row. Only the
             // page query binds the paging values.
@@ -137,19 +181,28 @@ FROM " + ServiceProperties.Settings.Default.DBSchema + @".client cl
                 command = new NpgsqlCommand(string.Format(@"
 SELECT
 cl.client_id as ""ID"",
-cl.name as ""Meno"",
-cl.surname as ""Priezvisko"",
+(SELECT name FROM " + ServiceProperties.Settings.Default.DBSchema + @".code_client_type ct WHERE ct.type_id=cl.type_id) as ""Typ"",
+cl.name as ""Názov"",
+cl.first_name as ""Meno"",
+cl.surr_name as ""Priezvisko"",
 cl.company_name as ""Názov spoločnosti"",
+(SELECT name FROM " + ServiceProperties.Settings.Default.DBSchema + @".code_client_property cp WHERE cp.property_id=cl.property_id) as ""Vlastnosť"",
+cl.rent_number as ""Číslo zmluvy o nájme"",
 cl.street as ""Ulica"",
 cl.building_number as ""Popisné číslo"",
 cl.city as ""Mesto"",
+cl.post_code as ""PSČ"",
+(SELECT name FROM " + ServiceProperties.Settings.Default.DBSchema + @".code_country cc WHERE cc.country_id=cl.country_id) as ""Krajina"",
 cl.email as ""Email"",
 cl.phone as ""Telefón"",
 cl.ico as ""IČO"",
 cl.dic as ""DIČ"",
 cl.icdph as ""IČ DPH"",
-(SELECT name FROM " + ServiceProperties.Settings.Default.DBSchema + @".code_country cc WHERE cc.country_id=cl.country_id) as ""Krajina"",
-cl.note as ""Poznámka""
+cl.birthdate as ""Dátum narodenia"",
+cl.id_card_number as ""Číslo OP"",
+cl.driving_licence_number as ""Číslo VP"",
+cl.note as ""Poznámka"",
+cl.client_id
 FROM " + ServiceProperties.Settings.Default.DBSchema + @".client cl
 {0} order by 1 desc limit :limit OFFSET :offset", wherecondition));
                 command.Parameters.AddWithValue("limit", GetPagingValue(limit));
@@ -177,12 +230,13 @@ FROM " + ServiceProperties.Settings.Default.DBSchema + @".client cl
         /// </summary>
         public static NpgsqlCommand GetCommandForClientContactSummary(ResponseContract<DataSource> response, string limit, string offset, List<object> inputParameters, bool countCommand = false)
         {
-            if (inputParameters.Count != 1)
+            if (inputParameters.Count < 1)
             {
                 response.AddError(new ResponseMessage(elmeVio.BriraTro.Services.Localization.Errors.VALIDATION_ERROR_GENERIC));
                 return null;
             }
-            var parameters = inputParameters[0] as Dictionary<string, object>;
+            // The car-rental ClientView sends the client id and the active flag instead of a filter.
+            var parameters = inputParameters[0] as Dictionary<string, object> ?? new Dictionary<string, object> { { "idTextEdit", inputParameters[0] } };
             var sqlparams = new List<Tuple<string, object>>();
             // Only active contacts are listed, and any filter is added with AND.
             string wherecondition = " WHERE cc.active ";
@@ -221,7 +275,9 @@ cc.name as ""Meno"",
 cc.surname as ""Priezvisko"",
 cc.email as ""Email"",
 cc.phone as ""Telefón"",
-cc.note as ""Poznámka""
+cc.function as ""Funkcia"",
+cc.note as ""Poznámka"",
+cc.contact_id as client_contact_id
 FROM " + ServiceProperties.Settings.Default.DBSchema + @".client_contact cc
 {0} order by 1 desc limit :limit OFFSET :offset", wherecondition));
                 command.Parameters.AddWithValue("limit", GetPagingValue(limit));
@@ -238,6 +294,42 @@ FROM " + ServiceProperties.Settings.Default.DBSchema + @".client_contact cc
                     }
                 }
             }
+            return command;
+        }
+
+        /// <summary>
+        /// Builds the list, or its count, of the photos of the client whose id is the single input
+        /// (ClientView's photo tab); deleted files are left out. file_id, Názov and Prípona are read
+        /// by the view.
+        /// </summary>
+        public static NpgsqlCommand GetCommandForClientPhotoGrid(ResponseContract<DataSource> response, string limit, string offset, List<object> inputParameters, bool countCommand = false)
+        {
+            if (inputParameters.Count != 1)
+            {
+                response.AddError(new ResponseMessage(elmeVio.BriraTro.Services.Localization.Errors.VALIDATION_ERROR_GENERIC));
+                return null;
+            }
+            string from = " FROM " + ServiceProperties.Settings.Default.DBSchema + @".client_photos cp
+JOIN " + ServiceProperties.Settings.Default.DBSchema + @".file f ON (f.file_id = cp.file_id)
+WHERE cp.client_id = :client_id AND NOT f.deleted ";
+            NpgsqlCommand command;
+            if (countCommand)
+            {
+                command = new NpgsqlCommand("SELECT count(*) " + from);
+            }
+            else
+            {
+                command = new NpgsqlCommand(@"
+SELECT
+f.file_id,
+f.original_name as ""Názov"",
+f.extension as ""Prípona"",
+f.datecreated as ""Nahraté""
+" + from + " order by 1 desc limit :limit OFFSET :offset");
+                command.Parameters.AddWithValue("limit", GetPagingValue(limit));
+                command.Parameters.AddWithValue("offset", GetPagingValue(offset));
+            }
+            command.Parameters.AddWithValue("client_id", inputParameters[0].ObjectToInt64());
             return command;
         }
 
@@ -284,7 +376,16 @@ FROM " + ServiceProperties.Settings.Default.DBSchema + @".client_contact cc
     icdph,
     country_id,
     note,
-    active
+    active,
+    first_name,
+    surr_name,
+    type_id,
+    property_id,
+    post_code,
+    rent_number,
+    id_card_number,
+    driving_licence_number,
+    birthdate
 )
 VALUES 
 (
@@ -303,7 +404,16 @@ VALUES
     :inicdph,
     :incountry_id,
     :innote,
-    true
+    true,
+    :infirst_name,
+    :insurr_name,
+    :intype_id,
+    :inproperty_id,
+    :inpost_code,
+    :inrent_number,
+    :inid_card_number,
+    :indriving_licence_number,
+    :inbirthdate
 )
 	returning client_id", conn);
 
@@ -312,18 +422,27 @@ VALUES
                         // With no session, the creator is recorded as user 0.
                         sqlDriveInsert.Parameters.AddWithValue("increated_by_user_id", ServicesUtils.Default.Session == null ? 0 : ServicesUtils.Default.Session.User.Id);
                         sqlDriveInsert.Parameters.AddWithValue("inname", parameters["nameTextEdit"]);
-                        sqlDriveInsert.Parameters.AddWithValue("insurname", parameters["surNameTextEdit"]);
+                        sqlDriveInsert.Parameters.AddWithValue("insurname", Field(parameters, "surNameTextEdit"));
                         sqlDriveInsert.Parameters.AddWithValue("incompany_name", parameters["companyNameTextEdit"]);
                         sqlDriveInsert.Parameters.AddWithValue("instreet", parameters["streetTextEdit"]);
-                        sqlDriveInsert.Parameters.AddWithValue("inbuilding_number", parameters["buildingNumberTextEdit"]);
+                        sqlDriveInsert.Parameters.AddWithValue("inbuilding_number", Field(parameters, "buildingNumberTextEdit"));
                         sqlDriveInsert.Parameters.AddWithValue("incity", parameters["cityTextEdit"]);
                         sqlDriveInsert.Parameters.AddWithValue("inemail", parameters["emailTextEdit"]);
-                        sqlDriveInsert.Parameters.AddWithValue("inphone", parameters["phoneTextEdit"]);
+                        sqlDriveInsert.Parameters.AddWithValue("inphone", Field(parameters, "phoneTextEdit", "phoneNumberTextEdit"));
                         sqlDriveInsert.Parameters.AddWithValue("inico", parameters["icoTextEdit"]);
                         sqlDriveInsert.Parameters.AddWithValue("indic", parameters["dicTextEdit"]);
                         sqlDriveInsert.Parameters.AddWithValue("inicdph", parameters["icdphTextEdit"]);
-                        sqlDriveInsert.Parameters.AddWithValue("incountry_id",  parameters["countryComboBoxEdit"]);
-                        sqlDriveInsert.Parameters.AddWithValue("innote", parameters["noteMemoEdit"]);
+                        sqlDriveInsert.Parameters.AddWithValue("incountry_id", Field(parameters, "countryComboBoxEdit", "stateComboBoxEdit"));
+                        sqlDriveInsert.Parameters.AddWithValue("innote", Field(parameters, "noteMemoEdit"));
+                        sqlDriveInsert.Parameters.AddWithValue("infirst_name", Field(parameters, "firstNameTextEdit"));
+                        sqlDriveInsert.Parameters.AddWithValue("insurr_name", Field(parameters, "surrnameTextEdit"));
+                        sqlDriveInsert.Parameters.AddWithValue("intype_id", Field(parameters, "typeComboBoxEdit"));
+                        sqlDriveInsert.Parameters.AddWithValue("inproperty_id", Field(parameters, "propertyComboBoxEdit"));
+                        sqlDriveInsert.Parameters.AddWithValue("inpost_code", Field(parameters, "postCodeTextEdit"));
+                        sqlDriveInsert.Parameters.AddWithValue("inrent_number", Field(parameters, "rentNumberTextEdit"));
+                        sqlDriveInsert.Parameters.AddWithValue("inid_card_number", Field(parameters, "idCardNumberTextEdit"));
+                        sqlDriveInsert.Parameters.AddWithValue("indriving_licence_number", Field(parameters, "drivingLicenceNumberTextEdit"));
+                        sqlDriveInsert.Parameters.AddWithValue("inbirthdate", Field(parameters, "birthdateDateEdit"));
 
                         ServicesUtils.Default.Log(ServicesUtils.Default.getFormattedCommandString(sqlDriveInsert), ServiceLogLevel.Debug);
 
@@ -354,7 +473,8 @@ VALUES
         /// <summary>
         /// Reads one client by id, without checking any right or the active flag, so deactivated
         /// clients still load. The bare id is the single input parameter. An unknown id gives an
-        /// empty list, not an error.
+        /// empty list, not an error. The first 20 pairs are the car-rental ClientView's editors in
+        /// the order it reads them; BriraTro's surname, building number and note follow.
         /// </summary>
         public static void ClientDetail(ResponseContract<List<Tuple<string, object>>> response, List<object> inputParameters)
         {
@@ -372,18 +492,27 @@ VALUES
                         @"
 SELECT
 cl.client_id,
-cl.company_name,
-cl.ico,
-cl.name,--3
-cl.surname,
-cl.icdph,
+cl.name,
+cl.first_name,
+cl.surr_name,
 cl.street,
-cl.building_number,--7
-cl.dic,
 cl.city,
+cl.country_id,--6
+cl.company_name,
+cl.type_id,--8
+cl.post_code,
+cl.ico,
+cl.dic,
+cl.icdph,
+cl.rent_number,
 cl.email,
-cl.country_id,
 cl.phone,
+cl.property_id,--16
+cl.id_card_number,
+cl.driving_licence_number,
+cl.birthdate,--19
+cl.surname,
+cl.building_number,
 cl.note
 FROM " + ServiceProperties.Settings.Default.DBSchema + @".client cl
 WHERE cl.client_id=:client_id ", conn);
@@ -395,24 +524,14 @@ WHERE cl.client_id=:client_id ", conn);
                         {
                             if (dr.Read())
                             {
-                                // Each pair is keyed by the column name, in SELECT order.
-                                // Reordering the SELECT changes both the keys and which columns
-                                // are converted as numbers: only client_id, at 0, and country_id,
-                                // at 11, are read as integers.
-                                result.Add(new Tuple<string, object>(dr.GetName(0), dr[0].ObjectToInt32()));
-                                result.Add(new Tuple<string, object>(dr.GetName(1), dr[1].ObjectToString()));
-                                result.Add(new Tuple<string, object>(dr.GetName(2), dr[2].ObjectToString()));
-                                result.Add(new Tuple<string, object>(dr.GetName(3), dr[3].ObjectToString()));
-                                result.Add(new Tuple<string, object>(dr.GetName(4), dr[4].ObjectToString()));
-                                result.Add(new Tuple<string, object>(dr.GetName(5), dr[5].ObjectToString()));
-                                result.Add(new Tuple<string, object>(dr.GetName(6), dr[6].ObjectToString()));
-                                result.Add(new Tuple<string, object>(dr.GetName(7), dr[7].ObjectToString()));
-                                result.Add(new Tuple<string, object>(dr.GetName(8), dr[8].ObjectToString()));
-                                result.Add(new Tuple<string, object>(dr.GetName(9), dr[9].ObjectToString()));
-                                result.Add(new Tuple<string, object>(dr.GetName(10), dr[10].ObjectToString()));
-                                result.Add(new Tuple<string, object>(dr.GetName(11), dr[11].ObjectToInt32()));
-                                result.Add(new Tuple<string, object>(dr.GetName(12), dr[12].ObjectToString()));
-                                result.Add(new Tuple<string, object>(dr.GetName(13), dr[13].ObjectToString()));
+                                // Each pair is keyed by the column name, in SELECT order. The id and
+                                // the code-list ids are integers, the birth date a date or null,
+                                // the rest text.
+                                for (int i = 0; i < dr.FieldCount; i++)
+                                {
+                                    object value = i == 0 || i == 6 || i == 8 || i == 16 ? dr[i].ObjectToInt32() : i == 19 ? (object)dr[i].ObjectToNullableDateTime() : dr[i].ObjectToString();
+                                    result.Add(new Tuple<string, object>(dr.GetName(i), value));
+                                }
                             }
                         }
                     }
@@ -468,7 +587,7 @@ WHERE cl.client_id=:client_id ", conn);
         }
         /// <summary>
         /// Reads one contact by id, with no right check and no active filter. An unknown id gives
-        /// an empty list. The id itself is not among the returned pairs.
+        /// an empty list. The pairs are in the order of ClientContactView's editors.
         /// </summary>
         public static void ClientContactDetail(ResponseContract<List<Tuple<string, object>>> response, List<object> inputParameters)
         {
@@ -485,10 +604,12 @@ WHERE cl.client_id=:client_id ", conn);
                     NpgsqlCommand sqlClientContactDetailSelect = new NpgsqlCommand(
                         @"
 SELECT
+cc.contact_id,
 cc.name,
 cc.surname,
-cc.email,
+cc.function,
 cc.phone,
+cc.email,
 cc.note
 FROM " + ServiceProperties.Settings.Default.DBSchema + @".client_contact cc
 WHERE cc.contact_id=:contact_id ", conn);
@@ -500,11 +621,11 @@ WHERE cc.contact_id=:contact_id ", conn);
                         {
                             if (dr.Read())
                             {
-                                result.Add(new Tuple<string, object>(dr.GetName(0), dr[0].ObjectToString()));
-                                result.Add(new Tuple<string, object>(dr.GetName(1), dr[1].ObjectToString()));
-                                result.Add(new Tuple<string, object>(dr.GetName(2), dr[2].ObjectToString()));
-                                result.Add(new Tuple<string, object>(dr.GetName(3), dr[3].ObjectToString()));
-                                result.Add(new Tuple<string, object>(dr.GetName(4), dr[4].ObjectToString()));
+                                result.Add(new Tuple<string, object>(dr.GetName(0), dr[0].ObjectToInt32()));
+                                for (int i = 1; i < dr.FieldCount; i++)
+                                {
+                                    result.Add(new Tuple<string, object>(dr.GetName(i), dr[i].ObjectToString()));
+                                }
                             }
                         }
                     }
@@ -550,7 +671,16 @@ WHERE cc.contact_id=:contact_id ", conn);
     dic,
     icdph,
     country_id,
-    note
+    note,
+    first_name,
+    surr_name,
+    type_id,
+    property_id,
+    post_code,
+    rent_number,
+    id_card_number,
+    driving_licence_number,
+    birthdate
 ) = (
     :inname,
     :insurname,
@@ -564,7 +694,16 @@ WHERE cc.contact_id=:contact_id ", conn);
     :indic,
     :inicdph,
     :incountry_id,
-    :innote
+    :innote,
+    :infirst_name,
+    :insurr_name,
+    :intype_id,
+    :inproperty_id,
+    :inpost_code,
+    :inrent_number,
+    :inid_card_number,
+    :indriving_licence_number,
+    :inbirthdate
 ) 
 where cl.client_id = :inclient_id", conn);
 
@@ -573,18 +712,27 @@ where cl.client_id = :inclient_id", conn);
                         sqlClientUpdate.Parameters.AddWithValue("inclient_id", parameters["idTextEdit"].ObjectToInt64());
                         sqlClientUpdate.Parameters.AddWithValue("increated_by_user_id", ServicesUtils.Default.Session == null ? 0 : ServicesUtils.Default.Session.User.Id);
                         sqlClientUpdate.Parameters.AddWithValue("inname", parameters["nameTextEdit"]);
-                        sqlClientUpdate.Parameters.AddWithValue("insurname", parameters["surNameTextEdit"]);
+                        sqlClientUpdate.Parameters.AddWithValue("insurname", Field(parameters, "surNameTextEdit"));
                         sqlClientUpdate.Parameters.AddWithValue("incompany_name", parameters["companyNameTextEdit"]);
                         sqlClientUpdate.Parameters.AddWithValue("instreet", parameters["streetTextEdit"]);
-                        sqlClientUpdate.Parameters.AddWithValue("inbuilding_number", parameters["buildingNumberTextEdit"]);
+                        sqlClientUpdate.Parameters.AddWithValue("inbuilding_number", Field(parameters, "buildingNumberTextEdit"));
                         sqlClientUpdate.Parameters.AddWithValue("incity", parameters["cityTextEdit"]);
                         sqlClientUpdate.Parameters.AddWithValue("inemail", parameters["emailTextEdit"]);
-                        sqlClientUpdate.Parameters.AddWithValue("inphone", parameters["phoneTextEdit"]);
+                        sqlClientUpdate.Parameters.AddWithValue("inphone", Field(parameters, "phoneTextEdit", "phoneNumberTextEdit"));
                         sqlClientUpdate.Parameters.AddWithValue("inico", parameters["icoTextEdit"]);
                         sqlClientUpdate.Parameters.AddWithValue("indic", parameters["dicTextEdit"]);
                         sqlClientUpdate.Parameters.AddWithValue("inicdph", parameters["icdphTextEdit"]);
-                        sqlClientUpdate.Parameters.AddWithValue("incountry_id", parameters["countryComboBoxEdit"]);
-                        sqlClientUpdate.Parameters.AddWithValue("innote", parameters["noteMemoEdit"]);
+                        sqlClientUpdate.Parameters.AddWithValue("incountry_id", Field(parameters, "countryComboBoxEdit", "stateComboBoxEdit"));
+                        sqlClientUpdate.Parameters.AddWithValue("innote", Field(parameters, "noteMemoEdit"));
+                        sqlClientUpdate.Parameters.AddWithValue("infirst_name", Field(parameters, "firstNameTextEdit"));
+                        sqlClientUpdate.Parameters.AddWithValue("insurr_name", Field(parameters, "surrnameTextEdit"));
+                        sqlClientUpdate.Parameters.AddWithValue("intype_id", Field(parameters, "typeComboBoxEdit"));
+                        sqlClientUpdate.Parameters.AddWithValue("inproperty_id", Field(parameters, "propertyComboBoxEdit"));
+                        sqlClientUpdate.Parameters.AddWithValue("inpost_code", Field(parameters, "postCodeTextEdit"));
+                        sqlClientUpdate.Parameters.AddWithValue("inrent_number", Field(parameters, "rentNumberTextEdit"));
+                        sqlClientUpdate.Parameters.AddWithValue("inid_card_number", Field(parameters, "idCardNumberTextEdit"));
+                        sqlClientUpdate.Parameters.AddWithValue("indriving_licence_number", Field(parameters, "drivingLicenceNumberTextEdit"));
+                        sqlClientUpdate.Parameters.AddWithValue("inbirthdate", Field(parameters, "birthdateDateEdit"));
                         
 
                         ServicesUtils.Default.Log(ServicesUtils.Default.getFormattedCommandString(sqlClientUpdate), ServiceLogLevel.Debug);
@@ -608,8 +756,8 @@ where cl.client_id = :inclient_id", conn);
         }
 
         /// <summary>
-        /// Overwrites a contact's editable fields, gated by the EDIT_CLIENT_CONTACT right. Here the
-        /// id key is "Id", not idTextEdit.
+        /// Overwrites a contact's editable fields, gated by the EDIT_CLIENT_CONTACT right. The id key
+        /// is "Id" (BriraTro) or idTextEdit (ClientContactView).
         /// </summary>
         public static void ClientContactEdit(ResponseContract<List<Tuple<string, object>>> response, List<object> inputParameters)
         {
@@ -633,21 +781,24 @@ where cl.client_id = :inclient_id", conn);
     surname,
     email,
     phone,
-    note
+    note,
+    function
 ) = (
     :inname,
     :insurname,
     :inemail,
     :inphone,
-    :innote
+    :innote,
+    :infunction
 ) 
 where cc.contact_id = :contact_id", conn);
 
                     if (sqlClientContaUpdate != null)
                     {
-                        sqlClientContaUpdate.Parameters.AddWithValue("contact_id", parameters["Id"]);
+                        sqlClientContaUpdate.Parameters.AddWithValue("contact_id", Field(parameters, "Id", "idTextEdit").ObjectToInt64());
                         sqlClientContaUpdate.Parameters.AddWithValue("inname", parameters["nameTextEdit"]);
-                        sqlClientContaUpdate.Parameters.AddWithValue("insurname", parameters["surNameTextEdit"]);
+                        sqlClientContaUpdate.Parameters.AddWithValue("insurname", Field(parameters, "surNameTextEdit", "surnameTextEdit"));
+                        sqlClientContaUpdate.Parameters.AddWithValue("infunction", Field(parameters, "functionTextEdit"));
                         sqlClientContaUpdate.Parameters.AddWithValue("inemail", parameters["emailTextEdit"]);
                         sqlClientContaUpdate.Parameters.AddWithValue("inphone", parameters["phoneTextEdit"]);
                         sqlClientContaUpdate.Parameters.AddWithValue("innote", parameters["noteMemoEdit"]);
@@ -734,7 +885,8 @@ where client_id = :client_id", conn);
             }
             else if (FrameworkService.CheckRight(AccessRight.ClientContactDelete))
             {
-                var parameters = (Dictionary<string, object>)inputParameters[0];
+                // ClientView sends the bare contact id.
+                var parameters = inputParameters[0] as Dictionary<string, object>;
                 DateTime now = DateTime.Now;
 
                 using (NpgsqlConnection conn = ServicesUtils.Default.Connection)
@@ -747,7 +899,7 @@ where contact_id = :contact_id", conn);
 
                     if (sqlClientContactDelete != null)
                     {
-                        sqlClientContactDelete.Parameters.AddWithValue("contact_id", parameters["Id"]);
+                        sqlClientContactDelete.Parameters.AddWithValue("contact_id", parameters == null ? inputParameters[0] : parameters["Id"]);
 
                         ServicesUtils.Default.Log(ServicesUtils.Default.getFormattedCommandString(sqlClientContactDelete), ServiceLogLevel.Debug);
 
@@ -799,7 +951,8 @@ where contact_id = :contact_id", conn);
     phone,
     note,
     active,
-    client_id
+    client_id,
+    function
 )
 VALUES 
 (
@@ -811,7 +964,8 @@ VALUES
     :inphone,    
     :innote,
     true,
-    :inclient_id
+    :inclient_id,
+    :infunction
 )
 	returning contact_id", conn);
 
@@ -819,7 +973,8 @@ VALUES
                     {
                         sqlClientContactInsert.Parameters.AddWithValue("increated_by_user_id", ServicesUtils.Default.Session == null ? 0 : ServicesUtils.Default.Session.User.Id);
                         sqlClientContactInsert.Parameters.AddWithValue("inname", parameters["nameTextEdit"]);
-                        sqlClientContactInsert.Parameters.AddWithValue("insurname", parameters["surNameTextEdit"]);
+                        sqlClientContactInsert.Parameters.AddWithValue("insurname", Field(parameters, "surNameTextEdit", "surnameTextEdit"));
+                        sqlClientContactInsert.Parameters.AddWithValue("infunction", Field(parameters, "functionTextEdit"));
                         sqlClientContactInsert.Parameters.AddWithValue("inemail", parameters["emailTextEdit"]);
                         sqlClientContactInsert.Parameters.AddWithValue("inphone", parameters["phoneTextEdit"]);
                         sqlClientContactInsert.Parameters.AddWithValue("innote", parameters["noteMemoEdit"]);

@@ -149,7 +149,7 @@ namespace elmeVio.BriraTro.Services.Implementations
                     }
                 case DataSourceNameCis.ActivityType:
                     {
-                        return new NpgsqlCommand(string.Format(@"select status_id as {0},name as {1} from "+ schema + @".code_breed_activity_status where active ", "value_member", "display_member"), connection);
+                        return new NpgsqlCommand(string.Format(@"select status_id as {0},name as {1}, false as {2} from "+ schema + @".code_breed_activity_status where active ", "value_member", "display_member", "check_box_value_member"), connection);
                     }
                 case DataSourceNameCis.ActivityTypeAll:
                     {
@@ -175,6 +175,55 @@ namespace elmeVio.BriraTro.Services.Implementations
                         // alongside the id and name.
                         return new NpgsqlCommand(string.Format(@"select task_interval_id as {0},name as {1}, value as {2} from " + schema + @".code_task_interval", "value_member", "display_member", "additional_value_member"), connection);
                     }
+                // The car-rental client's lists: the overview checks them, ClientView picks one (State = country).
+                case DataSourceNameCis.ClientType:
+                    {
+                        return new NpgsqlCommand(string.Format(@"select type_id as {0},name as {1}, false as {2} from " + schema + @".code_client_type where active ", "value_member", "display_member", "check_box_value_member"), connection);
+                    }
+                case DataSourceNameCis.ClientTypeAll:
+                    {
+                        return new NpgsqlCommand(string.Format(@"select type_id as {0},name as {1}, false as {2} from " + schema + @".code_client_type ", "value_member", "display_member", "check_box_value_member"), connection);
+                    }
+                case DataSourceNameCis.ClientProperty:
+                    {
+                        return new NpgsqlCommand(string.Format(@"select property_id as {0},name as {1}, false as {2} from " + schema + @".code_client_property where active ", "value_member", "display_member", "check_box_value_member"), connection);
+                    }
+                case DataSourceNameCis.ClientPropertyAll:
+                    {
+                        return new NpgsqlCommand(string.Format(@"select property_id as {0},name as {1}, false as {2} from " + schema + @".code_client_property ", "value_member", "display_member", "check_box_value_member"), connection);
+                    }
+                case DataSourceNameCis.State:
+                    {
+                        return new NpgsqlCommand(string.Format(@"select country_id as {0},name as {1}, false as {2} from " + schema + @".code_country where active ", "value_member", "display_member", "check_box_value_member"), connection);
+                    }
+                case DataSourceNameCis.StateAll:
+                    {
+                        return new NpgsqlCommand(string.Format(@"select country_id as {0},name as {1}, false as {2} from " + schema + @".code_country ", "value_member", "display_member", "check_box_value_member"), connection);
+                    }
+
+                // Cars' code lists, filials and the cars of an owner's or holder's dialog.
+                case DataSourceNameCis.Manufacturer:
+                case DataSourceNameCis.ManufacturerAll:
+                case DataSourceNameCis.CarModel:
+                case DataSourceNameCis.CarModelAll:
+                case DataSourceNameCis.WheelDrive:
+                case DataSourceNameCis.WheelDriveAll:
+                case DataSourceNameCis.Fuel:
+                case DataSourceNameCis.FuelAll:
+                case DataSourceNameCis.Transmission:
+                case DataSourceNameCis.TransmissionAll:
+                case DataSourceNameCis.CarColor:
+                case DataSourceNameCis.CarColorAll:
+                case DataSourceNameCis.VehicleClassification:
+                case DataSourceNameCis.VehicleClassificationAll:
+                case DataSourceNameCis.CarStatus:
+                case DataSourceNameCis.CarStatusAll:
+                case DataSourceNameCis.CarClass:
+                case DataSourceNameCis.CarClassAll:
+                case DataSourceNameCis.Filial:
+                case DataSourceNameCis.CarByOwnerId:
+                case DataSourceNameCis.CarByHolderId:
+                    return CarInternalService.GetCommandForCarCis(dataSourceName, connection, filters);
 
                 // Any enum value without a case gets no command. QueryCis then returns a null
                 // table instead of throwing.

@@ -63,6 +63,7 @@ namespace elmeVio.BriraTro.Services.Implementations
                     DewormingInternalService.DewormingDelete(response, inputParameters);
                     break;
 
+                case DataSourceNameQuery.ClientContactUpdate:
                 case DataSourceNameQuery.ClientContactEdit:
                     ClientInternalService.ClientContactEdit(response, inputParameters);
                     break;
@@ -75,6 +76,7 @@ namespace elmeVio.BriraTro.Services.Implementations
                     ClientInternalService.ClientContactDetail(response, inputParameters);
                     break;
 
+                case DataSourceNameQuery.ClientUpdate:
                 case DataSourceNameQuery.ClientEdit:
                     ClientInternalService.ClientEdit(response, inputParameters);
                     break;
@@ -293,6 +295,59 @@ namespace elmeVio.BriraTro.Services.Implementations
 
                 case DataSourceNameQuery.SendEmail:
                     TaskInternalService.SendEmail(response, inputParameters);
+                    break;
+
+                // Cars, their owners and holders, the client's price lists
+                case DataSourceNameQuery.CarDetail:
+                    CarInternalService.CarDetail(response, inputParameters);
+                    break;
+                case DataSourceNameQuery.CarInsert:
+                    CarInternalService.CarInsert(response, inputParameters);
+                    break;
+                case DataSourceNameQuery.CarUpdate:
+                    CarInternalService.CarUpdate(response, inputParameters);
+                    break;
+                case DataSourceNameQuery.CarOwnerDetail:
+                    CarInternalService.LinkDetail(CarInternalService.Owner, response, inputParameters);
+                    break;
+                case DataSourceNameQuery.CarOwnerFillNew:
+                    CarInternalService.LinkFillNew(CarInternalService.Owner, response, inputParameters);
+                    break;
+                case DataSourceNameQuery.CarOwnerInsert:
+                    CarInternalService.LinkInsert(CarInternalService.Owner, response, inputParameters);
+                    break;
+                case DataSourceNameQuery.CarOwnerUpdate:
+                    CarInternalService.LinkUpdate(CarInternalService.Owner, response, inputParameters);
+                    break;
+                case DataSourceNameQuery.CarOwnerDelete:
+                    CarInternalService.LinkDelete(CarInternalService.Owner, response, inputParameters);
+                    break;
+                case DataSourceNameQuery.CarHolderDetail:
+                    CarInternalService.LinkDetail(CarInternalService.Holder, response, inputParameters);
+                    break;
+                case DataSourceNameQuery.CarHolderFillNew:
+                    CarInternalService.LinkFillNew(CarInternalService.Holder, response, inputParameters);
+                    break;
+                case DataSourceNameQuery.CarHolderInsert:
+                    CarInternalService.LinkInsert(CarInternalService.Holder, response, inputParameters);
+                    break;
+                case DataSourceNameQuery.CarHolderUpdate:
+                    CarInternalService.LinkUpdate(CarInternalService.Holder, response, inputParameters);
+                    break;
+                case DataSourceNameQuery.CarHolderDelete:
+                    CarInternalService.LinkDelete(CarInternalService.Holder, response, inputParameters);
+                    break;
+                case DataSourceNameQuery.FillClientCarPrices:
+                    CarInternalService.FillClientCarPrices(response, inputParameters);
+                    break;
+                case DataSourceNameQuery.FillClientCarItemPrices:
+                    CarInternalService.FillClientCarItemPrices(response, inputParameters);
+                    break;
+                case DataSourceNameQuery.ClientCarPricesUpdate:
+                    CarInternalService.ClientCarPricesUpdate(response, inputParameters);
+                    break;
+                case DataSourceNameQuery.ClientCarItemPricesUpdate:
+                    CarInternalService.ClientCarItemPricesUpdate(response, inputParameters);
                     break;
                 // An unknown data source returns null instead of a response carrying an error, so
                 // callers have to check for null.
@@ -608,12 +663,31 @@ namespace elmeVio.BriraTro.Services.Implementations
                             countCommand = ClientInternalService.GetCommandForClientContactSummary(response, limit, offset, inputParameters, true);
                             break;
 
+                        case DataSourceNameGrid.ClientFileGrid:
+                        case DataSourceNameGrid.ClientPhotoGrid:
+                            countCommand = ClientInternalService.GetCommandForClientPhotoGrid(response, limit, offset, inputParameters, true);
+                            break;
+
                         case DataSourceNameGrid.EarNumberSummary:
                             countCommand = EarNumerInternalService.GetCommandForEarNumberSummary(response, limit, offset, inputParameters, true);
                             break;
 
                         case DataSourceNameGrid.AnimalPhotoSummary:
                             countCommand = PhotoInternalService.GetCommandForAnimalPhotoSummary(response, limit, offset, inputParameters, true);
+                            break;
+
+                        case DataSourceNameGrid.CarSummary:
+                            countCommand = CarInternalService.GetCommandForCarSummary(response, limit, offset, inputParameters, true);
+                            break;
+
+                        case DataSourceNameGrid.ClientOwnedCarsGrid:
+                        case DataSourceNameGrid.CarOwnerGridByWhere:
+                            countCommand = CarInternalService.GetCommandForCarLinkGrid(CarInternalService.Owner, response, limit, offset, inputParameters, true);
+                            break;
+
+                        case DataSourceNameGrid.ClientHoldedCarsGrid:
+                        case DataSourceNameGrid.CarHolderGridByWhere:
+                            countCommand = CarInternalService.GetCommandForCarLinkGrid(CarInternalService.Holder, response, limit, offset, inputParameters, true);
                             break;
 
                         default:
@@ -736,12 +810,31 @@ namespace elmeVio.BriraTro.Services.Implementations
                         command = ClientInternalService.GetCommandForClientContactSummary(response, limit, offset, inputParameters, false);
                         break;
 
+                    case DataSourceNameGrid.ClientFileGrid:
+                    case DataSourceNameGrid.ClientPhotoGrid:
+                        command = ClientInternalService.GetCommandForClientPhotoGrid(response, limit, offset, inputParameters, false);
+                        break;
+
                     case DataSourceNameGrid.EarNumberSummary:
                         command = EarNumerInternalService.GetCommandForEarNumberSummary(response, limit, offset, inputParameters, false);
                         break;
 
                     case DataSourceNameGrid.AnimalPhotoSummary:
                         command = PhotoInternalService.GetCommandForAnimalPhotoSummary(response, limit, offset, inputParameters, false);
+                        break;
+
+                    case DataSourceNameGrid.CarSummary:
+                        command = CarInternalService.GetCommandForCarSummary(response, limit, offset, inputParameters, false);
+                        break;
+
+                    case DataSourceNameGrid.ClientOwnedCarsGrid:
+                    case DataSourceNameGrid.CarOwnerGridByWhere:
+                        command = CarInternalService.GetCommandForCarLinkGrid(CarInternalService.Owner, response, limit, offset, inputParameters, false);
+                        break;
+
+                    case DataSourceNameGrid.ClientHoldedCarsGrid:
+                    case DataSourceNameGrid.CarHolderGridByWhere:
+                        command = CarInternalService.GetCommandForCarLinkGrid(CarInternalService.Holder, response, limit, offset, inputParameters, false);
                         break;
 
                     default:
@@ -823,6 +916,11 @@ namespace elmeVio.BriraTro.Services.Implementations
                 string file_name = guid.ToString();
                 type = 1; //xlsx
                 string fileExtensionString = ".xlsx";
+                // The car-rental overviews send their filter only: the export is then named after the data source.
+                if (inputParameters.Count == 0 || !(inputParameters[inputParameters.Count - 1] is string))
+                {
+                    inputParameters.Add(datasourceName.ToString());
+                }
 
                 //export table
                 command = new NpgsqlCommand(@"insert into poradca.exporty (uzivatel_id, status_id, nazov_suboru, pripona_subor_id, obrazovka_nazov) values

@@ -108,6 +108,14 @@ where exporty_id=:exporty_id";
                         case DataSourceNameGridXLS.TaskAssigner_UsersSummary:
                             nCommand = TaskInternalService.GetCommandForAssignedUsersSummary(response, filter, last_row_num, inputParameters, false);
                             break;
+
+                        case DataSourceNameGridXLS.CarSummary:
+                            nCommand = CarInternalService.GetCommandForCarSummary(response, filter, last_row_num, inputParameters, false);
+                            break;
+
+                        case DataSourceNameGridXLS.ClientSummaryXLS:
+                            nCommand = ClientInternalService.GetCommandForClientSummary(response, filter, last_row_num, inputParameters, false);
+                            break;
                        
                     }
                     if (nCommand != null)

@@ -202,6 +202,15 @@ RETURNING record_id";
                                             }
                                         }
                                     }
+                                    else if (parameters["tableName"].ObjectToString() == "client_photos")
+                                    {
+                                        sqlCommand = new NpgsqlCommand($@"INSERT INTO {Settings.Default.DBSchema}.client_photos (client_id, file_id) VALUES (:client_id, :file_id)", connection);
+                                        sqlCommand.Parameters.AddWithValue("client_id", parameters["id"].ObjectToInt64());
+                                        sqlCommand.Parameters.AddWithValue("file_id", obj3);
+                                        ServicesUtils.Default.Log(ServicesUtils.Default.getFormattedCommandString(sqlCommand), ServiceLogLevel.Debug);
+                                        sqlCommand.ExecuteNonQuery();
+                                        transaction.Commit();
+                                    }
                                     else
                                     {
                                         transaction.Commit();
