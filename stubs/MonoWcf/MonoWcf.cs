@@ -1,6 +1,7 @@
 // Stand-in for the WCF features Mono 6.8 lacks: net.tcp Message security with UserName credentials (the user name and
 // password travel in a header and are checked by the host's configured validator), several listeners on one TCP port
-// (a small port-sharing relay), service-class attributes that are behaviours, and the operations' known types.
+// (a small port-sharing relay), service-class attributes that are behaviours, the operations' known types, and .NET's
+// session and call limits.
 // On .NET nothing is changed.
 using System;
 using System.Collections.Generic;
@@ -31,6 +32,9 @@ namespace MonoWcf
             foreach (var behavior in host.Description.ServiceType.GetCustomAttributes(true).OfType<IServiceBehavior>())
                 if (!host.Description.Behaviors.Any(b => b.GetType() == behavior.GetType()))
                     host.Description.Behaviors.Add(behavior);
+            // Mono's defaults allow 10 sessions at a time (.NET's 100 per processor): each call of the client is a session
+            if (host.Description.Behaviors.Find<ServiceThrottlingBehavior>() == null)
+                host.Description.Behaviors.Add(new ServiceThrottlingBehavior { MaxConcurrentSessions = 100 * Environment.ProcessorCount, MaxConcurrentCalls = 16 * Environment.ProcessorCount });
             var validator = host.Description.Behaviors.Find<ServiceCredentials>()?.UserNameAuthentication.CustomUserNamePasswordValidator;
             foreach (var endpoint in host.Description.Endpoints)
             {

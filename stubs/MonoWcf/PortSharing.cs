@@ -40,7 +40,12 @@ namespace MonoWcf
             while (true)
             {
                 var client = listener.AcceptTcpClient();
-                Task.Run(() => Relay(client, routes));
+                // a thread of its own: the relay blocks as long as the connection lives, and the client keeps its connections open in a pool
+                new Thread(() =>
+                {
+                    // a connection closed early (either side) just ends its relay
+                    try { Relay(client, routes); } catch (Exception e) when (e is IOException || e is SocketException || e is ObjectDisposedException) { }
+                }) { IsBackground = true }.Start();
             }
         }
 

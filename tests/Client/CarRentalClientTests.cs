@@ -210,6 +210,9 @@ namespace elmeVio.Tests.Client
                 var row = Shows(grid, Get<Control>(view, "addPhotoSimpleButton"), r => r.Length == 1).Single();
                 Assert.Equal(new object[] { Path.GetFileNameWithoutExtension(png), ".png" }, new[] { row["Názov"], row["Prípona"] });
                 Until(() => Get<PictureEdit>(view, "smallPhotoPictureEdit").EditValue is byte[]);
+                var saved = SaveAs = Path.GetTempFileName() + ".png"; // downloaded through the save dialog
+                Click(Get<Control>(view, "savePhotoSimpleButton"));
+                using (var image = Image.FromFile(saved)) Assert.Equal(new Size(40, 30), image.Size);
 
                 Shows(grid, Get<Control>(view, "deletePhotoSimpleButton"), r => r.Length == 0);
                 Assert.Equal(true, Calls.Sql("SELECT deleted FROM briratro.file WHERE file_id = @f", "f", Convert.ToInt32(row["file_id"])));
