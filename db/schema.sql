@@ -452,3 +452,60 @@ CREATE TABLE briratro.car_price             (car_id bigint, days integer, price 
 CREATE TABLE briratro.client_car_price      (client_id bigint, car_id bigint, days integer, price numeric(10,2), PRIMARY KEY (client_id, car_id, days));
 CREATE TABLE briratro.car_item_price        (car_item_id integer, days integer, price numeric(10,2), PRIMARY KEY (car_item_id, days));
 CREATE TABLE briratro.client_car_item_price (client_id bigint, car_item_id integer, days integer, price numeric(10,2), PRIMARY KEY (client_id, car_item_id, days));
+
+-- car-rental requirements, their offers (cars offered from a base) and orders (cars ordered from a base): RequirementInternalService, OrderInternalService
+CREATE TABLE briratro.code_requirement_type   (requirement_type_id   integer PRIMARY KEY, name text, active boolean NOT NULL DEFAULT true);
+CREATE TABLE briratro.code_requirement_status (requirement_status_id integer PRIMARY KEY, name text, active boolean NOT NULL DEFAULT true);  -- 1 new, 2 completed, 3 cancelled, 4 offers sent
+CREATE TABLE briratro.code_route_type         (route_type_id         integer PRIMARY KEY, name text, active boolean NOT NULL DEFAULT true);
+CREATE TABLE briratro.code_payment_type       (payment_type_id       integer PRIMARY KEY, name text, active boolean NOT NULL DEFAULT true);
+CREATE TABLE briratro.code_offer_status       (offer_status_id       integer PRIMARY KEY, name text, active boolean NOT NULL DEFAULT true);  -- 5 cancelled
+CREATE TABLE briratro.code_order_status       (order_status_id       integer PRIMARY KEY, name text, active boolean NOT NULL DEFAULT true);  -- 5 cancelled (OrderStates.Cancel)
+CREATE TABLE briratro.requirement (
+    requirement_id        bigserial PRIMARY KEY,
+    created_by_user_id    integer,
+    created_timestamp     timestamp,
+    client_id             bigint,
+    date_from             timestamp,
+    date_to               timestamp,
+    pickup_place          text,
+    pickup_time           timestamp,
+    return_place          text,
+    return_time           timestamp,
+    limit_km              numeric(12,2),
+    limit_hour_price      numeric(12,3),
+    requirement_type_id   integer,
+    route_type_id         integer,
+    payment_type_id       integer,
+    requirement_status_id integer NOT NULL DEFAULT 1,
+    description           text,
+    order_id              bigint,                             -- the order made for it
+    active                boolean NOT NULL DEFAULT true
+);
+CREATE TABLE briratro.offer (
+    offer_id           bigserial PRIMARY KEY,
+    created_by_user_id integer,
+    created_timestamp  timestamp,
+    requirement_id     bigint,
+    client_id          bigint,                                -- the requirement's client
+    offer_status_id    integer,
+    date_from          timestamp,
+    date_to            timestamp,
+    note               text,
+    sent_timestamp     timestamp,                             -- SendOffers
+    sent_by_user_id    integer,
+    active             boolean NOT NULL DEFAULT true
+);
+CREATE TABLE briratro.offer_item (offer_id bigint, car_id bigint, filial_id integer, PRIMARY KEY (offer_id, car_id));
+CREATE TABLE briratro.car_order (
+    order_id           bigserial PRIMARY KEY,
+    created_by_user_id integer,
+    created_timestamp  timestamp,
+    requirement_id     bigint,
+    client_id          bigint,
+    order_status_id    integer,
+    date_from          timestamp,
+    date_to            timestamp,
+    note               text,
+    active             boolean NOT NULL DEFAULT true
+);
+CREATE TABLE briratro.order_car (order_car_id bigserial PRIMARY KEY, order_id bigint, car_id bigint, filial_id integer);

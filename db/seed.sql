@@ -82,3 +82,11 @@ INSERT INTO briratro.code_car_status VALUES (1, 'V prevádzke'), (2, 'V servise'
 INSERT INTO briratro.code_car_class VALUES (1, 'Ekonomická'), (2, 'Stredná'), (3, 'Vyššia'), (4, 'Dodávka');
 INSERT INTO briratro.code_filial VALUES (1, 'Bratislava'), (2, 'Košice'), (3, 'Žilina');
 INSERT INTO briratro.code_car_item VALUES (1, 'Detská sedačka'), (2, 'GPS navigácia'), (3, 'Strešný nosič'), (4, 'Snehové reťaze');
+
+-- requirement, offer and order code lists (requirement state 1-4 and offer/order state 5 are literals in RequirementView and the services)
+INSERT INTO briratro.code_requirement_type VALUES (1, 'Krátkodobý prenájom'), (2, 'Dlhodobý prenájom'), (3, 'Náhradné vozidlo');
+INSERT INTO briratro.code_requirement_status VALUES (1, 'Nová'), (2, 'Kompletne vybavená'), (3, 'Stornovaná'), (4, 'Ponuky odoslané');
+INSERT INTO briratro.code_route_type VALUES (1, 'Slovensko'), (2, 'Európska únia'), (3, 'Mimo EÚ');
+INSERT INTO briratro.code_payment_type VALUES (1, 'Hotovosť'), (2, 'Prevodom'), (3, 'Kartou');
+INSERT INTO briratro.code_offer_status VALUES (1, 'Nová'), (2, 'Rezervovaná'), (3, 'Objednaná'), (4, 'Potvrdená'), (5, 'Stornovaná');
+INSERT INTO briratro.code_order_status VALUES (1, 'Nová'), (2, 'Potvrdená'), (3, 'Ukončená'), (5, 'Stornovaná');

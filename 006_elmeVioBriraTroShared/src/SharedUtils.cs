@@ -100,6 +100,9 @@ namespace elmeVio.BriraTro.Shared
             // The client's price lists, bound as lists by ClientView's price grids.
             res.Add(typeof(List<DataContracts.ClientCarPrice.CarPriceDetail>));
             res.Add(typeof(List<DataContracts.ClientCarItemPrice.CarItemPriceDetail>));
+            // The cars of an offer and of an order, bound as lists by OfferView's and OrderView's grids.
+            res.Add(typeof(List<DataContracts.ClientOfferEditable.ClientOfferItemEditable>));
+            res.Add(typeof(List<DataContracts.ClientOrderEditable.ClientOrderItemEditable>));
             return res;
         }
     }

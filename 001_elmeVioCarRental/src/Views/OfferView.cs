@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using elmeVio.CarRental.Components;
 using elmeVio.CarRental.Models;
+using elmeVio.BriraTro.Shared.DataContracts;
 using elmeVio.BriraTro.Shared.Enums;
 using Microsoft.Practices.Unity;
 
@@ -58,6 +59,7 @@ namespace elmeVio.CarRental.Views
         private void LoadItems(object offerId)
         {
             var items = Query(DataSourceNameQuery.FillOfferItemsEditable, new object[] { offerId, DataValue("RequirementId") });
+            offerItemsGridControl.Bases = items != null && items.Count > 1 ? new List<ItemWithCaption>((ItemWithCaption[])items[1].Item2) : null;
             offerItemsGridControl.DataSource = items != null && items.Count > 0 ? items[0].Item2 : null;
         }
 

@@ -176,10 +176,12 @@ namespace elmeVio.CarRental.Views
                     temporaryMailFile = Path.GetTempPath() + "carRental\\" + Id.ToString() + "-" + suffix + ".eml";
                 }
 
+                // From the logged-in user to the client, with the subject and body the service gives.
                 MailMessage message = report.ExportToMail(
+                    this.LoginModel.LoggedUser.Email,
                     mailTo,
-                    mailBody,
-                    "Objednávka tlače");
+                    mailSubject);
+                message.Body = mailBody;
 
                 // The PDF must be fully written and closed before it is attached, because
                 // Attachment reads the file by its path.
@@ -194,7 +196,15 @@ namespace elmeVio.CarRental.Views
                 this.SaveMailMessage(message, temporaryMailFile, true);
                 // Opens the .eml file with whatever program is associated with that extension on
                 // the machine.
-                System.Diagnostics.Process.Start(temporaryMailFile);
+                try
+                {
+                    System.Diagnostics.Process.Start(temporaryMailFile);
+                }
+                catch (System.ComponentModel.Win32Exception)
+                {
+                    // No program opens .eml files here (Mono without a desktop): the user is told where the file is.
+                    MessageBox.Show("E-mail s ponukami bol uložený do súboru " + temporaryMailFile + ".", "Upozornenie", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                }
             }
 
             DevExpress.XtraSplashScreen.SplashScreenManager.CloseForm();
@@ -217,6 +227,16 @@ namespace elmeVio.CarRental.Views
                 // reflection. If the runtime renames or drops it, GetType returns null and the
                 // next call throws.
                 Type mailWriterType = typeof(System.Net.Mail.SmtpClient).Assembly.GetType("System.Net.Mail.MailWriter");
+                if (mailWriterType == null)
+                {
+                    // Mono has no MailWriter: its SmtpClient writes the message into a pickup directory,
+                    // from where it is copied after the header.
+                    string pickup = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString())).FullName;
+                    using (var smtp = new SmtpClient { DeliveryMethod = SmtpDeliveryMethod.SpecifiedPickupDirectory, PickupDirectoryLocation = pickup }) smtp.Send(message);
+                    foreach (string written in Directory.GetFiles(pickup)) using (var eml = File.OpenRead(written)) eml.CopyTo(filestream);
+                    Directory.Delete(pickup, true);
+                    return;
+                }
 
                 var mailWriterContructor = mailWriterType.GetConstructor(
                         System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic,

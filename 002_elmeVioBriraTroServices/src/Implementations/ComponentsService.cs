@@ -225,6 +225,21 @@ namespace elmeVio.BriraTro.Services.Implementations
                 case DataSourceNameCis.CarByHolderId:
                     return CarInternalService.GetCommandForCarCis(dataSourceName, connection, filters);
 
+                // Code lists of requirements, offers and orders.
+                case DataSourceNameCis.RequirementType:
+                case DataSourceNameCis.RequirementTypeAll:
+                case DataSourceNameCis.RequirementStatus:
+                case DataSourceNameCis.RequirementStatusAll:
+                case DataSourceNameCis.RouteType:
+                case DataSourceNameCis.RouteTypeAll:
+                case DataSourceNameCis.PaymentType:
+                case DataSourceNameCis.PaymentTypeAll:
+                case DataSourceNameCis.OfferStatus:
+                case DataSourceNameCis.OfferStatusAll:
+                case DataSourceNameCis.OrderStatus:
+                case DataSourceNameCis.OrderStatusAll:
+                    return RequirementInternalService.GetCommandForRequirementCis(dataSourceName, connection);
+
                 // Any enum value without a case gets no command. QueryCis then returns a null
                 // table instead of throwing.
                 default:

@@ -349,6 +349,65 @@ namespace elmeVio.BriraTro.Services.Implementations
                 case DataSourceNameQuery.ClientCarItemPricesUpdate:
                     CarInternalService.ClientCarItemPricesUpdate(response, inputParameters);
                     break;
+
+                // Requirements, their offers and orders
+                case DataSourceNameQuery.RequirementDetail:
+                    RequirementInternalService.RequirementDetail(response, inputParameters);
+                    break;
+                case DataSourceNameQuery.Requirement_GetStateId:
+                    RequirementInternalService.RequirementGetStateId(response, inputParameters);
+                    break;
+                case DataSourceNameQuery.RequirementInsert:
+                    RequirementInternalService.RequirementInsert(response, inputParameters);
+                    break;
+                case DataSourceNameQuery.RequirementUpdate:
+                    RequirementInternalService.RequirementUpdate(response, inputParameters);
+                    break;
+                case DataSourceNameQuery.StornoRequirement:
+                    RequirementInternalService.StornoRequirement(response, inputParameters);
+                    break;
+                case DataSourceNameQuery.SendOffers:
+                    RequirementInternalService.SendOffers(response, inputParameters);
+                    break;
+                case DataSourceNameQuery.OfferDetail:
+                    RequirementInternalService.OfferDetail(response, inputParameters);
+                    break;
+                case DataSourceNameQuery.OfferCopy:
+                    RequirementInternalService.OfferCopy(response, inputParameters);
+                    break;
+                case DataSourceNameQuery.FillOfferNew:
+                    RequirementInternalService.FillOfferNew(response, inputParameters);
+                    break;
+                case DataSourceNameQuery.FillOfferItemsEditable:
+                    RequirementInternalService.FillOfferItemsEditable(response, inputParameters);
+                    break;
+                case DataSourceNameQuery.OfferInsert:
+                    RequirementInternalService.OfferInsert(response, inputParameters);
+                    break;
+                case DataSourceNameQuery.OfferUpdate:
+                    RequirementInternalService.OfferUpdate(response, inputParameters);
+                    break;
+                case DataSourceNameQuery.OfferDelete:
+                    RequirementInternalService.OfferDelete(response, inputParameters);
+                    break;
+                case DataSourceNameQuery.OfferStatusUpdate:
+                    RequirementInternalService.OfferStatusUpdate(response, inputParameters);
+                    break;
+                case DataSourceNameQuery.OrderDetail:
+                    OrderInternalService.OrderDetail(response, inputParameters);
+                    break;
+                case DataSourceNameQuery.FillOrderNew:
+                    OrderInternalService.FillOrderNew(response, inputParameters);
+                    break;
+                case DataSourceNameQuery.FillOrderItemsEditable:
+                    OrderInternalService.FillOrderItemsEditable(response, inputParameters);
+                    break;
+                case DataSourceNameQuery.OrderInsert:
+                    OrderInternalService.OrderInsert(response, inputParameters);
+                    break;
+                case DataSourceNameQuery.OrderUpdate:
+                    OrderInternalService.OrderUpdate(response, inputParameters);
+                    break;
                 // An unknown data source returns null instead of a response carrying an error, so
                 // callers have to check for null.
                 default:
@@ -422,6 +481,9 @@ namespace elmeVio.BriraTro.Services.Implementations
             {
                 case DataSourceNameReport.Car:
                     ReportsInternalServices.GenerateTemplateCar(response, inputParameters);
+                    break;
+                case DataSourceNameReport.RequirementOffers:
+                    RequirementInternalService.GenerateRequirementOffers(response, inputParameters);
                     break;
                 default:
                     break;
@@ -690,6 +752,25 @@ namespace elmeVio.BriraTro.Services.Implementations
                             countCommand = CarInternalService.GetCommandForCarLinkGrid(CarInternalService.Holder, response, limit, offset, inputParameters, true);
                             break;
 
+                        case DataSourceNameGrid.RequirementSummary:
+                            countCommand = RequirementInternalService.GetCommandForRequirementSummary(response, limit, offset, inputParameters, true);
+                            break;
+
+                        case DataSourceNameGrid.ClientRequirementsGrid:
+                            countCommand = RequirementInternalService.GetCommandForClientRequirementsGrid(response, limit, offset, inputParameters, true);
+                            break;
+
+                        case DataSourceNameGrid.Requirement_MergedOffersWithClientFilterAll:
+                        case DataSourceNameGrid.ClientOffersGrid:
+                        case DataSourceNameGrid.OfferSummary:
+                            countCommand = RequirementInternalService.GetCommandForOfferGrid(datasourceName, response, limit, offset, inputParameters, true);
+                            break;
+
+                        case DataSourceNameGrid.ClientOrdersGrid:
+                        case DataSourceNameGrid.OrderSummary:
+                            countCommand = OrderInternalService.GetCommandForOrderGrid(datasourceName, response, limit, offset, inputParameters, true);
+                            break;
+
                         default:
                             // A grid with no count case returns null. The data switch below lists
                             // the same grids, so the two switches must be kept in step.
@@ -835,6 +916,25 @@ namespace elmeVio.BriraTro.Services.Implementations
                     case DataSourceNameGrid.ClientHoldedCarsGrid:
                     case DataSourceNameGrid.CarHolderGridByWhere:
                         command = CarInternalService.GetCommandForCarLinkGrid(CarInternalService.Holder, response, limit, offset, inputParameters, false);
+                        break;
+
+                    case DataSourceNameGrid.RequirementSummary:
+                        command = RequirementInternalService.GetCommandForRequirementSummary(response, limit, offset, inputParameters, false);
+                        break;
+
+                    case DataSourceNameGrid.ClientRequirementsGrid:
+                        command = RequirementInternalService.GetCommandForClientRequirementsGrid(response, limit, offset, inputParameters, false);
+                        break;
+
+                    case DataSourceNameGrid.Requirement_MergedOffersWithClientFilterAll:
+                    case DataSourceNameGrid.ClientOffersGrid:
+                    case DataSourceNameGrid.OfferSummary:
+                        command = RequirementInternalService.GetCommandForOfferGrid(datasourceName, response, limit, offset, inputParameters, false);
+                        break;
+
+                    case DataSourceNameGrid.ClientOrdersGrid:
+                    case DataSourceNameGrid.OrderSummary:
+                        command = OrderInternalService.GetCommandForOrderGrid(datasourceName, response, limit, offset, inputParameters, false);
                         break;
 
                     default:

@@ -13,6 +13,8 @@ namespace elmeVio.BriraTro.Shared.DataContracts.ClientOffer
 	public class ClientOfferItem
 	{
 		[DataMember] public int? Id { get; set; }
+		/// <summary>The group the grids hide (the car's class); the editable grids hide its column by this name.</summary>
+		[DataMember] public string Grouping1 { get; set; }
 		[DataMember] public CalendarItems Calendar { get; set; } = new CalendarItems();
 		[DataMember] public List<ClientOfferItemPriceDetail> ClientOfferItemPriceDetail { get; set; } = new List<ClientOfferItemPriceDetail>();
 	}
