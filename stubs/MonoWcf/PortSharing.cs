@@ -7,7 +7,6 @@ using System.Net;
 using System.Net.Sockets;
 using System.Text;
 using System.Threading;
-using System.Threading.Tasks;
 
 namespace MonoWcf
 {
@@ -74,10 +73,12 @@ namespace MonoWcf
                     }
                     preamble.Write(text, 0, text.Length);
                     output.Write(preamble.ToArray(), 0, (int)preamble.Length);
-                    var back = output.CopyToAsync(input);
+                    // the way back on a thread of its own too: an asynchronous copy waits for a pool thread, which the service's own loops can keep busy
+                    var back = new Thread(() => { try { output.CopyTo(input); } catch (Exception e) when (e is IOException || e is ObjectDisposedException) { } }) { IsBackground = true };
+                    back.Start();
                     try { input.CopyTo(output); } catch (IOException) { }
                     server.Client.Shutdown(SocketShutdown.Send);
-                    try { back.Wait(); } catch (AggregateException) { }
+                    back.Join();
                 }
             }
         }
