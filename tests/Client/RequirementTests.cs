@@ -175,6 +175,7 @@ namespace elmeVio.Tests.Client
                 Assert.Equal(new object[] { client, 1, From, 2 }, new[] { Of("offer", "client_id", offer), Of("offer", "offer_status_id", offer), Of("offer", "date_from", offer),
                     Db.Scalar("SELECT filial_id FROM briratro.offer_item WHERE offer_id = @p0 AND car_id = @p1", offer, car) });
                 var summary = Open<OfferSummaryView>(form, BaseViewMode.CustomMode, 0); var grid = Get<Grid>(summary, "offerSummaryGrid");
+                Until(() => grid.DataSourceInfo() != null); // the unfiltered load on opening comes first
                 Get<TextEdit>(summary, "requirementIdTextEdit").Text = requirement.ToString();
                 Filter(summary, grid);
                 var row = grid.DataSourceInfo().DataTable.Rows.Cast<DataRow>().Single();
@@ -209,6 +210,7 @@ namespace elmeVio.Tests.Client
                 Assert.Equal(order, (long)view.Id);
                 Assert.Equal(new object[] { client, 3 }, new[] { Of("car_order", "client_id", order), Db.Scalar("SELECT filial_id FROM briratro.order_car WHERE order_id = @p0 AND car_id = @p1", order, car) });
                 var summary = Open<OrderSummaryView>(form, BaseViewMode.CustomMode, 0); var grid = Get<Grid>(summary, "orderSummaryGrid");
+                Until(() => grid.DataSourceInfo() != null); // the unfiltered load on opening comes first
                 Get<TextEdit>(summary, "clientTextEdit").Text = "Objednávateľ " + tag;
                 Filter(summary, grid);
                 var row = grid.DataSourceInfo().DataTable.Rows.Cast<DataRow>().Single();
