@@ -509,3 +509,37 @@ CREATE TABLE briratro.car_order (
     active             boolean NOT NULL DEFAULT true
 );
 CREATE TABLE briratro.order_car (order_car_id bigserial PRIMARY KEY, order_id bigint, car_id bigint, filial_id integer);
+
+-- check and return protocols of an ordered car (CheckProtocolView, ReturnProtocolView); data = the serialized TemplateProtocolsData
+CREATE TABLE briratro.code_protocol_type   (protocol_type_id   integer PRIMARY KEY, name text, active boolean NOT NULL DEFAULT true);  -- 1 check, 2 return
+CREATE TABLE briratro.code_protocol_status (protocol_status_id integer PRIMARY KEY, name text, active boolean NOT NULL DEFAULT true);  -- 2 cancelled
+CREATE TABLE briratro.order_car_protocol (
+    protocol_id         bigserial PRIMARY KEY,
+    protocol_type_id    integer,
+    order_car_id        bigint,
+    check_protocol_id   bigint,                               -- a return protocol's check protocol
+    protocol_status_id  integer,
+    created_by_user_id  integer,
+    created_timestamp   timestamp,
+    modified_by_user_id integer,
+    modified_timestamp  timestamp,
+    data                text,
+    active              boolean NOT NULL DEFAULT true
+);
+CREATE TABLE briratro.order_car_check_protocol_photos (protocol_id bigint, file_id integer);   -- PhotoAdd with tableName "order_car_check_protocol_photos"
+CREATE TABLE briratro.order_car_return_protocol_photos (protocol_id bigint, file_id integer);  -- e_files_0 with tableName "order_car_return_protocol_photos"
+
+-- invoices of an order (OrderInvoiceView)
+CREATE TABLE briratro.code_invoice_type (invoice_type_id integer PRIMARY KEY, name text, active boolean NOT NULL DEFAULT true);
+CREATE TABLE briratro.order_invoice (
+    order_invoice_id   bigserial PRIMARY KEY,
+    order_id           bigint,
+    invoice_number     bigint,
+    due_date           timestamp,
+    price              numeric(12,2),
+    invoice_type_id    integer,
+    paid               boolean NOT NULL DEFAULT false,
+    created_by_user_id integer,
+    created_timestamp  timestamp,
+    active             boolean NOT NULL DEFAULT true
+);

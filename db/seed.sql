@@ -90,3 +90,8 @@ INSERT INTO briratro.code_route_type VALUES (1, 'Slovensko'), (2, 'Európska ún
 INSERT INTO briratro.code_payment_type VALUES (1, 'Hotovosť'), (2, 'Prevodom'), (3, 'Kartou');
 INSERT INTO briratro.code_offer_status VALUES (1, 'Nová'), (2, 'Rezervovaná'), (3, 'Objednaná'), (4, 'Potvrdená'), (5, 'Stornovaná');
 INSERT INTO briratro.code_order_status VALUES (1, 'Nová'), (2, 'Potvrdená'), (3, 'Ukončená'), (5, 'Stornovaná');
+
+-- protocol code lists
+INSERT INTO briratro.code_protocol_type VALUES (1, 'Preberací'), (2, 'Odovzdávací');
+INSERT INTO briratro.code_protocol_status VALUES (1, 'Platný'), (2, 'Stornovaný');
+INSERT INTO briratro.code_invoice_type VALUES (1, 'Zálohová faktúra'), (2, 'Faktúra'), (3, 'Dobropis');

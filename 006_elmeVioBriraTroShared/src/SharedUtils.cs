@@ -103,6 +103,9 @@ namespace elmeVio.BriraTro.Shared
             // The cars of an offer and of an order, bound as lists by OfferView's and OrderView's grids.
             res.Add(typeof(List<DataContracts.ClientOfferEditable.ClientOfferItemEditable>));
             res.Add(typeof(List<DataContracts.ClientOrderEditable.ClientOrderItemEditable>));
+            // The check and return protocol: its record (saved) and the report's data source.
+            res.Add(typeof(TemplateProtocolsData));
+            res.Add(typeof(System.ComponentModel.BindingList<TemplateProtocolsData>));
             return res;
         }
     }

@@ -346,9 +346,9 @@ namespace elmeVio.CarRental.Views
                 {
                     SimpleButton standardButton = item as SimpleButton;
                     standardButton.NewModeBehaviour = BaseViewModeComponentBehaviour.Hidden;
-                    // Data must hold a bool under "editable" here. Unlike UpdateViewLayout, this
-                    // line does not check that the key is present.
-                    if (!((bool)Data["editable"]))
+                    // As in UpdateViewLayout, only "editable" = false hides the button; a view opened
+                    // with no Data (from ProtocolSummaryView) keeps it.
+                    if (Data != null && Data.ContainsKey("editable") && !((bool)Data["editable"]))
                     {
                         standardButton.EditModeBehaviour = BaseViewModeComponentBehaviour.Hidden;
                         standardButton.DetailModeBehaviour = BaseViewModeComponentBehaviour.Hidden;
@@ -385,7 +385,7 @@ namespace elmeVio.CarRental.Views
                 {
                     BarLargeButtonItem standardButton = item as BarLargeButtonItem;
                     standardButton.NewModeBehaviour = BaseViewModeComponentBehaviour.Hidden;
-                    if (!((bool)Data["editable"]))
+                    if (Data != null && Data.ContainsKey("editable") && !((bool)Data["editable"]))
                     {
                         standardButton.EditModeBehaviour = BaseViewModeComponentBehaviour.Hidden;
                         standardButton.DetailModeBehaviour = BaseViewModeComponentBehaviour.Hidden;

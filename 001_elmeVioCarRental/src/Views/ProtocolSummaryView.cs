@@ -63,7 +63,9 @@ namespace elmeVio.CarRental.Views
                 }
                 else if (Convert.ToInt32(protocolSummaryGrid.gridView.GetRowCellValue(row, "protocol_type_id")) == 2)
                 {
-                    ControllerUtils.Default.OpenView<ReturnProtocolView>(true, BaseViewMode.DetailMode, protocolId);
+                    // ReturnProtocolView reads its check protocol, order car and "editable" from Data.
+                    ControllerUtils.Default.OpenView<ReturnProtocolView>(true, BaseViewMode.DetailMode, protocolId, new Dictionary<string, object> { { "CheckProtocolId", Convert.ToInt32(protocolSummaryGrid.gridView.GetRowCellValue(row, "check_protocol_id")) },
+                        { "OrderCarId", Convert.ToInt32(protocolSummaryGrid.gridView.GetRowCellValue(row, "order_car_id")) }, { "editable", true } });
                 }
                 else
                 {

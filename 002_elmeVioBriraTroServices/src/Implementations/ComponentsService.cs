@@ -240,6 +240,12 @@ namespace elmeVio.BriraTro.Services.Implementations
                 case DataSourceNameCis.OrderStatusAll:
                     return RequirementInternalService.GetCommandForRequirementCis(dataSourceName, connection);
 
+                case DataSourceNameCis.ProtocolType:
+                case DataSourceNameCis.ProtocolStatusAll:
+                case DataSourceNameCis.InvoiceType:
+                case DataSourceNameCis.InvoiceTypeAll:
+                    return ProtocolInternalService.GetCommandForProtocolCis(dataSourceName, connection);
+
                 // Any enum value without a case gets no command. QueryCis then returns a null
                 // table instead of throwing.
                 default:

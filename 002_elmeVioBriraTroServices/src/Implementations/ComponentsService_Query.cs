@@ -2,6 +2,7 @@ using elmeVio.BriraTro.Services.Interfaces;
 using elmeVio.BriraTro.Shared.Enums;
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.ServiceModel;
 using System.Data;
 using elmeVio.BriraTro.Shared.DataContracts;
@@ -408,6 +409,53 @@ namespace elmeVio.BriraTro.Services.Implementations
                 case DataSourceNameQuery.OrderUpdate:
                     OrderInternalService.OrderUpdate(response, inputParameters);
                     break;
+
+                // Check and return protocols (the return protocol's names are the view's e_* names)
+                case DataSourceNameQuery.CheckProtocolDetailFromOrder:
+                case DataSourceNameQuery.e_query_96:
+                    ProtocolInternalService.ProtocolDetailFromOrder(response, inputParameters);
+                    break;
+                case DataSourceNameQuery.CheckProtocolDetail:
+                    ProtocolInternalService.ProtocolDetail(response, inputParameters);
+                    break;
+                case DataSourceNameQuery.e_query_95:
+                    ProtocolInternalService.ProtocolDetail(response, inputParameters.Skip(1).ToList());
+                    break;
+                case DataSourceNameQuery.CheckProtocolInsert:
+                    ProtocolInternalService.ProtocolSave(response, inputParameters, ProtocolInternalService.CheckProtocol, false, AccessRight.Otvor_preberaci_protokol);
+                    break;
+                case DataSourceNameQuery.CheckProtocolUpdate:
+                    ProtocolInternalService.ProtocolSave(response, inputParameters, ProtocolInternalService.CheckProtocol, true, AccessRight.Upravuj_preberaci_protokol);
+                    break;
+                case DataSourceNameQuery.StornoCheckProtocol:
+                    ProtocolInternalService.ProtocolStorno(response, inputParameters, AccessRight.Upravuj_preberaci_protokol);
+                    break;
+                case DataSourceNameQuery.e_query_97:
+                    ProtocolInternalService.ProtocolSave(response, inputParameters, ProtocolInternalService.ReturnProtocol, false, AccessRight.e_access_205);
+                    break;
+                case DataSourceNameQuery.e_query_98:
+                    ProtocolInternalService.ProtocolSave(response, inputParameters, ProtocolInternalService.ReturnProtocol, true, AccessRight.e_access_206);
+                    break;
+                case DataSourceNameQuery.e_query_107:
+                    ProtocolInternalService.ProtocolStorno(response, inputParameters, AccessRight.e_access_206);
+                    break;
+
+                // Order invoices
+                case DataSourceNameQuery.FillOrderInvoiceNew:
+                    InvoiceInternalService.OrderInvoiceDetail(response, inputParameters, true);
+                    break;
+                case DataSourceNameQuery.OrderInvoiceDetail:
+                    InvoiceInternalService.OrderInvoiceDetail(response, inputParameters, false);
+                    break;
+                case DataSourceNameQuery.OrderInvoiceInsert:
+                    InvoiceInternalService.OrderInvoiceSave(response, inputParameters, false, AccessRight.OrderInvoicesRead);
+                    break;
+                case DataSourceNameQuery.OrderInvoiceUpdate:
+                    InvoiceInternalService.OrderInvoiceSave(response, inputParameters, true, AccessRight.OrderInvoicesUpdate);
+                    break;
+                case DataSourceNameQuery.FillOccupancyItems:
+                    OccupancyInternalService.FillOccupancyItems(response, inputParameters);
+                    break;
                 // An unknown data source returns null instead of a response carrying an error, so
                 // callers have to check for null.
                 default:
@@ -432,6 +480,7 @@ namespace elmeVio.BriraTro.Services.Implementations
             {
 
                 case DataSourceNameFiles.PhotoAdd:
+                case DataSourceNameFiles.e_files_0:
                     FileInternalService.UploadPhoto(datasourceName, response, inputParameters);
                     break;
 
@@ -440,6 +489,7 @@ namespace elmeVio.BriraTro.Services.Implementations
                     break;
 
                 case DataSourceNameFiles.PhotoDelete:
+                case DataSourceNameFiles.e_files_1:
                     FileInternalService.DeleteFile(datasourceName, response, inputParameters);
                     break;
 
@@ -452,6 +502,7 @@ namespace elmeVio.BriraTro.Services.Implementations
                     break;
 
                 case DataSourceNameFiles.PhotoDownload:
+                case DataSourceNameFiles.e_files_2:
                     FileInternalService.DownloadPhoto(datasourceName, response, inputParameters);
                     break;
 
@@ -484,6 +535,21 @@ namespace elmeVio.BriraTro.Services.Implementations
                     break;
                 case DataSourceNameReport.RequirementOffers:
                     RequirementInternalService.GenerateRequirementOffers(response, inputParameters);
+                    break;
+                case DataSourceNameReport.CheckProtocolNew:
+                    ProtocolInternalService.GenerateTemplateProtocol(response, "TemplateCheckProtocol", inputParameters.FirstOrDefault(), null, false);
+                    break;
+                case DataSourceNameReport.CheckProtocol:
+                    ProtocolInternalService.GenerateTemplateProtocol(response, "TemplateCheckProtocol", null, inputParameters.FirstOrDefault(), false);
+                    break;
+                case DataSourceNameReport.CheckProtocolCopy:
+                    ProtocolInternalService.GenerateTemplateProtocol(response, "TemplateCheckProtocol", inputParameters.FirstOrDefault(), inputParameters.Skip(1).FirstOrDefault(), false);
+                    break;
+                case DataSourceNameReport.e_report_7:
+                    ProtocolInternalService.GenerateTemplateProtocol(response, "TemplateReturnProtocol", inputParameters.FirstOrDefault(), inputParameters.Skip(1).FirstOrDefault(), true);
+                    break;
+                case DataSourceNameReport.e_report_4:
+                    ProtocolInternalService.GenerateTemplateProtocol(response, "TemplateReturnProtocol", null, inputParameters.Skip(1).FirstOrDefault(), false);
                     break;
                 default:
                     break;
@@ -771,6 +837,19 @@ namespace elmeVio.BriraTro.Services.Implementations
                             countCommand = OrderInternalService.GetCommandForOrderGrid(datasourceName, response, limit, offset, inputParameters, true);
                             break;
 
+                        case DataSourceNameGrid.ProtocolSummary:
+                            countCommand = ProtocolInternalService.GetCommandForProtocolSummary(response, limit, offset, inputParameters, true);
+                            break;
+
+                        case DataSourceNameGrid.OrderCarCheckProtocol:
+                        case DataSourceNameGrid.e_grid_29:
+                            countCommand = ProtocolInternalService.GetCommandForProtocolPhotoGrid("order_car_check_protocol_photos", response, limit, offset, inputParameters, true);
+                            break;
+
+                        case DataSourceNameGrid.e_grid_30:
+                            countCommand = ProtocolInternalService.GetCommandForProtocolPhotoGrid("order_car_return_protocol_photos", response, limit, offset, inputParameters, true);
+                            break;
+
                         default:
                             // A grid with no count case returns null. The data switch below lists
                             // the same grids, so the two switches must be kept in step.
@@ -935,6 +1014,19 @@ namespace elmeVio.BriraTro.Services.Implementations
                     case DataSourceNameGrid.ClientOrdersGrid:
                     case DataSourceNameGrid.OrderSummary:
                         command = OrderInternalService.GetCommandForOrderGrid(datasourceName, response, limit, offset, inputParameters, false);
+                        break;
+
+                    case DataSourceNameGrid.ProtocolSummary:
+                        command = ProtocolInternalService.GetCommandForProtocolSummary(response, limit, offset, inputParameters, false);
+                        break;
+
+                    case DataSourceNameGrid.OrderCarCheckProtocol:
+                    case DataSourceNameGrid.e_grid_29:
+                        command = ProtocolInternalService.GetCommandForProtocolPhotoGrid("order_car_check_protocol_photos", response, limit, offset, inputParameters, false);
+                        break;
+
+                    case DataSourceNameGrid.e_grid_30:
+                        command = ProtocolInternalService.GetCommandForProtocolPhotoGrid("order_car_return_protocol_photos", response, limit, offset, inputParameters, false);
                         break;
 
                     default:

@@ -211,6 +211,16 @@ RETURNING record_id";
                                         sqlCommand.ExecuteNonQuery();
                                         transaction.Commit();
                                     }
+                                    else if (parameters["tableName"].ObjectToString() == "order_car_check_protocol_photos" || parameters["tableName"].ObjectToString() == "order_car_return_protocol_photos")
+                                    {
+                                        // the protocol's photo table, named by the view (CheckProtocolView, ReturnProtocolView)
+                                        sqlCommand = new NpgsqlCommand($@"INSERT INTO {Settings.Default.DBSchema}." + (parameters["tableName"].ObjectToString() == "order_car_check_protocol_photos" ? "order_car_check_protocol_photos" : "order_car_return_protocol_photos") + " (protocol_id, file_id) VALUES (:protocol_id, :file_id)", connection);
+                                        sqlCommand.Parameters.AddWithValue("protocol_id", parameters["id"].ObjectToInt64());
+                                        sqlCommand.Parameters.AddWithValue("file_id", obj3);
+                                        ServicesUtils.Default.Log(ServicesUtils.Default.getFormattedCommandString(sqlCommand), ServiceLogLevel.Debug);
+                                        sqlCommand.ExecuteNonQuery();
+                                        transaction.Commit();
+                                    }
                                     else
                                     {
                                         transaction.Commit();

@@ -1,0 +1,221 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using DevExpress.XtraPrinting;
+using DevExpress.XtraReports.UI;
+using elmeVio.BriraTro.Shared.DataContracts;
+using elmeVio.CarRental;
+using elmeVio.CarRental.Components;
+using elmeVio.CarRental.Views;
+using elmeVio.Tests.Services;
+using Xunit;
+using Edit = DevExpress.XtraEditors.BaseEdit;
+using static elmeVio.Tests.Client.UiTests;
+
+namespace elmeVio.Tests.Client
+{
+    /// <summary>Jobs 20-24 (check and return protocols, their overview, order invoices, car occupancy and the calendar) through the client's views.</summary>
+    [Collection("host")]
+    public class ProtocolTests
+    {
+        static readonly DateTime From = DateTime.Today.AddDays(20), To = DateTime.Today.AddDays(23);
+        static long Sql(string sql, params object[] values) => Convert.ToInt64(Db.Scalar(sql, values));
+        static long NewClient(string name) => Sql("INSERT INTO briratro.client (name, email) VALUES (@p0, 'klient@example.com') RETURNING client_id", name);
+        static long NewCar(string plate) => Sql(@"INSERT INTO briratro.car (manufacturer_id, model_id, wheel_drive_id, fuel_id, transmission_id, color_id,
+            vehicle_classification_id, car_status_id, car_class_id, plate_number) VALUES (1, 1, 1, 1, 1, 1, 1, 1, 1, @p0) RETURNING car_id", plate);
+        static long NewOrder(long client) => Sql("INSERT INTO briratro.car_order (client_id, order_status_id, date_from, date_to) VALUES (@p0, 2, @p1, @p2) RETURNING order_id", client, From, To);
+        static int NewOrderCar(long order, long car) => (int)Sql("INSERT INTO briratro.order_car (order_id, car_id, filial_id) VALUES (@p0, @p1, 1) RETURNING order_car_id", order, car);
+        static T Open<T>(MainForm form, BaseViewMode mode, int? id, object data = null) where T : BaseView { ControllerUtils.Default.OpenView<T>(true, mode, id, data); return form.mainTabControl.SelectedTabPage.Tag as T; }
+        static EditingFieldCollection Fields(BaseView view) => (Get<DevExpress.XtraPrinting.Preview.DocumentViewer>(view, "documentViewer").DocumentSource as XtraReport)?.PrintingSystem.EditingFields;
+        static EditingField Field(BaseView view, string id) => Fields(view).Cast<EditingField>().Single(f => f.ID == id);
+        static string Stored(int id) => (string)Db.Scalar("SELECT data FROM briratro.order_car_protocol WHERE protocol_id = @p0", (long)id);
+        static DataRow[] Rows(Grid grid) => grid.DataSourceInfo()?.DataTable.Rows.Cast<DataRow>().ToArray() ?? new DataRow[0];
+        static Timer Every(int ms) => new Timer { Interval = ms, Enabled = true };
+        /// <summary>Types the file into the next open dialog.</summary>
+        static void Choose(string file) => Every(50).Tick += (s, e) =>
+        {
+            var f = Application.OpenForms.Cast<Form>().FirstOrDefault(x => x.Modal && !(x is ViewDialog) && x.GetType().Name != "MessageBoxForm");
+            var open = f == null ? null : All(f).OfType<Button>().FirstOrDefault(b => b.Text.Replace("&", "") == "Open");
+            if (open == null || !open.CanSelect) return;
+            ((Timer)s).Dispose();
+            All(f).OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = file;
+            f.BeginInvoke(new Action(open.PerformClick));
+        };
+
+        [Fact]
+        public void CheckProtocolIsMadeFromAnOrderCarSavedEditedGetsPhotosIsCopiedListedAndCancelled()
+        {
+            string tag = Calls.Tag(); long client = NewClient("Nájomca " + tag), order = NewOrder(client);
+            int orderCar = NewOrderCar(order, NewCar(tag)), orderCar2 = NewOrderCar(order, NewCar(tag + "B"));
+            var png = Path.GetTempFileName() + ".png";
+            using (var bitmap = new Bitmap(40, 30)) bitmap.Save(png, ImageFormat.Png);
+            UiTests.Client(form =>
+            {
+                Answer = "OK"; Prompts.Clear();
+                var view = Open<CheckProtocolView>(form, BaseViewMode.NewMode, null, new Dictionary<string, object> { { "OrderCarId", orderCar }, { "editable", true } });
+                Until(() => Fields(view) != null);
+                Assert.Equal((order.ToString(), From), (Field(view, "rentNumberTextEdit").EditValue, Field(view, "pickupTimeDateEdit").EditValue));
+                Assert.Equal("Nájomca " + tag, (Get<SearchComboBoxEdit>(view, "clientSearchComboBoxEdit").SelectedItem as ItemWithCaption)?.Caption);
+                Field(view, "checkKmSpinEdit").EditValue = 1234;
+                Field(view, "descriptionMemoEdit").EditValue = tag;
+                Call(view, "saveButton_Click", null, EventArgs.Empty);
+                int id = view.Id.Value;
+                Assert.Contains("<checkKmSpinEdit>1234</checkKmSpinEdit>", Stored(id));
+                Until(() => view.ViewMode == BaseViewMode.DetailMode && Fields(view) != null && Equals(Field(view, "checkKmSpinEdit").EditValue, 1234));
+                // edit
+                Call(view, "editButton_Click", null, EventArgs.Empty);
+                Until(() => Fields(view) != null);
+                Field(view, "descriptionMemoEdit").EditValue = tag + " upravený";
+                Call(view, "saveButton_Click", null, EventArgs.Empty);
+                Assert.Contains(tag + " upravený", Stored(id));
+                // photos: uploaded, listed, deleted
+                var photos = Get<Grid>(view, "photosCheckGrid");
+                Choose(png);
+                Click(Get<Control>(view, "addCheckPhotoSimpleButton"));
+                Until(() => Rows(photos).Length == 1);
+                Assert.Equal(".png", Rows(photos)[0]["Prípona"]);
+                photos.gridView.FocusedRowHandle = 0;
+                Click(Get<Control>(view, "deleteCheckPhotoSimpleButton"));
+                Until(() => Rows(photos).Length == 0);
+                // job 22: the overview lists it and opens it
+                var summary = Open<ProtocolSummaryView>(form, BaseViewMode.CustomMode, 0);
+                var grid = Get<Grid>(summary, "protocolSummaryGrid");
+                Get<TextEdit>(summary, "orderIdTextEdit").Text = order.ToString();
+                Call(summary, "useFilterSimpleButton_Click", null, EventArgs.Empty);
+                Until(() => Rows(grid).Select(r => Convert.ToInt32(r["protocol_id"])).SequenceEqual(new[] { id }));
+                Assert.Equal(("Preberací", "Platný"), (Rows(grid)[0]["Typ"], Rows(grid)[0]["Stav"]));
+                grid.gridView.FocusedRowHandle = 0;
+                Call(summary, "detailSimpleButton_Click", null, EventArgs.Empty);
+                var detail = form.mainTabControl.SelectedTabPage.Tag as CheckProtocolView;
+                Until(() => detail != null && Fields(detail) != null && Equals(Field(detail, "descriptionMemoEdit").EditValue, tag + " upravený"));
+                // a copy of it for the other car of the order, picked in the overview
+                var copy = Open<CheckProtocolView>(form, BaseViewMode.NewMode, null, new Dictionary<string, object> { { "OrderCarId", orderCar2 }, { "editable", true } });
+                Until(() => Fields(copy) != null);
+                Every(50).Tick += (s, e) =>
+                {
+                    var d = Application.OpenForms.OfType<ViewDialog>().FirstOrDefault(x => Get<BaseView>(x, "view") is ProtocolSummaryView v && v.Visible && Rows(Get<Grid>(v, "protocolSummaryGrid")).Length > 0);
+                    if (d == null) return;
+                    ((Timer)s).Dispose();
+                    var picker = Get<BaseView>(d, "view"); var pickerGrid = Get<Grid>(picker, "protocolSummaryGrid");
+                    pickerGrid.gridView.FocusedRowHandle = Array.FindIndex(Rows(pickerGrid), r => Convert.ToInt32(r["protocol_id"]) == id);
+                    Call(picker, "detailSimpleButton_Click", null, EventArgs.Empty);
+                    Every(50).Tick += (s2, e2) => { if (d.Visible) return; ((Timer)s2).Dispose(); d.Dispose(); };
+                };
+                Call(copy, "CopyProtocol_Click", null, EventArgs.Empty);
+                Assert.Equal((tag + " upravený", orderCar2), (Field(copy, "descriptionMemoEdit").EditValue, Field(copy, "OrderCarId").EditValue));
+                // cancelled
+                Answer = "Yes";
+                Call(view, "CheckProtocolView_Click", null, EventArgs.Empty);
+                Assert.Equal((false, 2), ((bool)Db.Scalar("SELECT active FROM briratro.order_car_protocol WHERE protocol_id = @p0", (long)id),
+                    Convert.ToInt32(Db.Scalar("SELECT protocol_status_id FROM briratro.order_car_protocol WHERE protocol_id = @p0", (long)id))));
+                Assert.Equal(new[] { "Fotka sa úspešne nahrala.", "Fotka sa úspešne zmazala.", "Naozaj si prajete protokol stornovať?" }, Prompts);
+            });
+        }
+
+        [Fact]
+        public void OrderInvoiceIsMadeForAnOrderAndEdited()
+        {
+            long order = NewOrder(NewClient("Faktúra " + Calls.Tag()));
+            UiTests.Client(form =>
+            {
+                Answer = "OK"; Prompts.Clear();
+                var view = Open<OrderInvoiceView>(form, BaseViewMode.NewMode, null, new Dictionary<string, object> { { "OrderId", (int)order } });
+                var type = Get<ComboBoxEdit>(view, "typeComboBoxEdit");
+                Until(() => type.Properties.Items.Count == 3 && Get<ComboBoxEdit>(view, "orderComboBoxEdit").SelectedItem is ItemWithCaption);
+                Assert.Equal(DateTime.Today.AddDays(14), Get<Edit>(view, "toDateEdit").EditValue);
+                type.SelectedItem = type.Properties.Items.Cast<ItemWithCaption>().Single(i => Convert.ToInt32(i.Value) == 2);
+                Get<Edit>(view, "priceSpinEdit").EditValue = 250.5m;
+                Call(view, "saveButton_Click", null, EventArgs.Empty);
+                int id = view.Id.Value;
+                Func<object> stored = () => Db.Scalar("SELECT concat_ws(' ', order_id, invoice_type_id, price, paid) FROM briratro.order_invoice WHERE order_invoice_id = @p0", (long)id);
+                Assert.Equal($"{order} 2 250.50 f", stored());
+                Call(view, "editButton_Click", null, EventArgs.Empty);
+                Get<Edit>(view, "paidCheckEdit").EditValue = true;
+                Call(view, "saveButton_Click", null, EventArgs.Empty);
+                Assert.Equal($"{order} 2 250.50 t", stored());
+                Assert.Empty(Prompts);
+            });
+        }
+
+        [Fact]
+        public void CarOccupancyShowsTheOrderHoldingACarAndTheCalendarMarksItsDays()
+        {
+            string tag = Calls.Tag(); long car = NewCar(tag), order = NewOrder(NewClient("Obsadenie " + tag));
+            NewOrderCar(order, car);
+            UiTests.Client(form =>
+            {
+                Answer = "OK"; Prompts.Clear();
+                var view = Open<CarOccupancyView>(form, BaseViewMode.CustomMode, 0);
+                var grid = Get<DevExpress.XtraGrid.GridControl>(view, "carClientGridControl");
+                Until(() => grid.DataSource is DataTable);
+                var row = ((DataTable)grid.DataSource).Rows.Cast<DataRow>().Single(r => Convert.ToInt64(r["car_id"]) == car);
+                Assert.Equal(("Škoda Fabia " + tag, "Obsadenie " + tag + " (" + order + ")", DBNull.Value), (row["Vozidlo"], row[From.ToString("dd.MM.yyyy")], row[From.AddDays(-1).ToString("dd.MM.yyyy")]));
+                // the calendar of an order's car (opened from the offer and order grids)
+                var calendar = Open<CalendarView>(form, BaseViewMode.DetailMode, null, new Dictionary<string, object> { { "dates", new List<Tuple<DateTime, DateTime, int, bool>> { Tuple.Create(From, To, 3, false), Tuple.Create(To.AddDays(2), To.AddDays(3), 2, false) } },
+                    { "CalendarFrom", DateTime.Today }, { "CalendarTo", DateTime.Today.AddMonths(3) }, { "Month", From } });
+                Until(() => Get<object>(calendar, "intersectedPeriodsOrders") != null);
+                Assert.Equal((1, 1, 0), (Get<Itenso.TimePeriod.ITimePeriodCollection>(calendar, "intersectedPeriodsOrders").Count, Get<Itenso.TimePeriod.ITimePeriodCollection>(calendar, "intersectedPeriodsOffers").Count,
+                    Get<Itenso.TimePeriod.ITimePeriodCollection>(calendar, "intersectedPeriodsRequirements").Count));
+                using (var bitmap = new Bitmap(600, 300)) Get<Control>(calendar, "calendarControl1").DrawToBitmap(bitmap, new Rectangle(0, 0, 600, 300));
+                Assert.Empty(Prompts);
+            });
+        }
+
+        [Fact]
+        public void ReturnProtocolStartsFromTheCheckProtocolIsSavedEditedGetsPhotosAndIsCancelled()
+        {
+            string tag = Calls.Tag(); long order = NewOrder(NewClient("Vrátenie " + tag));
+            int orderCar = NewOrderCar(order, NewCar(tag));
+            int check = (int)Sql(@"INSERT INTO briratro.order_car_protocol (protocol_type_id, order_car_id, protocol_status_id, created_timestamp, data) VALUES (1, @p0, 1, now(),
+                '<TemplateProtocolsData xmlns=""http://schemas.datacontract.org/2004/07/elmeVio.BriraTro.Shared.Reports""><checkKmSpinEdit>5000</checkKmSpinEdit><supposedPlaceTextEdit>Žilina</supposedPlaceTextEdit></TemplateProtocolsData>') RETURNING protocol_id", orderCar);
+            var png = Path.GetTempFileName() + ".png";
+            using (var bitmap = new Bitmap(40, 30)) bitmap.Save(png, ImageFormat.Png);
+            UiTests.Client(form =>
+            {
+                Answer = "OK"; Prompts.Clear();
+                var view = Open<ReturnProtocolView>(form, BaseViewMode.NewMode, null, new Dictionary<string, object> { { "OrderCarId", orderCar }, { "CheckProtocolId", check }, { "editable", true } });
+                Until(() => Fields(view) != null);
+                Assert.Equal(("Žilina", 5000), (Field(view, "returnPlaceTextEdit").EditValue, Field(view, "returnKmSpinEdit").EditValue));
+                Field(view, "returnKmSpinEdit").EditValue = 5300;
+                Field(view, "returnPaymentType1ComboBoxEdit").EditValue = true; // a payment must be chosen
+                Call(view, "saveButton_Click", null, EventArgs.Empty);
+                int id = view.Id.Value;
+                Assert.Equal((2L, (long)check), (Convert.ToInt64(Db.Scalar("SELECT protocol_type_id FROM briratro.order_car_protocol WHERE protocol_id = @p0", (long)id)),
+                    Convert.ToInt64(Db.Scalar("SELECT check_protocol_id FROM briratro.order_car_protocol WHERE protocol_id = @p0", (long)id))));
+                Assert.Contains("<returnKmSpinEdit>5300</returnKmSpinEdit>", Stored(id));
+                Until(() => view.ViewMode == BaseViewMode.DetailMode && Fields(view) != null && Equals(Field(view, "returnKmSpinEdit").EditValue, 5300));
+                Call(view, "editButton_Click", null, EventArgs.Empty);
+                Until(() => Fields(view) != null);
+                Field(view, "descriptionReturnMemoEdit").EditValue = tag;
+                Call(view, "saveButton_Click", null, EventArgs.Empty);
+                Assert.Contains(tag, Stored(id));
+                var photos = Get<Grid>(view, "photosReturnGrid");
+                Choose(png);
+                Click(Get<Control>(view, "addReturnPhotoSimpleButton"));
+                Until(() => Rows(photos).Length == 1);
+                photos.gridView.FocusedRowHandle = 0;
+                Click(Get<Control>(view, "deleteReturnPhotoSimpleButton"));
+                Until(() => Rows(photos).Length == 0);
+                Assert.DoesNotContain("Je potrebné vybrať spôsob platby.", Prompts);
+                // job 22: the overview opens it with its check protocol
+                var summary = Open<ProtocolSummaryView>(form, BaseViewMode.CustomMode, 0);
+                var grid = Get<Grid>(summary, "protocolSummaryGrid");
+                Get<TextEdit>(summary, "idTextEdit").Text = id.ToString();
+                Call(summary, "useFilterSimpleButton_Click", null, EventArgs.Empty);
+                Until(() => Rows(grid).Length == 1 && Convert.ToInt32(Rows(grid)[0]["protocol_id"]) == id);
+                grid.gridView.FocusedRowHandle = 0;
+                Call(summary, "detailSimpleButton_Click", null, EventArgs.Empty);
+                var detail = form.mainTabControl.SelectedTabPage.Tag as ReturnProtocolView;
+                Until(() => detail != null && Fields(detail) != null && Equals(Field(detail, "descriptionReturnMemoEdit").EditValue, tag));
+                Answer = "Yes";
+                Call(view, "ReturnProtocolView_Click", null, EventArgs.Empty);
+                Assert.Equal(false, Db.Scalar("SELECT active FROM briratro.order_car_protocol WHERE protocol_id = @p0", (long)id));
+            });
+        }
+    }
+}
