@@ -1,15 +1,14 @@
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using Npgsql;
 using elmeVio.BriraTro.Services.Localization;
-using elmeVio.BriraTro.Services.Properties;
 using elmeVio.BriraTro.Shared.DataContracts;
 using elmeVio.BriraTro.Shared.DataContracts.ClientCarItemPrice;
 using elmeVio.BriraTro.Shared.DataContracts.ClientCarPrice;
 using elmeVio.BriraTro.Shared.Enums;
 using elmeVio.BriraTro.Shared.Extensions;
+using static elmeVio.BriraTro.Services.Implementations.RequirementInternalService;
 
 namespace elmeVio.BriraTro.Services.Implementations
 {
@@ -62,23 +61,10 @@ namespace elmeVio.BriraTro.Services.Implementations
             { "vehicleClassificationComboBoxEdit", "vehicle_classification_id" }, { "carStatusComboBoxEdit", "car_status_id" }, { "carClassComboBoxEdit", "car_class_id" },
         };
 
-        private static string Schema => Settings.Default.DBSchema;
-
-        /// <summary>The car's name in lists: manufacturer, model and plate number.</summary>
-        private static string CarName => "concat_ws(' ', ma.name, mo.name, c.plate_number)";
-
-        private static string CarCodes => " LEFT JOIN " + Schema + ".code_manufacturer ma ON (ma.manufacturer_id = c.manufacturer_id) LEFT JOIN " + Schema + ".code_model mo ON (mo.model_id = c.model_id) ";
-
         /// <summary>The client holding the link now, as the car card report reads it.</summary>
         private static string CurrentClient(CarLink link) => "(SELECT concat_ws(' ', cl.first_name, cl.surr_name, cl.name) FROM " + Schema + "." + link.Table + " l JOIN " + Schema + ".client cl ON (cl.client_id = l." + link.ClientColumn + ") WHERE l.car_id = c.car_id AND l.active AND " + Current + " ORDER BY l.date_from DESC LIMIT 1)";
 
         private static string Current => "(l.date_from IS NULL OR l.date_from <= now()) AND (l.date_to IS NULL OR l.date_to > now())";
-
-        private static object Db(object value) => value ?? DBNull.Value;
-
-        private static long[] Ids(object list) => (list as IEnumerable)?.Cast<object>().Select(v => v.ObjectToInt64()).ToArray() ?? new long[0];
-
-        private static object Paging(string value) => long.TryParse(value, out long number) ? (object)number : DBNull.Value;
 
         /// <summary>
         /// Code lists of cars (value, caption and an unchecked flag, for combos and check lists), the
@@ -89,7 +75,7 @@ namespace elmeVio.BriraTro.Services.Implementations
         {
             if (CodeLists.TryGetValue(dataSourceName, out var list))
             {
-                return new NpgsqlCommand("select " + list.Item2 + " as value_member, name as display_member, false as check_box_value_member from " + Schema + "." + list.Item1 + (list.Item3 ? " where active" : ""), connection);
+                return CodeList(list, connection);
             }
             var link = dataSourceName == DataSourceNameCis.CarByOwnerId ? Owner : Holder;
             var command = new NpgsqlCommand("select c.car_id as value_member, " + CarName + " as display_member from " + Schema + ".car c" + CarCodes +

@@ -39,8 +39,7 @@ namespace elmeVio.BriraTro.Services.Implementations
         /// <summary>Code lists of protocols and invoices: value, caption and an unchecked flag.</summary>
         public static NpgsqlCommand GetCommandForProtocolCis(DataSourceNameCis dataSourceName, NpgsqlConnection connection)
         {
-            var list = CodeLists[dataSourceName];
-            return new NpgsqlCommand("select " + list.Item2 + " as value_member, name as display_member, false as check_box_value_member from " + Schema + "." + list.Item1 + (list.Item3 ? " where active" : "") + " order by 1", connection);
+            return CodeList(CodeLists[dataSourceName], connection);
         }
 
         private static string Join => " JOIN " + Schema + ".order_car oc ON (oc.order_car_id = p.order_car_id) JOIN " + Schema + ".car_order o ON (o.order_id = oc.order_id) LEFT JOIN " +

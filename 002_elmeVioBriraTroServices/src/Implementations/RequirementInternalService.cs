@@ -73,7 +73,12 @@ namespace elmeVio.BriraTro.Services.Implementations
         /// <summary>Code lists of requirements, offers and orders: value, caption and an unchecked flag.</summary>
         public static NpgsqlCommand GetCommandForRequirementCis(DataSourceNameCis dataSourceName, NpgsqlConnection connection)
         {
-            var list = CodeLists[dataSourceName];
+            return CodeList(CodeLists[dataSourceName], connection);
+        }
+
+        /// <summary>A code list (table, key column, only active rows) for combos and check lists: value, caption and an unchecked flag.</summary>
+        internal static NpgsqlCommand CodeList(Tuple<string, string, bool> list, NpgsqlConnection connection)
+        {
             return new NpgsqlCommand("select " + list.Item2 + " as value_member, name as display_member, false as check_box_value_member from " + Schema + "." + list.Item1 + (list.Item3 ? " where active" : "") + " order by 1", connection);
         }
 
@@ -489,6 +494,7 @@ o.note as ""Poznámka""
             }
         }
 
+        /// <summary>The car's name in lists: manufacturer, model and plate number.</summary>
         internal static string CarName => "concat_ws(' ', ma.name, mo.name, c.plate_number)";
 
         internal static string CarCodes => " LEFT JOIN " + Schema + ".code_manufacturer ma ON (ma.manufacturer_id = c.manufacturer_id) LEFT JOIN " + Schema + ".code_model mo ON (mo.model_id = c.model_id) ";
