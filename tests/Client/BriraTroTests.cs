@@ -47,7 +47,14 @@ namespace elmeVio.Tests.Client
         }
         /// <summary>A toolbar button of the view's tab (save, edit), clicked.</summary>
         static void Press(BaseView v, string item) => Call(Get<BarItem>(v, item + "ButtonTab"), "OnClick", (object)null);
-        static void Tap(BaseView v, string button) => Click(Get<Control>(v, button));
+        /// <summary>The view's button, clicked where its user sees it: its whole height and its left edge inside the view.</summary>
+        static void Tap(BaseView v, string button)
+        {
+            var b = Get<Control>(v, button);
+            var r = v.RectangleToClient(b.RectangleToScreen(b.ClientRectangle));
+            Assert.True(r.Top >= 0 && r.Bottom <= v.ClientSize.Height && r.Left < v.ClientSize.Width, button + " is cut off");
+            Click(b);
+        }
         /// <summary>The editor's button of that kind, clicked; it must be shown.</summary>
         static void Button(BaseView v, string combo, ButtonPredefines kind) =>
             Call(Get<SearchComboBoxEdit>(v, combo), "RaiseButtonClick", Get<SearchComboBoxEdit>(v, combo).Properties.Buttons.Cast<EditorButton>().Single(b => b.Kind == kind));

@@ -63,6 +63,8 @@ namespace elmeVio.Tests.Client
         static Action<T> Link<T>(long car) where T : BaseView =>
             d => (Get<ComboBoxEdit>(d, "carComboBoxEdit").EditValue, Get<Edit>(d, "dateFromDateEdit").EditValue) = (Item(Get<ComboBoxEdit>(d, "carComboBoxEdit"), car), DateTime.Today.AddDays(-1));
         static bool CarsLoaded(BaseView d) => Get<ComboBoxEdit>(d, "carComboBoxEdit").Properties.Items.Count > 0;
+        /// <summary>Types the value into the dialog's editor, which must be shown.</summary>
+        static void Enter(BaseView d, string editor, decimal value) { Assert.True(Get<Edit>(d, editor).Visible, editor + " is hidden"); Get<Edit>(d, editor).EditValue = value; }
 
         [Fact]
         public void CarsAddedAsOwnedAndHeldShowInTheClientsTabsAndLeaveWhenDeleted()
@@ -107,7 +109,7 @@ namespace elmeVio.Tests.Client
         {
             string plate = Calls.Tag();
             long client = NewClient("Cenník " + plate), car = NewCar(plate);
-            Db.Scalar("INSERT INTO briratro.car_price VALUES (@p0, 1, 50), (@p0, 7, 300); INSERT INTO briratro.car_item_price VALUES (1, 7, 20) ON CONFLICT DO NOTHING", car);
+            Db.Scalar("INSERT INTO briratro.car_item_price VALUES (1, 7, 20) ON CONFLICT DO NOTHING");
             UiTests.Client(form =>
             {
                 Answer = "OK";
@@ -115,21 +117,23 @@ namespace elmeVio.Tests.Client
                 Prompts.Clear();
                 Tab(view, 3);
                 var cars = Get<GridControl>(view, "clientCarGridControl");
-                Func<ClientCarPrice> week = () => ((List<CarPriceDetail>)cars.DataSource).Single(r => r.Id == car).ClientCarPriceList.Single(p => p.Days == 7);
-                Assert.Equal((300m, (decimal?)null), (week().CatalogPrice.Value, week().ClientPrice));
+                // no price names a rental length yet: the car is listed with no rows, its first price entered in the dialog
+                Func<List<ClientCarPrice>> prices = () => ((List<CarPriceDetail>)cars.DataSource).Single(r => r.Id == car).ClientCarPriceList;
+                Assert.Empty(prices());
                 Focus<CarPriceDetail>(cars, r => r.Id == car);
                 OnDialog<ClientCarPriceView>(d => true, d =>
                 {
                     Assert.EndsWith(plate, Get<TextEdit>(d, "nameTextEdit").Text);
-                    (Get<SpinEdit>(d, "daysSpinEdit").EditValue, Get<SpinEdit>(d, "clientPriceSpinEdit").EditValue) = (7m, 280m);
+                    Enter(d, "daysSpinEdit", 7m);
+                    Enter(d, "clientPriceSpinEdit", 280m);
                 });
                 Call(view, "changeCarPriceSimpleButton_Click", null, EventArgs.Empty);
-                Assert.Equal(280m, week().ClientPrice);
+                Assert.Equal((7, (decimal?)null, (decimal?)280m), prices().Select(p => (p.Days, p.CatalogPrice, p.ClientPrice)).Single());
                 Tab(view, 2);
                 var items = Get<GridControl>(view, "clientCarItemGridControl");
                 Func<ClientCarItemPrice> seat = () => ((List<CarItemPriceDetail>)items.DataSource).Single(r => r.Id == 1).ClientCarItemPriceList.Single(p => p.Days == 7);
                 Focus<CarItemPriceDetail>(items, r => r.Id == 1);
-                OnDialog<ClientCarItemPriceView>(d => true, d => (Get<SpinEdit>(d, "daysSpinEdit").EditValue, Get<SpinEdit>(d, "clientPriceSpinEdit").EditValue) = (7m, 15m));
+                OnDialog<ClientCarItemPriceView>(d => true, d => { Enter(d, "daysSpinEdit", 7m); Enter(d, "clientPriceSpinEdit", 15m); });
                 Call(view, "changeCarItemPriceSimpleButton_Click", null, EventArgs.Empty);
                 Assert.Equal((20m, (decimal?)15m), (seat().CatalogPrice.Value, seat().ClientPrice));
                 Assert.Empty(Prompts);
@@ -189,19 +193,26 @@ namespace elmeVio.Tests.Client
                 Until(() => codes.All(c => c.Properties.Items.Count > 1));
                 codes.ForEach(c => c.EditValue = Item(c, 2));
                 Get<TextEdit>(view, "plateNumberTextEdit").Text = plate;
-                Get<TextEdit>(view, "engineCapacityTextEdit").Text = "1.6";
                 Get<TextEdit>(view, "manufacturedYearTextEdit").Text = "2021";
                 Get<Edit>(view, "firstRegistrationDateEdit").EditValue = new DateTime(2021, 3, 4);
                 Prompts.Clear();
-                Call(view, "saveButton_Click", null, EventArgs.Empty);
+                Call(view, "saveButton_Click", null, EventArgs.Empty); // no engine capacity
                 Assert.Equal(BaseViewMode.DetailMode, view.ViewMode);
                 Assert.Equal(Sql("SELECT car_id FROM briratro.car WHERE plate_number = @p0", plate), (long)view.Id);
                 Until(() => codes.All(c => (c.SelectedItem as ItemWithCaption)?.Value.ToString() == "2"));
-                Assert.Equal(("Nafta", "2021", 1.6m), (Get<ComboBoxEdit>(view, "fuelComboBoxEdit").Text, Get<TextEdit>(view, "manufacturedYearTextEdit").Text, Get<TextEdit>(view, "engineCapacityTextEdit").EditValue));
+                Assert.Equal(("Nafta", "2021", ""), (Get<ComboBoxEdit>(view, "fuelComboBoxEdit").Text, Get<TextEdit>(view, "manufacturedYearTextEdit").Text, Get<TextEdit>(view, "engineCapacityTextEdit").Text));
+                // opened again, as the overview's detail opens it
+                using (var again = ControllerUtils.Default.UnityContainer.Resolve<CarView>("dialog"))
+                {
+                    (again.Id, again.ViewMode) = (view.Id, BaseViewMode.DetailMode);
+                    again.RefreshView();
+                    Assert.Equal(plate, Get<TextEdit>(again, "plateNumberTextEdit").Text);
+                }
                 view.ViewMode = BaseViewMode.EditMode;
+                Get<TextEdit>(view, "engineCapacityTextEdit").Text = "1.6";
                 Get<Edit>(view, "noteMemoEdit").Text = "po servise";
                 Call(view, "saveButton_Click", null, EventArgs.Empty);
-                Assert.Equal("po servise", Db.Scalar("SELECT note FROM briratro.car WHERE car_id = @p0", view.Id.Value));
+                Assert.Equal(("po servise", 1.6m), ((string)Db.Scalar("SELECT note FROM briratro.car WHERE car_id = @p0", view.Id.Value), decimal.Parse(Get<TextEdit>(view, "engineCapacityTextEdit").Text)));
                 Assert.Equal(new DateTime(2021, 3, 4), Get<Edit>(view, "firstRegistrationDateEdit").EditValue);
                 Assert.Empty(Prompts);
             });

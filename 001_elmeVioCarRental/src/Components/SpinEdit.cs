@@ -45,9 +45,9 @@ namespace elmeVio.CarRental.Components
             var behaviour = mode == BaseViewMode.DetailMode ? DetailModeBehaviour : mode == BaseViewMode.EditMode ? EditModeBehaviour : NewModeBehaviour;
             Properties.ReadOnly = behaviour != BaseViewModeComponentBehaviour.Visible;
             Visible = behaviour != BaseViewModeComponentBehaviour.Hidden;
-            // Inside a layout control the layout item's content follows, or the space stays empty.
+            // Inside a layout control the layout item's content follows the behaviour, or the space stays empty.
             if (Parent is DevExpress.XtraLayout.LayoutControl)
-                (Parent as DevExpress.XtraLayout.LayoutControl).GetItemByControl(this).ContentVisible = Visible;
+                (Parent as DevExpress.XtraLayout.LayoutControl).GetItemByControl(this).ContentVisible = behaviour != BaseViewModeComponentBehaviour.Hidden;
 
             // A mandatory editable box is highlighted, except in detail mode.
             Properties.Appearance.Options.UseBackColor = false;

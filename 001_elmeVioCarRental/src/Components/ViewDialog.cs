@@ -20,14 +20,16 @@ namespace elmeVio.CarRental.Components
     public class ViewDialog : XtraForm
     {
         private readonly BaseView view;
+        private readonly Size viewSize;
+        private readonly FlowLayoutPanel buttons;
 
         public ViewDialog(BaseView view)
         {
             this.view = view;
             view.CreateAdditionalButtons();
-            var buttons = new FlowLayoutPanel { Dock = DockStyle.Bottom, FlowDirection = FlowDirection.RightToLeft, AutoSize = true, Padding = new Padding(6) };
+            buttons = new FlowLayoutPanel { Dock = DockStyle.Bottom, FlowDirection = FlowDirection.RightToLeft, AutoSize = true, Padding = new Padding(6) };
             buttons.Controls.AddRange(view.StandardButtons.ToArray());
-            ClientSize = new Size(view.Width, view.Height + buttons.PreferredSize.Height);
+            viewSize = view.Size;
             view.Dock = DockStyle.Fill;
             Controls.Add(view);
             Controls.Add(buttons);
@@ -37,6 +39,13 @@ namespace elmeVio.CarRental.Components
             view.ViewModeChanged += (s, e) => Text = view.ActualModeCaption;
             view.ViewClosed += (s, e) => DialogResult = DialogResult.OK;
             view.ViewSaved += (s, e) => { if (view.CloseOnReturn) DialogResult = DialogResult.OK; };
+        }
+
+        /// <summary>Sized when shown: the buttons take their height only once the view's mode shows them.</summary>
+        protected override void OnLoad(EventArgs e)
+        {
+            ClientSize = new Size(viewSize.Width, viewSize.Height + buttons.PreferredSize.Height);
+            base.OnLoad(e);
         }
 
         public new DialogResult ShowDialog()

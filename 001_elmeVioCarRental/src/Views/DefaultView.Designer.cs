@@ -45,7 +45,7 @@ namespace elmeVio.CarRental.Views
             layoutItem1.Location = new System.Drawing.Point(0, 0);
             layoutItem1.Name = "layoutItem1";
             layoutItem1.Size = new System.Drawing.Size(900, 26);
-            layoutItem1.Text = "Vitajte v aplikácii elmeVio Autopožičovňa.";
+            layoutItem1.TextVisible = false;
             this.layoutControlGroup1.GroupBordersVisible = false;
             this.layoutControlGroup1.Items.AddRange(new DevExpress.XtraLayout.BaseLayoutItem[] { layoutItem1 });
             this.layoutControlGroup1.Name = "Root";

@@ -264,7 +264,7 @@ FROM " + Schema + ".car WHERE car_id = :car_id", connection);
                         {
                             reponseValue.Add(new Tuple<String, Object>(dataReader.GetName(i), dataReader[i].ObjectToNullableInt32()));
                         }
-                        reponseValue.Add(new Tuple<String, Object>("engine_capacity", dataReader[12].ObjectToNullableDecimal()));
+                        reponseValue.Add(new Tuple<String, Object>("engine_capacity", dataReader[12].ObjectToString()));
                         reponseValue.Add(new Tuple<String, Object>("manufactured_year", dataReader[13].ObjectToString()));
                         reponseValue.Add(new Tuple<String, Object>("first_registration", dataReader[14].ObjectToNullableDateTime()));
                         reponseValue.Add(new Tuple<String, Object>("note", dataReader[15].ObjectToString()));
@@ -446,7 +446,8 @@ WHERE car_id = :car_id returning car_id");
 
         /// <summary>
         /// Rows (id, name, days, catalogue price, client's price) of a price list: every active car (or car
-        /// item) for every rental length that the catalogue or this client's prices name, in name order.
+        /// item) for every rental length that the catalogue or this client's prices name, in name order;
+        /// with no length named yet, one row with no days for each.
         /// </summary>
         private static List<object[]> PriceRows(string sql, object clientId)
         {
@@ -460,7 +461,7 @@ WHERE car_id = :car_id returning car_id");
                 {
                     while (dataReader.Read())
                     {
-                        rows.Add(new object[] { dataReader[0].ObjectToInt32(), dataReader[1].ObjectToString(), dataReader[2].ObjectToInt32(), dataReader[3].ObjectToNullableDecimal(), dataReader[4].ObjectToNullableDecimal() });
+                        rows.Add(new object[] { dataReader[0].ObjectToInt32(), dataReader[1].ObjectToString(), dataReader[2].ObjectToNullableInt32(), dataReader[3].ObjectToNullableDecimal(), dataReader[4].ObjectToNullableDecimal() });
                     }
                 }
             }
@@ -478,7 +479,7 @@ WHERE car_id = :car_id returning car_id");
             var cars = new List<CarPriceDetail>();
             foreach (var row in PriceRows(@"WITH d AS (SELECT days FROM " + Schema + ".car_price UNION SELECT days FROM " + Schema + @".client_car_price WHERE client_id = :client_id)
 SELECT c.car_id, " + CarName + @", d.days, p.price, cp.price
-FROM " + Schema + ".car c" + CarCodes + @" CROSS JOIN d
+FROM " + Schema + ".car c" + CarCodes + @" LEFT JOIN d ON true
 LEFT JOIN " + Schema + @".car_price p ON (p.car_id = c.car_id AND p.days = d.days)
 LEFT JOIN " + Schema + @".client_car_price cp ON (cp.car_id = c.car_id AND cp.days = d.days AND cp.client_id = :client_id)
 WHERE c.active ORDER BY 2, 1, 3", inputParameters[0]))
@@ -487,7 +488,10 @@ WHERE c.active ORDER BY 2, 1, 3", inputParameters[0]))
                 {
                     cars.Add(new CarPriceDetail { Id = (int)row[0], Name = (string)row[1] });
                 }
-                cars[cars.Count - 1].ClientCarPriceList.Add(new ClientCarPrice { Days = (int)row[2], CatalogPrice = (decimal?)row[3], ClientPrice = (decimal?)row[4] });
+                if (row[2] != null)
+                {
+                    cars[cars.Count - 1].ClientCarPriceList.Add(new ClientCarPrice { Days = (int)row[2], CatalogPrice = (decimal?)row[3], ClientPrice = (decimal?)row[4] });
+                }
             }
             response.Response = new List<Tuple<string, object>> { new Tuple<string, object>("cars", cars) };
         }
@@ -503,7 +507,7 @@ WHERE c.active ORDER BY 2, 1, 3", inputParameters[0]))
             var items = new List<CarItemPriceDetail>();
             foreach (var row in PriceRows(@"WITH d AS (SELECT days FROM " + Schema + ".car_item_price UNION SELECT days FROM " + Schema + @".client_car_item_price WHERE client_id = :client_id)
 SELECT i.car_item_id, i.name, d.days, p.price, cp.price
-FROM " + Schema + @".code_car_item i CROSS JOIN d
+FROM " + Schema + @".code_car_item i LEFT JOIN d ON true
 LEFT JOIN " + Schema + @".car_item_price p ON (p.car_item_id = i.car_item_id AND p.days = d.days)
 LEFT JOIN " + Schema + @".client_car_item_price cp ON (cp.car_item_id = i.car_item_id AND cp.days = d.days AND cp.client_id = :client_id)
 WHERE i.active ORDER BY 2, 1, 3", inputParameters[0]))
@@ -512,7 +516,10 @@ WHERE i.active ORDER BY 2, 1, 3", inputParameters[0]))
                 {
                     items.Add(new CarItemPriceDetail { Id = (int)row[0], Name = (string)row[1] });
                 }
-                items[items.Count - 1].ClientCarItemPriceList.Add(new ClientCarItemPrice { Days = (int)row[2], CatalogPrice = (decimal?)row[3], ClientPrice = (decimal?)row[4] });
+                if (row[2] != null)
+                {
+                    items[items.Count - 1].ClientCarItemPriceList.Add(new ClientCarItemPrice { Days = (int)row[2], CatalogPrice = (decimal?)row[3], ClientPrice = (decimal?)row[4] });
+                }
             }
             response.Response = new List<Tuple<string, object>> { new Tuple<string, object>("items", items) };
         }
