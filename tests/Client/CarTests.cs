@@ -158,7 +158,7 @@ namespace elmeVio.Tests.Client
                 Action<string, object> check = (list, value) => Get<CheckedListBoxControl>(view, list).Properties.Items.Cast<CheckedListBoxItem>().Single(i => i.Value.ToString() == value.ToString()).CheckState = CheckState.Checked;
                 Get<TextEdit>(view, "plateNumberTextEdit").Text = plate;
                 check("manufacturerComboBoxEdit", 2);
-                Get<SearchCheckedListBoxControl>(view, "ownerSearchComboBoxEdit").Properties.Items.Add(new CheckedListBoxItem((int)owner, "Majiteľ", CheckState.Checked));
+                PickClient(Get<SearchCheckedListBoxControl>(view, "ownerSearchComboBoxEdit"), ButtonPredefines.Plus, owner);
                 Assert.Equal(new[] { plate }, filter());
                 var row = grid.DataSourceInfo().DataTable.Rows[0];
                 Assert.Equal(("Volkswagen", "Golf", "Majiteľ " + plate), (row["Výrobca"], row["Model"], row["Vlastník"]));

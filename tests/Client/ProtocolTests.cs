@@ -5,10 +5,15 @@ using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
+using DevExpress.XtraEditors.Repository;
+using DevExpress.XtraGrid;
+using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraPrinting;
 using DevExpress.XtraReports.UI;
 using elmeVio.BriraTro.Shared.DataContracts;
+using elmeVio.BriraTro.Shared.DataContracts.ClientOrderEditable;
 using elmeVio.CarRental;
 using elmeVio.CarRental.Components;
 using elmeVio.CarRental.Views;
@@ -36,6 +41,16 @@ namespace elmeVio.Tests.Client
         static string Stored(int id) => (string)Db.Scalar("SELECT data FROM briratro.order_car_protocol WHERE protocol_id = @p0", (long)id);
         static DataRow[] Rows(Grid grid) => grid.DataSourceInfo()?.DataTable.Rows.Cast<DataRow>().ToArray() ?? new DataRow[0];
         static Timer Every(int ms) => new Timer { Interval = ms, Enabled = true };
+        static int Row(GridView grid, Func<ClientOrderItemEditable, bool> car) => Enumerable.Range(0, grid.DataRowCount).Single(h => car((ClientOrderItemEditable)grid.GetRow(h)));
+        /// <summary>The order in detail; in its grid of cars, the order car's row button (0 check protocol, 1 return protocol) clicked; the view it opens.</summary>
+        static T FromOrder<T>(MainForm form, long order, int orderCar, int button) where T : BaseView
+        {
+            var grid = Get<GridControl>(Open<OrderView>(form, BaseViewMode.DetailMode, (int)order), "orderItemsGridControl");
+            ((GridView)grid.MainView).FocusedRowHandle = Row((GridView)grid.MainView, i => i.OrderCarId == orderCar);
+            var buttons = grid.RepositoryItems.OfType<RepositoryItemButtonEdit>().Single();
+            typeof(GridView).GetMethod("PressButton", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { buttons, buttons.Buttons[button] });
+            return form.mainTabControl.SelectedTabPage.Tag as T;
+        }
         /// <summary>Types the file into the next open dialog.</summary>
         static void Choose(string file) => Every(50).Tick += (s, e) =>
         {
@@ -51,13 +66,13 @@ namespace elmeVio.Tests.Client
         public void CheckProtocolIsMadeFromAnOrderCarSavedEditedGetsPhotosIsCopiedListedAndCancelled()
         {
             string tag = Calls.Tag(); long client = NewClient("Nájomca " + tag), order = NewOrder(client);
-            int orderCar = NewOrderCar(order, NewCar(tag)), orderCar2 = NewOrderCar(order, NewCar(tag + "B"));
+            int orderCar = NewOrderCar(order, NewCar(tag));
             var png = Path.GetTempFileName() + ".png";
             using (var bitmap = new Bitmap(40, 30)) bitmap.Save(png, ImageFormat.Png);
             UiTests.Client(form =>
             {
                 Answer = "OK"; Prompts.Clear();
-                var view = Open<CheckProtocolView>(form, BaseViewMode.NewMode, null, new Dictionary<string, object> { { "OrderCarId", orderCar }, { "editable", true } });
+                var view = FromOrder<CheckProtocolView>(form, order, orderCar, 0);
                 Until(() => Fields(view) != null);
                 Assert.Equal((order.ToString(), From), (Field(view, "rentNumberTextEdit").EditValue, Field(view, "pickupTimeDateEdit").EditValue));
                 Assert.Equal("Nájomca " + tag, (Get<SearchComboBoxEdit>(view, "clientSearchComboBoxEdit").SelectedItem as ItemWithCaption)?.Caption);
@@ -82,7 +97,8 @@ namespace elmeVio.Tests.Client
                 photos.gridView.FocusedRowHandle = 0;
                 Click(Get<Control>(view, "deleteCheckPhotoSimpleButton"));
                 Until(() => Rows(photos).Length == 0);
-                // job 22: the overview lists it and opens it
+                // job 22: the overview lists it and opens it (its tab closed first)
+                Call(form, "mainTabControl_CloseButtonClick", form.mainTabControl, new DevExpress.XtraTab.ViewInfo.ClosePageButtonEventArgs(view.TabPage));
                 var summary = Open<ProtocolSummaryView>(form, BaseViewMode.CustomMode, 0);
                 var grid = Get<Grid>(summary, "protocolSummaryGrid");
                 Get<TextEdit>(summary, "orderIdTextEdit").Text = order.ToString();
@@ -93,9 +109,8 @@ namespace elmeVio.Tests.Client
                 Call(summary, "detailSimpleButton_Click", null, EventArgs.Empty);
                 var detail = form.mainTabControl.SelectedTabPage.Tag as CheckProtocolView;
                 Until(() => detail != null && Fields(detail) != null && Equals(Field(detail, "descriptionMemoEdit").EditValue, tag + " upravený"));
-                // a copy of it for the other car of the order, picked in the overview
-                var copy = Open<CheckProtocolView>(form, BaseViewMode.NewMode, null, new Dictionary<string, object> { { "OrderCarId", orderCar2 }, { "editable", true } });
-                Until(() => Fields(copy) != null);
+                // a copy, picked in the overview, into the protocol opened there: for its order car
+                Field(detail, "descriptionMemoEdit").EditValue = "";
                 Every(50).Tick += (s, e) =>
                 {
                     var d = Application.OpenForms.OfType<ViewDialog>().FirstOrDefault(x => Get<BaseView>(x, "view") is ProtocolSummaryView v && v.Visible && Rows(Get<Grid>(v, "protocolSummaryGrid")).Length > 0);
@@ -106,11 +121,11 @@ namespace elmeVio.Tests.Client
                     Call(picker, "detailSimpleButton_Click", null, EventArgs.Empty);
                     Every(50).Tick += (s2, e2) => { if (d.Visible) return; ((Timer)s2).Dispose(); d.Dispose(); };
                 };
-                Call(copy, "CopyProtocol_Click", null, EventArgs.Empty);
-                Assert.Equal((tag + " upravený", orderCar2), (Field(copy, "descriptionMemoEdit").EditValue, Field(copy, "OrderCarId").EditValue));
+                Call(detail, "CopyProtocol_Click", null, EventArgs.Empty);
+                Assert.Equal((tag + " upravený", orderCar), (Field(detail, "descriptionMemoEdit").EditValue, Field(detail, "OrderCarId").EditValue));
                 // cancelled
                 Answer = "Yes";
-                Call(view, "CheckProtocolView_Click", null, EventArgs.Empty);
+                Call(detail, "CheckProtocolView_Click", null, EventArgs.Empty);
                 Assert.Equal((false, 2), ((bool)Db.Scalar("SELECT active FROM briratro.order_car_protocol WHERE protocol_id = @p0", (long)id),
                     Convert.ToInt32(Db.Scalar("SELECT protocol_status_id FROM briratro.order_car_protocol WHERE protocol_id = @p0", (long)id))));
                 Assert.Equal(new[] { "Fotka sa úspešne nahrala.", "Fotka sa úspešne zmazala.", "Naozaj si prajete protokol stornovať?" }, Prompts);
@@ -124,7 +139,9 @@ namespace elmeVio.Tests.Client
             UiTests.Client(form =>
             {
                 Answer = "OK"; Prompts.Clear();
-                var view = Open<OrderInvoiceView>(form, BaseViewMode.NewMode, null, new Dictionary<string, object> { { "OrderId", (int)order } });
+                Open<OrderView>(form, BaseViewMode.DetailMode, (int)order);
+                Call(Toolbar(form).Single(i => i.Caption == "Nová faktúra"), "OnClick", (object)null);
+                var view = form.mainTabControl.SelectedTabPage.Tag as OrderInvoiceView;
                 var type = Get<ComboBoxEdit>(view, "typeComboBoxEdit");
                 Until(() => type.Properties.Items.Count == 3 && Get<ComboBoxEdit>(view, "orderComboBoxEdit").SelectedItem is ItemWithCaption);
                 Assert.Equal(DateTime.Today.AddDays(14), Get<Edit>(view, "toDateEdit").EditValue);
@@ -155,13 +172,31 @@ namespace elmeVio.Tests.Client
                 Until(() => grid.DataSource is DataTable);
                 var row = ((DataTable)grid.DataSource).Rows.Cast<DataRow>().Single(r => Convert.ToInt64(r["car_id"]) == car);
                 Assert.Equal(("Škoda Fabia " + tag, "Obsadenie " + tag + " (" + order + ")", DBNull.Value), (row["Vozidlo"], row[From.ToString("dd.MM.yyyy")], row[From.AddDays(-1).ToString("dd.MM.yyyy")]));
-                // the calendar of an order's car (opened from the offer and order grids)
-                var calendar = Open<CalendarView>(form, BaseViewMode.DetailMode, null, new Dictionary<string, object> { { "dates", new List<Tuple<DateTime, DateTime, int, bool>> { Tuple.Create(From, To, 3, false), Tuple.Create(To.AddDays(2), To.AddDays(3), 2, false) } },
-                    { "CalendarFrom", DateTime.Today }, { "CalendarTo", DateTime.Today.AddMonths(3) }, { "Month", From } });
-                Until(() => Get<object>(calendar, "intersectedPeriodsOrders") != null);
-                Assert.Equal((1, 1, 0), (Get<Itenso.TimePeriod.ITimePeriodCollection>(calendar, "intersectedPeriodsOrders").Count, Get<Itenso.TimePeriod.ITimePeriodCollection>(calendar, "intersectedPeriodsOffers").Count,
-                    Get<Itenso.TimePeriod.ITimePeriodCollection>(calendar, "intersectedPeriodsRequirements").Count));
-                using (var bitmap = new Bitmap(600, 300)) Get<Control>(calendar, "calendarControl1").DrawToBitmap(bitmap, new Rectangle(0, 0, 600, 300));
+                // the calendar of the order's car, opened by a click on the "Kalendár" cell of its row in the order's grid: on the order's month
+                var items = Get<GridControl>(Open<OrderView>(form, BaseViewMode.DetailMode, (int)order), "orderItemsGridControl");
+                var cars = (GridView)items.MainView; var cells = Get<DataGridView>(cars, "grid");
+                int carRow = Row(cars, i => i.Id == car);
+                var at = Point.Empty;
+                Until(() => cells.Rows[0].Displayed);
+                Until(() =>
+                {   // the row scrolled into view
+                    if (!cells.Rows[carRow].Displayed) cells.FirstDisplayedScrollingRowIndex = carRow;
+                    var cell = cells.GetCellDisplayRectangle(cells.Columns.Cast<DataGridViewColumn>().Single(c => c.Tag == cars.Columns["Kalendar"]).Index, carRow, false);
+                    at = items.PointToClient(cells.PointToScreen(new Point(cell.X + 2, cell.Y + 2)));
+                    return cars.CalcHitInfo(at).Column?.FieldName == "Kalendar" && cars.CalcHitInfo(at).RowHandle == carRow;
+                });
+                CalendarView calendar = null;
+                Every(50).Tick += (s, e) =>
+                {
+                    calendar = Application.OpenForms.OfType<ViewDialog>().Select(d => Get<BaseView>(d, "view")).OfType<CalendarView>().FirstOrDefault(v => v.Visible);
+                    if (calendar == null) return;
+                    ((Timer)s).Dispose();
+                    using (var bitmap = new Bitmap(600, 300)) Get<Control>(calendar, "calendarControl1").DrawToBitmap(bitmap, new Rectangle(0, 0, 600, 300));
+                    calendar.FindForm().Close();
+                };
+                Call(cars, "RaiseClick", new DevExpress.Utils.DXMouseEventArgs(MouseButtons.Left, 1, at.X, at.Y, 0));
+                calendar.FindForm().Dispose();
+                Assert.Equal((new DateTime(From.Year, From.Month, 1), 1), (Get<DateTime?>(calendar, "Month").Value, Get<Itenso.TimePeriod.ITimePeriodCollection>(calendar, "intersectedPeriodsOrders").Count));
                 Assert.Empty(Prompts);
             });
         }
@@ -178,7 +213,7 @@ namespace elmeVio.Tests.Client
             UiTests.Client(form =>
             {
                 Answer = "OK"; Prompts.Clear();
-                var view = Open<ReturnProtocolView>(form, BaseViewMode.NewMode, null, new Dictionary<string, object> { { "OrderCarId", orderCar }, { "CheckProtocolId", check }, { "editable", true } });
+                var view = FromOrder<ReturnProtocolView>(form, order, orderCar, 1);
                 Until(() => Fields(view) != null);
                 Assert.Equal(("Žilina", 5000), (Field(view, "returnPlaceTextEdit").EditValue, Field(view, "returnKmSpinEdit").EditValue));
                 Field(view, "returnKmSpinEdit").EditValue = 5300;

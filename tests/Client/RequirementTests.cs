@@ -5,6 +5,7 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using DevExpress.XtraGrid;
+using DevExpress.XtraEditors.Controls;
 using elmeVio.BriraTro.Shared.DataContracts;
 using elmeVio.BriraTro.Shared.DataContracts.ClientOfferEditable;
 using elmeVio.BriraTro.Shared.DataContracts.ClientOrderEditable;
@@ -43,6 +44,17 @@ namespace elmeVio.Tests.Client
         static List<T> Items<T>(BaseView view, string grid) => (List<T>)Get<GridControl>(view, grid).DataSource;
         static object Of(string table, string column, long id) => Db.Scalar("SELECT " + column + " FROM briratro." + table + " WHERE " + (table == "car_order" ? "order" : table) + "_id = @p0", id);
 
+        /// <summary>Chooses the base of the car's row by its name in the grid's "Stredisko" look-up, as a click on the cell and the name does.</summary>
+        static void PickBase(GridControl grid, long car, string name)
+        {
+            var view = (DevExpress.XtraGrid.Views.Grid.GridView)grid.MainView; var cells = Get<DataGridView>(view, "grid");
+            int row = Enumerable.Range(0, view.DataRowCount).Single(h => ((ClientOrderItemEditable)view.GetRow(h)).Id == car);
+            cells.CurrentCell = cells.Rows[row].Cells[cells.Columns.Cast<DataGridViewColumn>().Single(c => c.Tag == view.Columns["Stredisko"]).Index];
+            cells.BeginEdit(true);
+            var box = Get<ComboBox>(view, "lookupBox");
+            box.SelectedIndex = box.Items.Cast<object>().Select(i => i.ToString()).ToList().IndexOf(name);
+            Call(box, "OnSelectionChangeCommitted", EventArgs.Empty);
+        }
         /// <summary>Once find gives a form that the next call shows modally (a dialog, a preview), acts on it.</summary>
         static void When<T>(Func<T> find, Action<T> act) where T : class =>
             new Timer { Interval = 50, Enabled = true }.Tick += (s, e) => { var found = find(); if (found == null) return; ((Timer)s).Dispose(); act(found); };
@@ -63,7 +75,7 @@ namespace elmeVio.Tests.Client
                 Answer = "OK"; Prompts.Clear();
                 var view = Open<RequirementSummaryView>(form, BaseViewMode.CustomMode, 0); var grid = Get<Grid>(view, "requirementSummaryGrid");
                 Until(() => grid.DataSourceInfo() != null);
-                Get<SearchCheckedListBoxControl>(view, "clientSearchCheckedListBoxControl").Properties.Items.Add(new DevExpress.XtraEditors.Controls.CheckedListBoxItem((int)client, "Firma", CheckState.Checked));
+                PickClient(Get<SearchCheckedListBoxControl>(view, "clientSearchCheckedListBoxControl"), ButtonPredefines.Plus, client);
                 Filter(view, grid);
                 Assert.Equal(new object[] { (long)cancelled, (long)requirement }, Column(grid, "ID"));
                 var row = grid.DataSourceInfo().DataTable.Rows[1];
@@ -118,8 +130,7 @@ namespace elmeVio.Tests.Client
                 (Get<Edit>(view, "fromDateEdit").EditValue, Get<Edit>(view, "toDateEdit").EditValue) = (From, To);
                 (Get<Edit>(view, "pickupPlaceTextEdit").Text, Get<Edit>(view, "returnPlaceTextEdit").Text, Get<Edit>(view, "descriptionMemoEdit").Text) = ("Bratislava", "Žilina", tag);
                 var clientEdit = Get<SearchComboBoxEdit>(view, "clientSearchComboBoxEdit");
-                clientEdit.Properties.Items.Add(new ItemWithCaption((int)client, "  Zákazník " + tag)); // as the client picker captions it
-                clientEdit.SelectedIndex = 0;
+                PickClient(clientEdit, ButtonPredefines.Ellipsis, client);
                 Get<Edit>(view, "limitHourPriceSpinEdit").EditValue = 10m;
                 Call(view, "saveButton_Click", null, EventArgs.Empty);
                 Assert.Equal(BaseViewMode.DetailMode, view.ViewMode);
@@ -204,7 +215,7 @@ namespace elmeVio.Tests.Client
                 status.EditValue = Item(status, 2);
                 Get<TextEdit>(view, "requirementIdTextEdit").Text = requirement.ToString();
                 (Get<Edit>(view, "dateFromDateEdit").EditValue, Get<Edit>(view, "dateToDateEdit").EditValue) = (From, To);
-                Items<ClientOrderItemEditable>(view, "orderItemsGridControl").Single(i => i.Id == car).BaseId = 3;
+                PickBase(Get<GridControl>(view, "orderItemsGridControl"), car, "Žilina");
                 Call(view, "saveButton_Click", null, EventArgs.Empty);
                 long order = Sql("SELECT order_id FROM briratro.car_order WHERE requirement_id = @p0", requirement);
                 Assert.Equal(order, (long)view.Id);
@@ -226,6 +237,12 @@ namespace elmeVio.Tests.Client
                 var clientView = Open<ClientView>(form, BaseViewMode.DetailMode, client);
                 foreach (var tab in new[] { Tuple.Create(6, "requirementsGrid", requirement), Tuple.Create(8, "ordersGrid", order) })
                     Until(() => (Get<DevExpress.XtraTab.XtraTabControl>(clientView, "xtraTabControl1").SelectedTabPageIndex = tab.Item1) > 0 && Column(Get<Grid>(clientView, tab.Item2), "ID").SequenceEqual(new object[] { tab.Item3 }));
+                // its copy is a new requirement without the order
+                ControllerUtils.Default.OpenView<RequirementView>(true, BaseViewMode.NewMode, null, new Dictionary<string, object> { { "CopyRequirementId", (int)requirement } });
+                var copy = Selected<RequirementView>(form);
+                Until(() => Get<Edit>(copy, "descriptionMemoEdit").Text == tag);
+                Call(copy, "saveButton_Click", null, EventArgs.Empty);
+                Assert.Equal(new object[] { client, DBNull.Value }, new[] { Of("requirement", "client_id", copy.Id.Value), Of("requirement", "order_id", copy.Id.Value) });
                 Assert.Empty(Prompts);
             });
         }

@@ -1580,6 +1580,17 @@ namespace elmeVio.CarRental.Components
         }
 
         /// <summary>
+        /// The range of the calendar column of an offer's or order's grid for its dates: from the first day of the
+        /// month of from to the last day of the month of to (today's month for a missing date).
+        /// </summary>
+        protected static Tuple<DateTime, DateTime> CalendarMonths(object from, object to)
+        {
+            DateTime first = from as DateTime? ?? DateTime.Today, last = to as DateTime? ?? first;
+            if (last < first) last = first;
+            return Tuple.Create(new DateTime(first.Year, first.Month, 1), new DateTime(last.Year, last.Month, 1).AddMonths(1).AddDays(-1));
+        }
+
+        /// <summary>
         /// Resets each editor to empty; a null entry is skipped.
         /// </summary>
         public void ClearComponentsValues(params object[] components)

@@ -55,6 +55,9 @@ namespace elmeVio.CarRental.Components
             set { accessRightName = value; }
         }
 
+        /// <summary>Picker button the view's ButtonClick handles (Plus), added between the drop-down and the delete button; null adds none.</summary>
+        [DefaultValue(null), Category("elmeVio")] public ButtonPredefines? PickerButton { get; set; }
+
         public SearchCheckedListBoxControl()
         {
             // Hiding the text editor leaves the drop-down as the only way to change checks.
@@ -155,13 +158,13 @@ namespace elmeVio.CarRental.Components
                 // Assumes at least one button exists; the first is forced back to the drop-down
                 // arrow.
                 Properties.Buttons[0].Kind = ButtonPredefines.Combo;
-                // Removing the second button before adding a new delete button means repeated
-                // calls do not pile up delete buttons.
-                if (Properties.Buttons.Count == 2)
+                // Removing the buttons after the first before adding the picker and delete buttons
+                // means repeated calls do not pile them up.
+                while (Properties.Buttons.Count > 1)
                 {
                     Properties.Buttons.RemoveAt(1);
                 }
-                
+                if (PickerButton != null) Properties.Buttons.Add(new EditorButton(PickerButton.Value));
                 Properties.Buttons.Add(new EditorButton(ButtonPredefines.Delete));
             }
             else

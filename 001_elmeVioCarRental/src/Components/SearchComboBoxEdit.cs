@@ -244,7 +244,7 @@ namespace elmeVio.CarRental.Components
             return false;
         }
 
-        /// <summary>Picker button the view's ButtonClick handles (Plus, Minus, Redo), added before the dropdown in new and edit mode while editable; null adds none.</summary>
+        /// <summary>Picker button the view's ButtonClick handles (Plus, Minus, Redo), added before the dropdown in new and edit mode unless the field is hidden there (a read-only field is still picked this way); null adds none.</summary>
         [DefaultValue(null), Category("elmeVio")] public ButtonPredefines? PickerButton { get; set; }
         /// <summary>Kind of the detail button ShowDetailButton adds (Glyph with the info image, or OK, Ellipsis, Redo as the view's ButtonClick tests).</summary>
         [DefaultValue(ButtonPredefines.Glyph), Category("elmeVio")] public ButtonPredefines DetailButton { get; set; } = ButtonPredefines.Glyph;
@@ -288,7 +288,7 @@ namespace elmeVio.CarRental.Components
                     this.Properties.Buttons.Add(DetailEditorButton());
                     indexOfDeleteButton += 1;
                 }
-                if (PickerButton != null && editModeBehaviour == BaseViewModeComponentBehaviour.Visible) { this.Properties.Buttons.Add(new EditorButton(PickerButton.Value)); indexOfDeleteButton += 1; }
+                if (PickerButton != null && editModeBehaviour != BaseViewModeComponentBehaviour.Hidden) { this.Properties.Buttons.Add(new EditorButton(PickerButton.Value)); indexOfDeleteButton += 1; }
                 this.Properties.Buttons.Add(new EditorButton(ButtonPredefines.Delete));
                 this.Properties.ActionButtonIndex = indexOfDeleteButton;
 
@@ -312,7 +312,7 @@ namespace elmeVio.CarRental.Components
                     this.Properties.Buttons.Add(DetailEditorButton());
                     indexOfDeleteButton += 1;
                 }
-                if (PickerButton != null && newModeBehaviour == BaseViewModeComponentBehaviour.Visible) { this.Properties.Buttons.Add(new EditorButton(PickerButton.Value)); indexOfDeleteButton += 1; }
+                if (PickerButton != null && newModeBehaviour != BaseViewModeComponentBehaviour.Hidden) { this.Properties.Buttons.Add(new EditorButton(PickerButton.Value)); indexOfDeleteButton += 1; }
                 this.Properties.Buttons.Add(new EditorButton(ButtonPredefines.Delete));
                 this.Properties.ActionButtonIndex = indexOfDeleteButton;
 

@@ -376,6 +376,7 @@ namespace elmeVio.CarRental.Views
             this.holderSearchComboBoxEdit.StyleController = this.layoutControl1;
             this.holderSearchComboBoxEdit.TabIndex = 8;
             this.holderSearchComboBoxEdit.UseCache = false;
+            this.holderSearchComboBoxEdit.PickerButton = DevExpress.XtraEditors.Controls.ButtonPredefines.Plus;
             this.holderSearchComboBoxEdit.ButtonClick += new DevExpress.XtraEditors.Controls.ButtonPressedEventHandler(this.holderSearchComboBoxEdit_ButtonClick);
             // 
             // ownerSearchComboBoxEdit
@@ -388,6 +389,7 @@ namespace elmeVio.CarRental.Views
             this.ownerSearchComboBoxEdit.StyleController = this.layoutControl1;
             this.ownerSearchComboBoxEdit.TabIndex = 7;
             this.ownerSearchComboBoxEdit.UseCache = false;
+            this.ownerSearchComboBoxEdit.PickerButton = DevExpress.XtraEditors.Controls.ButtonPredefines.Plus;
             this.ownerSearchComboBoxEdit.ButtonClick += new DevExpress.XtraEditors.Controls.ButtonPressedEventHandler(this.ownerSearchComboBoxEdit_ButtonClick);
             // 
             // wheelDriveComboBoxEdit

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using elmeVio.CarRental.Components;
+using elmeVio.CarRental.Components.ClientOfferEditableGrid;
 using elmeVio.CarRental.Models;
 using elmeVio.BriraTro.Shared.DataContracts;
 using elmeVio.BriraTro.Shared.Enums;
@@ -22,6 +23,7 @@ namespace elmeVio.CarRental.Views
         {
             InitializeComponent();
             UpdateAccessRights(AccessRight.OfferCreate, AccessRight.OfferEdit);
+            offerItemsGridControl.OnDetailButtonClick += offerItemsGridControl_OnDetailButtonClick;
         }
 
         private object DataValue(string key)
@@ -60,7 +62,18 @@ namespace elmeVio.CarRental.Views
         {
             var items = Query(DataSourceNameQuery.FillOfferItemsEditable, new object[] { offerId, DataValue("RequirementId") });
             offerItemsGridControl.Bases = items != null && items.Count > 1 ? new List<ItemWithCaption>((ItemWithCaption[])items[1].Item2) : null;
+            var calendar = CalendarMonths(dateFromDateEdit.EditValue, dateToDateEdit.EditValue);
+            ((ClientOfferEditableGridView)offerItemsGridControl.MainView).CalendarFrom = calendar.Item1;
+            ((ClientOfferEditableGridView)offerItemsGridControl.MainView).CalendarTo = calendar.Item2;
             offerItemsGridControl.DataSource = items != null && items.Count > 0 ? items[0].Item2 : null;
+        }
+
+        private void offerItemsGridControl_OnDetailButtonClick(object sender, ClientOfferEditableGridEvent e)
+        {
+            if (e.ClientOfferItemEditable != null)
+            {
+                ControllerUtils.Default.OpenViewAsDialog<CarView>(BaseViewMode.DetailMode, e.ClientOfferItemEditable.Id);
+            }
         }
 
         private object[] Fields()

@@ -31,6 +31,7 @@ namespace elmeVio.CarRental.Views
             this.dateToDateEdit = new elmeVio.CarRental.Components.DateEdit();
             this.noteMemoEdit = new elmeVio.CarRental.Components.MemoEdit();
             this.orderItemsGridControl = new elmeVio.CarRental.Components.ClientOrderEditableGrid.ClientOrderEditableGridControl();
+            this.invoiceBaseViewButton = new elmeVio.CarRental.Components.BaseViewButton();
             this.layoutControl1 = new DevExpress.XtraLayout.LayoutControl();
             this.layoutControlGroup1 = new DevExpress.XtraLayout.LayoutControlGroup();
             ((System.ComponentModel.ISupportInitialize)(this.layoutControl1)).BeginInit();
@@ -143,6 +144,19 @@ namespace elmeVio.CarRental.Views
             this.layoutControlGroup1.Size = new System.Drawing.Size(900, 378);
             this.layoutControlGroup1.TextVisible = false;
             // 
+            // invoiceBaseViewButton
+            // 
+            this.invoiceBaseViewButton.AccessRightName = elmeVio.BriraTro.Shared.Enums.AccessRight.OrderInvoicesRead;
+            this.invoiceBaseViewButton.Caption = "Nová faktúra";
+            this.invoiceBaseViewButton.DetailModeBehaviour = elmeVio.CarRental.Components.BaseViewModeComponentBehaviour.Visible;
+            this.invoiceBaseViewButton.EditModeBehaviour = elmeVio.CarRental.Components.BaseViewModeComponentBehaviour.Hidden;
+            this.invoiceBaseViewButton.Glyph = global::elmeVio.CarRental.Properties.Resources.addItemButton;
+            this.invoiceBaseViewButton.GlyphLarge = global::elmeVio.CarRental.Properties.Resources.Currency_32x32;
+            this.invoiceBaseViewButton.Name = "";
+            this.invoiceBaseViewButton.NewModeBehaviour = elmeVio.CarRental.Components.BaseViewModeComponentBehaviour.Hidden;
+            this.invoiceBaseViewButton.Tag = "invoice";
+            this.Buttons.Add(this.invoiceBaseViewButton);
+            // 
             // OrderView
             // 
             this.Controls.Add(this.layoutControl1);
@@ -165,6 +179,7 @@ namespace elmeVio.CarRental.Views
         private elmeVio.CarRental.Components.DateEdit dateToDateEdit;
         private elmeVio.CarRental.Components.MemoEdit noteMemoEdit;
         private elmeVio.CarRental.Components.ClientOrderEditableGrid.ClientOrderEditableGridControl orderItemsGridControl;
+        private elmeVio.CarRental.Components.BaseViewButton invoiceBaseViewButton;
         private DevExpress.XtraLayout.LayoutControl layoutControl1;
         private DevExpress.XtraLayout.LayoutControlGroup layoutControlGroup1;
     }

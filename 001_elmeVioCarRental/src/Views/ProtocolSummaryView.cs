@@ -69,7 +69,8 @@ namespace elmeVio.CarRental.Views
                 }
                 else
                 {
-                    ControllerUtils.Default.OpenView<CheckProtocolView>(true, BaseViewMode.DetailMode, protocolId);
+                    // CheckProtocolView copies protocols for the order car in Data.
+                    ControllerUtils.Default.OpenView<CheckProtocolView>(true, BaseViewMode.DetailMode, protocolId, new Dictionary<string, object> { { "OrderCarId", Convert.ToInt32(protocolSummaryGrid.gridView.GetRowCellValue(row, "order_car_id")) } });
                 }
             }
         }

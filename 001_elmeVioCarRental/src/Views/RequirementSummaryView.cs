@@ -725,6 +725,7 @@ namespace elmeVio.CarRental.Views
             this.clientSearchCheckedListBoxControl.StyleController = this.layoutControl1;
             this.clientSearchCheckedListBoxControl.TabIndex = 7;
             this.clientSearchCheckedListBoxControl.UseCache = false;
+            this.clientSearchCheckedListBoxControl.PickerButton = DevExpress.XtraEditors.Controls.ButtonPredefines.Plus;
             this.clientSearchCheckedListBoxControl.ButtonClick += new DevExpress.XtraEditors.Controls.ButtonPressedEventHandler(this.clientSearchCheckedListBoxControl_ButtonClick);
             // 
             // vehicleClassComboBoxEdit

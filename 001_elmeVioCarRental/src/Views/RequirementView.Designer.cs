@@ -422,6 +422,7 @@ namespace elmeVio.CarRental.Views
             new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Clear)});
             this.clientSearchComboBoxEdit.Properties.TextEditStyle = DevExpress.XtraEditors.Controls.TextEditStyles.DisableTextEditor;
             this.clientSearchComboBoxEdit.ShowDetailButton = true;
+            this.clientSearchComboBoxEdit.PickerButton = DevExpress.XtraEditors.Controls.ButtonPredefines.Ellipsis;
             this.clientSearchComboBoxEdit.Size = new System.Drawing.Size(200, 20);
             this.clientSearchComboBoxEdit.StyleController = this.layoutControl1;
             this.clientSearchComboBoxEdit.TabIndex = 47;

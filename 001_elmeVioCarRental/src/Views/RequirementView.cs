@@ -355,11 +355,12 @@ namespace elmeVio.CarRental.Views
                     });
 
                 // A copy opened in new mode loads its fields from the source but takes a fresh
-                // initial state and a blank ID.
+                // initial state, a blank ID and no order.
                 if(this.ViewMode == BaseViewMode.NewMode)
                 {
                     this.Query(DataSourceNameQuery.Requirement_GetStateId, this.Id, this.stateButtonEdit);
                     this.idTextEdit.EditValue = null;
+                    this.orderSearchComboBoxEdit.SelectedItem = null;
                 }
             }
             else

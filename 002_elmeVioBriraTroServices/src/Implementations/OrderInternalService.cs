@@ -87,7 +87,10 @@ FROM " + Schema + ".car_order o LEFT JOIN " + Schema + ".client cl ON (cl.client
 FROM (SELECT CAST(:id AS bigint) id) x LEFT JOIN " + Schema + ".requirement r ON (r.requirement_id = x.id) LEFT JOIN " + Schema + ".client cl ON (cl.client_id = r.client_id)");
         }
 
-        /// <summary>The cars of an order's grid (inputParameters[0]: order id or null), as in an offer's grid; then the bases.</summary>
+        /// <summary>
+        /// The cars of an order's grid (inputParameters[0]: order id or null), as in an offer's grid, those of the order
+        /// with their order car and its valid check protocol; then the bases.
+        /// </summary>
         public static void FillOrderItemsEditable(ResponseContract<List<Tuple<string, object>>> response, List<object> inputParameters)
         {
             if (inputParameters.Count < 1)
@@ -96,6 +99,25 @@ FROM (SELECT CAST(:id AS bigint) id) x LEFT JOIN " + Schema + ".requirement r ON
                 return;
             }
             var items = Items<ClientOrderItemEditable>("order_car", "order_id", inputParameters[0], (item, baseId) => item.BaseId = baseId);
+            using (NpgsqlConnection connection = ServicesUtils.Default.Connection)
+            {
+                connection.Open();
+                var command = new NpgsqlCommand("SELECT oc.car_id, oc.order_car_id, (SELECT max(p.protocol_id) FROM " + Schema + @".order_car_protocol p
+WHERE p.order_car_id = oc.order_car_id AND p.protocol_type_id = " + ProtocolInternalService.CheckProtocol + " AND p.active) FROM " + Schema + ".order_car oc WHERE oc.order_id = :id", connection);
+                command.Parameters.AddWithValue("id", Db(inputParameters[0].ObjectToNullableInt64()));
+                using (NpgsqlDataReader dataReader = command.ExecuteReader())
+                {
+                    while (dataReader.Read())
+                    {
+                        var item = items.FirstOrDefault(i => i.Id == dataReader[0].ObjectToInt32());
+                        if (item != null)
+                        {
+                            item.OrderCarId = dataReader[1].ObjectToInt32();
+                            item.CheckProtocolId = dataReader[2].ObjectToNullableInt32();
+                        }
+                    }
+                }
+            }
             response.Response = new List<Tuple<string, object>> { new Tuple<string, object>("items", items), new Tuple<string, object>("bases", Bases()) };
         }
 

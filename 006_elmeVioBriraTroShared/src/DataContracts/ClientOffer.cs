@@ -65,5 +65,8 @@ namespace elmeVio.BriraTro.Shared.DataContracts.ClientOrderEditable
 	public class ClientOrderItemEditable : ClientOffer.ClientOfferItem
 	{
 		[DataMember] public int? BaseId { get; set; }
+		/// <summary>The order car (order_car) of a car the order holds, and its valid check protocol, for the grid's protocol buttons.</summary>
+		[DataMember] public int? OrderCarId { get; set; }
+		[DataMember] public int? CheckProtocolId { get; set; }
 	}
 }

@@ -95,18 +95,10 @@ namespace elmeVio.CarRental.Components.ClientOfferEditableGrid
                     ((GridView)MainView).Columns.Add(gcCalendar);
                     gcCalendar.MinWidth = 300;
 
-                    GridColumn gcBase = new GridColumn();
-                    gcBase.FieldName = "BaseId";
-                    gcBase.Visible = true;                    
-                    gcBase.Caption = "Stredisko";
                     // The lookup shows whatever is in Bases at the moment the source is set, so
                     // Bases must be filled before assigning DataSource.
                     ce.DataSource = Bases;
-                    gcBase.ColumnEdit = ce;
-                    gcBase.Name = "Stredisko";
-                    gcBase.OptionsColumn.AllowEdit = true;
-                    ((GridView)MainView).Columns.Add(gcBase);
-                    gcBase.MinWidth = 300;
+                    AddBaseColumn((GridView)MainView, ce);
 
                     GridColumn gcButtons = new GridColumn();
                     gcButtons.UnboundType = DevExpress.Data.UnboundColumnType.Object;
@@ -156,13 +148,7 @@ namespace elmeVio.CarRental.Components.ClientOfferEditableGrid
 
             Bases = new List<ItemWithCaption>();
 
-            ce = new RepositoryItemLookUpEdit();
-            ce.ValueMember = "Value";
-            ce.DisplayMember = "Caption";
-            ce.AllowNullInput = DevExpress.Utils.DefaultBoolean.True;
-            ce.NullText = "";
-            ce.Columns.Add(new LookUpColumnInfo { FieldName = "Caption" });
-            ce.ShowHeader = false;
+            ce = BaseLookUp();
 
             riButton = new RepositoryItemButtonEdit();
             riButton.TextEditStyle = TextEditStyles.DisableTextEditor;
@@ -177,9 +163,37 @@ namespace elmeVio.CarRental.Components.ClientOfferEditableGrid
             RepositoryItems.Add(riButton);
         }
 
+        /// <summary>The look-up of the "Stredisko" column: an item's BaseId chosen by the caption of a base (ItemWithCaption); the order grid uses it too.</summary>
+        internal static RepositoryItemLookUpEdit BaseLookUp()
+        {
+            RepositoryItemLookUpEdit ce = new RepositoryItemLookUpEdit();
+            ce.ValueMember = "Value";
+            ce.DisplayMember = "Caption";
+            ce.AllowNullInput = DevExpress.Utils.DefaultBoolean.True;
+            ce.NullText = "";
+            ce.Columns.Add(new LookUpColumnInfo { FieldName = "Caption" });
+            ce.ShowHeader = false;
+            return ce;
+        }
+
+        /// <summary>Adds the editable "Stredisko" column of BaseId with the look-up ce to the view, in place of the bound BaseId column.</summary>
+        internal static void AddBaseColumn(GridView view, RepositoryItemLookUpEdit ce)
+        {
+            view.Columns["BaseId"].Visible = false;
+            GridColumn gcBase = new GridColumn();
+            gcBase.FieldName = "BaseId";
+            gcBase.Visible = true;
+            gcBase.Caption = "Stredisko";
+            gcBase.ColumnEdit = ce;
+            gcBase.Name = "Stredisko";
+            gcBase.OptionsColumn.AllowEdit = true;
+            view.Columns.Add(gcBase);
+            gcBase.MinWidth = 300;
+        }
+
         private void riButton_ButtonClick(object sender, ButtonPressedEventArgs e)
         {
-            ButtonEdit edit = sender as ButtonEdit;
+            DevExpress.XtraEditors.ButtonEdit edit = sender as DevExpress.XtraEditors.ButtonEdit; // the grid's in-place editor, not elmeVio.CarRental.Components.ButtonEdit
             // The first button is delete, the second is detail, matching the order they are
             // created in the constructor.
             if (e.Button == edit.Properties.Buttons[0])

@@ -24,6 +24,10 @@ namespace elmeVio.CarRental.Components.ClientOrderEditableGrid
     [ToolboxItem(true)]
     internal class ClientOrderEditableGridControl : GridControl
     {
+        /// <summary>The bases (filials) the "Stredisko" look-up offers, as in the offer grid.</summary>
+        public List<elmeVio.BriraTro.Shared.DataContracts.ItemWithCaption> Bases = new List<elmeVio.BriraTro.Shared.DataContracts.ItemWithCaption>();
+        public RepositoryItemLookUpEdit ce = ClientOfferEditableGrid.ClientOfferEditableGridControl.BaseLookUp();
+
         public event EventHandler<ClientOrderEditableGridEvent> OnDetailButtonClick;
 
         public event EventHandler<ClientOrderEditableGridEvent> OnCheckProtocolButtonClick;
@@ -86,6 +90,10 @@ namespace elmeVio.CarRental.Components.ClientOrderEditableGrid
                     // view.
                     unitColumn.MinWidth = 300;
 
+                    // The base column as in the offer grid; Bases must be filled before DataSource is set.
+                    ce.DataSource = Bases;
+                    ClientOfferEditableGrid.ClientOfferEditableGridControl.AddBaseColumn(MainView as GridView, ce);
+
                     // Button column inserted at position 0, so it sits left of the bound fields;
                     // its fixed 50 px width holds the three glyph buttons.
                     var buttonColumn = new GridColumn();
@@ -104,6 +112,8 @@ namespace elmeVio.CarRental.Components.ClientOrderEditableGrid
                     buttonColumn.OptionsColumn.AllowEdit = true;
                     ((ColumnView)(MainView as GridView)).Columns.Insert(0, buttonColumn);
                     ((ColumnView)(MainView as GridView)).Columns["Grouping1"].Visible = false;
+                    ((ColumnView)(MainView as GridView)).Columns["OrderCarId"].Visible = false;
+                    ((ColumnView)(MainView as GridView)).Columns["CheckProtocolId"].Visible = false;
                 }
                 (MainView as GridView).BestFitColumns();
                 (MainView as GridView).OptionsCustomization.AllowColumnResizing = false;
