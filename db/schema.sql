@@ -365,7 +365,7 @@ CREATE TABLE briratro.client (
     id_card_number     text,
     driving_licence_number text,
     birthdate          date,
-    first_name         text,                                  -- first_name, surr_name: read by the car report only
+    first_name         text,                                  -- first_name, surr_name: the car-rental ClientView's Meno and Priezvisko
     surr_name          text
 );
 CREATE TABLE briratro.client_contact (

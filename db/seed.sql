@@ -60,7 +60,8 @@ INSERT INTO briratro.code_country VALUES (1, 'Slovensko'), (2, 'Česko'), (3, 'R
 INSERT INTO briratro.code_check_type VALUES (1, 'Preventívna prehliadka'), (2, 'Ošetrenie'), (3, 'Očkovanie');
 INSERT INTO briratro.code_check_aplication_type VALUES (1, 'Perorálne'), (2, 'Injekčne'), (3, 'Lokálne');
 INSERT INTO briratro.code_breed_document_type VALUES (1, 'Plemenný preukaz'), (2, 'Rodokmeň'), (3, 'Veterinárny záznam'), (4, 'Iný');
-INSERT INTO briratro.code_breed_activity_status VALUES (1, 'Narodenie'), (2, 'Kúpa'), (3, 'Predaj'), (4, 'Úhyn'), (5, 'Presun');
+INSERT INTO briratro.code_breed_activity_status VALUES (1, 'Narodenie'), (2, 'Kúpa'), (3, 'Predaj'), (4, 'Úhyn'), (5, 'Presun'),
+    (6, 'Prírastok hmotnosti'), (7, 'Veterinárna prehliadka'), (8, 'Odčervenie'), (9, 'Dokument alebo fotografia'), (10, 'Zmena prírastku hmotnosti');  -- 6-10: the records' automatic activities
 INSERT INTO briratro.code_ear_number_type VALUES (1, 'Ušná známka'), (2, 'Náhradná známka'), (3, 'Vyradená');  -- 3 = excluded
 INSERT INTO briratro.code_client_type VALUES (1, 'Právnická osoba'), (2, 'Živnostník'), (3, 'Fyzická osoba');  -- 3 = person
 INSERT INTO briratro.code_client_property VALUES (1, 'Štandardný'), (2, 'VIP'), (3, 'Rizikový');

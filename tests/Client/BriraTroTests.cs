@@ -47,6 +47,8 @@ namespace elmeVio.Tests.Client
         }
         /// <summary>A toolbar button of the view's tab (save, edit), clicked.</summary>
         static void Press(BaseView v, string item) => Call(Get<BarItem>(v, item + "ButtonTab"), "OnClick", (object)null);
+        /// <summary>A button the view adds to the toolbar, clicked; it must be shown.</summary>
+        static void Toolbar(BaseView v, string caption) => Call(v.StandardButtonsTab.Single(i => i.Caption == caption && i.Visibility == BarItemVisibility.Always), "OnClick", (object)null);
         /// <summary>The view's button, clicked where its user sees it: its whole height and its left edge inside the view.</summary>
         static void Tap(BaseView v, string button)
         {
@@ -89,18 +91,23 @@ namespace elmeVio.Tests.Client
             if (failed != null) ExceptionDispatchInfo.Capture(failed).Throw();
         });
 
-        /// <summary>Answers the next dialog of view T as its user: once ready, fills it and saves it with "save and close" (or closes it).</summary>
+        /// <summary>Answers the next dialog of view T as its user: once ready, fills it and saves it with "save and close" (or closes it, unless the fill did).</summary>
         static void OnDialog<T>(Func<T, bool> ready, Action<T> fill, bool save = true) where T : BaseView => Every(50).Tick += (s, e) =>
         {
             var view = Application.OpenForms.OfType<ViewDialog>().Select(d => Get<BaseView>(d, "view")).OfType<T>().FirstOrDefault();
             if (view == null || !view.Visible || !ready(view)) return;
             ((Timer)s).Dispose();
             dialogs.Add(view.FindForm());
-            try { fill(view); if (save) Call(view, "SaveAndCloseView"); else view.FindForm().Close(); }
+            try { fill(view); if (save) Call(view, "SaveAndCloseView"); else if (view.FindForm().DialogResult == DialogResult.None) view.FindForm().Close(); }
             catch (Exception x) { failed = failed ?? x; view.FindForm().Close(); }
         };
-        /// <summary>The next picker dialog T (an overview in new mode): filtered by the text, its only row chosen.</summary>
-        static void Pick<T>(string box, string text, string grid) where T : BaseView => OnDialog<T>(d => true, d => Assert.Single(Filter(d, box, text, grid)));
+        /// <summary>The next picker dialog T (an overview in new mode): filtered by the text, its only row chosen with "Vybrať", which closes it.</summary>
+        static void Pick<T>(string box, string text, string grid) where T : BaseView => OnDialog<T>(d => true, d =>
+        {
+            Assert.Single(Filter(d, box, text, grid));
+            Click(All(d.FindForm()).OfType<DX.SimpleButton>().Single(b => b.Visible && b.Text == "Vybrať"));
+            Assert.True(d.FindForm().DialogResult == DialogResult.OK, "the picker stays open");
+        }, save: false);
         /// <summary>Answers the next file dialog: an open dialog gets the file's path typed and opened; a folder dialog is accepted (its SelectedPath set before).</summary>
         static void Choose(string file) => Every(50).Tick += (s, e) =>
         {
@@ -127,8 +134,9 @@ namespace elmeVio.Tests.Client
             string tag = Calls.Tag();
             Run(form =>
             {
-                // job 35: no menu entry or button opens EarNumberView in new mode, so it is opened as OpenView opens views
-                ControllerUtils.Default.OpenView<EarNumberView>(true, BaseViewMode.NewMode);
+                // job 35: the overview's new ear number
+                var overview = Menu(form, "UsneZnamky");
+                Toolbar(overview, "Nová známka");
                 var ear = Selected(form);
                 Until(() => Items(ear, "earNumberTypeComboBoxEdit") > 0);
                 Fill(ear, "earNumberTextEdit", tag, "earNumberTypeComboBoxEdit", 1);
@@ -137,16 +145,26 @@ namespace elmeVio.Tests.Client
                 Assert.Equal(new object[] { (long)ear.Id, tag }, new[] { Convert.ToInt64(row["ID"]), row["Známka"] });
 
                 // job 26: the card from the menu, filled and saved from the toolbar; the ear number picked with the field's Minus button
-                var card = Menu(form, "NoveZviera");
                 var codes = new[] { "gender", "animalType", "breed", "drove", "status" }.Select(c => c + "ComboBoxEdit").ToList();
-                Until(() => codes.All(c => Items(card, c) > 0));
-                codes.ForEach(c => Fill(card, c, 2));
-                Fill(card, "nameTextEdit", "Lucka", "zliVliTextEdit", tag, "farmTextEdit", "Farma Brezno", "birthDateDateEdit", new DateTime(2021, 4, 1));
-                Pick<EarNumbersSummaryView>("earNumberTextEdit", tag, "earNumberSummaryGrid");
-                Button(card, "earNumberSearchComboBoxEdit", ButtonPredefines.Minus);
-                Assert.Equal($"{ear.Id}, {tag}", Text(card, "earNumberSearchComboBoxEdit"));
+                Func<BaseView> newCard = () =>
+                {
+                    var c = Menu(form, "NoveZviera");
+                    Until(() => codes.All(x => Items(c, x) > 0));
+                    codes.ForEach(x => Fill(c, x, 2));
+                    Fill(c, "nameTextEdit", "Lucka", "zliVliTextEdit", tag, "farmTextEdit", "Farma Brezno", "birthDateDateEdit", new DateTime(2021, 4, 1));
+                    Pick<EarNumbersSummaryView>("earNumberTextEdit", tag, "earNumberSummaryGrid");
+                    Button(c, "earNumberSearchComboBoxEdit", ButtonPredefines.Minus);
+                    Assert.Equal($"{ear.Id}, {tag}", Text(c, "earNumberSearchComboBoxEdit"));
+                    return c;
+                };
+                var card = newCard();
                 Press(card, "save");
                 Assert.Equal(tag, Db.Scalar("SELECT en.ear_number FROM briratro.breeding b JOIN briratro.ear_number en USING (ear_number_id) WHERE b.breeding_id = @p0", (long)card.Id));
+                // a second animal with the same ear number gets the server's message and its card stays new
+                var second = newCard();
+                Press(second, "save");
+                Assert.Equal(BaseViewMode.NewMode, second.ViewMode);
+                Assert.Null(second.Id);
                 // the field's detail button shows the ear number and leaves it in the field
                 OnDialog<EarNumberView>(d => Text(d, "earNumberTextEdit") == tag, d => { }, save: false);
                 Button(card, "earNumberSearchComboBoxEdit", ButtonPredefines.Glyph);
@@ -159,7 +177,13 @@ namespace elmeVio.Tests.Client
                 // job 25: the overview from the menu finds the animal by its ear number
                 row = Filter(Menu(form, "PrehladZvierat"), "earNumberTextEdit", tag, "breedingSummaryGrid").Single();
                 Assert.Equal(new object[] { (long)card.Id, "Lucia", tag, "Býk" }, new[] { Convert.ToInt64(row["ID"]), row["Meno"], row["Zli/Vli"], row["Typ"] });
-                Assert.Empty(Prompts);
+
+                // job 35: the ear number deleted from its overview leaves it
+                Assert.Single(Filter(Menu(form, "UsneZnamky"), "earNumberTextEdit", tag, "earNumberSummaryGrid"));
+                Answer = "Yes";
+                Toolbar(overview, "Zmazať známku");
+                Until(() => !Column(overview, "earNumberSummaryGrid", "ID").Any());
+                Assert.Equal(new[] { "Zadané ušné číslo sa používa u iného zvieraťa. Prosím opravte si zvolené ušné číslo.", "Naozaj si prajete zmazať ušnú známku?", "Záznam úspešne vymazaný." }, Prompts);
             });
         }
 
@@ -229,10 +253,12 @@ namespace elmeVio.Tests.Client
                 // job 31: deworming
                 OnDialog<DewormingView>(animalSet, d => Fill(d, "dewormingDateEdit", new DateTime(2024, 5, 4), "medicamentMemoEdit", "Ivomec", "medicamentAmountTextEdit", "5"));
                 Assert.Equal(new object[] { "Ivomec" }, add(4, "dewormingAddSimpleButton", "dewormingGrid", "Liečivo"));
-                // job 33: activity; the weighing, its edit, the check and the deworming each wrote one too (types 6-10, which the list's code join leaves out)
+                // job 33: activity, listed after those the weighing, its edit, the check and the deworming wrote
                 OnDialog<ActivityView>(d => Items(d, "activityTypeComboBoxEdit") > 0, d => Fill(d, "activityTypeComboBoxEdit", 5, "noteMemoEdit", "presun na pasienok"));
-                Assert.Equal(new object[] { "presun na pasienok" }, add(6, "addActivitySimpleButton", "activityGrid", "Poznámka"));
-                Assert.Equal(5L, Db.Scalar("SELECT count(*) FROM briratro.breed_activity WHERE breeding_id = @p0", (long)animal));
+                Tab(card, 6);
+                Tap(card, "addActivitySimpleButton");
+                Until(() => Column(card, "activityGrid", "Typ úkonu").Count() == 5);
+                Assert.Equal(new object[] { "Presun", "Odčervenie", "Veterinárna prehliadka", "Zmena prírastku hmotnosti", "Prírastok hmotnosti" }, Column(card, "activityGrid", "Typ úkonu"));
 
                 // each delete asks, removes its own record and reports it; the weighing's does not remove the insemination (BreedingView.2.cs:71)
                 foreach (var (tab, button, grid) in new[] { (2, "deleteWeightGainSimpleButton", "weightGainControlGrid"), (1, "deleteInseminationRecordSimpleButton", "inseminationGrid"),
@@ -240,8 +266,9 @@ namespace elmeVio.Tests.Client
                 {
                     Tab(card, tab);
                     Until(() => Column(card, grid, "ID").Any());
+                    int rows = Column(card, grid, "ID").Count();
                     Delete(card, button);
-                    Until(() => !Column(card, grid, "ID").Any());
+                    Until(() => Column(card, grid, "ID").Count() == rows - 1);
                     if (tab == 2) Assert.Equal(1L, Db.Scalar("SELECT count(*) FROM briratro.insemination_history WHERE animal_id = @p0 AND active", (long)animal));
                 }
                 Assert.Equal(5, Prompts.Count(p => p == "Záznam úspešne vymazaný."));
@@ -281,6 +308,9 @@ namespace elmeVio.Tests.Client
                 Assert.Null(Get<DX.PictureEdit>(card, "profilPictureEdit").EditValue);
                 Tap(card, "markAsProfilePhotoSimpleButton");
                 Assert.NotNull(Image.FromStream(new MemoryStream((byte[])Get<DX.PictureEdit>(card, "profilPictureEdit").EditValue))); // the small copy of the photo
+                // the document and the photo each wrote their automatic activity
+                Tab(card, 6);
+                Until(() => Column(card, "activityGrid", "Typ úkonu").SequenceEqual(new[] { "Dokument alebo fotografia", "Dokument alebo fotografia" }));
                 Assert.Equal(new[] { "Súbor sa úspešne stiahol.", "Fotka sa úspešne označila." }, Prompts);
             });
         }
@@ -303,6 +333,7 @@ namespace elmeVio.Tests.Client
                 Fill(view, "typeComboBoxEdit", 2, "priceWithoutVATSpinEdit", 12.5m, "totalPCSspinEdit", 10m, "usedPCSSpinEdit", 4m, "damagedPCSSpinEdit", 1m);
                 Press(view, "save");
                 Assert.Equal(5m, Convert.ToDecimal(Get<DX.BaseEdit>(view, "unusedPCSSpinEdit").EditValue));
+                Assert.Equal($"{client}, Ján {tag}", Text(view, "clientIdSearchComboBoxEdit")); // the stored partner with its caption
                 Func<object> stored = () => Db.Scalar("SELECT concat_ws(' ', client_id, breeding_id, total_count, used_count, damaged_count, nullif(note, '')) FROM briratro.stock_invertory WHERE item_id = @p0", (long)view.Id);
                 Assert.Equal($"{client} {animal} 10 4 1", stored());
                 Press(view, "edit");

@@ -63,7 +63,8 @@ namespace elmeVio.BriraTro.Views
             this.NewModeCaption = "Výber";
             this.CustomModeCaption = "Prehľad zvierat";
             this.DetailModeCaption = "Prehľad zvierat";
-            this.SaveButtonText = "Vybrať";
+            this.SaveButtonVisible = false;
+            this.SaveCloseButtonText = "Vybrať";
             this.ResumeLayout(false);
         }
 

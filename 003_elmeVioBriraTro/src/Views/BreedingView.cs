@@ -406,8 +406,9 @@ namespace elmeVio.BriraTro.Views {
                 }
             }
 
-            // The open tab is reloaded after every save attempt, whether or not it succeeded.
-            this.tabControl1_Selected(this, null);
+            // The open tab is reloaded after every save attempt that leaves the card an Id, whether
+            // or not it succeeded; a new animal that was not stored has no tab to reload.
+            if (this.Id.HasValue) this.tabControl1_Selected(this, null);
 
             return result;
         }

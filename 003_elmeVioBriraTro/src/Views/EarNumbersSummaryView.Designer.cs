@@ -50,7 +50,22 @@ namespace elmeVio.BriraTro.Views
             this.NewModeCaption = "Výber";
             this.CustomModeCaption = "Prehľad ušných známok";
             this.DetailModeCaption = "Prehľad ušných známok";
-            this.SaveButtonText = "Vybrať";
+            this.SaveButtonVisible = false;
+            this.SaveCloseButtonText = "Vybrať";
+            this.Buttons.Add(new elmeVio.CarRental.Components.BaseViewButton() {
+                AccessRightName = elmeVio.BriraTro.Shared.Enums.AccessRight.EarNumberCreate,
+                Caption = "Nová známka",
+                Glyph = elmeVio.CarRental.Properties.Resources.addItemButton,
+                NewModeBehaviour = elmeVio.CarRental.Components.BaseViewModeComponentBehaviour.Hidden,
+                Tag = "new"
+                });
+            this.Buttons.Add(new elmeVio.CarRental.Components.BaseViewButton() {
+                AccessRightName = elmeVio.BriraTro.Shared.Enums.AccessRight.EarNumberDelete,
+                Caption = "Zmazať známku",
+                Glyph = elmeVio.CarRental.Properties.Resources.deleteButton,
+                NewModeBehaviour = elmeVio.CarRental.Components.BaseViewModeComponentBehaviour.Hidden,
+                Tag = "delete"
+                });
             this.ResumeLayout(false);
         }
 

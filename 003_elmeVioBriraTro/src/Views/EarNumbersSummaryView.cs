@@ -13,7 +13,7 @@ namespace elmeVio.BriraTro.Views
 {
     /// <summary>
     /// The ear-number overview and picker. In NewMode it is a picker: Save writes the selected rows into Data["earNumbers"] as
-    /// (ID, caption) pairs. Otherwise a double-click opens the row's EarNumberView.
+    /// (ID, caption) pairs. Otherwise a double-click opens the row's EarNumberView, and the toolbar makes a new ear number or deletes the selected one.
     /// </summary>
     public partial class EarNumbersSummaryView : BaseView
     {
@@ -21,6 +21,24 @@ namespace elmeVio.BriraTro.Views
         {
             InitializeComponent();
             earNumberSummaryGrid.gridControl.DoubleClick += grid_DoubleClick;
+            foreach (BaseViewButton button in Buttons)
+                button.Click += button.Tag.ToString() == "new" ? (EventHandler)newEarNumber_Click : deleteEarNumber_Click;
+        }
+
+        private void newEarNumber_Click(object sender, EventArgs e)
+        {
+            ControllerUtils.Default.OpenView<EarNumberView>(true, BaseViewMode.NewMode);
+        }
+
+        private void deleteEarNumber_Click(object sender, EventArgs e)
+        {
+            GridView view = earNumberSummaryGrid.gridView;
+            if (view.SelectedRowsCount > 0 && DialogResult.Yes == MessageBox.Show("Naozaj si prajete zmazať ušnú známku?", "Potvrdenie", MessageBoxButtons.YesNo, MessageBoxIcon.Question)
+                && Query(DataSourceNameQuery.EarNumberDelete, new object[] { GetNamesAndValuesFromComponents(new Tuple<string, object>("Id", Convert.ToInt32(view.GetRowCellValue(view.GetSelectedRows()[0], "ID")))) }) != null)
+            {
+                RefreshView();
+                MessageBox.Show("Záznam úspešne vymazaný.", "Upozornenie", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+            }
         }
 
         public override void RefreshView()
