@@ -35,12 +35,14 @@ namespace DevExpress.XtraEditors {
 
   /// <summary>A panel with a caption header; the custom header buttons are drawn in it (before or after the caption).</summary>
   public class GroupControl : PanelControl {
-    public GroupControl() { CustomHeaderButtons.Changed += (s, e) => Invalidate(); }
+    // scrolls to an editor that its minimum size makes wider than the group
+    public GroupControl() { AutoScroll = true; CustomHeaderButtons.Changed += (s, e) => Invalidate(); }
     public DXCollection<DevExpress.XtraEditors.ButtonPanel.IBaseButton> CustomHeaderButtons { get; } = new DXCollection<DevExpress.XtraEditors.ButtonPanel.IBaseButton>();
     public GroupElementLocation CustomHeaderButtonsLocation { get; set; }
     int HeaderHeight => Font.Height + 8;
     public override Rectangle DisplayRectangle { get { var r = base.DisplayRectangle; r.Y += HeaderHeight; r.Height -= HeaderHeight; return r; } }
     protected override void OnTextChanged(EventArgs e) { base.OnTextChanged(e); Invalidate(); }
+    protected override void OnScroll(ScrollEventArgs se) { base.OnScroll(se); Invalidate(); }
     protected override void OnPaint(PaintEventArgs e) {
       base.OnPaint(e);
       var g = e.Graphics; var h = new Rectangle(0, 0, Width, HeaderHeight);
@@ -68,20 +70,18 @@ namespace DevExpress.XtraEditors {
   /// <summary>Text drawn with Appearance (font, colour, alignment, wrapping); sizes itself to the text unless AutoSizeMode is None.</summary>
   public class LabelControl : BaseControl {
     LabelAutoSizeMode mode;
-    public LabelControl() { BackColor = Color.Transparent; Appearance.Changed += (s, e) => { FitSize(); Invalidate(); }; }
+    public LabelControl() { BackColor = Color.Transparent; base.AutoSize = true; Appearance.Changed += (s, e) => { FitSize(); Invalidate(); }; }
     public AppearanceObject Appearance { get; } = new AppearanceObject();
-    public LabelAutoSizeMode AutoSizeMode { get => mode; set { mode = value; FitSize(); } }
+    public LabelAutoSizeMode AutoSizeMode { get => mode; set { mode = value; base.AutoSize = value != LabelAutoSizeMode.None; FitSize(); } }
     Font TextFont => Appearance.GetFont(Font);
     TextFormatFlags Flags => Appearance.TextOptions.ToFlags(HorzAlignment.Near, VertAlignment.Top);
     // Default sizes like Horizontal, or like Vertical when the text wraps
     LabelAutoSizeMode Mode => mode == LabelAutoSizeMode.Default ? (Appearance.TextOptions.WordWrap == WordWrap.Wrap ? LabelAutoSizeMode.Vertical : LabelAutoSizeMode.Horizontal) : mode;
-    void FitSize() {
-      var mode = Mode;
-      if (mode == LabelAutoSizeMode.None || Dock != DockStyle.None) return;
-      var s = mode == LabelAutoSizeMode.Vertical ? TextRenderer.MeasureText(Text ?? "", TextFont, new Size(Width, int.MaxValue), Flags | TextFormatFlags.WordBreak) : TextRenderer.MeasureText(Text ?? "", TextFont);
-      Size = mode == LabelAutoSizeMode.Vertical ? new Size(Width, s.Height) : s;
-    }
-    protected override void OnTextChanged(EventArgs e) { base.OnTextChanged(e); FitSize(); Invalidate(); }
+    void FitSize() { if (Mode != LabelAutoSizeMode.None && Dock == DockStyle.None) Size = TextSize(); }
+    Size TextSize() => Mode == LabelAutoSizeMode.Vertical ? new Size(Width, TextRenderer.MeasureText(Text ?? "", TextFont, new Size(Width, int.MaxValue), Flags | TextFormatFlags.WordBreak).Height) : TextRenderer.MeasureText(Text ?? "", TextFont);
+    // an auto-sizing label asks its parent's layout (a flow panel's) for its text's size, also when docked
+    public override Size GetPreferredSize(Size proposedSize) => Mode == LabelAutoSizeMode.None ? base.GetPreferredSize(proposedSize) : TextSize();
+    protected override void OnTextChanged(EventArgs e) { base.OnTextChanged(e); FitSize(); Invalidate(); Parent?.PerformLayout(this, "Text"); }
     protected override void OnFontChanged(EventArgs e) { base.OnFontChanged(e); FitSize(); }
     protected override void OnPaint(PaintEventArgs e) {
       base.OnPaint(e);

@@ -434,15 +434,20 @@ namespace DevExpress.XtraGrid.Views.Grid {
 
     // ---- mouse and in-place editing
     void OnCellMouseClick(object s, DataGridViewCellMouseEventArgs e) {
-      if (e.RowIndex < 0 || e.RowIndex >= entries.Count || e.Button != MouseButtons.Left) return;
+      if (e.RowIndex < 0 || e.RowIndex >= entries.Count || e.ColumnIndex < 0 || e.Button != MouseButtons.Left) return;
       var en = entries[e.RowIndex];
-      if (en.IsGroup) { if (e.X < 20 || e.ColumnIndex < 0) ToggleGroup(en); return; }
-      if (e.ColumnIndex < 0) { if (details.ContainsKey(en.Handle)) CollapseMasterRow(en.Handle); else ExpandMasterRow(en.Handle); return; }
+      if (en.IsGroup) { if (e.X < 20) ToggleGroup(en); return; }
       if (ColumnAt(e.ColumnIndex) is GridColumn c && IsButtonColumn(c) && e.Y < BaseRowHeight) {
         var cell = grid.GetCellDisplayRectangle(e.ColumnIndex, e.RowIndex, false); var pt = new Point(cell.X + e.X, cell.Y + e.Y);
         var hit = ButtonRects((RepositoryItemButtonEdit)c.ColumnEdit, new Rectangle(cell.X, cell.Y, cell.Width, BaseRowHeight)).FirstOrDefault(x => x.Item2.Contains(pt)).Item1;
         if (hit != null) PressButton((RepositoryItemButtonEdit)c.ColumnEdit, hit);
       }
+    }
+    /// <summary>A click on a row's header (its expander) opens or closes the row's detail or group.</summary>
+    internal void OnRowHeaderClick(int row) {
+      if (row < 0 || row >= entries.Count) return;
+      var en = entries[row];
+      if (en.IsGroup) ToggleGroup(en); else if (details.ContainsKey(en.Handle)) CollapseMasterRow(en.Handle); else ExpandMasterRow(en.Handle);
     }
     /// <summary>Raises the repository item's ButtonClick with an in-place ButtonEdit (its Properties carry the item's buttons) as sender.</summary>
     static void PressButton(RepositoryItemButtonEdit bi, EditorButton b) {
@@ -497,6 +502,8 @@ namespace DevExpress.XtraGrid.Views.Grid {
       BorderStyle = BorderStyle.None; BackgroundColor = SystemColors.Window; StandardTab = true;
     }
     protected override void OnMouseDown(MouseEventArgs e) { view.ApplyOptions(); base.OnMouseDown(e); }
+    // Mono raises no CellMouseClick for a row header
+    protected override void OnMouseClick(MouseEventArgs e) { base.OnMouseClick(e); var t = HitTest(e.X, e.Y); if (e.Button == MouseButtons.Left && t.Type == DataGridViewHitTestType.RowHeader) view.OnRowHeaderClick(t.RowIndex); }
     protected override void OnPaint(PaintEventArgs e) { view.PlaceDetails(); base.OnPaint(e); view.PaintEmpty(e.Graphics); }
     protected override void OnSizeChanged(EventArgs e) { base.OnSizeChanged(e); view.FitColumns(); view.LayoutDetails(); }
     protected override void OnScroll(ScrollEventArgs e) { base.OnScroll(e); view.PlaceDetails(); }

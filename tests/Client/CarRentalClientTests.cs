@@ -6,6 +6,7 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using ClosedXML.Excel;
+using DevExpress.XtraBars;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraTab;
 using elmeVio.BriraTro.Shared.DataContracts;
@@ -53,7 +54,8 @@ namespace elmeVio.Tests.Client
             combo.SelectedItem = combo.Properties.Items.Cast<ItemWithCaption>().Single(i => Convert.ToInt32(i.Value) == value);
         }
 
-        static string Caption(ComboBoxEdit combo) => (combo.SelectedItem as ItemWithCaption)?.Caption;
+        /// <summary>What the combo shows (the item's caption, not its value).</summary>
+        static string Caption(ComboBoxEdit combo) => combo.Text;
 
         /// <summary>Counts the loads of a grid; Rows waits for the next one.</summary>
         class Loads
@@ -132,6 +134,10 @@ namespace elmeVio.Tests.Client
                 Assert.Equal("Ján", Get<TextEdit>(view, "firstNameTextEdit").Text);
                 Assert.Equal(new DateTime(1980, 5, 6), Get<DateEdit>(view, "birthdateDateEdit").EditValue);
                 Until(() => Caption(Get<ComboBoxEdit>(view, "typeComboBoxEdit")) == "Fyzická osoba" && Caption(Get<ComboBoxEdit>(view, "stateComboBoxEdit")) == "Slovensko");
+                // the detail mode's buttons ("Zmeniť", "Obnoviť") are in the toolbar's strip right after the save
+                var shown = Toolbar(form).Where(i => i.Visibility == BarItemVisibility.Always && view.StandardButtonsTab.Contains(i)).ToList();
+                Assert.Contains(shown, i => i.Caption == "Zmeniť");
+                Assert.All(shown, i => Assert.Equal(ToolStripItemPlacement.Main, Get<ToolStripItem>(Get<System.Collections.IList>(i, "Links")[0], "Strip").Placement));
 
                 Call(view, "editButton_Click", null, EventArgs.Empty);
                 Get<TextEdit>(view, "cityTextEdit").Text = "Trnava";
@@ -139,6 +145,13 @@ namespace elmeVio.Tests.Client
                 Assert.Equal(BaseViewMode.DetailMode, view.ViewMode);
                 Assert.Equal("Trnava", Calls.Sql("SELECT city FROM briratro.client WHERE client_id = @i", "i", (long)view.Id));
                 Assert.Equal("Ján", Calls.Sql("SELECT first_name FROM briratro.client WHERE client_id = @i", "i", (long)view.Id));
+
+                // closed and opened again as the overview opens it, the detail shows the type's and the state's captions
+                Call(form, "RemovePage", form.mainTabControl.SelectedTabPage);
+                ControllerUtils.Default.OpenView<ClientView>(true, BaseViewMode.DetailMode, view.Id);
+                var detail = (ClientView)form.mainTabControl.SelectedTabPage.Tag;
+                Assert.NotSame(view, detail);
+                Until(() => Caption(Get<ComboBoxEdit>(detail, "typeComboBoxEdit")) == "Fyzická osoba" && Caption(Get<ComboBoxEdit>(detail, "stateComboBoxEdit")) == "Slovensko");
             });
         }
 
