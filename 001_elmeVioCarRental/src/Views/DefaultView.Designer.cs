@@ -56,6 +56,8 @@ namespace elmeVio.CarRental.Views
             // 
             this.Controls.Add(this.layoutControl1);
             this.DetailModeCaption = "Úvod";
+            this.EditModeEnabled = false;
+            this.RefreshEnabled = false;
             this.Size = new System.Drawing.Size(900, 600);
             this.Name = "DefaultView";
             ((System.ComponentModel.ISupportInitialize)(this.layoutControl1)).EndInit();
