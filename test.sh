@@ -3,6 +3,9 @@
 set -o pipefail
 cd "$(dirname "$0")"
 export MONO_IOMAP=all
+# the tests' client and in-process host share one thread pool, whose Mono WCF loops wait on pool threads: Mono starts the
+# pool at one thread a core and adds one only every half second or more (ThreadPool.SetMinThreads does not change that)
+export MONO_THREADS_PER_CPU=16
 dotnet build elmeVio.slnx -nologo -v q || exit 1
 stubs/MonoWcf/certificate.sh || exit 1
 db/start.sh --reset || exit 1

@@ -45,7 +45,7 @@ namespace MonoWcf
                         tcp.Security.Mode = SecurityMode.None;
                         endpoint.EndpointBehaviors.Add(new CredentialsBehavior(validator));
                     }
-                    endpoint.ListenUri = PortSharing.Register(endpoint.Address.Uri);
+                    endpoint.Binding = PortSharing.Shared(tcp);
                 }
                 KnownTypes(endpoint);
             }

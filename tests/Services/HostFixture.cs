@@ -30,8 +30,6 @@ namespace elmeVio.Tests.Services
 
         public HostFixture()
         {
-            // the client under test and this in-process host share one thread pool, which Mono grows slowly
-            System.Threading.ThreadPool.SetMinThreads(64, 64);
             var program = Assembly.Load("elmeVio.BriraTro.Services.Host").GetType("elmeVio.BriraTro.Services.Host.Program");
             var assemblies = new[] { program.Assembly, typeof(IComponentsService).Assembly, Assembly.Load("elmeVio.CarRental") };
             // Mono's settings provider reads the config of the entry program, which the xunit runner's domain lacks
