@@ -5,6 +5,7 @@ using elmeVio.BriraTro.Shared.Enums;
 using elmeVio.BriraTro.Shared.Framework;
 using elmeVio.CarRental;
 using elmeVio.CarRental.Models;
+using elmeVio.CarRental.Services;
 using elmeVio.Tests.Services;
 using Unity;
 using Xunit;
@@ -64,6 +65,15 @@ namespace elmeVio.Tests.Client
             login.LogoutAsync();
             await loggedOut.Task;
             Assert.Null(login.LoggedUser);
+        }
+
+        [Fact]
+        public async Task AfterAServerFaultTheNextCallOfThatServiceAnswersInTheSameSession()
+        {
+            await LogIn("admin", "admin");
+            var frameworkService = new ServiceUtils<IFrameworkService, ResponseContract<string>>();
+            Assert.Null(await frameworkService.CallAsyncSimple("PingExceptionAsync", "ahoj"));
+            Assert.Equal("ahoj.response." + ClientContext.SessionId, (await frameworkService.CallAsyncSimple("PingAsync", "ahoj")).Response);
         }
     }
 }

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Net.Sockets;
 using System.Reflection;
 using System.ServiceModel;
 using System.Threading.Tasks;
@@ -75,6 +76,15 @@ namespace elmeVio.CarRental.Services
             }
             return ((ChannelFactory<TChannel>)factory).CreateChannel();
         }
+
+        /// <summary>
+        /// Forgets the contract's factory after a failed call: under Mono a channel that is aborted takes its factory
+        /// down with it. The next call opens a new factory with the same login; the session stays.
+        /// </summary>
+        public void DropFactory<TChannel>()
+        {
+            lock (factories) factories.Remove(typeof(TChannel));
+        }
     }
 
     /// <summary>
@@ -112,19 +122,30 @@ namespace elmeVio.CarRental.Services
         static Tuple<object, Exception> Send(string operation, object[] arguments)
         {
             var method = typeof(TChannel).GetMethod(operation) ?? throw new MissingMethodException(typeof(TChannel).Name, operation);
-            var channel = (IClientChannel)ServicesUtils.Default.CreateChannel<TChannel>();
+            IClientChannel channel = null;
             try
             {
+                channel = (IClientChannel)ServicesUtils.Default.CreateChannel<TChannel>();
                 var result = method.Invoke(channel, arguments);
                 channel.Close();
                 return Tuple.Create(result, (Exception)null);
             }
-            catch (TargetInvocationException e) when (e.InnerException is CommunicationException || e.InnerException is TimeoutException)
+            catch (Exception e) when (Failed(e is TargetInvocationException ? e.InnerException : e))
             {
-                channel.Abort();
-                elmeVio.BriraTro.Shared.Utils.Utils.Default.Log(LogLevel.Error, typeof(TChannel).Name + "." + operation, e.InnerException);
-                return Tuple.Create((object)null, e.InnerException);
+                var failure = e is TargetInvocationException ? e.InnerException : e;
+                channel?.Abort();
+                ServicesUtils.Default.DropFactory<TChannel>();
+                elmeVio.BriraTro.Shared.Utils.Utils.Default.Log(LogLevel.Error, typeof(TChannel).Name + "." + operation, failure);
+                return Tuple.Create((object)null, failure);
             }
+        }
+
+        /// <summary>
+        /// A fault, a lost or refused connection, a time-out, or a factory another call's failure took down.
+        /// </summary>
+        static bool Failed(Exception e)
+        {
+            return e is CommunicationException || e is TimeoutException || e is SocketException || e is ObjectDisposedException;
         }
 
         static object Reported(object result, Exception fault, bool show)
