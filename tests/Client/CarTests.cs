@@ -15,6 +15,7 @@ using elmeVio.BriraTro.Shared.DataContracts.ClientCarPrice;
 using elmeVio.BriraTro.Shared.Enums;
 using elmeVio.CarRental;
 using elmeVio.CarRental.Components;
+using elmeVio.CarRental.Models;
 using elmeVio.CarRental.Views;
 using elmeVio.Tests.Services;
 using Unity;
@@ -189,29 +190,35 @@ namespace elmeVio.Tests.Client
             {
                 Answer = "OK";
                 var view = Open<CarView>(form, BaseViewMode.NewMode);
-                var codes = new[] { "manufacturer", "model", "transmision", "fuel", "wheelDrive", "color", "vehicleClassification", "carStatus", "carClass" }.Select(c => Get<ComboBoxEdit>(view, c + "ComboBoxEdit")).ToList();
-                Until(() => codes.All(c => c.Properties.Items.Count > 1));
-                codes.ForEach(c => c.EditValue = Item(c, 2));
+                Func<BaseView, List<ComboBoxEdit>> codes = v => new[] { "manufacturer", "model", "transmision", "fuel", "wheelDrive", "color", "vehicleClassification", "carStatus", "carClass" }.Select(c => Get<ComboBoxEdit>(v, c + "ComboBoxEdit")).ToList();
+                Until(() => codes(view).All(c => c.Properties.Items.Count > 1));
                 Get<TextEdit>(view, "plateNumberTextEdit").Text = plate;
                 Get<TextEdit>(view, "manufacturedYearTextEdit").Text = "2021";
                 Get<Edit>(view, "firstRegistrationDateEdit").EditValue = new DateTime(2021, 3, 4);
                 Prompts.Clear();
-                Call(view, "saveButton_Click", null, EventArgs.Empty); // no engine capacity
+                Call(view, "saveButton_Click", null, EventArgs.Empty); // no codes, no engine capacity
                 Assert.Equal(BaseViewMode.DetailMode, view.ViewMode);
                 Assert.Equal(Sql("SELECT car_id FROM briratro.car WHERE plate_number = @p0", plate), (long)view.Id);
-                Until(() => codes.All(c => (c.SelectedItem as ItemWithCaption)?.Value.ToString() == "2"));
-                Assert.Equal(("Nafta", "2021", ""), (Get<ComboBoxEdit>(view, "fuelComboBoxEdit").Text, Get<TextEdit>(view, "manufacturedYearTextEdit").Text, Get<TextEdit>(view, "engineCapacityTextEdit").Text));
-                // opened again, as the overview's detail opens it
+                Assert.Equal(("2021", ""), (Get<TextEdit>(view, "manufacturedYearTextEdit").Text, Get<TextEdit>(view, "engineCapacityTextEdit").Text));
+                // opened again, as the overview's detail opens it, by a client that has no code list yet: the codes fill empty combos
+                ((System.Collections.IDictionary)typeof(ComponentsModel).GetField("comboBoxEditValuesCache", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).GetValue(null)).Clear();
                 using (var again = ControllerUtils.Default.UnityContainer.Resolve<CarView>("dialog"))
                 {
                     (again.Id, again.ViewMode) = (view.Id, BaseViewMode.DetailMode);
                     again.RefreshView();
+                    Until(() => codes(again).All(c => c.Properties.Items.Count > 1));
                     Assert.Equal(plate, Get<TextEdit>(again, "plateNumberTextEdit").Text);
+                    Assert.All(codes(again), c => Assert.Equal(("", null), (c.Text, c.SelectedItem)));
                 }
+                Assert.Empty(Prompts);
+                // codes picked in edit are saved and shown
                 view.ViewMode = BaseViewMode.EditMode;
+                codes(view).ForEach(c => c.EditValue = Item(c, 2));
                 Get<TextEdit>(view, "engineCapacityTextEdit").Text = "1.6";
                 Get<Edit>(view, "noteMemoEdit").Text = "po servise";
                 Call(view, "saveButton_Click", null, EventArgs.Empty);
+                Until(() => codes(view).All(c => (c.SelectedItem as ItemWithCaption)?.Value.ToString() == "2"));
+                Assert.Equal(("Nafta", 2L), (Get<ComboBoxEdit>(view, "fuelComboBoxEdit").Text, Sql("SELECT fuel_id FROM briratro.car WHERE car_id = @p0", view.Id.Value)));
                 Assert.Equal(("po servise", 1.6m), ((string)Db.Scalar("SELECT note FROM briratro.car WHERE car_id = @p0", view.Id.Value), decimal.Parse(Get<TextEdit>(view, "engineCapacityTextEdit").Text)));
                 Assert.Equal(new DateTime(2021, 3, 4), Get<Edit>(view, "firstRegistrationDateEdit").EditValue);
                 Assert.Empty(Prompts);

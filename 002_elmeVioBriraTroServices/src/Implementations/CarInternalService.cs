@@ -262,7 +262,7 @@ FROM " + Schema + ".car WHERE car_id = :car_id", connection);
                         reponseValue.Add(new Tuple<String, Object>("vin", dataReader[2].ObjectToString()));
                         for (int i = 3; i < 12; i++)
                         {
-                            reponseValue.Add(new Tuple<String, Object>(dataReader.GetName(i), dataReader[i].ObjectToNullableInt32()));
+                            reponseValue.Add(new Tuple<String, Object>(dataReader.GetName(i), Code(dataReader[i])));
                         }
                         reponseValue.Add(new Tuple<String, Object>("engine_capacity", dataReader[12].ObjectToString()));
                         reponseValue.Add(new Tuple<String, Object>("manufactured_year", dataReader[13].ObjectToString()));
