@@ -100,6 +100,8 @@ namespace DevExpress.XtraEditors {
     protected override void OnTextChanged(EventArgs e) { base.OnTextChanged(e); button.Text = Text; }
     public new bool Focus() => button.Focus();
     public override Size GetPreferredSize(Size proposed) => button.GetPreferredSize(proposed);
+    // an auto-sizing button asks for its caption's size (BaseView's buttons in ViewDialog's flow panel)
+    public override bool AutoSize { get => base.AutoSize; set => base.AutoSize = button.AutoSize = value; }
   }
 }
 namespace DevExpress.XtraEditors.Controls {

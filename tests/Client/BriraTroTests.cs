@@ -98,7 +98,12 @@ namespace elmeVio.Tests.Client
             if (view == null || !view.Visible || !ready(view)) return;
             ((Timer)s).Dispose();
             dialogs.Add(view.FindForm());
-            try { fill(view); if (save) Call(view, "SaveAndCloseView"); else if (view.FindForm().DialogResult == DialogResult.None) view.FindForm().Close(); }
+            try
+            {
+                // the dialog's buttons show their whole captions beside their images
+                Assert.All(view.FindForm().Controls.OfType<FlowLayoutPanel>().Single().Controls.OfType<DX.SimpleButton>().Where(b => b.Visible), b => Assert.True(b.Width >= TextRenderer.MeasureText(b.Text, b.Font).Width + (b.Image?.Width ?? 0), b.Text + " is cut"));
+                fill(view); if (save) Call(view, "SaveAndCloseView"); else if (view.FindForm().DialogResult == DialogResult.None) view.FindForm().Close();
+            }
             catch (Exception x) { failed = failed ?? x; view.FindForm().Close(); }
         };
         /// <summary>The next picker dialog T (an overview in new mode): filtered by the text, its only row chosen with "Vybrať", which closes it.</summary>
@@ -149,6 +154,8 @@ namespace elmeVio.Tests.Client
                 Func<BaseView> newCard = () =>
                 {
                     var c = Menu(form, "NoveZviera");
+                    // the data groups hold their editors whole, with no sideways scrolling
+                    Assert.All(new[] { "groupControl1", "groupControl2" }.SelectMany(g => Get<Control>(c, g).Controls.Cast<Control>()), x => Assert.True(x.Right <= x.Parent.ClientSize.Width, x.Name + " is cut off"));
                     Until(() => codes.All(x => Items(c, x) > 0));
                     codes.ForEach(x => Fill(c, x, 2));
                     Fill(c, "nameTextEdit", "Lucka", "zliVliTextEdit", tag, "farmTextEdit", "Farma Brezno", "birthDateDateEdit", new DateTime(2021, 4, 1));

@@ -254,6 +254,7 @@ namespace elmeVio.CarRental.Views
             // smallPhotoPictureEdit
             // 
             this.smallPhotoPictureEdit.Name = "smallPhotoPictureEdit";
+            this.smallPhotoPictureEdit.Properties.SizeMode = DevExpress.XtraEditors.Controls.PictureSizeMode.Squeeze;
             // 
             // addPhotoSimpleButton
             // 

@@ -149,7 +149,7 @@ namespace elmeVio.BriraTro.Views
             // groupControl1
             this.groupControl1.Location = new System.Drawing.Point(0, 0);
             this.groupControl1.Name = "groupControl1";
-            this.groupControl1.Size = new System.Drawing.Size(300, 290);
+            this.groupControl1.Size = new System.Drawing.Size(350, 290);
             this.groupControl1.TabIndex = 0;
             this.Controls.Add(this.groupControl1);
             // labelControl1
@@ -162,7 +162,7 @@ namespace elmeVio.BriraTro.Views
             // idTextEdit
             this.idTextEdit.Location = new System.Drawing.Point(130, 30);
             this.idTextEdit.Name = "idTextEdit";
-            this.idTextEdit.Size = new System.Drawing.Size(153, 20);
+            this.idTextEdit.Size = new System.Drawing.Size(200, 20);
             this.idTextEdit.TabIndex = 2;
             this.groupControl1.Controls.Add(this.idTextEdit);
             // labelControl2
@@ -175,7 +175,7 @@ namespace elmeVio.BriraTro.Views
             // nameTextEdit
             this.nameTextEdit.Location = new System.Drawing.Point(130, 56);
             this.nameTextEdit.Name = "nameTextEdit";
-            this.nameTextEdit.Size = new System.Drawing.Size(153, 20);
+            this.nameTextEdit.Size = new System.Drawing.Size(200, 20);
             this.nameTextEdit.TabIndex = 4;
             this.groupControl1.Controls.Add(this.nameTextEdit);
             // labelControl3
@@ -188,7 +188,7 @@ namespace elmeVio.BriraTro.Views
             // zliVliTextEdit
             this.zliVliTextEdit.Location = new System.Drawing.Point(130, 82);
             this.zliVliTextEdit.Name = "zliVliTextEdit";
-            this.zliVliTextEdit.Size = new System.Drawing.Size(153, 20);
+            this.zliVliTextEdit.Size = new System.Drawing.Size(200, 20);
             this.zliVliTextEdit.TabIndex = 6;
             this.groupControl1.Controls.Add(this.zliVliTextEdit);
             // labelControl4
@@ -201,7 +201,7 @@ namespace elmeVio.BriraTro.Views
             // birthDateDateEdit
             this.birthDateDateEdit.Location = new System.Drawing.Point(130, 108);
             this.birthDateDateEdit.Name = "birthDateDateEdit";
-            this.birthDateDateEdit.Size = new System.Drawing.Size(153, 20);
+            this.birthDateDateEdit.Size = new System.Drawing.Size(200, 20);
             this.birthDateDateEdit.TabIndex = 8;
             this.groupControl1.Controls.Add(this.birthDateDateEdit);
             // labelControl5
@@ -214,7 +214,7 @@ namespace elmeVio.BriraTro.Views
             // genderComboBoxEdit
             this.genderComboBoxEdit.Location = new System.Drawing.Point(130, 134);
             this.genderComboBoxEdit.Name = "genderComboBoxEdit";
-            this.genderComboBoxEdit.Size = new System.Drawing.Size(153, 20);
+            this.genderComboBoxEdit.Size = new System.Drawing.Size(200, 20);
             this.genderComboBoxEdit.TabIndex = 10;
             this.groupControl1.Controls.Add(this.genderComboBoxEdit);
             // labelControl6
@@ -227,7 +227,7 @@ namespace elmeVio.BriraTro.Views
             // animalTypeComboBoxEdit
             this.animalTypeComboBoxEdit.Location = new System.Drawing.Point(130, 160);
             this.animalTypeComboBoxEdit.Name = "animalTypeComboBoxEdit";
-            this.animalTypeComboBoxEdit.Size = new System.Drawing.Size(153, 20);
+            this.animalTypeComboBoxEdit.Size = new System.Drawing.Size(200, 20);
             this.animalTypeComboBoxEdit.TabIndex = 12;
             this.groupControl1.Controls.Add(this.animalTypeComboBoxEdit);
             // labelControl7
@@ -240,7 +240,7 @@ namespace elmeVio.BriraTro.Views
             // breedComboBoxEdit
             this.breedComboBoxEdit.Location = new System.Drawing.Point(130, 186);
             this.breedComboBoxEdit.Name = "breedComboBoxEdit";
-            this.breedComboBoxEdit.Size = new System.Drawing.Size(153, 20);
+            this.breedComboBoxEdit.Size = new System.Drawing.Size(200, 20);
             this.breedComboBoxEdit.TabIndex = 14;
             this.groupControl1.Controls.Add(this.breedComboBoxEdit);
             // labelControl8
@@ -253,7 +253,7 @@ namespace elmeVio.BriraTro.Views
             // droveComboBoxEdit
             this.droveComboBoxEdit.Location = new System.Drawing.Point(130, 212);
             this.droveComboBoxEdit.Name = "droveComboBoxEdit";
-            this.droveComboBoxEdit.Size = new System.Drawing.Size(153, 20);
+            this.droveComboBoxEdit.Size = new System.Drawing.Size(200, 20);
             this.droveComboBoxEdit.TabIndex = 16;
             this.groupControl1.Controls.Add(this.droveComboBoxEdit);
             // labelControl9
@@ -266,15 +266,15 @@ namespace elmeVio.BriraTro.Views
             // statusComboBoxEdit
             this.statusComboBoxEdit.Location = new System.Drawing.Point(130, 238);
             this.statusComboBoxEdit.Name = "statusComboBoxEdit";
-            this.statusComboBoxEdit.Size = new System.Drawing.Size(153, 20);
+            this.statusComboBoxEdit.Size = new System.Drawing.Size(200, 20);
             this.statusComboBoxEdit.TabIndex = 18;
             this.groupControl1.Controls.Add(this.statusComboBoxEdit);
             // groupControl2
             this.groupControl2.Text = "Doplňujúce údaje";
             // groupControl2
-            this.groupControl2.Location = new System.Drawing.Point(305, 0);
+            this.groupControl2.Location = new System.Drawing.Point(355, 0);
             this.groupControl2.Name = "groupControl2";
-            this.groupControl2.Size = new System.Drawing.Size(300, 290);
+            this.groupControl2.Size = new System.Drawing.Size(350, 290);
             this.groupControl2.TabIndex = 19;
             this.Controls.Add(this.groupControl2);
             // labelControl10
@@ -288,7 +288,7 @@ namespace elmeVio.BriraTro.Views
             this.earNumberSearchComboBoxEdit.Location = new System.Drawing.Point(130, 30);
             this.earNumberSearchComboBoxEdit.Name = "earNumberSearchComboBoxEdit";
             this.earNumberSearchComboBoxEdit.PickerButton = DevExpress.XtraEditors.Controls.ButtonPredefines.Minus; this.earNumberSearchComboBoxEdit.ShowDetailButton = true;
-            this.earNumberSearchComboBoxEdit.Size = new System.Drawing.Size(153, 20);
+            this.earNumberSearchComboBoxEdit.Size = new System.Drawing.Size(200, 20);
             this.earNumberSearchComboBoxEdit.TabIndex = 21;
             this.groupControl2.Controls.Add(this.earNumberSearchComboBoxEdit);
             // labelControl11
@@ -301,7 +301,7 @@ namespace elmeVio.BriraTro.Views
             // farmTextEdit
             this.farmTextEdit.Location = new System.Drawing.Point(130, 56);
             this.farmTextEdit.Name = "farmTextEdit";
-            this.farmTextEdit.Size = new System.Drawing.Size(153, 20);
+            this.farmTextEdit.Size = new System.Drawing.Size(200, 20);
             this.farmTextEdit.TabIndex = 23;
             this.groupControl2.Controls.Add(this.farmTextEdit);
             // labelControl12
@@ -314,7 +314,7 @@ namespace elmeVio.BriraTro.Views
             // dnaCheckEdit
             this.dnaCheckEdit.Location = new System.Drawing.Point(130, 82);
             this.dnaCheckEdit.Name = "dnaCheckEdit";
-            this.dnaCheckEdit.Size = new System.Drawing.Size(153, 20);
+            this.dnaCheckEdit.Size = new System.Drawing.Size(200, 20);
             this.dnaCheckEdit.TabIndex = 25;
             this.groupControl2.Controls.Add(this.dnaCheckEdit);
             // labelControl13
@@ -327,7 +327,7 @@ namespace elmeVio.BriraTro.Views
             // dnaDateEdit
             this.dnaDateEdit.Location = new System.Drawing.Point(130, 108);
             this.dnaDateEdit.Name = "dnaDateEdit";
-            this.dnaDateEdit.Size = new System.Drawing.Size(153, 20);
+            this.dnaDateEdit.Size = new System.Drawing.Size(200, 20);
             this.dnaDateEdit.TabIndex = 27;
             this.groupControl2.Controls.Add(this.dnaDateEdit);
             // labelControl14
@@ -340,7 +340,7 @@ namespace elmeVio.BriraTro.Views
             // bonitationDateEdit
             this.bonitationDateEdit.Location = new System.Drawing.Point(130, 134);
             this.bonitationDateEdit.Name = "bonitationDateEdit";
-            this.bonitationDateEdit.Size = new System.Drawing.Size(153, 20);
+            this.bonitationDateEdit.Size = new System.Drawing.Size(200, 20);
             this.bonitationDateEdit.TabIndex = 29;
             this.groupControl2.Controls.Add(this.bonitationDateEdit);
             // labelControl15
@@ -353,7 +353,7 @@ namespace elmeVio.BriraTro.Views
             // totalChildrenSpinEdit
             this.totalChildrenSpinEdit.Location = new System.Drawing.Point(130, 160);
             this.totalChildrenSpinEdit.Name = "totalChildrenSpinEdit";
-            this.totalChildrenSpinEdit.Size = new System.Drawing.Size(153, 20);
+            this.totalChildrenSpinEdit.Size = new System.Drawing.Size(200, 20);
             this.totalChildrenSpinEdit.TabIndex = 31;
             this.groupControl2.Controls.Add(this.totalChildrenSpinEdit);
             // labelControl16
@@ -366,7 +366,7 @@ namespace elmeVio.BriraTro.Views
             // ownedChildrenSpinEdit
             this.ownedChildrenSpinEdit.Location = new System.Drawing.Point(130, 186);
             this.ownedChildrenSpinEdit.Name = "ownedChildrenSpinEdit";
-            this.ownedChildrenSpinEdit.Size = new System.Drawing.Size(153, 20);
+            this.ownedChildrenSpinEdit.Size = new System.Drawing.Size(200, 20);
             this.ownedChildrenSpinEdit.TabIndex = 33;
             this.groupControl2.Controls.Add(this.ownedChildrenSpinEdit);
             // labelControl17
@@ -379,7 +379,7 @@ namespace elmeVio.BriraTro.Views
             // noteMemoEdit
             this.noteMemoEdit.Location = new System.Drawing.Point(130, 212);
             this.noteMemoEdit.Name = "noteMemoEdit";
-            this.noteMemoEdit.Size = new System.Drawing.Size(153, 60);
+            this.noteMemoEdit.Size = new System.Drawing.Size(200, 60);
             this.noteMemoEdit.TabIndex = 35;
             this.groupControl2.Controls.Add(this.noteMemoEdit);
             this.idTextEdit.ReadOnly = true;
@@ -388,7 +388,7 @@ namespace elmeVio.BriraTro.Views
             this.ownedChildrenSpinEdit.EditValueChanged += new System.EventHandler(this.ownedChildrenSpinEdit_EditValueChanged);
             this.groupControl3.Text = "Profilová fotografia";
             // groupControl3
-            this.groupControl3.Location = new System.Drawing.Point(610, 0);
+            this.groupControl3.Location = new System.Drawing.Point(710, 0);
             this.groupControl3.Name = "groupControl3";
             this.groupControl3.Size = new System.Drawing.Size(220, 290);
             this.groupControl3.TabIndex = 36;
