@@ -115,8 +115,10 @@ namespace DevExpress.XtraEditors.Controls {
     public CalendarControl() { Size = new Size(230, 190); BackColor = SystemColors.Window; }
     public bool AllowAnimatedContentChange { get; set; }
     public RepositoryItemTimeEdit CalendarTimeProperties { get; } = new RepositoryItemTimeEdit();
-    public int ColumnCount { get => columns; set { columns = Math.Max(1, value); Invalidate(); } }
-    public int RowCount { get => rows; set { rows = Math.Max(1, value); Invalidate(); } }
+    public int ColumnCount { get => columns; set { columns = Math.Max(1, value); Fit(); } }
+    public int RowCount { get => rows; set { rows = Math.Max(1, value); Fit(); } }
+    // Asks the layout item for the width of the months side by side, with day cells wide enough for the number beside a part-day mark 20 px narrower than the cell.
+    void Fit() { MinimumSize = new Size(columns * 7 * (TextRenderer.MeasureText("30", Font).Width + 24), 0); Invalidate(); }
     public DateTime DateTime { get => date; set { date = value; first = new DateTime(value.Year, value.Month, 1); Invalidate(); } }
     public DateTime MaxValue { get; set; }
     public DateTime MinValue { get; set; }

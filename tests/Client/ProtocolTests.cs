@@ -145,6 +145,7 @@ namespace elmeVio.Tests.Client
                 var type = Get<ComboBoxEdit>(view, "typeComboBoxEdit");
                 Until(() => type.Properties.Items.Count == 3 && Get<ComboBoxEdit>(view, "orderComboBoxEdit").SelectedItem is ItemWithCaption);
                 Assert.Equal(DateTime.Today.AddDays(14), Get<Edit>(view, "toDateEdit").EditValue);
+                Assert.True(Math.Max(type.Height, Get<Control>(view, "paidCheckEdit").Height) < 30, "Typ and Zaplatená stay one line high in their tall layout items");
                 type.SelectedItem = type.Properties.Items.Cast<ItemWithCaption>().Single(i => Convert.ToInt32(i.Value) == 2);
                 Get<Edit>(view, "priceSpinEdit").EditValue = 250.5m;
                 Call(view, "saveButton_Click", null, EventArgs.Empty);
@@ -185,18 +186,21 @@ namespace elmeVio.Tests.Client
                     at = items.PointToClient(cells.PointToScreen(new Point(cell.X + 2, cell.Y + 2)));
                     return cars.CalcHitInfo(at).Column?.FieldName == "Kalendar" && cars.CalcHitInfo(at).RowHandle == carRow;
                 });
-                CalendarView calendar = null;
+                CalendarView calendar = null; int dayWidth = 0, numberWidth = 0;
                 Every(50).Tick += (s, e) =>
                 {
                     calendar = Application.OpenForms.OfType<ViewDialog>().Select(d => Get<BaseView>(d, "view")).OfType<CalendarView>().FirstOrDefault(v => v.Visible);
                     if (calendar == null) return;
                     ((Timer)s).Dispose();
-                    using (var bitmap = new Bitmap(600, 300)) Get<Control>(calendar, "calendarControl1").DrawToBitmap(bitmap, new Rectangle(0, 0, 600, 300));
+                    var control = Get<Control>(calendar, "calendarControl1");
+                    using (var bitmap = new Bitmap(600, 300)) control.DrawToBitmap(bitmap, new Rectangle(0, 0, 600, 300));
+                    (dayWidth, numberWidth) = (control.Width / (3 * 7), TextRenderer.MeasureText("30", control.Font).Width);
                     calendar.FindForm().Close();
                 };
                 Call(cars, "RaiseClick", new DevExpress.Utils.DXMouseEventArgs(MouseButtons.Left, 1, at.X, at.Y, 0));
                 calendar.FindForm().Dispose();
                 Assert.Equal((new DateTime(From.Year, From.Month, 1), 1), (Get<DateTime?>(calendar, "Month").Value, Get<Itenso.TimePeriod.ITimePeriodCollection>(calendar, "intersectedPeriodsOrders").Count));
+                Assert.True(dayWidth - 22 >= numberWidth, "a part day's mark (20 px narrower than its cell, inside a 1 px margin) leaves room for the day's number, three months side by side");
                 Assert.Empty(Prompts);
             });
         }
