@@ -138,7 +138,10 @@ namespace DevExpress.XtraGrid.Views.Grid {
       try {
         if (grid.IsCurrentCellInEditMode) grid.CancelEdit();
         if (lookupBox != null) lookupBox.Visible = false;
-        grid.CurrentCell = null; grid.Rows.Clear(); grid.Columns.Clear();
+        grid.CurrentCell = null; grid.Rows.Clear();
+        // Mono keeps the first scrolled-to column's index over Columns.Clear (fewer columns then throw in AddRange and OnPaint): a row added to the old columns scrolls back to the first
+        if (grid.Columns.Count > 0) { grid.Rows.Add(); grid.CurrentCell = null; grid.Rows.Clear(); }
+        grid.Columns.Clear();
         if (findText.Length > 0) BuildRows();
         foreach (var h in details.Keys.Where(h => !IsDataRow(h)).ToList()) CollapseMasterRow(h);
         grid.ColumnHeadersHeight = Math.Max(grid.Font.Height + 10, 22);
@@ -218,7 +221,7 @@ namespace DevExpress.XtraGrid.Views.Grid {
       }
       return !empty || OptionsDetail.AllowExpandEmptyDetails;
     }
-    /// <summary>Creates the detail view (same ViewName as this view, through the registrator), binds the row's list, raises ViewRegistered and MasterRowExpanded.</summary>
+    /// <summary>Creates the detail view (same ViewName as this view, through the registrator), binds the row's list, raises ViewRegistered (its handler's columns come first: the grids index their day columns by AbsoluteIndex), adds the list's fields, raises MasterRowExpanded.</summary>
     public void ExpandMasterRow(int rowHandle) {
       Flush();
       if (details.ContainsKey(rowHandle) || !IsMasterRowExpandable(rowHandle)) return;
@@ -226,9 +229,10 @@ namespace DevExpress.XtraGrid.Views.Grid {
       dv.parentView = this; dv.sourceRowHandle = rowHandle; dv.gridControl = gridControl;
       dv.grid.BorderStyle = BorderStyle.FixedSingle; dv.grid.Visible = false;
       dv.BeginUpdate();
-      dv.SetDataSource(relations[DefaultRelationIndex].GetValue(GetRow(rowHandle)));
+      dv.SetDataSource(relations[DefaultRelationIndex].GetValue(GetRow(rowHandle)), false);
       details[rowHandle] = dv;
       gridControl?.RaiseViewRegistered(dv);
+      dv.PopulateColumns();
       dv.EndUpdate(); dv.Flush();
       grid.Controls.Add(dv.grid);
       LayoutDetails();

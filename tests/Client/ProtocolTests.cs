@@ -206,6 +206,36 @@ namespace elmeVio.Tests.Client
         }
 
         [Fact]
+        public void OccupancyScrolledToItsLastDayIsFilteredToAWeekAndTheOrdersCarRowOpensItsNameAndDayPrices()
+        {
+            string tag = Calls.Tag(); long car = NewCar(tag), order = NewOrder(NewClient("Týždeň " + tag));
+            NewOrderCar(order, car);
+            Sql("INSERT INTO briratro.car_price (car_id, days, price) VALUES (@p0, 1, 40), (@p0, 7, 250) RETURNING car_id", car);
+            UiTests.Client(form =>
+            {
+                Answer = "OK"; Prompts.Clear();
+                var view = Open<CarOccupancyView>(form, BaseViewMode.CustomMode, 0);
+                var grid = Get<GridControl>(view, "carClientGridControl");
+                Until(() => grid.DataSource is DataTable);
+                var cells = Get<DataGridView>(grid.MainView, "grid");
+                Until(() => cells.Rows.Count > 0 && cells.Rows[0].Displayed);
+                cells.CurrentCell = cells[cells.Columns.Count - 1, 0]; // scrolled to the month's last day
+                Get<Edit>(view, "dateToDateEdit").EditValue = DateTime.Today.AddDays(6);
+                Call(view, "useFilterSimpleButton_Click", null, EventArgs.Empty);
+                var days = ((DataTable)grid.DataSource).Columns;
+                Assert.Equal((true, false), (days.Contains(DateTime.Today.AddDays(6).ToString("dd.MM.yyyy")), days.Contains(DateTime.Today.AddDays(7).ToString("dd.MM.yyyy"))));
+                // the order's row of the car opens the car's name and its price for each rental length
+                var cars = (GridView)Get<GridControl>(Open<OrderView>(form, BaseViewMode.DetailMode, (int)order), "orderItemsGridControl").MainView;
+                int row = Row(cars, i => i.Id == car);
+                cars.ExpandMasterRow(row);
+                var prices = (GridView)cars.GetDetailView(row, cars.DefaultRelationIndex);
+                var day = (elmeVio.BriraTro.Shared.DataContracts.ClientOffer.ClientOfferItemPrice)prices.GetRowCellValue(0, prices.Columns["Den1"]);
+                Assert.Equal(("Škoda Fabia " + tag, 1, 40m, "7 dní"), (prices.GetRowCellValue(0, "Name"), day.Days, day.CatalogPrice, prices.Columns["Den7"].Caption));
+                Assert.Empty(Prompts);
+            });
+        }
+
+        [Fact]
         public void ReturnProtocolStartsFromTheCheckProtocolIsSavedEditedGetsPhotosAndIsCancelled()
         {
             string tag = Calls.Tag(); long order = NewOrder(NewClient("Vrátenie " + tag));

@@ -15,8 +15,9 @@ namespace elmeVio.BriraTro.Shared.DataContracts.ClientOffer
 		[DataMember] public int? Id { get; set; }
 		/// <summary>The group the grids hide (the car's class); the editable grids hide its column by this name.</summary>
 		[DataMember] public string Grouping1 { get; set; }
-		[DataMember] public CalendarItems Calendar { get; set; } = new CalendarItems();
+		/// <summary>The row's detail in the grids: their first list property (the relation at DefaultRelationIndex), so it comes before Calendar, which they paint in a column.</summary>
 		[DataMember] public List<ClientOfferItemPriceDetail> ClientOfferItemPriceDetail { get; set; } = new List<ClientOfferItemPriceDetail>();
+		[DataMember] public CalendarItems Calendar { get; set; } = new CalendarItems();
 	}
 
 	[DataContract(Namespace = "http://services.example/Services")]
@@ -33,6 +34,8 @@ namespace elmeVio.BriraTro.Shared.DataContracts.ClientOffer
 		[DataMember] public int Days { get; set; }
 		[DataMember] public decimal? CatalogPrice { get; set; }
 		[DataMember] public decimal? ClientPrice { get; set; }
+		/// <summary>The text of the price's cell in the grids' day columns: the price the client pays (the catalogue's tool tip tells the other).</summary>
+		public override string ToString() => Convert.ToString(ClientPrice ?? CatalogPrice);
 	}
 
 	/// <summary>One occupied period of the car; UndefinedDateTo marks a period with no fixed end.</summary>

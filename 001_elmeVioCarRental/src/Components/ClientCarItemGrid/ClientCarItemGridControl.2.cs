@@ -181,7 +181,7 @@ namespace elmeVio.CarRental.Components.ClientCarItemGrid
 		{
 			// Highlight only when the client price exists and differs; a missing client price is
 			// never highlighted even if a catalogue price exists.
-			if ((e.CellValue as ClientCarItemPrice).CatalogPrice != (e.CellValue as ClientCarItemPrice).ClientPrice)
+			if (e.CellValue is ClientCarItemPrice && (e.CellValue as ClientCarItemPrice).CatalogPrice != (e.CellValue as ClientCarItemPrice).ClientPrice)
 				if ((e.CellValue as ClientCarItemPrice).ClientPrice != null)
 					e.Graphics.FillRectangle(Brushes.Tomato, e.Bounds);
 
@@ -214,7 +214,7 @@ namespace elmeVio.CarRental.Components.ClientCarItemGrid
 			// Columns come from the first row's price list only, so every row is expected to list
 			// the same day counts in the same order.
 			List<CarItemPriceDetail> list = e.View.DataSource as List<CarItemPriceDetail>;
-			if (list.Count > 0)
+			if (list != null && list.Count > 0)
 				foreach (ClientCarItemPrice item in list[0].ClientCarItemPriceList)
 				{
 					GridColumn column = new DevExpress.XtraGrid.Columns.GridColumn();
