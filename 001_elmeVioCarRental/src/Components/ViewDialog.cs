@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
 
@@ -41,10 +42,12 @@ namespace elmeVio.CarRental.Components
             view.ViewSaved += (s, e) => { if (view.CloseOnReturn) DialogResult = DialogResult.OK; };
         }
 
-        /// <summary>Sized when shown: the buttons take their height only once the view's mode shows them.</summary>
+        /// <summary>Sized when shown: the buttons take their height only once the view's mode shows them; a layout that
+        /// its editors made wider than the view's designer (the calendar's months) widens the window.</summary>
         protected override void OnLoad(EventArgs e)
         {
-            ClientSize = new Size(viewSize.Width, viewSize.Height + buttons.PreferredSize.Height);
+            int width = view.Controls.OfType<ScrollableControl>().Select(c => c.AutoScrollMinSize.Width).DefaultIfEmpty(0).Max();
+            ClientSize = new Size(Math.Max(viewSize.Width, width), viewSize.Height + buttons.PreferredSize.Height);
             base.OnLoad(e);
         }
 
