@@ -14,6 +14,7 @@ using DevExpress.XtraPrinting;
 using DevExpress.XtraReports.UI;
 using elmeVio.BriraTro.Shared.DataContracts;
 using elmeVio.BriraTro.Shared.DataContracts.ClientOrderEditable;
+using elmeVio.BriraTro.Shared.Enums;
 using elmeVio.CarRental;
 using elmeVio.CarRental.Components;
 using elmeVio.CarRental.Views;
@@ -177,6 +178,7 @@ namespace elmeVio.Tests.Client
                 var items = Get<GridControl>(Open<OrderView>(form, BaseViewMode.DetailMode, (int)order), "orderItemsGridControl");
                 var cars = (GridView)items.MainView; var cells = Get<DataGridView>(cars, "grid");
                 int carRow = Row(cars, i => i.Id == car);
+                Assert.Equal(new[] { OfferStatus.Reserved }, ((ClientOrderItemEditable)cars.GetRow(carRow)).Calendar.Select(c => c.Status).ToArray()); // a kind the order grid draws
                 var at = Point.Empty;
                 Until(() => cells.Rows[0].Displayed);
                 Until(() =>
@@ -236,6 +238,27 @@ namespace elmeVio.Tests.Client
         }
 
         [Fact]
+        public void AnEditedOrderKeepsItsCarWhoseCheckProtocolStartsTheReturnProtocol()
+        {
+            string tag = Calls.Tag(); long order = NewOrder(NewClient("Úprava " + tag)), car = NewCar(tag);
+            int orderCar = NewOrderCar(order, car);
+            long check = Sql(@"INSERT INTO briratro.order_car_protocol (protocol_type_id, order_car_id, protocol_status_id, created_timestamp, data) VALUES (1, @p0, 1, now(),
+                '<TemplateProtocolsData xmlns=""http://schemas.datacontract.org/2004/07/elmeVio.BriraTro.Shared.Reports""/>') RETURNING protocol_id", orderCar);
+            UiTests.Client(form =>
+            {
+                Answer = "OK"; Prompts.Clear();
+                var view = Open<OrderView>(form, BaseViewMode.DetailMode, (int)order);
+                Call(view, "editButton_Click", null, EventArgs.Empty);
+                ((List<ClientOrderItemEditable>)Get<GridControl>(view, "orderItemsGridControl").DataSource).Single(i => i.Id == car).BaseId = 2;
+                Call(view, "saveButton_Click", null, EventArgs.Empty);
+                Assert.Equal((long)orderCar, Sql("SELECT order_car_id FROM briratro.order_car WHERE order_id = @p0 AND filial_id = 2", order));
+                var back = FromOrder<ReturnProtocolView>(form, order, orderCar, 1);
+                Assert.Equal((int)check, ((IDictionary<string, object>)(object)back.Data)["CheckProtocolId"]);
+                Assert.Empty(Prompts);
+            });
+        }
+
+        [Fact]
         public void ReturnProtocolStartsFromTheCheckProtocolIsSavedEditedGetsPhotosAndIsCancelled()
         {
             string tag = Calls.Tag(); long order = NewOrder(NewClient("Vrátenie " + tag));
@@ -284,6 +307,11 @@ namespace elmeVio.Tests.Client
                 Answer = "Yes";
                 Call(view, "ReturnProtocolView_Click", null, EventArgs.Empty);
                 Assert.Equal(false, Db.Scalar("SELECT active FROM briratro.order_car_protocol WHERE protocol_id = @p0", (long)id));
+                // the overview's status "Stornovaný" lists it
+                var status = Get<ComboBoxEdit>(summary, "statusComboBoxEdit");
+                status.EditValue = status.Properties.Items.Cast<ItemWithCaption>().Single(i => Convert.ToInt32(i.Value) == 2);
+                Call(summary, "useFilterSimpleButton_Click", null, EventArgs.Empty);
+                Until(() => Rows(grid).Length == 1 && Equals(Rows(grid)[0]["Stav"], "Stornovaný"));
             });
         }
     }

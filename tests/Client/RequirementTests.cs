@@ -196,6 +196,14 @@ namespace elmeVio.Tests.Client
                 Assert.Equal((offer, BaseViewMode.DetailMode), ((long)detail.Id, detail.ViewMode));
                 Assert.Equal(("Ponuka " + tag, requirement.ToString()), (Get<Edit>(detail, "clientTextEdit").Text, Get<Edit>(detail, "requirementIdTextEdit").Text));
                 Assert.Equal(2, Items<ClientOfferItemEditable>(detail, "offerItemsGridControl").Single(i => i.Id == car).BaseId);
+                // its delete button takes the car out of the saved offer
+                Call(detail, "editButton_Click", null, EventArgs.Empty);
+                var items = Get<GridControl>(detail, "offerItemsGridControl"); var rows = (DevExpress.XtraGrid.Views.Grid.GridView)items.MainView;
+                rows.FocusedRowHandle = Enumerable.Range(0, rows.DataRowCount).Single(h => ((ClientOfferItemEditable)rows.GetRow(h)).Id == car);
+                var buttons = items.RepositoryItems.OfType<DevExpress.XtraEditors.Repository.RepositoryItemButtonEdit>().Single();
+                typeof(DevExpress.XtraGrid.Views.Grid.GridView).GetMethod("PressButton", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).Invoke(null, new object[] { buttons, buttons.Buttons[0] });
+                Call(detail, "saveButton_Click", null, EventArgs.Empty);
+                Assert.Null(Db.Scalar("SELECT car_id FROM briratro.offer_item WHERE offer_id = @p0", offer));
                 Assert.Empty(Prompts);
             });
         }

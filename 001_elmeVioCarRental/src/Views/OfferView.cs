@@ -24,6 +24,7 @@ namespace elmeVio.CarRental.Views
             InitializeComponent();
             UpdateAccessRights(AccessRight.OfferCreate, AccessRight.OfferEdit);
             offerItemsGridControl.OnDetailButtonClick += offerItemsGridControl_OnDetailButtonClick;
+            offerItemsGridControl.OnActionButtonClick += offerItemsGridControl_OnActionButtonClick;
         }
 
         private object DataValue(string key)
@@ -73,6 +74,16 @@ namespace elmeVio.CarRental.Views
             if (e.ClientOfferItemEditable != null)
             {
                 ControllerUtils.Default.OpenViewAsDialog<CarView>(BaseViewMode.DetailMode, e.ClientOfferItemEditable.Id);
+            }
+        }
+
+        /// <summary>The delete button takes the car out of the offer: a car is in it when it has a base.</summary>
+        private void offerItemsGridControl_OnActionButtonClick(object sender, ClientOfferEditableGridEvent e)
+        {
+            if (e.ClientOfferItemEditable != null)
+            {
+                e.ClientOfferItemEditable.BaseId = null;
+                offerItemsGridControl.Invalidate(true);
             }
         }
 

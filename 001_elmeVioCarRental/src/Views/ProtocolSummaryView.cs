@@ -35,7 +35,8 @@ namespace elmeVio.CarRental.Views
             }
             detailSimpleButton.Text = ViewMode == BaseViewMode.NewMode ? "Vybrať" : "Detail";
             var filter = GetNamesAndValuesFromComponents(idTextEdit, orderIdTextEdit, plateNumberTextEdit, protocolTypeComboBoxEdit, statusComboBoxEdit, dateFromDateEdit, dateToDateEdit);
-            filter["active"] = true;
+            // A cancelled protocol is no longer active: the status filter alone decides once a status is chosen.
+            filter["active"] = filter["statusComboBoxEdit"] == null ? (object)true : null;
             filter["clientId"] = ViewMode == BaseViewMode.NewMode ? Id : null;
             QueryGrid(DataSourceNameGrid.ProtocolSummary, new object[] { filter }, new object[] { protocolSummaryGrid });
         }

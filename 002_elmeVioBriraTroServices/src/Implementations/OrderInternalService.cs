@@ -98,7 +98,7 @@ FROM (SELECT CAST(:id AS bigint) id) x LEFT JOIN " + Schema + ".requirement r ON
                 response.AddError(new ResponseMessage(Errors.VALIDATION_ERROR_GENERIC));
                 return;
             }
-            var items = Items<ClientOrderItemEditable>("order_car", "order_id", inputParameters[0], (item, baseId) => item.BaseId = baseId);
+            var items = Items<ClientOrderItemEditable>("order_car", "order_id", inputParameters[0], (item, baseId) => item.BaseId = baseId, OfferStatus.Optional, OfferStatus.Reserved);
             using (NpgsqlConnection connection = ServicesUtils.Default.Connection)
             {
                 connection.Open();
@@ -133,7 +133,7 @@ r AS (UPDATE " + Schema + @".requirement SET order_id = o.order_id, requirement_
 SELECT order_id FROM o");
         }
 
-        /// <summary>Updates the order "idTextEdit" and replaces its cars. Requires OrderView.</summary>
+        /// <summary>Updates the order "idTextEdit" and its cars. Requires OrderView.</summary>
         public static void OrderUpdate(ResponseContract<List<Tuple<string, object>>> response, List<object> inputParameters)
         {
             SaveOrder(response, inputParameters, @"UPDATE " + Schema + @".car_order SET (order_status_id, date_from, date_to, note) = (:status_id, :date_from, :date_to, :note)

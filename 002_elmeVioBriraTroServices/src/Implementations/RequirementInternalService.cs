@@ -569,7 +569,7 @@ FROM (SELECT CAST(:id AS bigint) id) x LEFT JOIN " + Schema + ".requirement r ON
                 response.AddError(new ResponseMessage(Errors.VALIDATION_ERROR_GENERIC));
                 return;
             }
-            var items = Items<ClientOfferItemEditable>("offer_item", "offer_id", inputParameters[0], (item, baseId) => item.BaseId = baseId);
+            var items = Items<ClientOfferItemEditable>("offer_item", "offer_id", inputParameters[0], (item, baseId) => item.BaseId = baseId, OfferStatus.Request, OfferStatus.Order);
             response.Response = new List<Tuple<string, object>> { new Tuple<string, object>("items", items), new Tuple<string, object>("bases", Bases()) };
         }
 
@@ -591,8 +591,11 @@ FROM (SELECT CAST(:id AS bigint) id) x LEFT JOIN " + Schema + ".requirement r ON
             return bases.ToArray();
         }
 
-        /// <summary>Every active car as an item of an offer's or order's grid, with the base the record (table, key) gives it.</summary>
-        internal static List<T> Items<T>(string table, string key, object recordId, Action<T, int?> setBase) where T : ClientOfferItem, new()
+        /// <summary>
+        /// Every active car as an item of an offer's or order's grid, with the base the record (table, key) gives it
+        /// and its offers and orders in the calendar as the kinds the grid draws.
+        /// </summary>
+        internal static List<T> Items<T>(string table, string key, object recordId, Action<T, int?> setBase, OfferStatus offerKind, OfferStatus orderKind) where T : ClientOfferItem, new()
         {
             var items = new List<T>();
             using (NpgsqlConnection connection = ServicesUtils.Default.Connection)
@@ -613,9 +616,9 @@ WHERE c.active OR i.car_id IS NOT NULL ORDER BY 3, 2, 1", connection);
                         items.Add(item);
                     }
                 }
-                var occupancy = new NpgsqlCommand(@"SELECT i.car_id, o.date_from, o.date_to, " + (int)OfferStatus.Request + " FROM " + Schema + ".offer_item i JOIN " + Schema + @".offer o ON (o.offer_id = i.offer_id)
+                var occupancy = new NpgsqlCommand(@"SELECT i.car_id, o.date_from, o.date_to, " + (int)offerKind + " FROM " + Schema + ".offer_item i JOIN " + Schema + @".offer o ON (o.offer_id = i.offer_id)
 WHERE o.active AND o.offer_status_id <> " + OfferCancelled + @" AND o.date_from IS NOT NULL
-UNION ALL SELECT i.car_id, o.date_from, o.date_to, " + (int)OfferStatus.Order + " FROM " + Schema + ".order_car i JOIN " + Schema + @".car_order o ON (o.order_id = i.order_id)
+UNION ALL SELECT i.car_id, o.date_from, o.date_to, " + (int)orderKind + " FROM " + Schema + ".order_car i JOIN " + Schema + @".car_order o ON (o.order_id = i.order_id)
 WHERE o.active AND o.order_status_id <> " + (int)OrderStates.Cancel + " AND o.date_from IS NOT NULL", connection);
                 using (NpgsqlDataReader dataReader = occupancy.ExecuteReader())
                 {
@@ -651,7 +654,7 @@ WHERE o.active AND o.order_status_id <> " + (int)OrderStates.Cancel + " AND o.da
 VALUES (:user_id, now(), :requirement_id, (SELECT client_id FROM " + Schema + @".requirement WHERE requirement_id = :requirement_id), :status_id, :date_from, :date_to, :note) returning offer_id");
         }
 
-        /// <summary>Updates the offer "idTextEdit" and replaces its cars. Requires OfferEdit.</summary>
+        /// <summary>Updates the offer "idTextEdit" and its cars. Requires OfferEdit.</summary>
         public static void OfferUpdate(ResponseContract<List<Tuple<string, object>>> response, List<object> inputParameters)
         {
             SaveOffer(response, inputParameters, AccessRight.OfferEdit, @"UPDATE " + Schema + @".offer SET (offer_status_id, date_from, date_to, note) = (:status_id, :date_from, :date_to, :note)
@@ -676,8 +679,9 @@ WHERE offer_id = :offer_id returning offer_id");
         }
 
         /// <summary>
-        /// Saves an offer's or order's fields and replaces its cars (car, base) in the table of items, in
-        /// one transaction, and returns the record's id under the key's name.
+        /// Saves an offer's or order's fields and its cars (car, base) in the table of items (a car that stays
+        /// keeps its row with the new base, the others are inserted or removed), in one transaction, and
+        /// returns the record's id under the key's name.
         /// </summary>
         internal static void SaveRecord(ResponseContract<List<Tuple<string, object>>> response, string sql, string key, string itemTable, Func<string, object> input, IEnumerable<Tuple<int?, int?>> items, Action<NpgsqlCommand> fillKey)
         {
@@ -704,12 +708,15 @@ WHERE offer_id = :offer_id returning offer_id");
                     }
                     if (items != null)
                     {
-                        var delete = new NpgsqlCommand("DELETE FROM " + Schema + "." + itemTable + " WHERE " + key + " = :id", connection, transaction);
+                        var delete = new NpgsqlCommand("DELETE FROM " + Schema + "." + itemTable + " WHERE " + key + " = :id AND car_id <> ALL(:car_ids)", connection, transaction);
                         delete.Parameters.AddWithValue("id", result.ObjectToInt64());
+                        delete.Parameters.AddWithValue("car_ids", Ids(items.Select(i => i.Item1)));
                         delete.ExecuteNonQuery();
                         foreach (var item in items)
                         {
-                            var insert = new NpgsqlCommand("INSERT INTO " + Schema + "." + itemTable + " (" + key + ", car_id, filial_id) VALUES (:id, :car_id, :filial_id)", connection, transaction);
+                            // A car that stays keeps its row (an order car keeps the id its protocols name).
+                            var insert = new NpgsqlCommand("WITH u AS (UPDATE " + Schema + "." + itemTable + " SET filial_id = :filial_id WHERE " + key + @" = :id AND car_id = :car_id RETURNING car_id)
+INSERT INTO " + Schema + "." + itemTable + " (" + key + ", car_id, filial_id) SELECT :id, :car_id, :filial_id WHERE NOT EXISTS (SELECT 1 FROM u)", connection, transaction);
                             insert.Parameters.AddWithValue("id", result.ObjectToInt64());
                             insert.Parameters.AddWithValue("car_id", item.Item1.Value);
                             insert.Parameters.AddWithValue("filial_id", item.Item2.Value);

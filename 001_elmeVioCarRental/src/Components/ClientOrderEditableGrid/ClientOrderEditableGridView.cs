@@ -81,12 +81,13 @@ namespace elmeVio.CarRental.Components.ClientOrderEditableGrid
                     return;
 
                 // Each reservation becomes (from, to, status as int, open-ended flag) for the
-                // dialog.
+                // dialog, which marks orders and offers by the kinds of the offer grid.
                 var dates = new List<Tuple<DateTime, DateTime, int, bool>>();
 
                 foreach (var item in (this.GetRow(hitInfo.RowHandle) as ClientOrderItemEditable).Calendar)
                 {
-                    dates.Add(new Tuple<DateTime, DateTime, int, bool>(item.DateFrom, item.DateTo, (int)item.Status, item.UndefinedDateTo));
+                    var status = item.Status == OfferStatus.Reserved ? OfferStatus.Order : item.Status == OfferStatus.Optional ? OfferStatus.Request : item.Status;
+                    dates.Add(new Tuple<DateTime, DateTime, int, bool>(item.DateFrom, item.DateTo, (int)status, item.UndefinedDateTo));
                 }
 
                 ControllerUtils.Default.OpenViewAsDialog<CalendarView>(BaseViewMode.DetailMode, data: new Dictionary<string, object>()
