@@ -7,8 +7,10 @@ using System.Windows.Forms;
 using DevExpress.XtraGrid;
 using DevExpress.XtraEditors.Controls;
 using elmeVio.BriraTro.Shared.DataContracts;
+using elmeVio.BriraTro.Shared.DataContracts.ClientOffer;
 using elmeVio.BriraTro.Shared.DataContracts.ClientOfferEditable;
 using elmeVio.BriraTro.Shared.DataContracts.ClientOrderEditable;
+using elmeVio.BriraTro.Shared.Enums;
 using elmeVio.CarRental;
 using elmeVio.CarRental.Components;
 using elmeVio.CarRental.Views;
@@ -24,6 +26,8 @@ namespace elmeVio.Tests.Client
     [Collection("host")]
     public class RequirementTests
     {
+        readonly HostFixture host;
+        public RequirementTests(HostFixture host) { this.host = host; }
         static readonly DateTime From = DateTime.Today.AddDays(10), To = DateTime.Today.AddDays(14);
         static long Sql(string sql, params object[] values) => Convert.ToInt64(Db.Scalar(sql, values));
         static long NewClient(string name) => Sql("INSERT INTO briratro.client (name, email) VALUES (@p0, 'klient@example.com') RETURNING client_id", name);
@@ -253,6 +257,23 @@ namespace elmeVio.Tests.Client
                 Assert.Equal(new object[] { client, DBNull.Value }, new[] { Of("requirement", "client_id", copy.Id.Value), Of("requirement", "order_id", copy.Id.Value) });
                 Assert.Empty(Prompts);
             });
+        }
+
+        [Fact]
+        public void OfferGridGivesTheClientsDayPriceBesideTheCatalogueAndEveryCarTheSameDays()
+        {
+            string tag = Calls.Tag(); long client = NewClient("Cenník " + tag), car = NewCar(tag), other = NewCar(tag + "b"), requirement = NewRequirement(client, tag);
+            long offer = NewOffer(requirement, car);
+            Db.Scalar("INSERT INTO briratro.car_price (car_id, days, price) VALUES (@p0, 1, 50), (@p0, 3, 140), (@p1, 1, 60)", car, other);
+            Db.Scalar("INSERT INTO briratro.client_car_price (client_id, car_id, days, price) VALUES (@p0, @p1, 1, 45)", client, car);
+            foreach (var input in new[] { new object[] { offer, null }, new object[] { null, requirement } }) // the saved offer's client, a new offer's requirement's
+            {
+                var items = (List<ClientOfferItemEditable>)host.Q(DataSourceNameQuery.FillOfferItemsEditable, input)["items"];
+                Func<long, List<ClientOfferItemPrice>> prices = id => items.Single(i => i.Id == id).ClientOfferItemPriceDetail[0].ClientOfferItemPriceList;
+                Assert.Equal(new object[] { 50m, 45m, 60m, null }, new[] { prices(car), prices(other) }.SelectMany(p => new object[] { p.Single(d => d.Days == 1).CatalogPrice, p.Single(d => d.Days == 1).ClientPrice }));
+                Assert.Null(prices(other).Single(d => d.Days == 3).CatalogPrice);
+                Assert.All(items, i => Assert.Equal(prices(items[0].Id.Value).Select(d => d.Days), i.ClientOfferItemPriceDetail[0].ClientOfferItemPriceList.Select(d => d.Days)));
+            }
         }
 
         [Fact]

@@ -98,7 +98,7 @@ FROM (SELECT CAST(:id AS bigint) id) x LEFT JOIN " + Schema + ".requirement r ON
                 response.AddError(new ResponseMessage(Errors.VALIDATION_ERROR_GENERIC));
                 return;
             }
-            var items = Items<ClientOrderItemEditable>("order_car", "order_id", inputParameters[0], (item, baseId) => item.BaseId = baseId, OfferStatus.Optional, OfferStatus.Reserved);
+            var items = Items<ClientOrderItemEditable>("car_order", "order_car", "order_id", inputParameters[0], null, (item, baseId) => item.BaseId = baseId, OfferStatus.Optional, OfferStatus.Reserved);
             using (NpgsqlConnection connection = ServicesUtils.Default.Connection)
             {
                 connection.Open();

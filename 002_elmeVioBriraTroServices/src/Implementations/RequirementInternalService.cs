@@ -558,9 +558,9 @@ FROM (SELECT CAST(:id AS bigint) id) x LEFT JOIN " + Schema + ".requirement r ON
         }
 
         /// <summary>
-        /// The cars of an offer's grid (inputParameters: offer id or null): every active car, with the
-        /// base (filial) it is offered from when the offer holds it, its occupancy by offers and orders and
-        /// its daily prices; then the bases to choose from.
+        /// The cars of an offer's grid (inputParameters: offer id or null, then the requirement of a new offer): every
+        /// active car, with the base (filial) it is offered from when the offer holds it, its occupancy by offers and
+        /// orders and its daily prices for the offer's client; then the bases to choose from.
         /// </summary>
         public static void FillOfferItemsEditable(ResponseContract<List<Tuple<string, object>>> response, List<object> inputParameters)
         {
@@ -569,7 +569,7 @@ FROM (SELECT CAST(:id AS bigint) id) x LEFT JOIN " + Schema + ".requirement r ON
                 response.AddError(new ResponseMessage(Errors.VALIDATION_ERROR_GENERIC));
                 return;
             }
-            var items = Items<ClientOfferItemEditable>("offer_item", "offer_id", inputParameters[0], (item, baseId) => item.BaseId = baseId, OfferStatus.Request, OfferStatus.Order);
+            var items = Items<ClientOfferItemEditable>("offer", "offer_item", "offer_id", inputParameters[0], inputParameters.ElementAtOrDefault(1), (item, baseId) => item.BaseId = baseId, OfferStatus.Request, OfferStatus.Order);
             response.Response = new List<Tuple<string, object>> { new Tuple<string, object>("items", items), new Tuple<string, object>("bases", Bases()) };
         }
 
@@ -592,10 +592,12 @@ FROM (SELECT CAST(:id AS bigint) id) x LEFT JOIN " + Schema + ".requirement r ON
         }
 
         /// <summary>
-        /// Every active car as an item of an offer's or order's grid, with the base the record (table, key) gives it
-        /// and its offers and orders in the calendar as the kinds the grid draws.
+        /// Every active car as an item of an offer's or order's grid, with the base the record (table, key) gives it,
+        /// its offers and orders in the calendar as the kinds the grid draws, and its price for every rental length
+        /// that the catalogue or the client's prices name: the catalogue's and that of the record's client (or, for
+        /// a new record, of the requirement's), as ClientView's car price list.
         /// </summary>
-        internal static List<T> Items<T>(string table, string key, object recordId, Action<T, int?> setBase, OfferStatus offerKind, OfferStatus orderKind) where T : ClientOfferItem, new()
+        internal static List<T> Items<T>(string recordTable, string table, string key, object recordId, object requirementId, Action<T, int?> setBase, OfferStatus offerKind, OfferStatus orderKind) where T : ClientOfferItem, new()
         {
             var items = new List<T>();
             using (NpgsqlConnection connection = ServicesUtils.Default.Connection)
@@ -634,13 +636,19 @@ WHERE o.active AND o.order_status_id <> " + (int)OrderStates.Cancel + " AND o.da
                         });
                     }
                 }
-                var prices = new NpgsqlCommand(@"SELECT p.car_id, p.days, p.price FROM " + Schema + ".car_price p ORDER BY 1, 2", connection);
+                var prices = new NpgsqlCommand(@"WITH cl AS (SELECT coalesce((SELECT client_id FROM " + Schema + "." + recordTable + " WHERE " + key + " = :id), (SELECT client_id FROM " + Schema + @".requirement WHERE requirement_id = :requirement_id)) client_id),
+d AS (SELECT days FROM " + Schema + ".car_price UNION SELECT days FROM " + Schema + @".client_car_price WHERE client_id = (SELECT client_id FROM cl))
+SELECT c.car_id, d.days, p.price, cp.price FROM " + Schema + @".car c JOIN d ON true
+LEFT JOIN " + Schema + @".car_price p ON (p.car_id = c.car_id AND p.days = d.days)
+LEFT JOIN " + Schema + @".client_car_price cp ON (cp.car_id = c.car_id AND cp.days = d.days AND cp.client_id = (SELECT client_id FROM cl)) ORDER BY 1, 2", connection);
+                prices.Parameters.AddWithValue("id", Db(recordId.ObjectToNullableInt64()));
+                prices.Parameters.AddWithValue("requirement_id", Db(requirementId.ObjectToNullableInt64()));
                 using (NpgsqlDataReader dataReader = prices.ExecuteReader())
                 {
                     while (dataReader.Read())
                     {
                         var item = items.FirstOrDefault(i => i.Id == dataReader[0].ObjectToInt32());
-                        item?.ClientOfferItemPriceDetail[0].ClientOfferItemPriceList.Add(new ClientOfferItemPrice { Days = dataReader[1].ObjectToInt32(), CatalogPrice = dataReader[2].ObjectToNullableDecimal() });
+                        item?.ClientOfferItemPriceDetail[0].ClientOfferItemPriceList.Add(new ClientOfferItemPrice { Days = dataReader[1].ObjectToInt32(), CatalogPrice = dataReader[2].ObjectToNullableDecimal(), ClientPrice = dataReader[3].ObjectToNullableDecimal() });
                     }
                 }
             }

@@ -238,7 +238,7 @@ namespace elmeVio.CarRental.Components.ClientOfferEditableGrid
             GridHitInfo hi = view.CalcHitInfo(e.ControlMousePosition);
             if (hi.Column == null) return;
 
-            if (hi.HitTest == GridHitTest.Row)
+            if (hi.HitTest == GridHitTest.RowCell)
             {
                 object o = ((ColumnView)view).GetRowCellValue(hi.RowHandle, hi.Column);
                 if (!(o is ClientOfferItemPrice))
