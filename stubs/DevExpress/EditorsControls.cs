@@ -150,9 +150,10 @@ namespace DevExpress.XtraEditors.Controls {
         var p = Panel(i); var month = first.AddMonths(i);
         var head = new Rectangle(p.X, p.Y, p.Width, HeaderHeight);
         g.FillRectangle(SystemBrushes.Control, head);
-        string title = month.ToString("MMMM yyyy");
-        if (i == 0) title = "\u25C4   " + title; if (i == columns - 1) title += "   \u25BA";
-        TextRenderer.DrawText(g, title, Font, head, SystemColors.ControlText, TextFormatFlags.HorizontalCenter | TextFormatFlags.VerticalCenter);
+        TextRenderer.DrawText(g, month.ToString("MMMM yyyy"), Font, head, SystemColors.ControlText, TextFormatFlags.HorizontalCenter | TextFormatFlags.VerticalCenter);
+        // the month arrows, each in the outer quarter of the header that a click steps the month in (OnMouseClick)
+        if (i == 0) TextRenderer.DrawText(g, "\u25C4", Font, new Rectangle(p.X, p.Y, p.Width / 4, HeaderHeight), SystemColors.ControlText, TextFormatFlags.HorizontalCenter | TextFormatFlags.VerticalCenter);
+        if (i == columns - 1) TextRenderer.DrawText(g, "\u25BA", Font, new Rectangle(p.Right - p.Width / 4, p.Y, p.Width / 4, HeaderHeight), SystemColors.ControlText, TextFormatFlags.HorizontalCenter | TextFormatFlags.VerticalCenter);
         int cw = p.Width / 7;
         for (int d = 0; d < 7; d++) TextRenderer.DrawText(g, names[((int)FirstDay + d) % 7], Font, new Rectangle(p.X + d * cw, p.Y + HeaderHeight, cw, DayNamesHeight), SystemColors.GrayText, TextFormatFlags.HorizontalCenter);
       }

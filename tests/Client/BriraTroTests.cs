@@ -78,6 +78,18 @@ namespace elmeVio.Tests.Client
             return g.DataSourceInfo().DataTable.Rows.Cast<DataRow>().ToArray();
         }
 
+        /// <summary>The view laid out for the editors it shows: each group lies within the view's width and holds its controls whole, and no caption lies over an editor.</summary>
+        static void LaidOut(BaseView v)
+        {
+            foreach (var g in All(v).OfType<DX.GroupControl>().Where(g => g.Visible))
+            {
+                var shown = g.Controls.Cast<Control>().Where(x => x.Visible).ToList();
+                Assert.True(g.Right <= g.Parent.ClientSize.Width, g.Name + " lies past the view");
+                Assert.All(shown, x => Assert.True(x.Right <= g.ClientSize.Width && x.Bottom <= g.ClientSize.Height, $"{x.Name} {x.Bounds} lies past {g.Name} {g.ClientSize}"));
+                Assert.All(shown.OfType<DX.LabelControl>(), l => Assert.All(shown.OfType<DX.BaseEdit>(), e => Assert.False(e.Bounds.IntersectsWith(l.Bounds), $"{l.Text} lies over {e.Name}")));
+            }
+        }
+
         static Exception failed;
         static readonly List<Timer> timers = new List<Timer>();
         static readonly List<Form> dialogs = new List<Form>(); // closed dialogs are disposed here: left to the finalizer, Mono's double buffers touch X from its thread
@@ -102,6 +114,7 @@ namespace elmeVio.Tests.Client
             {
                 // the dialog's buttons show their whole captions beside their images
                 Assert.All(view.FindForm().Controls.OfType<FlowLayoutPanel>().Single().Controls.OfType<DX.SimpleButton>().Where(b => b.Visible), b => Assert.True(b.Width >= TextRenderer.MeasureText(b.Text, b.Font).Width + (b.Image?.Width ?? 0), b.Text + " is cut"));
+                LaidOut(view);
                 fill(view); if (save) Call(view, "SaveAndCloseView"); else if (view.FindForm().DialogResult == DialogResult.None) view.FindForm().Close();
             }
             catch (Exception x) { failed = failed ?? x; view.FindForm().Close(); }
@@ -332,6 +345,7 @@ namespace elmeVio.Tests.Client
             {
                 var view = Menu(form, "SkladovaPolozka"); // job 36
                 Until(() => Items(view, "typeComboBoxEdit") > 0);
+                LaidOut(view);
                 Pick<ClientSummaryView>("icoTextEdit", tag, "clientSummaryGrid");
                 Button(view, "clientIdSearchComboBoxEdit", ButtonPredefines.Plus);
                 Pick<BreedingSummaryView>("zliVliTextEdit", tag, "breedingSummaryGrid");

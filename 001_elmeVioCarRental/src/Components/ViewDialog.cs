@@ -31,6 +31,8 @@ namespace elmeVio.CarRental.Components
             buttons = new FlowLayoutPanel { Dock = DockStyle.Bottom, FlowDirection = FlowDirection.RightToLeft, AutoSize = true, Padding = new Padding(6) };
             buttons.Controls.AddRange(view.StandardButtons.ToArray());
             viewSize = view.Size;
+            // the window starts at the view's size, so the view's anchored groups keep their sizes when it fills the window
+            ClientSize = viewSize;
             view.Dock = DockStyle.Fill;
             Controls.Add(view);
             Controls.Add(buttons);

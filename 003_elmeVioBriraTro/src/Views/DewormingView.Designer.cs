@@ -96,13 +96,13 @@ namespace elmeVio.BriraTro.Views
             this.aplicationTypeGroupControl.Location = new System.Drawing.Point(3, 3);
             this.aplicationTypeGroupControl.Name = "aplicationTypeGroupControl";
             this.aplicationTypeGroupControl.Padding = new System.Windows.Forms.Padding(3);
-            this.aplicationTypeGroupControl.Size = new System.Drawing.Size(554, 169);
+            this.aplicationTypeGroupControl.Size = new System.Drawing.Size(650, 169);
             this.aplicationTypeGroupControl.TabIndex = 0;
             this.aplicationTypeGroupControl.Text = "Odčervenie";
             // 
             // labelControl9
             // 
-            this.labelControl9.Location = new System.Drawing.Point(280, 55);
+            this.labelControl9.Location = new System.Drawing.Point(330, 55);
             this.labelControl9.Name = "labelControl9";
             this.labelControl9.Size = new System.Drawing.Size(50, 13);
             this.labelControl9.TabIndex = 29;
@@ -110,7 +110,7 @@ namespace elmeVio.BriraTro.Views
             // 
             // medicamentAmountTextEdit
             // 
-            this.medicamentAmountTextEdit.Location = new System.Drawing.Point(393, 52);
+            this.medicamentAmountTextEdit.Location = new System.Drawing.Point(443, 52);
             this.medicamentAmountTextEdit.Name = "medicamentAmountTextEdit";
             this.medicamentAmountTextEdit.Size = new System.Drawing.Size(153, 20);
             this.medicamentAmountTextEdit.TabIndex = 3;
@@ -127,7 +127,7 @@ namespace elmeVio.BriraTro.Views
             // 
             this.noteMemoEdit.Location = new System.Drawing.Point(121, 123);
             this.noteMemoEdit.Name = "noteMemoEdit";
-            this.noteMemoEdit.Size = new System.Drawing.Size(425, 39);
+            this.noteMemoEdit.Size = new System.Drawing.Size(522, 39);
             this.noteMemoEdit.TabIndex = 5;
             // 
             // labelControl11
@@ -142,7 +142,7 @@ namespace elmeVio.BriraTro.Views
             // 
             this.medicamentMemoEdit.Location = new System.Drawing.Point(121, 78);
             this.medicamentMemoEdit.Name = "medicamentMemoEdit";
-            this.medicamentMemoEdit.Size = new System.Drawing.Size(425, 39);
+            this.medicamentMemoEdit.Size = new System.Drawing.Size(522, 39);
             this.medicamentMemoEdit.TabIndex = 4;
             // 
             // dewormingDateEdit
@@ -160,7 +160,7 @@ namespace elmeVio.BriraTro.Views
             // 
             // labelControl6
             // 
-            this.labelControl6.Location = new System.Drawing.Point(280, 29);
+            this.labelControl6.Location = new System.Drawing.Point(330, 29);
             this.labelControl6.Name = "labelControl6";
             this.labelControl6.Size = new System.Drawing.Size(48, 13);
             this.labelControl6.TabIndex = 8;
@@ -168,7 +168,7 @@ namespace elmeVio.BriraTro.Views
             // 
             // breedingIdSearchComboBoxEdit
             // 
-            this.breedingIdSearchComboBoxEdit.Location = new System.Drawing.Point(393, 26);
+            this.breedingIdSearchComboBoxEdit.Location = new System.Drawing.Point(443, 26);
             this.breedingIdSearchComboBoxEdit.Mandatory = true;
             this.breedingIdSearchComboBoxEdit.Name = "breedingIdSearchComboBoxEdit";
             this.breedingIdSearchComboBoxEdit.PickerButton = DevExpress.XtraEditors.Controls.ButtonPredefines.Plus; this.breedingIdSearchComboBoxEdit.DetailButton = DevExpress.XtraEditors.Controls.ButtonPredefines.OK; this.breedingIdSearchComboBoxEdit.ShowDetailButton = true;
@@ -182,7 +182,7 @@ namespace elmeVio.BriraTro.Views
             // 
             // labelControl2
             // 
-            this.labelControl2.Location = new System.Drawing.Point(8, 55);
+            this.labelControl2.Location = new System.Drawing.Point(5, 55);
             this.labelControl2.Name = "labelControl2";
             this.labelControl2.Size = new System.Drawing.Size(91, 13);
             this.labelControl2.TabIndex = 2;
@@ -365,7 +365,7 @@ namespace elmeVio.BriraTro.Views
             this.ResizeableDialog = false;
             this.SaveButtonAccessRight = elmeVio.BriraTro.Shared.Enums.AccessRight.Default;
             this.SaveButtonText = "Uložiť";
-            this.Size = new System.Drawing.Size(560, 356);
+            this.Size = new System.Drawing.Size(656, 356);
             ((System.ComponentModel.ISupportInitialize)(this.aplicationTypeGroupControl)).EndInit();
             this.aplicationTypeGroupControl.ResumeLayout(false);
             this.aplicationTypeGroupControl.PerformLayout();

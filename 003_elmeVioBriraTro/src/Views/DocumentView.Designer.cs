@@ -60,7 +60,7 @@ namespace elmeVio.BriraTro.Views
             this.aplicationTypeGroupControl.Location = new System.Drawing.Point(3, 3);
             this.aplicationTypeGroupControl.Name = "aplicationTypeGroupControl";
             this.aplicationTypeGroupControl.Padding = new System.Windows.Forms.Padding(3);
-            this.aplicationTypeGroupControl.Size = new System.Drawing.Size(554, 156);
+            this.aplicationTypeGroupControl.Size = new System.Drawing.Size(650, 156);
             this.aplicationTypeGroupControl.TabIndex = 0;
             this.aplicationTypeGroupControl.Text = "Dokument";
             // 
@@ -91,7 +91,7 @@ namespace elmeVio.BriraTro.Views
             // 
             this.openFileSimpleButton.Image = new System.Drawing.Bitmap(16, 16); // blank placeholder: the view has no .resx
             this.openFileSimpleButton.ImageLocation = DevExpress.XtraEditors.ImageLocation.MiddleCenter;
-            this.openFileSimpleButton.Location = new System.Drawing.Point(523, 123);
+            this.openFileSimpleButton.Location = new System.Drawing.Point(377, 123);
             this.openFileSimpleButton.Name = "openFileSimpleButton";
             this.openFileSimpleButton.Size = new System.Drawing.Size(23, 23);
             this.openFileSimpleButton.TabIndex = 3;
@@ -103,13 +103,13 @@ namespace elmeVio.BriraTro.Views
             this.filePathTextEdit.Location = new System.Drawing.Point(121, 125);
             this.filePathTextEdit.Name = "filePathTextEdit";
             this.filePathTextEdit.NewModeBehaviour = elmeVio.CarRental.Components.BaseViewModeComponentBehaviour.ReadOnly;
-            this.filePathTextEdit.Size = new System.Drawing.Size(396, 20);
+            this.filePathTextEdit.Size = new System.Drawing.Size(250, 20);
             this.filePathTextEdit.TabIndex = 30;
             this.filePathTextEdit.TabStop = false;
             // 
             // labelControl2
             // 
-            this.labelControl2.Location = new System.Drawing.Point(280, 29);
+            this.labelControl2.Location = new System.Drawing.Point(330, 29);
             this.labelControl2.Name = "labelControl2";
             this.labelControl2.Size = new System.Drawing.Size(78, 13);
             this.labelControl2.TabIndex = 29;
@@ -117,7 +117,7 @@ namespace elmeVio.BriraTro.Views
             // 
             // documentTypeComboBoxEdit
             // 
-            this.documentTypeComboBoxEdit.Location = new System.Drawing.Point(393, 26);
+            this.documentTypeComboBoxEdit.Location = new System.Drawing.Point(443, 26);
             this.documentTypeComboBoxEdit.Name = "documentTypeComboBoxEdit";
             this.documentTypeComboBoxEdit.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
             new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Combo)});
@@ -137,7 +137,7 @@ namespace elmeVio.BriraTro.Views
             // 
             this.noteMemoEdit.Location = new System.Drawing.Point(121, 78);
             this.noteMemoEdit.Name = "noteMemoEdit";
-            this.noteMemoEdit.Size = new System.Drawing.Size(425, 39);
+            this.noteMemoEdit.Size = new System.Drawing.Size(522, 39);
             this.noteMemoEdit.TabIndex = 2;
             // 
             // labelControl1
@@ -168,7 +168,7 @@ namespace elmeVio.BriraTro.Views
             this.NewModeCaption = "Nový dokument";
             this.ResizeableDialog = false;
             this.SaveButtonText = "Uložiť";
-            this.Size = new System.Drawing.Size(560, 162);
+            this.Size = new System.Drawing.Size(656, 162);
             ((System.ComponentModel.ISupportInitialize)(this.aplicationTypeGroupControl)).EndInit();
             this.aplicationTypeGroupControl.ResumeLayout(false);
             this.aplicationTypeGroupControl.PerformLayout();

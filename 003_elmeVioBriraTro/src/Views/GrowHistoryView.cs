@@ -507,7 +507,7 @@ namespace elmeVio.BriraTro.Views
             this.groupControl1.Location = new System.Drawing.Point(3, 3);
             this.groupControl1.Name = "groupControl1";
             this.groupControl1.Padding = new System.Windows.Forms.Padding(3);
-            this.groupControl1.Size = new System.Drawing.Size(554, 109);
+            this.groupControl1.Size = new System.Drawing.Size(670, 109);
             this.groupControl1.TabIndex = 0;
             this.groupControl1.Text = "Inseminácia";
             // 
@@ -518,7 +518,7 @@ namespace elmeVio.BriraTro.Views
             0,
             0,
             0});
-            this.birthWeightSpinEdit.Location = new System.Drawing.Point(394, 26);
+            this.birthWeightSpinEdit.Location = new System.Drawing.Point(463, 26);
             this.birthWeightSpinEdit.Name = "birthWeightSpinEdit";
             this.birthWeightSpinEdit.Properties.AllowNullInput = DevExpress.Utils.DefaultBoolean.True;
             this.birthWeightSpinEdit.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
@@ -544,7 +544,7 @@ namespace elmeVio.BriraTro.Views
             // 
             // labelControl9
             // 
-            this.labelControl9.Location = new System.Drawing.Point(280, 29);
+            this.labelControl9.Location = new System.Drawing.Point(326, 29);
             this.labelControl9.Name = "labelControl9";
             this.labelControl9.Size = new System.Drawing.Size(110, 13);
             this.labelControl9.TabIndex = 11;
@@ -560,7 +560,7 @@ namespace elmeVio.BriraTro.Views
             // 
             // labelControl14
             // 
-            this.labelControl14.Location = new System.Drawing.Point(280, 81);
+            this.labelControl14.Location = new System.Drawing.Point(326, 81);
             this.labelControl14.Name = "labelControl14";
             this.labelControl14.Size = new System.Drawing.Size(51, 13);
             this.labelControl14.TabIndex = 32;
@@ -603,7 +603,7 @@ namespace elmeVio.BriraTro.Views
             // 
             // earNumberTextEdit
             // 
-            this.earNumberTextEdit.Location = new System.Drawing.Point(393, 78);
+            this.earNumberTextEdit.Location = new System.Drawing.Point(463, 78);
             this.earNumberTextEdit.Name = "earNumberTextEdit";
             this.earNumberTextEdit.Size = new System.Drawing.Size(153, 20);
             this.earNumberTextEdit.TabIndex = 5;
@@ -656,13 +656,13 @@ namespace elmeVio.BriraTro.Views
             this.groupControl2.Location = new System.Drawing.Point(3, 118);
             this.groupControl2.Name = "groupControl2";
             this.groupControl2.Padding = new System.Windows.Forms.Padding(12);
-            this.groupControl2.Size = new System.Drawing.Size(554, 149);
+            this.groupControl2.Size = new System.Drawing.Size(670, 149);
             this.groupControl2.TabIndex = 33;
             this.groupControl2.Text = "Priebeh prírastkov váhy";
             // 
             // labelControl15
             // 
-            this.labelControl15.Location = new System.Drawing.Point(280, 123);
+            this.labelControl15.Location = new System.Drawing.Point(326, 123);
             this.labelControl15.Name = "labelControl15";
             this.labelControl15.Size = new System.Drawing.Size(39, 13);
             this.labelControl15.TabIndex = 51;
@@ -670,7 +670,7 @@ namespace elmeVio.BriraTro.Views
             // 
             // labelControl11
             // 
-            this.labelControl11.Location = new System.Drawing.Point(280, 71);
+            this.labelControl11.Location = new System.Drawing.Point(326, 71);
             this.labelControl11.Name = "labelControl11";
             this.labelControl11.Size = new System.Drawing.Size(39, 13);
             this.labelControl11.TabIndex = 50;
@@ -678,7 +678,7 @@ namespace elmeVio.BriraTro.Views
             // 
             // labelControl12
             // 
-            this.labelControl12.Location = new System.Drawing.Point(280, 45);
+            this.labelControl12.Location = new System.Drawing.Point(326, 45);
             this.labelControl12.Name = "labelControl12";
             this.labelControl12.Size = new System.Drawing.Size(39, 13);
             this.labelControl12.TabIndex = 49;
@@ -686,7 +686,7 @@ namespace elmeVio.BriraTro.Views
             // 
             // labelControl13
             // 
-            this.labelControl13.Location = new System.Drawing.Point(280, 97);
+            this.labelControl13.Location = new System.Drawing.Point(326, 97);
             this.labelControl13.Name = "labelControl13";
             this.labelControl13.Size = new System.Drawing.Size(39, 13);
             this.labelControl13.TabIndex = 48;
@@ -695,7 +695,7 @@ namespace elmeVio.BriraTro.Views
             // d500DateEdit
             // 
             this.d500DateEdit.EditValue = null;
-            this.d500DateEdit.Location = new System.Drawing.Point(394, 120);
+            this.d500DateEdit.Location = new System.Drawing.Point(463, 120);
             this.d500DateEdit.Name = "d500DateEdit";
             this.d500DateEdit.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
             new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Combo)});
@@ -707,7 +707,7 @@ namespace elmeVio.BriraTro.Views
             // d360DateEdit
             // 
             this.d360DateEdit.EditValue = null;
-            this.d360DateEdit.Location = new System.Drawing.Point(394, 94);
+            this.d360DateEdit.Location = new System.Drawing.Point(463, 94);
             this.d360DateEdit.Name = "d360DateEdit";
             this.d360DateEdit.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
             new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Combo)});
@@ -718,7 +718,7 @@ namespace elmeVio.BriraTro.Views
             // 
             // labelControl10
             // 
-            this.labelControl10.Location = new System.Drawing.Point(393, 23);
+            this.labelControl10.Location = new System.Drawing.Point(463, 23);
             this.labelControl10.Name = "labelControl10";
             this.labelControl10.Size = new System.Drawing.Size(75, 13);
             this.labelControl10.TabIndex = 45;
@@ -735,7 +735,7 @@ namespace elmeVio.BriraTro.Views
             // d210DateEdit
             // 
             this.d210DateEdit.EditValue = null;
-            this.d210DateEdit.Location = new System.Drawing.Point(394, 68);
+            this.d210DateEdit.Location = new System.Drawing.Point(463, 68);
             this.d210DateEdit.Name = "d210DateEdit";
             this.d210DateEdit.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
             new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Combo)});
@@ -747,7 +747,7 @@ namespace elmeVio.BriraTro.Views
             // d120DateEdit
             // 
             this.d120DateEdit.EditValue = null;
-            this.d120DateEdit.Location = new System.Drawing.Point(393, 42);
+            this.d120DateEdit.Location = new System.Drawing.Point(463, 42);
             this.d120DateEdit.Name = "d120DateEdit";
             this.d120DateEdit.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
             new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Combo)});
@@ -913,13 +913,13 @@ namespace elmeVio.BriraTro.Views
             this.groupControl3.Location = new System.Drawing.Point(3, 273);
             this.groupControl3.Name = "groupControl3";
             this.groupControl3.Padding = new System.Windows.Forms.Padding(12);
-            this.groupControl3.Size = new System.Drawing.Size(554, 91);
+            this.groupControl3.Size = new System.Drawing.Size(670, 91);
             this.groupControl3.TabIndex = 34;
             this.groupControl3.Text = "Bonitácia";
             // 
             // labelControl16
             // 
-            this.labelControl16.Location = new System.Drawing.Point(281, 38);
+            this.labelControl16.Location = new System.Drawing.Point(326, 38);
             this.labelControl16.Name = "labelControl16";
             this.labelControl16.Size = new System.Drawing.Size(76, 13);
             this.labelControl16.TabIndex = 55;
@@ -928,7 +928,7 @@ namespace elmeVio.BriraTro.Views
             // measureDateEdit
             // 
             this.measureDateEdit.EditValue = null;
-            this.measureDateEdit.Location = new System.Drawing.Point(394, 35);
+            this.measureDateEdit.Location = new System.Drawing.Point(463, 35);
             this.measureDateEdit.Name = "measureDateEdit";
             this.measureDateEdit.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
             new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Combo)});
@@ -952,7 +952,7 @@ namespace elmeVio.BriraTro.Views
             0,
             0,
             0});
-            this.heightInCrosesSpinEdit.Location = new System.Drawing.Point(122, 35);
+            this.heightInCrosesSpinEdit.Location = new System.Drawing.Point(140, 35);
             this.heightInCrosesSpinEdit.Name = "heightInCrosesSpinEdit";
             this.heightInCrosesSpinEdit.Properties.AllowNullInput = DevExpress.Utils.DefaultBoolean.True;
             this.heightInCrosesSpinEdit.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
@@ -989,7 +989,7 @@ namespace elmeVio.BriraTro.Views
             this.NewModeCaption = "Nový záznam";
             this.ResizeableDialog = false;
             this.SaveButtonText = "Uložiť";
-            this.Size = new System.Drawing.Size(560, 367);
+            this.Size = new System.Drawing.Size(676, 367);
             ((System.ComponentModel.ISupportInitialize)(this.groupControl1)).EndInit();
             this.groupControl1.ResumeLayout(false);
             this.groupControl1.PerformLayout();

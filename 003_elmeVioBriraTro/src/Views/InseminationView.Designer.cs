@@ -93,6 +93,7 @@ namespace elmeVio.BriraTro.Views
             this.groupControl1.Controls.Add(this.labelControl6);
             this.successCheckEdit.Location = new System.Drawing.Point(150, 160);
             this.successCheckEdit.Name = "successCheckEdit";
+            this.successCheckEdit.Properties.Caption = "";
             this.successCheckEdit.Size = new System.Drawing.Size(250, 20);
             this.successCheckEdit.TabIndex = 5;
             this.groupControl1.Controls.Add(this.successCheckEdit);

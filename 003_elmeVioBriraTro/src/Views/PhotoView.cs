@@ -312,7 +312,7 @@ namespace elmeVio.BriraTro.Views
             // 
             this.openFileSimpleButton.Image = new System.Drawing.Bitmap(16, 16); // blank placeholder: the view has no .resx
             this.openFileSimpleButton.ImageLocation = DevExpress.XtraEditors.ImageLocation.MiddleCenter;
-            this.openFileSimpleButton.Location = new System.Drawing.Point(523, 98);
+            this.openFileSimpleButton.Location = new System.Drawing.Point(377, 98);
             this.openFileSimpleButton.Name = "openFileSimpleButton";
             this.openFileSimpleButton.Size = new System.Drawing.Size(23, 23);
             this.openFileSimpleButton.TabIndex = 3;
@@ -324,7 +324,7 @@ namespace elmeVio.BriraTro.Views
             this.filePathTextEdit.Location = new System.Drawing.Point(121, 100);
             this.filePathTextEdit.Name = "filePathTextEdit";
             this.filePathTextEdit.NewModeBehaviour = elmeVio.CarRental.Components.BaseViewModeComponentBehaviour.ReadOnly;
-            this.filePathTextEdit.Size = new System.Drawing.Size(396, 20);
+            this.filePathTextEdit.Size = new System.Drawing.Size(250, 20);
             this.filePathTextEdit.TabIndex = 30;
             this.filePathTextEdit.TabStop = false;
             // 

@@ -480,7 +480,7 @@ namespace elmeVio.BriraTro.Views
             this.groupControl1.Location = new System.Drawing.Point(3, 3);
             this.groupControl1.Name = "groupControl1";
             this.groupControl1.Padding = new System.Windows.Forms.Padding(3);
-            this.groupControl1.Size = new System.Drawing.Size(581, 226);
+            this.groupControl1.Size = new System.Drawing.Size(666, 226);
             this.groupControl1.TabIndex = 0;
             this.groupControl1.Text = "Skladová položka";
             // 
@@ -511,12 +511,12 @@ namespace elmeVio.BriraTro.Views
             // 
             this.noteMemoEdit.Location = new System.Drawing.Point(121, 130);
             this.noteMemoEdit.Name = "noteMemoEdit";
-            this.noteMemoEdit.Size = new System.Drawing.Size(452, 62);
+            this.noteMemoEdit.Size = new System.Drawing.Size(538, 62);
             this.noteMemoEdit.TabIndex = 8;
             // 
             // labelControl13
             // 
-            this.labelControl13.Location = new System.Drawing.Point(291, 107);
+            this.labelControl13.Location = new System.Drawing.Point(330, 107);
             this.labelControl13.Name = "labelControl13";
             this.labelControl13.Size = new System.Drawing.Size(95, 13);
             this.labelControl13.TabIndex = 21;
@@ -529,7 +529,7 @@ namespace elmeVio.BriraTro.Views
             0,
             0,
             0});
-            this.damagedPCSSpinEdit.Location = new System.Drawing.Point(420, 104);
+            this.damagedPCSSpinEdit.Location = new System.Drawing.Point(459, 104);
             this.damagedPCSSpinEdit.Name = "damagedPCSSpinEdit";
             this.damagedPCSSpinEdit.Properties.AllowNullInput = DevExpress.Utils.DefaultBoolean.True;
             this.damagedPCSSpinEdit.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
@@ -546,7 +546,7 @@ namespace elmeVio.BriraTro.Views
             // 
             // labelControl12
             // 
-            this.labelControl12.Location = new System.Drawing.Point(291, 81);
+            this.labelControl12.Location = new System.Drawing.Point(330, 81);
             this.labelControl12.Name = "labelControl12";
             this.labelControl12.Size = new System.Drawing.Size(84, 13);
             this.labelControl12.TabIndex = 19;
@@ -560,7 +560,7 @@ namespace elmeVio.BriraTro.Views
             0,
             0,
             0});
-            this.unusedPCSSpinEdit.Location = new System.Drawing.Point(420, 78);
+            this.unusedPCSSpinEdit.Location = new System.Drawing.Point(459, 78);
             this.unusedPCSSpinEdit.Name = "unusedPCSSpinEdit";
             this.unusedPCSSpinEdit.NewModeBehaviour = BaseViewModeComponentBehaviour.ReadOnly;
             this.unusedPCSSpinEdit.Properties.AllowNullInput = DevExpress.Utils.DefaultBoolean.True;
@@ -577,7 +577,7 @@ namespace elmeVio.BriraTro.Views
             // 
             // labelControl11
             // 
-            this.labelControl11.Location = new System.Drawing.Point(291, 55);
+            this.labelControl11.Location = new System.Drawing.Point(330, 55);
             this.labelControl11.Name = "labelControl11";
             this.labelControl11.Size = new System.Drawing.Size(60, 13);
             this.labelControl11.TabIndex = 17;
@@ -590,7 +590,7 @@ namespace elmeVio.BriraTro.Views
             0,
             0,
             0});
-            this.usedPCSSpinEdit.Location = new System.Drawing.Point(420, 52);
+            this.usedPCSSpinEdit.Location = new System.Drawing.Point(459, 52);
             this.usedPCSSpinEdit.Name = "usedPCSSpinEdit";
             this.usedPCSSpinEdit.Properties.AllowNullInput = DevExpress.Utils.DefaultBoolean.True;
             this.usedPCSSpinEdit.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
@@ -607,7 +607,7 @@ namespace elmeVio.BriraTro.Views
             // 
             // labelControl10
             // 
-            this.labelControl10.Location = new System.Drawing.Point(291, 29);
+            this.labelControl10.Location = new System.Drawing.Point(330, 29);
             this.labelControl10.Name = "labelControl10";
             this.labelControl10.Size = new System.Drawing.Size(93, 13);
             this.labelControl10.TabIndex = 15;
@@ -621,7 +621,7 @@ namespace elmeVio.BriraTro.Views
             0,
             0});
             this.totalPCSspinEdit.ImeMode = System.Windows.Forms.ImeMode.NoControl;
-            this.totalPCSspinEdit.Location = new System.Drawing.Point(420, 26);
+            this.totalPCSspinEdit.Location = new System.Drawing.Point(459, 26);
             this.totalPCSspinEdit.Name = "totalPCSspinEdit";
             this.totalPCSspinEdit.Properties.AllowNullInput = DevExpress.Utils.DefaultBoolean.True;
             this.totalPCSspinEdit.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
@@ -677,7 +677,7 @@ namespace elmeVio.BriraTro.Views
             // 
             // labelControl5
             // 
-            this.labelControl5.Location = new System.Drawing.Point(291, 201);
+            this.labelControl5.Location = new System.Drawing.Point(330, 201);
             this.labelControl5.Name = "labelControl5";
             this.labelControl5.Size = new System.Drawing.Size(92, 13);
             this.labelControl5.TabIndex = 7;
@@ -700,7 +700,7 @@ namespace elmeVio.BriraTro.Views
             // 
             // clientIdSearchComboBoxEdit
             // 
-            this.clientIdSearchComboBoxEdit.Location = new System.Drawing.Point(420, 198);
+            this.clientIdSearchComboBoxEdit.Location = new System.Drawing.Point(459, 198);
             this.clientIdSearchComboBoxEdit.Name = "clientIdSearchComboBoxEdit";
             this.clientIdSearchComboBoxEdit.PickerButton = DevExpress.XtraEditors.Controls.ButtonPredefines.Plus; this.clientIdSearchComboBoxEdit.DetailButton = DevExpress.XtraEditors.Controls.ButtonPredefines.Redo; this.clientIdSearchComboBoxEdit.ShowDetailButton = true;
             this.clientIdSearchComboBoxEdit.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
@@ -986,10 +986,10 @@ namespace elmeVio.BriraTro.Views
             this.groupControl3.Controls.Add(this.clientAddressTextEdit);
             this.groupControl3.Controls.Add(this.labelControl19);
             this.groupControl3.CustomHeaderButtonsLocation = DevExpress.Utils.GroupElementLocation.AfterText;
-            this.groupControl3.Location = new System.Drawing.Point(291, 235);
+            this.groupControl3.Location = new System.Drawing.Point(332, 235);
             this.groupControl3.Name = "groupControl3";
             this.groupControl3.Padding = new System.Windows.Forms.Padding(3);
-            this.groupControl3.Size = new System.Drawing.Size(293, 157);
+            this.groupControl3.Size = new System.Drawing.Size(337, 157);
             this.groupControl3.TabIndex = 2;
             this.groupControl3.Text = "Detail klienta";
             // 
@@ -1264,7 +1264,7 @@ namespace elmeVio.BriraTro.Views
             this.groupControl2.Location = new System.Drawing.Point(3, 235);
             this.groupControl2.Name = "groupControl2";
             this.groupControl2.Padding = new System.Windows.Forms.Padding(12);
-            this.groupControl2.Size = new System.Drawing.Size(282, 157);
+            this.groupControl2.Size = new System.Drawing.Size(326, 157);
             this.groupControl2.TabIndex = 33;
             this.groupControl2.Text = "Detail inseminátora";
             // 
@@ -1317,7 +1317,7 @@ namespace elmeVio.BriraTro.Views
             this.NewModeCaption = "Nový záznam";
             this.ResizeableDialog = false;
             this.SaveButtonText = "Uložiť";
-            this.Size = new System.Drawing.Size(587, 397);
+            this.Size = new System.Drawing.Size(672, 397);
             ((ISupportInitialize)(this.groupControl1)).EndInit();
             this.groupControl1.ResumeLayout(false);
             this.groupControl1.PerformLayout();

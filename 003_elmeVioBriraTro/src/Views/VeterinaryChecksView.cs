@@ -396,13 +396,13 @@ namespace elmeVio.BriraTro.Views
             this.aplicationTypeGroupControl.Location = new System.Drawing.Point(3, 3);
             this.aplicationTypeGroupControl.Name = "aplicationTypeGroupControl";
             this.aplicationTypeGroupControl.Padding = new System.Windows.Forms.Padding(3);
-            this.aplicationTypeGroupControl.Size = new System.Drawing.Size(554, 289);
+            this.aplicationTypeGroupControl.Size = new System.Drawing.Size(650, 289);
             this.aplicationTypeGroupControl.TabIndex = 0;
             this.aplicationTypeGroupControl.Text = "Veterinárna prehliadka";
             // 
             // labelControl16
             // 
-            this.labelControl16.Location = new System.Drawing.Point(280, 266);
+            this.labelControl16.Location = new System.Drawing.Point(330, 266);
             this.labelControl16.Name = "labelControl16";
             this.labelControl16.Size = new System.Drawing.Size(74, 13);
             this.labelControl16.TabIndex = 25;
@@ -410,7 +410,7 @@ namespace elmeVio.BriraTro.Views
             // 
             // checkTypeComboBoxEdit
             // 
-            this.checkTypeComboBoxEdit.Location = new System.Drawing.Point(393, 263);
+            this.checkTypeComboBoxEdit.Location = new System.Drawing.Point(443, 263);
             this.checkTypeComboBoxEdit.Mandatory = true;
             this.checkTypeComboBoxEdit.Name = "checkTypeComboBoxEdit";
             this.checkTypeComboBoxEdit.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
@@ -440,7 +440,7 @@ namespace elmeVio.BriraTro.Views
             // 
             // labelControl13
             // 
-            this.labelControl13.Location = new System.Drawing.Point(280, 240);
+            this.labelControl13.Location = new System.Drawing.Point(330, 240);
             this.labelControl13.Name = "labelControl13";
             this.labelControl13.Size = new System.Drawing.Size(83, 13);
             this.labelControl13.TabIndex = 21;
@@ -448,7 +448,7 @@ namespace elmeVio.BriraTro.Views
             // 
             // checkDurationTextEdit
             // 
-            this.checkDurationTextEdit.Location = new System.Drawing.Point(393, 237);
+            this.checkDurationTextEdit.Location = new System.Drawing.Point(443, 237);
             this.checkDurationTextEdit.Name = "checkDurationTextEdit";
             this.checkDurationTextEdit.Size = new System.Drawing.Size(153, 20);
             this.checkDurationTextEdit.TabIndex = 8;
@@ -480,12 +480,12 @@ namespace elmeVio.BriraTro.Views
             // 
             this.medicamentMemoEdit.Location = new System.Drawing.Point(121, 192);
             this.medicamentMemoEdit.Name = "medicamentMemoEdit";
-            this.medicamentMemoEdit.Size = new System.Drawing.Size(425, 39);
+            this.medicamentMemoEdit.Size = new System.Drawing.Size(522, 39);
             this.medicamentMemoEdit.TabIndex = 6;
             // 
             // labelControl10
             // 
-            this.labelControl10.Location = new System.Drawing.Point(8, 149);
+            this.labelControl10.Location = new System.Drawing.Point(5, 149);
             this.labelControl10.Name = "labelControl10";
             this.labelControl10.Size = new System.Drawing.Size(91, 13);
             this.labelControl10.TabIndex = 15;
@@ -495,7 +495,7 @@ namespace elmeVio.BriraTro.Views
             // 
             this.veterinaryActionMemoEdit.Location = new System.Drawing.Point(121, 147);
             this.veterinaryActionMemoEdit.Name = "veterinaryActionMemoEdit";
-            this.veterinaryActionMemoEdit.Size = new System.Drawing.Size(425, 39);
+            this.veterinaryActionMemoEdit.Size = new System.Drawing.Size(522, 39);
             this.veterinaryActionMemoEdit.TabIndex = 5;
             // 
             // labelControl5
@@ -510,12 +510,12 @@ namespace elmeVio.BriraTro.Views
             // 
             this.diagnosisMemoEdit.Location = new System.Drawing.Point(121, 78);
             this.diagnosisMemoEdit.Name = "diagnosisMemoEdit";
-            this.diagnosisMemoEdit.Size = new System.Drawing.Size(425, 63);
+            this.diagnosisMemoEdit.Size = new System.Drawing.Size(522, 63);
             this.diagnosisMemoEdit.TabIndex = 4;
             // 
             // labelControl9
             // 
-            this.labelControl9.Location = new System.Drawing.Point(280, 55);
+            this.labelControl9.Location = new System.Drawing.Point(330, 55);
             this.labelControl9.Name = "labelControl9";
             this.labelControl9.Size = new System.Drawing.Size(32, 13);
             this.labelControl9.TabIndex = 11;
@@ -523,7 +523,7 @@ namespace elmeVio.BriraTro.Views
             // 
             // droveComboBoxEdit
             // 
-            this.droveComboBoxEdit.Location = new System.Drawing.Point(393, 52);
+            this.droveComboBoxEdit.Location = new System.Drawing.Point(443, 52);
             this.droveComboBoxEdit.Mandatory = true;
             this.droveComboBoxEdit.Name = "droveComboBoxEdit";
             this.droveComboBoxEdit.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
@@ -547,7 +547,7 @@ namespace elmeVio.BriraTro.Views
             // 
             // labelControl6
             // 
-            this.labelControl6.Location = new System.Drawing.Point(280, 29);
+            this.labelControl6.Location = new System.Drawing.Point(330, 29);
             this.labelControl6.Name = "labelControl6";
             this.labelControl6.Size = new System.Drawing.Size(48, 13);
             this.labelControl6.TabIndex = 8;
@@ -555,7 +555,7 @@ namespace elmeVio.BriraTro.Views
             // 
             // breedingIdSearchComboBoxEdit
             // 
-            this.breedingIdSearchComboBoxEdit.Location = new System.Drawing.Point(393, 26);
+            this.breedingIdSearchComboBoxEdit.Location = new System.Drawing.Point(443, 26);
             this.breedingIdSearchComboBoxEdit.Mandatory = true;
             this.breedingIdSearchComboBoxEdit.Name = "breedingIdSearchComboBoxEdit";
             this.breedingIdSearchComboBoxEdit.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
@@ -751,7 +751,7 @@ namespace elmeVio.BriraTro.Views
             this.NewModeCaption = "Nový záznam";
             this.ResizeableDialog = false;
             this.SaveButtonText = "Uložiť";
-            this.Size = new System.Drawing.Size(560, 480);
+            this.Size = new System.Drawing.Size(656, 480);
             ((System.ComponentModel.ISupportInitialize)(this.aplicationTypeGroupControl)).EndInit();
             this.aplicationTypeGroupControl.ResumeLayout(false);
             this.aplicationTypeGroupControl.PerformLayout();
