@@ -167,6 +167,8 @@ namespace DevExpress.XtraEditors.Controls {
       }
       base.OnPaint(e);
     }
+    // a click quick upon another comes as a double click: each steps the month
+    protected override void OnMouseDoubleClick(MouseEventArgs e) { base.OnMouseDoubleClick(e); if (e.Y < HeaderHeight && e.Y >= 0) OnMouseClick(e); }
     protected override void OnMouseClick(MouseEventArgs e) {
       base.OnMouseClick(e);
       if (e.Y < HeaderHeight && e.Y >= 0) {

@@ -67,7 +67,8 @@ namespace DevExpress.XtraGrid.Views.Grid {
       grid.MouseClick += (s, e) => { var p = ToControl(e.Location); RaiseClick(new DXMouseEventArgs(e.Button, e.Clicks, p.X, p.Y, e.Delta)); gridControl?.RaiseClick(e); };
       grid.MouseDoubleClick += (s, e) => { var h = CalcHitInfo(ToControl(e.Location)); if (h.InRow && !IsDataRow(h.RowHandle) && entryOf.TryGetValue(h.RowHandle, out var i)) ToggleGroup(entries[i]); gridControl?.RaiseDoubleClick(e); };
       grid.MouseMove += (s, e) => gridControl?.ViewMouseMove(grid, e.Location);
-      grid.Enter += (s, e) => gridControl?.SetFocusedView(this);
+      grid.Enter += (s, e) => { gridControl?.SetFocusedView(this); grid.Invalidate(); };
+      grid.Leave += (s, e) => grid.Invalidate();
       grid.KeyDown += (s, e) => {
         if (e.Control && e.KeyCode == Keys.F && OptionsFind.AllowFindPanel && !IsDetailView) { findShown = true; ApplyFindBox(); gridControl?.findBox?.Focus(); e.Handled = true; }
         else if (e.KeyCode == Keys.Escape && findShown) { HideFindPanel(); e.Handled = true; }
@@ -364,11 +365,13 @@ namespace DevExpress.XtraGrid.Views.Grid {
       var en = entries[e.RowIndex];
       var top = new Rectangle(e.CellBounds.X, e.CellBounds.Y, e.CellBounds.Width, Math.Min(BaseRowHeight, e.CellBounds.Height));
       bool sel = (e.State & DataGridViewElementStates.Selected) != 0 && (OptionsSelection.EnableAppearanceFocusedRow || OptionsSelection.MultiSelect);
+      // a grid without focus that hides its selection draws the selected row light, with the normal text
+      bool faint = sel && OptionsSelection.EnableAppearanceHideSelection && !grid.ContainsFocus;
       if (e.ColumnIndex < 0) { PaintRowHeader(e, en, top); return; }
-      using (var bg = new SolidBrush(sel ? SystemColors.Highlight : en.IsGroup ? SystemColors.Control : SystemColors.Window)) g.FillRectangle(bg, e.CellBounds);
+      using (var bg = new SolidBrush(faint ? SystemColors.GradientInactiveCaption : sel ? SystemColors.Highlight : en.IsGroup ? SystemColors.Control : SystemColors.Window)) g.FillRectangle(bg, e.CellBounds);
       if (!en.IsGroup && ColumnAt(e.ColumnIndex) is GridColumn c) {
         var v = GetListValue(en.ListIndex, c);
-        var app = new AppearanceObject { Font = FontOf(c.AppearanceCell, grid.Font), ForeColor = sel ? SystemColors.HighlightText : c.AppearanceCell.ForeColor.IsEmpty ? SystemColors.WindowText : c.AppearanceCell.ForeColor, BackColor = sel ? SystemColors.Highlight : SystemColors.Window };
+        var app = new AppearanceObject { Font = FontOf(c.AppearanceCell, grid.Font), ForeColor = sel && !faint ? SystemColors.HighlightText : c.AppearanceCell.ForeColor.IsEmpty ? SystemColors.WindowText : c.AppearanceCell.ForeColor, BackColor = faint ? SystemColors.GradientInactiveCaption : sel ? SystemColors.Highlight : SystemColors.Window };
         app.TextOptions.HAlignment = c.AppearanceCell.Options.UseTextOptions ? c.AppearanceCell.TextOptions.HAlignment : HorzAlignment.Default;
         var state = g.Save(); g.SetClip(top);
         try {
@@ -477,7 +480,9 @@ namespace DevExpress.XtraGrid.Views.Grid {
         lookupBox.Leave += (s, e) => lookupBox.Visible = false;
       }
       lookupBox.Items.Clear();
-      foreach (var (v, text) in LookupItems(lu)) { var it = new LookupItem { Value = v, Text = text }; lookupBox.Items.Add(it); if (Equals(v, value)) lookupBox.SelectedItem = it; }
+      // where null input is allowed, an empty choice (NullText) clears the value
+      var items = lu.AllowNullInput == DefaultBoolean.True ? new[] { ((object)null, lu.NullText ?? "") }.Concat(LookupItems(lu)) : LookupItems(lu);
+      foreach (var (v, text) in items) { var it = new LookupItem { Value = v, Text = text }; lookupBox.Items.Add(it); if (Equals(v, value)) lookupBox.SelectedItem = it; }
       var r = grid.GetCellDisplayRectangle(col, row, false);
       lookupBox.Tag = Tuple.Create(entries[row].ListIndex, c); lookupBox.SetBounds(r.X, r.Y, r.Width, BaseRowHeight); lookupBox.Visible = true; lookupBox.Focus();
     }

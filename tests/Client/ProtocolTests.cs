@@ -238,10 +238,11 @@ namespace elmeVio.Tests.Client
         }
 
         [Fact]
-        public void AnEditedOrderKeepsItsCarWhoseCheckProtocolStartsTheReturnProtocol()
+        public void AnEditedOrderKeepsItsCarWhoseCheckProtocolStartsTheReturnProtocolAndLosesTheCarWhoseBaseIsCleared()
         {
-            string tag = Calls.Tag(); long order = NewOrder(NewClient("Úprava " + tag)), car = NewCar(tag);
+            string tag = Calls.Tag(); long order = NewOrder(NewClient("Úprava " + tag)), car = NewCar(tag), gone = NewCar(tag + "X");
             int orderCar = NewOrderCar(order, car);
+            NewOrderCar(order, gone);
             long check = Sql(@"INSERT INTO briratro.order_car_protocol (protocol_type_id, order_car_id, protocol_status_id, created_timestamp, data) VALUES (1, @p0, 1, now(),
                 '<TemplateProtocolsData xmlns=""http://schemas.datacontract.org/2004/07/elmeVio.BriraTro.Shared.Reports""/>') RETURNING protocol_id", orderCar);
             UiTests.Client(form =>
@@ -250,8 +251,10 @@ namespace elmeVio.Tests.Client
                 var view = Open<OrderView>(form, BaseViewMode.DetailMode, (int)order);
                 Call(view, "editButton_Click", null, EventArgs.Empty);
                 ((List<ClientOrderItemEditable>)Get<GridControl>(view, "orderItemsGridControl").DataSource).Single(i => i.Id == car).BaseId = 2;
+                ((List<ClientOrderItemEditable>)Get<GridControl>(view, "orderItemsGridControl").DataSource).Single(i => i.Id == gone).BaseId = null;
                 Call(view, "saveButton_Click", null, EventArgs.Empty);
                 Assert.Equal((long)orderCar, Sql("SELECT order_car_id FROM briratro.order_car WHERE order_id = @p0 AND filial_id = 2", order));
+                Assert.Equal(1, Sql("SELECT count(*) FROM briratro.order_car WHERE order_id = @p0", order));
                 var back = FromOrder<ReturnProtocolView>(form, order, orderCar, 1);
                 Assert.Equal((int)check, ((IDictionary<string, object>)(object)back.Data)["CheckProtocolId"]);
                 Assert.Empty(Prompts);
