@@ -311,7 +311,7 @@ namespace elmeVio.Tests.Client
                 var card = Card(form, animal);
                 // job 32: the document dialog, its file chosen in the open dialog; downloaded into a chosen folder
                 Tab(card, 5);
-                OnDialog<DocumentView>(d => Items(d, "documentTypeComboBoxEdit") > 0, d => { Fill(d, "nameTextEdit", "Rodokmeň", "documentTypeComboBoxEdit", 2); Choose(document); Tap(d, "openFileSimpleButton"); });
+                OnDialog<DocumentView>(d => Items(d, "documentTypeComboBoxEdit") > 0, d => { Fill(d, "nameTextEdit", "Rodokmeň", "documentTypeComboBoxEdit", 2); Choose(document); Tap(d, "openFileSimpleButton"); Assert.Equal(document, Text(d, "filePathTextEdit")); });
                 Tap(card, "documentAddSimpleButton");
                 Until(() => Column(card, "documentGrid", "Názov").Contains("Rodokmeň"));
                 Assert.Equal("Rodokmeň", Column(card, "documentGrid", "Typ dokumentu").Single());

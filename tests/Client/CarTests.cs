@@ -134,7 +134,7 @@ namespace elmeVio.Tests.Client
                 var items = Get<GridControl>(view, "clientCarItemGridControl");
                 Func<ClientCarItemPrice> seat = () => ((List<CarItemPriceDetail>)items.DataSource).Single(r => r.Id == 1).ClientCarItemPriceList.Single(p => p.Days == 7);
                 Focus<CarItemPriceDetail>(items, r => r.Id == 1);
-                OnDialog<ClientCarItemPriceView>(d => true, d => { Enter(d, "daysSpinEdit", 7m); Enter(d, "clientPriceSpinEdit", 15m); });
+                OnDialog<ClientCarItemPriceView>(d => true, d => { Enter(d, "daysSpinEdit", 7m); Assert.Equal(20m, Get<Edit>(d, "catalogPriceSpinEdit").EditValue); Enter(d, "clientPriceSpinEdit", 15m); });
                 Call(view, "changeCarItemPriceSimpleButton_Click", null, EventArgs.Empty);
                 Assert.Equal((20m, (decimal?)15m), (seat().CatalogPrice.Value, seat().ClientPrice));
                 Assert.Empty(Prompts);

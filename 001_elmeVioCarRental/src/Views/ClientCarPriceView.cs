@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using elmeVio.CarRental.Components;
 using elmeVio.CarRental.Models;
+using elmeVio.BriraTro.Shared.DataContracts.ClientCarPrice;
 using elmeVio.BriraTro.Shared.Enums;
 using Microsoft.Practices.Unity;
 
@@ -21,7 +22,11 @@ namespace elmeVio.CarRental.Views
         {
             InitializeComponent();
             UpdateAccessRights(AccessRight.ClientEdit, AccessRight.ClientEdit);
+            daysSpinEdit.EditValueChanged += (s, e) => ShowCatalogPrice();
         }
+
+        /// <summary>The row's catalogue price for the days entered; empty where the catalogue has none for that many days.</summary>
+        private void ShowCatalogPrice() => catalogPriceSpinEdit.EditValue = (Data as CarPriceDetail)?.ClientCarPriceList.Find(p => p.Days == Convert.ToInt32(daysSpinEdit.EditValue ?? 0m))?.CatalogPrice;
 
         private object RowValue(string property)
         {
@@ -35,6 +40,7 @@ namespace elmeVio.CarRental.Views
             nameTextEdit.EditValue = RowValue("Name");
             nameTextEdit.Properties.ReadOnly = true;
             catalogPriceSpinEdit.Properties.ReadOnly = true;
+            ShowCatalogPrice();
         }
 
         public override bool Save()

@@ -494,7 +494,7 @@ namespace elmeVio.CarRental.Views
             layoutItem9.Location = new System.Drawing.Point(0, 146);
             layoutItem9.Name = "layoutItem9";
             layoutItem9.Size = new System.Drawing.Size(450, 26);
-            layoutItem9.Text = "Titul";
+            layoutItem9.Text = "Názov";
             var layoutItem10 = new DevExpress.XtraLayout.LayoutControlItem();
             layoutItem10.Control = this.firstNameTextEdit;
             layoutItem10.Location = new System.Drawing.Point(450, 146);

@@ -134,10 +134,9 @@ namespace elmeVio.BriraTro.Views
         {
             uploadFileDictionary = ChooseFileToUpload("breed_document");
 
-            // The displayed path joins path, name and extension with no separator added, so any
-            // separators must already be present in those values.
+            // The displayed path joins the directory and the file's name with extension.
             if (uploadFileDictionary != null)
-                filePathTextEdit.Text = uploadFileDictionary["filePath"].ToString() + uploadFileDictionary["fileName"].ToString() + uploadFileDictionary["fileExtension"].ToString();
+                filePathTextEdit.Text = System.IO.Path.Combine(uploadFileDictionary["filePath"].ToString(), uploadFileDictionary["fileName"].ToString() + uploadFileDictionary["fileExtension"].ToString());
         }
     }
 }

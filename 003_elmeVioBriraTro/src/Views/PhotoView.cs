@@ -231,10 +231,9 @@ namespace elmeVio.BriraTro.Views
             // already overwritten with null above, so a previously chosen file is dropped.
             if (uploadFileDictionary != null)
             {
-                // The displayed path is built by plain concatenation, so filePath is expected to
-                // end with a separator and fileExtension to include its leading dot, e.g.
-                // "C:\img\" + "cow" + ".jpg".
-                this.filePathTextEdit.Text = uploadFileDictionary["filePath"].ToString() + uploadFileDictionary["fileName"].ToString() + uploadFileDictionary["fileExtension"].ToString();
+                // The displayed path joins the directory and the file's name with its extension
+                // (which holds its leading dot), e.g. "C:\img" + "cow" + ".jpg".
+                this.filePathTextEdit.Text = System.IO.Path.Combine(uploadFileDictionary["filePath"].ToString(), uploadFileDictionary["fileName"].ToString() + uploadFileDictionary["fileExtension"].ToString());
             }
         }
 
