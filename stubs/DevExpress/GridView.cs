@@ -367,11 +367,12 @@ namespace DevExpress.XtraGrid.Views.Grid {
       bool sel = (e.State & DataGridViewElementStates.Selected) != 0 && (OptionsSelection.EnableAppearanceFocusedRow || OptionsSelection.MultiSelect);
       // a grid without focus that hides its selection draws the selected row light, with the normal text
       bool faint = sel && OptionsSelection.EnableAppearanceHideSelection && !grid.ContainsFocus;
+      var selBack = faint ? SystemColors.GradientInactiveCaption : SystemColors.Highlight;
       if (e.ColumnIndex < 0) { PaintRowHeader(e, en, top); return; }
-      using (var bg = new SolidBrush(faint ? SystemColors.GradientInactiveCaption : sel ? SystemColors.Highlight : en.IsGroup ? SystemColors.Control : SystemColors.Window)) g.FillRectangle(bg, e.CellBounds);
+      using (var bg = new SolidBrush(sel ? selBack : en.IsGroup ? SystemColors.Control : SystemColors.Window)) g.FillRectangle(bg, e.CellBounds);
       if (!en.IsGroup && ColumnAt(e.ColumnIndex) is GridColumn c) {
         var v = GetListValue(en.ListIndex, c);
-        var app = new AppearanceObject { Font = FontOf(c.AppearanceCell, grid.Font), ForeColor = sel && !faint ? SystemColors.HighlightText : c.AppearanceCell.ForeColor.IsEmpty ? SystemColors.WindowText : c.AppearanceCell.ForeColor, BackColor = faint ? SystemColors.GradientInactiveCaption : sel ? SystemColors.Highlight : SystemColors.Window };
+        var app = new AppearanceObject { Font = FontOf(c.AppearanceCell, grid.Font), ForeColor = sel && !faint ? SystemColors.HighlightText : c.AppearanceCell.ForeColor.IsEmpty ? SystemColors.WindowText : c.AppearanceCell.ForeColor, BackColor = sel ? selBack : SystemColors.Window };
         app.TextOptions.HAlignment = c.AppearanceCell.Options.UseTextOptions ? c.AppearanceCell.TextOptions.HAlignment : HorzAlignment.Default;
         var state = g.Save(); g.SetClip(top);
         try {

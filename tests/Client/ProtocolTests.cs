@@ -250,8 +250,9 @@ namespace elmeVio.Tests.Client
                 Answer = "OK"; Prompts.Clear();
                 var view = Open<OrderView>(form, BaseViewMode.DetailMode, (int)order);
                 Call(view, "editButton_Click", null, EventArgs.Empty);
-                ((List<ClientOrderItemEditable>)Get<GridControl>(view, "orderItemsGridControl").DataSource).Single(i => i.Id == car).BaseId = 2;
-                ((List<ClientOrderItemEditable>)Get<GridControl>(view, "orderItemsGridControl").DataSource).Single(i => i.Id == gone).BaseId = null;
+                var cars = (List<ClientOrderItemEditable>)Get<GridControl>(view, "orderItemsGridControl").DataSource;
+                cars.Single(i => i.Id == car).BaseId = 2;
+                cars.Single(i => i.Id == gone).BaseId = null;
                 Call(view, "saveButton_Click", null, EventArgs.Empty);
                 Assert.Equal((long)orderCar, Sql("SELECT order_car_id FROM briratro.order_car WHERE order_id = @p0 AND filial_id = 2", order));
                 Assert.Equal(1, Sql("SELECT count(*) FROM briratro.order_car WHERE order_id = @p0", order));
