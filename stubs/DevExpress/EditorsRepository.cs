@@ -89,7 +89,7 @@ namespace DevExpress.XtraEditors.DXErrorProvider {
     public ConditionOperator ConditionOperator { get; set; }
     public override bool Validate(Control control, object value) => ConditionOperator != ConditionOperator.IsNotBlank || !(Fmt.IsNull(value) || (value is string s && s.Trim() == ""));
   }
-  /// <summary>Keeps a rule per control (in <c>validationRules</c>, read by the client through reflection) and marks failing controls with an error icon.</summary>
+  /// <summary>Keeps a rule per control (in <c>validationRules</c>, read by the client through reflection) and marks failing controls with an error icon (a text editor's inside it, another control's beside it).</summary>
   public class DXValidationProvider : Component {
     private Hashtable validationRules = new Hashtable();
     readonly ErrorProvider errors = new ErrorProvider { BlinkStyle = ErrorBlinkStyle.NeverBlink };
@@ -97,10 +97,10 @@ namespace DevExpress.XtraEditors.DXErrorProvider {
     public DXValidationProvider(IContainer c) { c?.Add(this); }
     public bool ValidateHiddenControls { get; set; } = true;
     public ValidationMode ValidationMode { get; set; }
-    public void SetIconAlignment(Control c, ErrorIconAlignment a) { if (c != null) errors.SetIconAlignment(c, a); }
+    public void SetIconAlignment(Control c, ErrorIconAlignment a) { if (c is TextEdit te) te.ErrorIconAlignment = a; else if (c != null) errors.SetIconAlignment(c, a); }
     public void SetValidationRule(Control c, ValidationRuleBase r) {
       if (c == null) return;
-      if (r == null) { validationRules.Remove(c); errors.SetError(c, ""); return; }
+      if (r == null) { validationRules.Remove(c); Mark(c, ""); return; }
       if (ValidationMode == ValidationMode.Auto && !validationRules.ContainsKey(c)) c.Leave += (s, e) => ValidateControl(c);
       validationRules[c] = r;
     }
@@ -108,9 +108,10 @@ namespace DevExpress.XtraEditors.DXErrorProvider {
     bool ValidateControl(Control c) {
       var rule = validationRules[c] as ValidationRuleBase;
       bool valid = rule == null || (!ValidateHiddenControls && !c.Visible) || rule.Validate(c, c is BaseEdit be ? be.EditValue : c.Text);
-      errors.SetError(c, valid ? "" : rule.ErrorText ?? "");
+      Mark(c, valid ? "" : rule.ErrorText ?? "");
       return valid;
     }
+    void Mark(Control c, string text) { if (c is TextEdit te) te.ErrorText = text; else errors.SetError(c, text); }
     protected override void Dispose(bool disposing) { if (disposing) { errors.Clear(); errors.Dispose(); validationRules.Clear(); } base.Dispose(disposing); }
   }
 }

@@ -451,11 +451,13 @@ namespace DevExpress.XtraGrid.Views.Grid {
         if (hit != null) PressButton((RepositoryItemButtonEdit)c.ColumnEdit, hit);
       }
     }
-    /// <summary>A click on a row's header (its expander) opens or closes the row's detail or group.</summary>
+    /// <summary>A click on a row's header (its expander) opens or closes the row's detail or group; a data row is focused as a click on its cell does.</summary>
     internal void OnRowHeaderClick(int row) {
       if (row < 0 || row >= entries.Count) return;
       var en = entries[row];
-      if (en.IsGroup) ToggleGroup(en); else if (details.ContainsKey(en.Handle)) CollapseMasterRow(en.Handle); else ExpandMasterRow(en.Handle);
+      if (en.IsGroup) { ToggleGroup(en); return; }
+      SetFocusedHandle(en.Handle);
+      if (details.ContainsKey(en.Handle)) CollapseMasterRow(en.Handle); else ExpandMasterRow(en.Handle);
     }
     /// <summary>Raises the repository item's ButtonClick with an in-place ButtonEdit (its Properties carry the item's buttons) as sender.</summary>
     static void PressButton(RepositoryItemButtonEdit bi, EditorButton b) {
