@@ -70,7 +70,8 @@ namespace DevExpress.XtraEditors {
   /// <summary>Text drawn with Appearance (font, colour, alignment, wrapping); sizes itself to the text unless AutoSizeMode is None.</summary>
   public class LabelControl : BaseControl {
     LabelAutoSizeMode mode;
-    public LabelControl() { BackColor = Color.Transparent; base.AutoSize = true; Appearance.Changed += (s, e) => { FitSize(); Invalidate(); }; }
+    // a caption takes no focus: Tab passes it to the next editor
+    public LabelControl() { SetStyle(ControlStyles.Selectable, false); TabStop = false; BackColor = Color.Transparent; base.AutoSize = true; Appearance.Changed += (s, e) => { FitSize(); Invalidate(); }; }
     public AppearanceObject Appearance { get; } = new AppearanceObject();
     public LabelAutoSizeMode AutoSizeMode { get => mode; set { mode = value; base.AutoSize = value != LabelAutoSizeMode.None; FitSize(); } }
     Font TextFont => Appearance.GetFont(Font);

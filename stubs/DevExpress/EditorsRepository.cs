@@ -112,7 +112,8 @@ namespace DevExpress.XtraEditors.DXErrorProvider {
       return valid;
     }
     void Mark(Control c, string text) { if (c is TextEdit te) te.ErrorText = text; else errors.SetError(c, text); }
-    protected override void Dispose(bool disposing) { if (disposing) { errors.Clear(); errors.Dispose(); validationRules.Clear(); } base.Dispose(disposing); }
+    // the marks set inside text editors go with the provider, as the ErrorProvider's do
+    protected override void Dispose(bool disposing) { if (disposing) { foreach (var te in validationRules.Keys.OfType<TextEdit>()) te.ErrorText = ""; errors.Clear(); errors.Dispose(); validationRules.Clear(); } base.Dispose(disposing); }
   }
 }
 namespace DevExpress.XtraEditors.Controls {
