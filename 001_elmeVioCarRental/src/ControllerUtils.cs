@@ -126,6 +126,10 @@ namespace elmeVio.CarRental {
 
 		int dialogModeOverride = 0;
 
+		/// <summary>
+		/// The closed dialog is disposed with its view here, on the UI thread, as WinForms asks of a form shown with
+		/// ShowDialog; left to the finalizer, Mono lays out its buttons over images already released.
+		/// </summary>
 		public DialogResult OpenViewAsDialog<T>(BaseViewMode viewMode = BaseViewMode.DetailMode, int? id = null, object data = null, bool closeOnReturn = false) {
 			// Resolved under the "dialog" name, so dialog registrations can differ from the tab
 			// registrations.
@@ -144,6 +148,7 @@ namespace elmeVio.CarRental {
 			dialogModeOverride++;
 			DialogResult result = viewDialog.ShowDialog();
 			dialogModeOverride--;
+			viewDialog.Dispose();
 			return result;
 		}
 
@@ -160,6 +165,7 @@ namespace elmeVio.CarRental {
 			dialogModeOverride++;
 			DialogResult result = viewDialog.ShowDialog();
 			dialogModeOverride--;
+			viewDialog.Dispose();
 			return result;
 		}
 		

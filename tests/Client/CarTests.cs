@@ -122,14 +122,17 @@ namespace elmeVio.Tests.Client
                 Func<List<ClientCarPrice>> prices = () => ((List<CarPriceDetail>)cars.DataSource).Single(r => r.Id == car).ClientCarPriceList;
                 Assert.Empty(prices());
                 Focus<CarPriceDetail>(cars, r => r.Id == car);
+                Form dialog = null;
                 OnDialog<ClientCarPriceView>(d => true, d =>
                 {
+                    dialog = d.FindForm();
                     Assert.EndsWith(plate, Get<TextEdit>(d, "nameTextEdit").Text);
                     Enter(d, "daysSpinEdit", 7m);
                     Enter(d, "clientPriceSpinEdit", 280m);
                 });
                 Call(view, "changeCarPriceSimpleButton_Click", null, EventArgs.Empty);
                 Assert.Equal((7, (decimal?)null, (decimal?)280m), prices().Select(p => (p.Days, p.CatalogPrice, p.ClientPrice)).Single());
+                Assert.True(dialog.IsDisposed, "the closed dialog is left to the finalizer");
                 Tab(view, 2);
                 var items = Get<GridControl>(view, "clientCarItemGridControl");
                 Func<ClientCarItemPrice> seat = () => ((List<CarItemPriceDetail>)items.DataSource).Single(r => r.Id == 1).ClientCarItemPriceList.Single(p => p.Days == 7);

@@ -200,7 +200,6 @@ namespace elmeVio.Tests.Client
                     calendar.FindForm().Close();
                 };
                 Call(cars, "RaiseClick", new DevExpress.Utils.DXMouseEventArgs(MouseButtons.Left, 1, at.X, at.Y, 0));
-                calendar.FindForm().Dispose();
                 Assert.Equal((new DateTime(From.Year, From.Month, 1), 1), (Get<DateTime?>(calendar, "Month").Value, Get<Itenso.TimePeriod.ITimePeriodCollection>(calendar, "intersectedPeriodsOrders").Count));
                 Assert.True(dayWidth - 22 >= numberWidth, "a part day's mark (20 px narrower than its cell, inside a 1 px margin) leaves room for the day's number, three months side by side");
                 Assert.Empty(Prompts);

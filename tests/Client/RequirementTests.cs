@@ -62,11 +62,11 @@ namespace elmeVio.Tests.Client
         /// <summary>Once find gives a form that the next call shows modally (a dialog, a preview), acts on it.</summary>
         static void When<T>(Func<T> find, Action<T> act) where T : class =>
             new Timer { Interval = 50, Enabled = true }.Tick += (s, e) => { var found = find(); if (found == null) return; ((Timer)s).Dispose(); act(found); };
-        /// <summary>Answers the next dialog of view T as its user: once ready, fills it and saves it with "save and close"; once closed, disposes it.</summary>
+        /// <summary>Answers the next dialog of view T as its user: once ready, fills it and saves it with "save and close".</summary>
         static void OnDialog<T>(Func<T, bool> ready, Action<T> fill) where T : BaseView =>
             When(() => Application.OpenForms.OfType<ViewDialog>().FirstOrDefault(d => Get<BaseView>(d, "view") is T v && v.Visible && ready(v)), d =>
-            {   // once closed, disposed here: the finalizer's thread cannot draw
-                var view = (T)Get<BaseView>(d, "view"); fill(view); Call(view, "SaveAndCloseView"); When(() => d.Visible ? null : d, closed => closed.Dispose());
+            {
+                var view = (T)Get<BaseView>(d, "view"); fill(view); Call(view, "SaveAndCloseView");
             });
 
         [Fact]
