@@ -174,6 +174,15 @@ namespace elmeVio.Tests.Client
                 Until(() => grid.DataSource is DataTable);
                 var row = ((DataTable)grid.DataSource).Rows.Cast<DataRow>().Single(r => Convert.ToInt64(r["car_id"]) == car);
                 Assert.Equal(("Škoda Fabia " + tag, "Obsadenie " + tag + " (" + order + ")", DBNull.Value), (row["Vozidlo"], row[From.ToString("dd.MM.yyyy")], row[From.AddDays(-1).ToString("dd.MM.yyyy")]));
+                // another class hides the car; the cleared filter shows it again
+                var carClass = Get<ComboBoxEdit>(view, "carClassComboBoxEdit");
+                Until(() => carClass.Properties.Items.Count > 1);
+                carClass.SelectedItem = carClass.Properties.Items.Cast<ItemWithCaption>().Single(i => Convert.ToInt32(i.Value) == 2);
+                Call(view, "useFilterSimpleButton_Click", null, EventArgs.Empty);
+                Func<bool> shown = () => ((DataTable)grid.DataSource).Rows.Cast<DataRow>().Any(r => Convert.ToInt64(r["car_id"]) == car);
+                Assert.False(shown());
+                Call(view, "eraseFilterSimpleButton_Click", null, EventArgs.Empty);
+                Assert.True(shown() && carClass.SelectedItem == null);
                 // the calendar of the order's car, opened by a click on the "Kalendár" cell of its row in the order's grid: on the order's month
                 var items = Get<GridControl>(Open<OrderView>(form, BaseViewMode.DetailMode, (int)order), "orderItemsGridControl");
                 var cars = (GridView)items.MainView; var cells = Get<DataGridView>(cars, "grid");

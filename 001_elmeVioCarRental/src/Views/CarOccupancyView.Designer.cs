@@ -27,6 +27,7 @@ namespace elmeVio.CarRental.Views
             this.dateToDateEdit = new elmeVio.CarRental.Components.DateEdit();
             this.carClassComboBoxEdit = new elmeVio.CarRental.Components.ComboBoxEdit();
             this.useFilterSimpleButton = new elmeVio.CarRental.Components.SimpleButton();
+            this.eraseFilterSimpleButton = new elmeVio.CarRental.Components.SimpleButton();
             this.carClientGridControl = new elmeVio.CarRental.Components.CarClientGrid.CarClientGridControl();
             this.layoutControl1 = new DevExpress.XtraLayout.LayoutControl();
             this.layoutControlGroup1 = new DevExpress.XtraLayout.LayoutControlGroup();
@@ -56,6 +57,13 @@ namespace elmeVio.CarRental.Views
             this.useFilterSimpleButton.Click += new System.EventHandler(this.useFilterSimpleButton_Click);
             this.useFilterSimpleButton.Text = "Použiť filter";
             // 
+            // eraseFilterSimpleButton
+            // 
+            this.eraseFilterSimpleButton.Name = "eraseFilterSimpleButton";
+            this.eraseFilterSimpleButton.StyleController = this.layoutControl1;
+            this.eraseFilterSimpleButton.Click += new System.EventHandler(this.eraseFilterSimpleButton_Click);
+            this.eraseFilterSimpleButton.Text = "Zrušiť filter";
+            // 
             // carClientGridControl
             // 
             this.carClientGridControl.Name = "carClientGridControl";
@@ -66,6 +74,7 @@ namespace elmeVio.CarRental.Views
             this.layoutControl1.Controls.Add(this.dateToDateEdit);
             this.layoutControl1.Controls.Add(this.carClassComboBoxEdit);
             this.layoutControl1.Controls.Add(this.useFilterSimpleButton);
+            this.layoutControl1.Controls.Add(this.eraseFilterSimpleButton);
             this.layoutControl1.Controls.Add(this.carClientGridControl);
             this.layoutControl1.Dock = System.Windows.Forms.DockStyle.Fill;
             this.layoutControl1.Name = "layoutControl1";
@@ -94,6 +103,12 @@ namespace elmeVio.CarRental.Views
             layoutItem4.Name = "layoutItem4";
             layoutItem4.Size = new System.Drawing.Size(150, 26);
             layoutItem4.TextVisible = false;
+            var layoutItem6 = new DevExpress.XtraLayout.LayoutControlItem();
+            layoutItem6.Control = this.eraseFilterSimpleButton;
+            layoutItem6.Location = new System.Drawing.Point(150, 52);
+            layoutItem6.Name = "layoutItem6";
+            layoutItem6.Size = new System.Drawing.Size(150, 26);
+            layoutItem6.TextVisible = false;
             var layoutItem5 = new DevExpress.XtraLayout.LayoutControlItem();
             layoutItem5.Control = this.carClientGridControl;
             layoutItem5.Location = new System.Drawing.Point(0, 78);
@@ -101,7 +116,7 @@ namespace elmeVio.CarRental.Views
             layoutItem5.Size = new System.Drawing.Size(900, 240);
             layoutItem5.TextVisible = false;
             this.layoutControlGroup1.GroupBordersVisible = false;
-            this.layoutControlGroup1.Items.AddRange(new DevExpress.XtraLayout.BaseLayoutItem[] { layoutItem1, layoutItem2, layoutItem3, layoutItem4, layoutItem5 });
+            this.layoutControlGroup1.Items.AddRange(new DevExpress.XtraLayout.BaseLayoutItem[] { layoutItem1, layoutItem2, layoutItem3, layoutItem4, layoutItem6, layoutItem5 });
             this.layoutControlGroup1.Name = "Root";
             this.layoutControlGroup1.Size = new System.Drawing.Size(900, 318);
             this.layoutControlGroup1.TextVisible = false;
@@ -125,6 +140,7 @@ namespace elmeVio.CarRental.Views
         private elmeVio.CarRental.Components.DateEdit dateToDateEdit;
         private elmeVio.CarRental.Components.ComboBoxEdit carClassComboBoxEdit;
         private elmeVio.CarRental.Components.SimpleButton useFilterSimpleButton;
+        private elmeVio.CarRental.Components.SimpleButton eraseFilterSimpleButton;
         private elmeVio.CarRental.Components.CarClientGrid.CarClientGridControl carClientGridControl;
         private DevExpress.XtraLayout.LayoutControl layoutControl1;
         private DevExpress.XtraLayout.LayoutControlGroup layoutControlGroup1;

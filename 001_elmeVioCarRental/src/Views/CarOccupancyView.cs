@@ -42,5 +42,11 @@ namespace elmeVio.CarRental.Views
         {
             RefreshView();
         }
+
+        private void eraseFilterSimpleButton_Click(object sender, EventArgs e)
+        {
+            ClearComponentsValues(dateFromDateEdit, dateToDateEdit, carClassComboBoxEdit);
+            RefreshView();
+        }
     }
 }
