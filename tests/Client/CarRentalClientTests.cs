@@ -48,12 +48,6 @@ namespace elmeVio.Tests.Client
             return view;
         }
 
-        static void Choose(ComboBoxEdit combo, int value)
-        {
-            Until(() => combo.Properties.Items.Count > 0);
-            combo.SelectedItem = combo.Properties.Items.Cast<ItemWithCaption>().Single(i => Convert.ToInt32(i.Value) == value);
-        }
-
         /// <summary>What the combo shows (the item's caption, not its value).</summary>
         static string Caption(ComboBoxEdit combo) => combo.Text;
 

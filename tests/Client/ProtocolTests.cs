@@ -176,8 +176,7 @@ namespace elmeVio.Tests.Client
                 Assert.Equal(("Škoda Fabia " + tag, "Obsadenie " + tag + " (" + order + ")", DBNull.Value), (row["Vozidlo"], row[From.ToString("dd.MM.yyyy")], row[From.AddDays(-1).ToString("dd.MM.yyyy")]));
                 // another class hides the car; the cleared filter shows it again
                 var carClass = Get<ComboBoxEdit>(view, "carClassComboBoxEdit");
-                Until(() => carClass.Properties.Items.Count > 1);
-                carClass.SelectedItem = carClass.Properties.Items.Cast<ItemWithCaption>().Single(i => Convert.ToInt32(i.Value) == 2);
+                UiTests.Choose(carClass, 2);  // ProtocolTests' own Choose(file) hides the imported one
                 Call(view, "useFilterSimpleButton_Click", null, EventArgs.Empty);
                 Func<bool> shown = () => ((DataTable)grid.DataSource).Rows.Cast<DataRow>().Any(r => Convert.ToInt64(r["car_id"]) == car);
                 Assert.False(shown());
