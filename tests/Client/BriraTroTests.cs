@@ -66,14 +66,15 @@ namespace elmeVio.Tests.Client
         /// <summary>The card as the overview's detail opens it, switched to edit mode (the tabs' buttons work in edit mode).</summary>
         static BaseView Card(MainForm form, int animal) { ControllerUtils.Default.OpenView<BreedingView>(true, BaseViewMode.DetailMode, animal); Press(Selected(form), "edit"); return Selected(form); }
 
-        /// <summary>Types the filter into the view's box and refreshes it as its refresh button does; the grid's rows once loaded.</summary>
-        static DataRow[] Filter(BaseView v, string box, string text, string grid)
+        /// <summary>Types the filter into the view's box and refreshes it as its refresh button does, or by Enter in the box; the grid's rows once loaded.</summary>
+        static DataRow[] Filter(BaseView v, string box, string text, string grid, bool enter = false)
         {
             var g = Get<Grid>(v, grid);
             Until(() => g.DataSourceInfo() != null); // the load the view started on opening comes first
             var before = g.DataSourceInfo();
             Fill(v, box, text);
-            Call(v, "refreshButton_Click", null, EventArgs.Empty);
+            if (enter) Call(Get<TextBox>(Get<DX.TextEdit>(v, box), "Box"), "OnKeyDown", new KeyEventArgs(Keys.Enter));
+            else Call(v, "refreshButton_Click", null, EventArgs.Empty);
             Until(() => g.DataSourceInfo() != before);
             return g.DataSourceInfo().DataTable.Rows.Cast<DataRow>().ToArray();
         }
@@ -119,10 +120,10 @@ namespace elmeVio.Tests.Client
             }
             catch (Exception x) { failed = failed ?? x; view.FindForm().Close(); }
         };
-        /// <summary>The next picker dialog T (an overview in new mode): filtered by the text, its only row chosen with "Vybrať", which closes it.</summary>
+        /// <summary>The next picker dialog T (an overview in new mode): filtered by the text and Enter, its only row chosen with "Vybrať", which closes it.</summary>
         static void Pick<T>(string box, string text, string grid) where T : BaseView => OnDialog<T>(d => true, d =>
         {
-            Assert.Single(Filter(d, box, text, grid));
+            Assert.Single(Filter(d, box, text, grid, enter: true));
             Click(All(d.FindForm()).OfType<DX.SimpleButton>().Single(b => b.Visible && b.Text == "Vybrať"));
             Assert.True(d.FindForm().DialogResult == DialogResult.OK, "the picker stays open");
         }, save: false);

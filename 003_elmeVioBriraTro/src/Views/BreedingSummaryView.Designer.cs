@@ -36,6 +36,7 @@ namespace elmeVio.BriraTro.Views
             this.earNumberTextEdit.Name = "earNumberTextEdit";
             this.earNumberTextEdit.Size = new System.Drawing.Size(250, 20);
             this.earNumberTextEdit.TabIndex = 0;
+            this.earNumberTextEdit.KeyDown += new System.Windows.Forms.KeyEventHandler(this.filterTextEdit_KeyDown);
             this.groupControl1.Controls.Add(this.earNumberTextEdit);
             this.labelControl2.Location = new System.Drawing.Point(10, 59);
             this.labelControl2.Name = "labelControl2";
@@ -45,6 +46,7 @@ namespace elmeVio.BriraTro.Views
             this.zliVliTextEdit.Name = "zliVliTextEdit";
             this.zliVliTextEdit.Size = new System.Drawing.Size(250, 20);
             this.zliVliTextEdit.TabIndex = 1;
+            this.zliVliTextEdit.KeyDown += new System.Windows.Forms.KeyEventHandler(this.filterTextEdit_KeyDown);
             this.groupControl1.Controls.Add(this.zliVliTextEdit);
             this.groupControl1.Location = new System.Drawing.Point(0, 0);
             this.groupControl1.Name = "groupControl1";

@@ -36,6 +36,12 @@ namespace elmeVio.BriraTro.Views
                 new Tuple<string, object>("animalGenderCheckedListBoxControl", null)), breedingSummaryGrid);
         }
 
+        private void filterTextEdit_KeyDown(object sender, KeyEventArgs e)
+        {
+            if (e.KeyCode == Keys.Enter)
+                RefreshView();
+        }
+
         private void grid_DoubleClick(object sender, EventArgs e)
         {
             GridView view = breedingSummaryGrid.gridView;

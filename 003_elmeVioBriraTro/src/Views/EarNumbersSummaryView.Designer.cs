@@ -32,6 +32,7 @@ namespace elmeVio.BriraTro.Views
             this.earNumberTextEdit.Name = "earNumberTextEdit";
             this.earNumberTextEdit.Size = new System.Drawing.Size(250, 20);
             this.earNumberTextEdit.TabIndex = 0;
+            this.earNumberTextEdit.KeyDown += new System.Windows.Forms.KeyEventHandler(this.filterTextEdit_KeyDown);
             this.groupControl1.Controls.Add(this.earNumberTextEdit);
             this.groupControl1.Location = new System.Drawing.Point(0, 0);
             this.groupControl1.Name = "groupControl1";

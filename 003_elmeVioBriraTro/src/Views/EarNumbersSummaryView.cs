@@ -48,6 +48,12 @@ namespace elmeVio.BriraTro.Views
             QueryGrid(DataSourceNameGrid.EarNumberSummary, GetNamesAndValuesFromComponents(new Tuple<string, object>("earNumberTextEdit", earNumberTextEdit.Text ?? "")), earNumberSummaryGrid);
         }
 
+        private void filterTextEdit_KeyDown(object sender, KeyEventArgs e)
+        {
+            if (e.KeyCode == Keys.Enter)
+                RefreshView();
+        }
+
         private void grid_DoubleClick(object sender, EventArgs e)
         {
             GridView view = earNumberSummaryGrid.gridView;
