@@ -1865,13 +1865,13 @@ namespace elmeVio.CarRental.Components
                                 // its own mask.
                                 if ((component as TextEdit).Properties.Mask.MaskType == MaskType.None && (component as TextEdit).Properties.ReadOnly)
                                 {
-                                    if (ret.Response[i].Item2.GetType() == typeof(int))
+                                    if (ret.Response[i].Item2 is int)
                                     {
                                         (component as TextEdit).Properties.Mask.MaskType = MaskType.Numeric;
                                         (component as TextEdit).Properties.Mask.EditMask = "d";
                                     }
 
-                                    if (ret.Response[i].Item2.GetType() == typeof(decimal))
+                                    if (ret.Response[i].Item2 is decimal)
                                     {
                                         (component as TextEdit).Properties.Mask.MaskType = MaskType.Numeric;
                                         (component as TextEdit).Properties.Mask.EditMask = "F2";
@@ -1881,7 +1881,7 @@ namespace elmeVio.CarRental.Components
                             }
                             else if (component.GetType() == typeof(MemoEdit))
                             {
-                                (component as MemoEdit).Text = ret.Response[i].Item2.ToString();
+                                (component as MemoEdit).Text = Convert.ToString(ret.Response[i].Item2);
                             }
                             else if (component.GetType() == typeof(SpinEdit))
                             {
@@ -1902,7 +1902,7 @@ namespace elmeVio.CarRental.Components
                             }
                             else if (component is DevExpress.XtraEditors.LabelControl)
                             {
-                                (component as DevExpress.XtraEditors.LabelControl).Text = ret.Response[i].Item2.ToString();
+                                (component as DevExpress.XtraEditors.LabelControl).Text = Convert.ToString(ret.Response[i].Item2);
                             }
                             else if (component is CheckEdit)
                             {
@@ -2247,13 +2247,13 @@ namespace elmeVio.CarRental.Components
                                 (component as TextEdit).Properties.Mask.UseMaskAsDisplayFormat = true;
                                 if ((component as TextEdit).Properties.Mask.MaskType == MaskType.None && (component as TextEdit).Properties.ReadOnly)
                                 {
-                                    if (ret.Response[i].Item2.GetType() == typeof(int))
+                                    if (ret.Response[i].Item2 is int)
                                     {
                                         (component as TextEdit).Properties.Mask.MaskType = MaskType.Numeric;
                                         (component as TextEdit).Properties.Mask.EditMask = "d";
                                     }
 
-                                    if (ret.Response[i].Item2.GetType() == typeof(decimal))
+                                    if (ret.Response[i].Item2 is decimal)
                                     {
                                         (component as TextEdit).Properties.Mask.MaskType = MaskType.Numeric;
                                         (component as TextEdit).Properties.Mask.EditMask = "F2";
@@ -2263,7 +2263,7 @@ namespace elmeVio.CarRental.Components
                             }
                             else if (component.GetType() == typeof(MemoEdit))
                             {
-                                (component as MemoEdit).Text = ret.Response[i].Item2.ToString();
+                                (component as MemoEdit).Text = Convert.ToString(ret.Response[i].Item2);
                             }
                             else if (component.GetType() == typeof(SpinEdit))
                             {
@@ -2282,7 +2282,7 @@ namespace elmeVio.CarRental.Components
                             }
                             else if (component is DevExpress.XtraEditors.LabelControl)
                             {
-                                (component as DevExpress.XtraEditors.LabelControl).Text = ret.Response[i].Item2.ToString();
+                                (component as DevExpress.XtraEditors.LabelControl).Text = Convert.ToString(ret.Response[i].Item2);
                             }
                             else if (component is CheckEdit)
                             {
@@ -2580,13 +2580,13 @@ namespace elmeVio.CarRental.Components
                                 (component as TextEdit).Properties.Mask.UseMaskAsDisplayFormat = true;
                                 if ((component as TextEdit).Properties.Mask.MaskType == MaskType.None && (component as TextEdit).Properties.ReadOnly)
                                 {
-                                    if (ret.Response[i].Item2.GetType() == typeof(int))
+                                    if (ret.Response[i].Item2 is int)
                                     {
                                         (component as TextEdit).Properties.Mask.MaskType = MaskType.Numeric;
                                         (component as TextEdit).Properties.Mask.EditMask = "d";
                                     }
 
-                                    if (ret.Response[i].Item2.GetType() == typeof(decimal))
+                                    if (ret.Response[i].Item2 is decimal)
                                     {
                                         (component as TextEdit).Properties.Mask.MaskType = MaskType.Numeric;
                                         (component as TextEdit).Properties.Mask.EditMask = "F2";
@@ -2596,7 +2596,7 @@ namespace elmeVio.CarRental.Components
                             }
                             else if (component.GetType() == typeof(MemoEdit))
                             {
-                                (component as MemoEdit).Text = ret.Response[i].Item2.ToString();
+                                (component as MemoEdit).Text = Convert.ToString(ret.Response[i].Item2);
                             }
                             else if (component.GetType() == typeof(SpinEdit))
                             {
@@ -2615,7 +2615,7 @@ namespace elmeVio.CarRental.Components
                             }
                             else if (component is DevExpress.XtraEditors.LabelControl)
                             {
-                                (component as DevExpress.XtraEditors.LabelControl).Text = ret.Response[i].Item2.ToString();
+                                (component as DevExpress.XtraEditors.LabelControl).Text = Convert.ToString(ret.Response[i].Item2);
                             }
                             else if (component is CheckEdit)
                             {
@@ -3231,13 +3231,13 @@ namespace elmeVio.CarRental.Components
                                 (component as TextEdit).Properties.Mask.UseMaskAsDisplayFormat = true;
                                 if ((component as TextEdit).Properties.Mask.MaskType == MaskType.None && (component as TextEdit).Properties.ReadOnly)
                                 {
-                                    if (ret.Response[i].Item2.GetType() == typeof(int))
+                                    if (ret.Response[i].Item2 is int)
                                     {
                                         (component as TextEdit).Properties.Mask.MaskType = MaskType.Numeric;
                                         (component as TextEdit).Properties.Mask.EditMask = "d";
                                     }
 
-                                    if (ret.Response[i].Item2.GetType() == typeof(decimal))
+                                    if (ret.Response[i].Item2 is decimal)
                                     {
                                         (component as TextEdit).Properties.Mask.MaskType = MaskType.Numeric;
                                         (component as TextEdit).Properties.Mask.EditMask = "F2";
@@ -3247,7 +3247,7 @@ namespace elmeVio.CarRental.Components
                             }
                             else if (component.GetType() == typeof(MemoEdit))
                             {
-                                (component as MemoEdit).Text = ret.Response[i].Item2.ToString();
+                                (component as MemoEdit).Text = Convert.ToString(ret.Response[i].Item2);
                             }
                             else if (component.GetType() == typeof(SpinEdit))
                             {
@@ -3266,7 +3266,7 @@ namespace elmeVio.CarRental.Components
                             }
                             else if (component is DevExpress.XtraEditors.LabelControl)
                             {
-                                (component as DevExpress.XtraEditors.LabelControl).Text = ret.Response[i].Item2.ToString();
+                                (component as DevExpress.XtraEditors.LabelControl).Text = Convert.ToString(ret.Response[i].Item2);
                             }
                             else if (component is CheckEdit)
                             {
