@@ -209,6 +209,8 @@ namespace DevExpress.XtraGrid.Views.Grid {
       return entryOf.ContainsKey(focused) ? new[] { focused } : new int[0];
     }
 
+    public override void ClearSelection() => grid.ClearSelection();
+
     // ---- grouping
     public void ExpandAllGroups() { foreach (var e in entries.Where(e => e.IsGroup)) expandedGroups.Add(e.Value ?? DBNull.Value); LayoutChanged(); }
     void ToggleGroup(Entry g) { var k = g.Value ?? DBNull.Value; if (!expandedGroups.Remove(k)) expandedGroups.Add(k); LayoutChanged(); }

@@ -53,7 +53,7 @@ namespace elmeVio.CarRental.Components.CarClientGrid
 				(this.MainView as GridView).OptionsView.ColumnAutoWidth = false;
 
 				(this.MainView as GridView).OptionsLayout.Columns.RemoveOldColumns = true;
-				(this.MainView as GridView).DeleteSelectedRows();
+				(this.MainView as GridView).ClearSelection();
 				(this.MainView as GridView).OptionsLayout.Columns.AddNewColumns = true;
 
 				// hide expand button in master row
@@ -178,7 +178,7 @@ namespace elmeVio.CarRental.Components.CarClientGrid
 		{
 			// Tomato fill marks a client price that exists and differs from the catalogue; a null
 			// client price is never filled.
-			if ((e.CellValue as CarClientPrice).CatalogPrice != (e.CellValue as CarClientPrice).ClientPrice)
+			if (e.CellValue is CarClientPrice && (e.CellValue as CarClientPrice).CatalogPrice != (e.CellValue as CarClientPrice).ClientPrice)
 					if ((e.CellValue as CarClientPrice).ClientPrice != null)
 						e.Graphics.FillRectangle(Brushes.Tomato, e.Bounds);
 

@@ -53,7 +53,7 @@ namespace elmeVio.CarRental.Components.ClientCarItemGrid
 				(this.MainView as GridView).OptionsView.ColumnAutoWidth = false;
 
 				(this.MainView as GridView).OptionsLayout.Columns.RemoveOldColumns = true;
-				(this.MainView as GridView).DeleteSelectedRows();
+				(this.MainView as GridView).ClearSelection();
 				(this.MainView as GridView).OptionsLayout.Columns.AddNewColumns = true;
 
 				// hide expand button in master row
