@@ -46,7 +46,7 @@ namespace elmeVio.CarRental.Components.ClientCarGrid
                 ((GridView)this.MainView).OptionsFind.AlwaysVisible = true;
                 ((GridView)this.MainView).OptionsView.ColumnAutoWidth = false;
                 ((GridView)this.MainView).OptionsLayout.Columns.RemoveOldColumns = true;
-                ((GridView)this.MainView).DeleteSelectedRows();
+                ((GridView)this.MainView).ClearSelection();
                 ((GridView)this.MainView).OptionsLayout.Columns.AddNewColumns = true;
                 ((GridView)this.MainView).OptionsDetail.AllowZoomDetail = false;
                 ((GridView)this.MainView).OptionsDetail.ShowDetailTabs = false;
