@@ -67,7 +67,7 @@ namespace elmeVio.CarRental.Components.ClientOfferEditableGrid
                 ((GridView)MainView).OptionsFind.AlwaysVisible = false;
                 ((GridView)MainView).OptionsView.ColumnAutoWidth = true;
                 ((GridView)MainView).OptionsLayout.Columns.RemoveOldColumns = true;
-                ((GridView)MainView).DeleteSelectedRows();
+                ((GridView)MainView).ClearSelection();
                 ((GridView)MainView).OptionsLayout.Columns.AddNewColumns = true;
 
                 ((GridView)MainView).OptionsDetail.AllowZoomDetail = false;
