@@ -210,6 +210,7 @@ namespace elmeVio.CarRental.Components.ClientOfferEditableGrid
                         e.Graphics.FillRectangle(fillHatchBrushForRequest, rr);
                         e.Graphics.DrawRectangle(p, rr);
                     }
+                    fillHatchBrushForRequest.Dispose();
                 }
                 foreach (CalendarItem it in items)
                 {
@@ -222,6 +223,7 @@ namespace elmeVio.CarRental.Components.ClientOfferEditableGrid
                         e.Graphics.FillRectangle(fillHatchBrushForOrder, rr);
                         e.Graphics.DrawRectangle(p, rr);
                     }
+                    fillHatchBrushForOrder.Dispose();
                 }
                 foreach (CalendarItem it in items)
                 {
@@ -238,7 +240,7 @@ namespace elmeVio.CarRental.Components.ClientOfferEditableGrid
                                 int dfx = (int)Math.Floor((width / totalDays) * new DateTime(Math.Max(it.DateFrom.Ticks, CalendarFrom.Ticks)).Subtract(CalendarFrom).TotalDays);
                                 int dtx = (int)Math.Floor((width / totalDays) * (new DateTime(Math.Min(it.DateTo.Ticks, CalendarTo.Ticks)).Subtract(CalendarFrom).TotalDays + 1));
                                 Rectangle rr = new Rectangle(r.X + dfx, r.Y, dtx - dfx, r.Height);
-                                e.Graphics.FillRectangle(new SolidBrush(Color.FromArgb(34, 237, 11)), rr);
+                                using (var fillSolidBrushForUndefined = new SolidBrush(Color.FromArgb(34, 237, 11))) e.Graphics.FillRectangle(fillSolidBrushForUndefined, rr);
                                 e.Graphics.DrawRectangle(p, rr);
                             }
                         }
@@ -254,6 +256,7 @@ namespace elmeVio.CarRental.Components.ClientOfferEditableGrid
                             }
                         }
                     }
+                    fillSolidBrushForAkt.Dispose();
                 }
                 e.Handled = true;
             }

@@ -284,6 +284,7 @@ namespace elmeVio.CarRental.Components.ClientOrderEditableGrid
                         e.Graphics.FillRectangle(brush, b);
                         e.Graphics.DrawRectangle(MonthLine, b);
                     }
+                    brush.Dispose();
                 }
 
 
@@ -303,6 +304,7 @@ namespace elmeVio.CarRental.Components.ClientOrderEditableGrid
                         e.Graphics.FillRectangle(brush, b);
                         e.Graphics.DrawRectangle(MonthLine, b);
                     }
+                    brush.Dispose();
                 }
 
                 foreach (var item in items)
@@ -322,7 +324,7 @@ namespace elmeVio.CarRental.Components.ClientOrderEditableGrid
 
 
                                 Rectangle b = new Rectangle(bounds.X + X, bounds.Y, X2 - X, bounds.Height);
-                                e.Graphics.FillRectangle(new SolidBrush(Color.FromArgb(34, 237, 11)), b);
+                                using (var fillSolidBrushForUndefined = new SolidBrush(Color.FromArgb(34, 237, 11))) e.Graphics.FillRectangle(fillSolidBrushForUndefined, b);
                                 e.Graphics.DrawRectangle(MonthLine, b);
                             }
                         }
@@ -338,6 +340,7 @@ namespace elmeVio.CarRental.Components.ClientOrderEditableGrid
                             e.Graphics.DrawRectangle(MonthLine, b);
                         }
                     }
+                    brush.Dispose();
                 }
 
                 // Stops the grid's default painting of this cell.
