@@ -48,7 +48,7 @@ namespace elmeVio.CarRental.Components.ClientOfferGrid
                 (this.MainView as GridView).OptionsFind.AlwaysVisible = true;
                 (this.MainView as GridView).OptionsView.ColumnAutoWidth = true;
                 (this.MainView as GridView).OptionsLayout.Columns.RemoveOldColumns = true;
-                (this.MainView as GridView).DeleteSelectedRows();
+                (this.MainView as GridView).ClearSelection();
                 (this.MainView as GridView).OptionsLayout.Columns.AddNewColumns = true;
                 (this.MainView as GridView).OptionsDetail.AllowZoomDetail = false;
                 (this.MainView as GridView).OptionsDetail.ShowDetailTabs = false;
