@@ -57,7 +57,7 @@ namespace elmeVio.CarRental.Components.ClientOrderEditableGrid
                 ((ColumnViewOptionsFind)(MainView as GridView).OptionsFind).AlwaysVisible = false;
                 (MainView as GridView).OptionsView.ColumnAutoWidth = true;
                 ((ColumnView)(MainView as GridView)).OptionsLayout.Columns.RemoveOldColumns = true;
-                ((ColumnView)(MainView as GridView)).DeleteSelectedRows();
+                ((ColumnView)(MainView as GridView)).ClearSelection();
                 ((ColumnView)(MainView as GridView)).OptionsLayout.Columns.AddNewColumns = true;
                 (MainView as GridView).OptionsDetail.AllowZoomDetail = false;
                 (MainView as GridView).OptionsDetail.ShowDetailTabs = false;
