@@ -318,6 +318,7 @@ namespace elmeVio.CarRental.Components
       {
         gridControl.DataSource = null;
         this.panelControl1.Visible = false;
+        gridView.EndUpdate();
         return;
       }
 
