@@ -396,7 +396,7 @@ namespace elmeVio.Tests.Client
             using (var combo = new SearchComboBoxEdit { PickerButton = ButtonPredefines.Plus, DetailButton = ButtonPredefines.OK, ShowDetailButton = true })
             {
                 combo.UpdateBehaviour(BaseViewMode.NewMode);
-                Assert.Equal(new[] { ButtonPredefines.Plus, ButtonPredefines.Delete }, combo.Properties.Buttons.Cast<EditorButton>().Select(b => b.Kind).ToArray());
+                Assert.Equal(new[] { ButtonPredefines.Plus, ButtonPredefines.Combo }, combo.Properties.Buttons.Cast<EditorButton>().Select(b => b.Kind).ToArray());
                 combo.Properties.Items.Add(new ItemWithCaption(1, "Lucka"));
                 combo.SelectedIndex = 0;
                 combo.UpdateBehaviour(BaseViewMode.EditMode);

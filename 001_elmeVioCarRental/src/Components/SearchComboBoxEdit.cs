@@ -209,15 +209,18 @@ namespace elmeVio.CarRental.Components
         }
 
         /// <summary>
-        /// The handlers are detached and the items and selection cleared after the base dispose.
+        /// The handlers are detached and the items and selection cleared before the base dispose.
         /// </summary>
         protected override void Dispose(bool disposing)
         {
+            if (disposing)
+            {
+                this.ButtonClick -= ComboBoxEdit_ButtonClick;
+                this.SelectedValueChanged -= ComboBoxEdit_SelectedValueChanged;
+                this.Properties.Items.Clear();
+                this.SelectedItem = null;
+            }
             base.Dispose(disposing);
-            this.ButtonClick -= ComboBoxEdit_ButtonClick;
-            this.SelectedValueChanged -= ComboBoxEdit_SelectedValueChanged;
-            this.Properties.Items.Clear();
-            this.SelectedItem = null;
         }
 
         /// <summary>
@@ -262,7 +265,7 @@ namespace elmeVio.CarRental.Components
             {
                 if (showDetailButton)
                 {
-                    this.Properties.Buttons.Add(new EditorButton(ButtonPredefines.Delete));
+                    this.Properties.Buttons.Add(new EditorButton(ButtonPredefines.Combo));
                     this.Properties.Buttons[0].Visible = false;
                     if (this.SelectedItem != null)
                     {
@@ -289,7 +292,7 @@ namespace elmeVio.CarRental.Components
                     indexOfDeleteButton += 1;
                 }
                 if (PickerButton != null && editModeBehaviour != BaseViewModeComponentBehaviour.Hidden) { this.Properties.Buttons.Add(new EditorButton(PickerButton.Value)); indexOfDeleteButton += 1; }
-                this.Properties.Buttons.Add(new EditorButton(ButtonPredefines.Delete));
+                this.Properties.Buttons.Add(new EditorButton(ButtonPredefines.Combo));
                 this.Properties.ActionButtonIndex = indexOfDeleteButton;
 
                 // When the field is not fully editable, only the dropdown button is hidden. The
@@ -313,13 +316,18 @@ namespace elmeVio.CarRental.Components
                     indexOfDeleteButton += 1;
                 }
                 if (PickerButton != null && newModeBehaviour != BaseViewModeComponentBehaviour.Hidden) { this.Properties.Buttons.Add(new EditorButton(PickerButton.Value)); indexOfDeleteButton += 1; }
-                this.Properties.Buttons.Add(new EditorButton(ButtonPredefines.Delete));
+                this.Properties.Buttons.Add(new EditorButton(ButtonPredefines.Combo));
                 this.Properties.ActionButtonIndex = indexOfDeleteButton;
 
                 if (newModeBehaviour != BaseViewModeComponentBehaviour.Visible)
                 {
                     this.Properties.Buttons[indexOfDeleteButton].Visible = false;
                 }
+            }
+            else
+            {
+                this.Properties.Buttons.Add(new EditorButton(ButtonPredefines.Combo));
+                this.Properties.ActionButtonIndex = 0;
             }
         }
 
