@@ -56,6 +56,7 @@ namespace elmeVio.CarRental
                             progressBar.Visibility = DevExpress.XtraBars.BarItemVisibility.Never;
                         });
                     }
+                    return;
                 }
 
                 // Newest status first, so the most recently modified entry is the one shown.
