@@ -40,10 +40,10 @@ namespace elmeVio.CarRental.Models
             {
                 foreach (var filter in filters)
                 {
-                    // The separator is prepended on each pass, so filters "a","b" give "__a" then
-                    // "__ab"; keep this formula identical in every loader or keys will stop
+                    // A separator goes before each filter value, so filters "a","b" give "_a" then
+                    // "_a_b"; keep this formula identical in every loader or keys will stop
                     // matching.
-                    suffix = "_" + suffix + filter.ObjectToString();
+                    suffix = suffix + "_" + filter.ObjectToString();
                 }
             }
             DataTable dataTable = null;
@@ -89,7 +89,7 @@ namespace elmeVio.CarRental.Models
             {
                 foreach (var filter in filters)
                 {
-                    suffix = "_" + suffix + filter.ObjectToString();
+                    suffix = suffix + "_" + filter.ObjectToString();
                 }
             }
             if (useCache && comboBoxEditValuesCache.ContainsKey(dataSourceName + suffix))
@@ -185,7 +185,7 @@ namespace elmeVio.CarRental.Models
             {
                 foreach (var filter in filters)
                 {
-                    suffix = "_" + suffix + filter.ObjectToString();
+                    suffix = suffix + "_" + filter.ObjectToString();
                 }
             }
             DataTable dataTable = null;
