@@ -91,7 +91,15 @@ namespace elmeVio.Tests.Client
                 Get<TextEdit>(view, "noteTextEdit").Text = "";
                 Get<TextEdit>(view, "idTextEdit").Text = requirement.ToString();
                 Filter(view, grid);
-                grid.gridView.FocusedRowHandle = 0; Call(view, "detailSimpleButton_Click", null, EventArgs.Empty);
+                grid.gridView.FocusedRowHandle = 0;
+                // a double click on the row asks for the Detail button's right as well
+                var rights = ControllerUtils.Default.UnityContainer.Resolve<elmeVio.CarRental.Models.LoginModel>().LoggedUser.AccessRights;
+                var cells = Get<DataGridView>(grid.gridView, "grid"); var cell = cells.GetCellDisplayRectangle(cells.Columns.Cast<DataGridViewColumn>().First(c => c.Visible).Index, 0, false);
+                rights.Remove(AccessRight.EditRequirementDetail);
+                Call(view, "DoRowDoubleClick", grid.gridView, grid.gridControl.PointToClient(cells.PointToScreen(new System.Drawing.Point(cell.X + 2, cell.Y + 2))));
+                rights.Add(AccessRight.EditRequirementDetail);
+                Assert.Equal(new[] { "Nemáte dostatočné právo. Kontaktujte v prípade potreby správcu aplikácie." }, Prompts); Prompts.Clear();
+                Call(view, "detailSimpleButton_Click", null, EventArgs.Empty);
                 var detail = Selected<RequirementView>(form);
                 Assert.Equal((requirement, BaseViewMode.DetailMode), ((long)detail.Id, detail.ViewMode));
                 Until(() => Get<Edit>(detail, "descriptionMemoEdit").Text == tag);

@@ -186,7 +186,7 @@ namespace elmeVio.CarRental.Views
                 if (info.Column == null) return;
                 if (this.ViewMode == BaseViewMode.CustomMode)
                 {
-                    this.showClientDetail();
+                    this.detailSimpleButton_Click(this, EventArgs.Empty);
                 }
                 else if (this.ViewMode == BaseViewMode.NewMode)
                 {

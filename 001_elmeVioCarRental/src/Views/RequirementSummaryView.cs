@@ -194,7 +194,7 @@ namespace elmeVio.CarRental.Views
                 // picking, so it confirms the selection as "Vybrať" would.
                 if (ViewMode == elmeVio.CarRental.Components.BaseViewMode.CustomMode)
                 {
-                    showRequirementDetail();
+                    detailSimpleButton_Click(this, EventArgs.Empty);
                 }
 
                 if (ViewMode == elmeVio.CarRental.Components.BaseViewMode.NewMode)
@@ -302,8 +302,7 @@ namespace elmeVio.CarRental.Views
 
         private void detailSimpleButton_Click(object sender, EventArgs e)
         {
-            // Opening a detail needs EditRequirementDetail; double click in CustomMode opens it
-            // without this check.
+            // Opening a detail needs EditRequirementDetail, also by double click in CustomMode.
             if (LoginModel.LoggedUser.AccessRights.Contains(AccessRight.EditRequirementDetail))
             {
                 showRequirementDetail();
