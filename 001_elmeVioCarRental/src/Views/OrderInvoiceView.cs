@@ -73,7 +73,7 @@ namespace elmeVio.CarRental.Views
 
             if (ViewMode == BaseViewMode.NewMode)
             {
-                if (LoginModel.LoggedUser.AccessRights.Contains(AccessRight.OrderInvoicesRead))
+                if (LoginModel.LoggedUser.AccessRights.Contains(AccessRight.OrderInvoicesUpdate))
                 {
                     var results = Query(DataSourceNameQuery.OrderInvoiceInsert,
                         new object[] { GetNamesAndValuesFromComponents(orderComboBoxEdit, invoiceNumberSpinEdit, toDateEdit, priceSpinEdit, typeComboBoxEdit, paidCheckEdit) });
