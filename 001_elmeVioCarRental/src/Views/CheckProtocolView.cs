@@ -761,6 +761,11 @@ namespace elmeVio.CarRental.Views
 
         private void deleteCheckPhotoSimpleButton_Click(object sender, EventArgs e)
         {
+            if (!LoginModel.LoggedUser.AccessRights.Contains(AccessRight.Nahravaj_fotky_preberaci_protokol))
+            {
+                System.Windows.Forms.MessageBox.Show("Nemáte dostatočné právo. Kontaktujte v prípade potreby správcu aplikácie.", "Potvrdenie", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Question);
+                return;
+            }
             // Deletes the first selected photo, then reloads the grid so the list matches the
             // server.
             if (photosCheckGrid.gridView.SelectedRowsCount > 0)

@@ -1079,6 +1079,12 @@ namespace elmeVio.CarRental.Views
 
         private void deleteReturnPhotoSimpleButton_Click(object sender, EventArgs e)
         {
+            if (!LoginModel.LoggedUser.AccessRights.Contains(AccessRight.e_access_212))
+            {
+                MessageBox.Show("Nemáte dostatočné právo. Kontaktujte v prípade potreby správcu aplikácie.", "Potvrdenie",
+                    MessageBoxButtons.OK, MessageBoxIcon.Question);
+                return;
+            }
             if (photosReturnGrid.gridView.SelectedRowsCount > 0)
             {
                 //Delete the file from DB
