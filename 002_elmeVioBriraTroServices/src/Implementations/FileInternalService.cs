@@ -101,8 +101,9 @@ namespace elmeVio.BriraTro.Services.Implementations
 
                         using (var memoryStream = new MemoryStream(fileContent))
                         {
-                            var img = Image.FromStream(memoryStream);
-                            var newImage = ScaleImage(img, 800, 800);
+                            using (var img = Image.FromStream(memoryStream))
+                            using (var newImage = ScaleImage(img, 800, 800))
+                            {
                             img.Save(dirPath + newName + extension);
 
                             ImageCodecInfo[] Info = ImageCodecInfo.GetImageEncoders();
@@ -120,6 +121,7 @@ namespace elmeVio.BriraTro.Services.Implementations
 
                                     break;
                                 }
+                            }
                             }
 
                         }
