@@ -296,8 +296,8 @@ OFFSET 2000000", conn);
                             }
                             catch (Exception)
                             {
-                                // When the fill fails, the export row gets status 6, but
-                                // processing goes on with whatever rows the table already holds.
+                                // When the fill fails, the export row gets status 6 and the
+                                // export stops here.
                                 command = new NpgsqlCommand(@"update poradca.exporty set status_id=6 where exporty_id=:exporty_id", conn);
 
                                 if (command != null)
@@ -320,6 +320,7 @@ OFFSET 2000000", conn);
                                     }
                                 }
 
+                                return;
                             }
                         }
                     }
