@@ -69,6 +69,8 @@ namespace elmeVio.Tests.Services
         public void VeterinaryCheck()
         {
             long cow = host.NewAnimal(Calls.Tag());
+            string number = "SK" + Calls.Tag();
+            host.Q(EarNumberInsert, Form("earNumberTextEdit", number, "breedingIdSearchComboBoxEdit", cow, "noteMemoEdit", "", "earNumberTypeComboBoxEdit", 1));
             var form = Form("idTextEdit", "", "breedingIdSearchComboBoxEdit", cow, "checkActionDateEdit", new DateTime(2024, 2, 3), "droveComboBoxEdit", 1,
                 "diagnosisMemoEdit", "zdravá", "veterinaryActionMemoEdit", "", "medicamentMemoEdit", "", "quantityTextEdit", "", "checkDurationTextEdit", "1 h",
                 "aplicationTypeComboBoxEdit", null, "checkTypeComboBoxEdit", 1);
@@ -80,6 +82,7 @@ namespace elmeVio.Tests.Services
             Assert.Equal(2, detail["aplication_type_id"]);
             Assert.Equal("zdravá", detail["diagnose"]);
             Assert.Equal(new long[] { id }, ByAnimal(DataSourceNameGrid.VeterinaryChecksSummary, cow).Ids());
+            Assert.Equal(new long[] { id }, host.Grid(DataSourceNameGrid.VeterinaryChecksSummary, 1, "earNumberTextEdit", number).Ids());
             host.Q(VeterinaryChecksDelete, Form("Id", id));
             Assert.Empty(ByAnimal(DataSourceNameGrid.VeterinaryChecksSummary, cow).Ids());
         }

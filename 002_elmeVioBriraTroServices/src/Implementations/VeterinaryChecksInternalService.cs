@@ -74,8 +74,8 @@ namespace elmeVio.BriraTro.Services.Implementations
                     additionalFilter += " AND ";
                 }
 
-                additionalFilter += " " + ServicesUtils.Default.GetFormatedCompareString("vc.ear_number", filter["earNumberTextEdit"].ToString(), false) + " ";
-                additionalFilterPar.Add(new Tuple<string, object>("vc.ear_number", ServicesUtils.Default.GetFormatedCompareParameter(filter["earNumberTextEdit"].ToString())));
+                additionalFilter += " " + ServicesUtils.Default.GetFormatedCompareString("en.ear_number", filter["earNumberTextEdit"].ToString(), false) + " ";
+                additionalFilterPar.Add(new Tuple<string, object>("en.ear_number", ServicesUtils.Default.GetFormatedCompareParameter(filter["earNumberTextEdit"].ToString())));
             }
 
             if (filter.ContainsKey("droveCheckedListBoxControl") && filter["droveCheckedListBoxControl"] != null)
@@ -131,6 +131,8 @@ namespace elmeVio.BriraTro.Services.Implementations
             {
                 result = new NpgsqlCommand(string.Format(@"SELECT count(*) 
 FROM " + Settings.Default.DBSchema + @".veterinary_check vc 
+LEFT JOIN " + Settings.Default.DBSchema + @".breeding b ON (b.breeding_id=vc.breeding_id)
+LEFT JOIN " + Settings.Default.DBSchema + @".ear_number en ON (en.ear_number_id=b.ear_number_id)
 {0} ", additionalFilter));
             }
             else
