@@ -58,7 +58,10 @@ namespace elmeVio.BriraTro.Services
                 Framework.Session s = null;
                 // A missing id returns null; a found session has its last-ping time refreshed on
                 // every read.
-                sessions.TryGetValue(Shared.Framework.WcfOperationContext.Current.SessionId, out s);
+                lock (sessions)
+                {
+                    sessions.TryGetValue(Shared.Framework.WcfOperationContext.Current.SessionId, out s);
+                }
                 if (s != null)
                 {
                     s.SessionLastPing = DateTime.Now;
@@ -77,7 +80,10 @@ namespace elmeVio.BriraTro.Services
                 return;
 
             // Removing an unknown or already removed id has no effect.
-            sessions.Remove(Shared.Framework.WcfOperationContext.Current.SessionId);
+            lock (sessions)
+            {
+                sessions.Remove(Shared.Framework.WcfOperationContext.Current.SessionId);
+            }
         }
         public Framework.Session OpenSession(Shared.DataContracts.User u)
         {
@@ -88,11 +94,14 @@ namespace elmeVio.BriraTro.Services
             // A new GUID is written into the operation context first, so the session key and the
             // id returned to the client are the same.
             Shared.Framework.WcfOperationContext.Current.SessionId = Guid.NewGuid().ToString();
-            sessions.Remove(Shared.Framework.WcfOperationContext.Current.SessionId);
             rv = new Framework.Session();
             rv.SessionId = Shared.Framework.WcfOperationContext.Current.SessionId;
             rv.User = u;
-            sessions.Add(Shared.Framework.WcfOperationContext.Current.SessionId, rv);
+            lock (sessions)
+            {
+                sessions.Remove(Shared.Framework.WcfOperationContext.Current.SessionId);
+                sessions.Add(Shared.Framework.WcfOperationContext.Current.SessionId, rv);
+            }
 
             return rv;
         }
@@ -264,9 +273,9 @@ namespace elmeVio.BriraTro.Services
             }
             catch (Exception ex)
             {
-                // If the error table itself cannot be written, this call re-enters Log with
-                // Exception and tries the same table again.
-                Log(method, "", ServiceLogLevel.Exception, ex);
+                // If the error table itself cannot be written, the failure goes to the error
+                // log file only.
+                WriteToFile(GetErrorLogFilePath(), sessionId, method, ex, message, "EXCPT");
             }
         }
         private string GetLogFilePath()
