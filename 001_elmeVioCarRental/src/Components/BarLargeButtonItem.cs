@@ -79,8 +79,8 @@ namespace elmeVio.CarRental.Components
         public void UpdateBehaviour(BaseViewMode? mode)
         {
             // Resolves the logged-in user only when a right is set; LoggedUser being null, for
-            // example after logout, throws here.
-            if (accessRightName == AccessRight.Default || (ControllerUtils.Default.UnityContainer.Resolve<LoginModel>().LoggedUser.AccessRights.Contains(accessRightName)))
+            // example after logout, counts as the right missing.
+            if (accessRightName == AccessRight.Default || ControllerUtils.Default.UnityContainer.Resolve<LoginModel>().LoggedUser?.AccessRights.Contains(accessRightName) == true)
             {
                 if (mode != BaseViewMode.CustomMode)
                 {

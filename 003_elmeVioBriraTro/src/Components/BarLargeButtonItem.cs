@@ -120,8 +120,8 @@ namespace elmeVio.BriraTro.Components
         {
 
             // LoggedUser is read only when a right is required. In that case a call before login,
-            // or after logout, finds LoggedUser null.
-            if (this.accessRightName == AccessRight.None || ControllerUtils.Default.UnityContainer.Resolve<LoginModel>().LoggedUser.AccessRights.Contains(accessRightName))
+            // or after logout, finds LoggedUser null and the right missing.
+            if (this.accessRightName == AccessRight.None || ControllerUtils.Default.UnityContainer.Resolve<LoginModel>().LoggedUser?.AccessRights.Contains(accessRightName) == true)
             {
                 if (mode != BaseViewMode.CustomMode)
                 {
