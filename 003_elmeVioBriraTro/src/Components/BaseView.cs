@@ -700,9 +700,9 @@ namespace elmeVio.BriraTro.Components
 
                 
 
-                // Disposes each child control while the index counts up. The Controls collection
+                // Disposes each child control while the index counts down. The Controls collection
                 // is cleared afterwards in one step.
-                for (int i = 0; i < this.Controls.Count; i++)
+                for (int i = this.Controls.Count - 1; i >= 0; i--)
                     this.Controls[i].Dispose();
 
                 this.Controls.Clear();
@@ -1379,13 +1379,13 @@ namespace elmeVio.BriraTro.Components
                                             if ((value as TextEdit).Properties.ReadOnly)
                                             {
 
-                                                if (response.Response[i].Item2.GetType() == typeof(System.Int32))
+                                                if (response.Response[i].Item2 is System.Int32)
                                                 {
                                                     (value as TextEdit).Properties.Mask.MaskType = DevExpress.XtraEditors.Mask.MaskType.Numeric;
                                                     (value as TextEdit).Properties.Mask.EditMask = "d";
                                                 }
 
-                                                if (response.Response[i].Item2.GetType() == typeof(System.Decimal))
+                                                if (response.Response[i].Item2 is System.Decimal)
                                                 {
                                                     (value as TextEdit).Properties.Mask.MaskType = DevExpress.XtraEditors.Mask.MaskType.Numeric;
                                                     (value as TextEdit).Properties.Mask.EditMask = "F2";
@@ -1396,7 +1396,7 @@ namespace elmeVio.BriraTro.Components
                                     }
                                     else if (value.GetType() == typeof(MemoEdit))
                                     {
-                                        (value as MemoEdit).Text = response.Response[i].Item2.ToString();
+                                        (value as MemoEdit).Text = Convert.ToString(response.Response[i].Item2);
                                     }
                                     else if (value.GetType() == typeof(SpinEdit))
                                     {
@@ -1419,7 +1419,7 @@ namespace elmeVio.BriraTro.Components
                                     }
                                     else if (value is DevExpress.XtraEditors.LabelControl)
                                     {
-                                        (value as DevExpress.XtraEditors.LabelControl).Text = response.Response[i].Item2.ToString();
+                                        (value as DevExpress.XtraEditors.LabelControl).Text = Convert.ToString(response.Response[i].Item2);
                                     }
                                     else if (value is CheckEdit)
                                     {
@@ -1763,13 +1763,13 @@ namespace elmeVio.BriraTro.Components
                                             if ((value as TextEdit).Properties.ReadOnly)
                                             {
 
-                                                if (response.Response[i].Item2.GetType() == typeof(System.Int32))
+                                                if (response.Response[i].Item2 is System.Int32)
                                                 {
                                                     (value as TextEdit).Properties.Mask.MaskType = DevExpress.XtraEditors.Mask.MaskType.Numeric;
                                                     (value as TextEdit).Properties.Mask.EditMask = "d";
                                                 }
 
-                                                if (response.Response[i].Item2.GetType() == typeof(System.Decimal))
+                                                if (response.Response[i].Item2 is System.Decimal)
                                                 {
                                                     (value as TextEdit).Properties.Mask.MaskType = DevExpress.XtraEditors.Mask.MaskType.Numeric;
                                                     (value as TextEdit).Properties.Mask.EditMask = "F2";
@@ -1780,7 +1780,7 @@ namespace elmeVio.BriraTro.Components
                                     }
                                     else if (value.GetType() == typeof(MemoEdit))
                                     {
-                                        (value as MemoEdit).Text = response.Response[i].Item2.ToString();
+                                        (value as MemoEdit).Text = Convert.ToString(response.Response[i].Item2);
                                     }
                                     else if (value.GetType() == typeof(SpinEdit))
                                     {
@@ -1799,7 +1799,7 @@ namespace elmeVio.BriraTro.Components
                                     }
                                     else if (value is DevExpress.XtraEditors.LabelControl)
                                     {
-                                        (value as DevExpress.XtraEditors.LabelControl).Text = response.Response[i].Item2.ToString();
+                                        (value as DevExpress.XtraEditors.LabelControl).Text = Convert.ToString(response.Response[i].Item2);
                                     }
                                     else if (value is CheckEdit)
                                     {
@@ -2132,13 +2132,13 @@ namespace elmeVio.BriraTro.Components
                                             if ((value as TextEdit).Properties.ReadOnly)
                                             {
 
-                                                if (response.Response[i].Item2.GetType() == typeof(System.Int32))
+                                                if (response.Response[i].Item2 is System.Int32)
                                                 {
                                                     (value as TextEdit).Properties.Mask.MaskType = DevExpress.XtraEditors.Mask.MaskType.Numeric;
                                                     (value as TextEdit).Properties.Mask.EditMask = "d";
                                                 }
 
-                                                if (response.Response[i].Item2.GetType() == typeof(System.Decimal))
+                                                if (response.Response[i].Item2 is System.Decimal)
                                                 {
                                                     (value as TextEdit).Properties.Mask.MaskType = DevExpress.XtraEditors.Mask.MaskType.Numeric;
                                                     (value as TextEdit).Properties.Mask.EditMask = "F2";
@@ -2149,7 +2149,7 @@ namespace elmeVio.BriraTro.Components
                                     }
                                     else if (value.GetType() == typeof(MemoEdit))
                                     {
-                                        (value as MemoEdit).Text = response.Response[i].Item2.ToString();
+                                        (value as MemoEdit).Text = Convert.ToString(response.Response[i].Item2);
                                     }
                                     else if (value.GetType() == typeof(SpinEdit))
                                     {
@@ -2168,7 +2168,7 @@ namespace elmeVio.BriraTro.Components
                                     }
                                     else if (value is DevExpress.XtraEditors.LabelControl)
                                     {
-                                        (value as DevExpress.XtraEditors.LabelControl).Text = response.Response[i].Item2.ToString();
+                                        (value as DevExpress.XtraEditors.LabelControl).Text = Convert.ToString(response.Response[i].Item2);
                                     }
                                     else if (value is CheckEdit)
                                     {
@@ -2675,13 +2675,13 @@ namespace elmeVio.BriraTro.Components
                                             if ((value as TextEdit).Properties.ReadOnly)
                                             {
 
-                                                if (response.Response[i].Item2.GetType() == typeof(System.Int32))
+                                                if (response.Response[i].Item2 is System.Int32)
                                                 {
                                                     (value as TextEdit).Properties.Mask.MaskType = DevExpress.XtraEditors.Mask.MaskType.Numeric;
                                                     (value as TextEdit).Properties.Mask.EditMask = "d";
                                                 }
 
-                                                if (response.Response[i].Item2.GetType() == typeof(System.Decimal))
+                                                if (response.Response[i].Item2 is System.Decimal)
                                                 {
                                                     (value as TextEdit).Properties.Mask.MaskType = DevExpress.XtraEditors.Mask.MaskType.Numeric;
                                                     (value as TextEdit).Properties.Mask.EditMask = "F2";
@@ -2692,7 +2692,7 @@ namespace elmeVio.BriraTro.Components
                                     }
                                     else if (value.GetType() == typeof(MemoEdit))
                                     {
-                                        (value as MemoEdit).Text = response.Response[i].Item2.ToString();
+                                        (value as MemoEdit).Text = Convert.ToString(response.Response[i].Item2);
                                     }
                                     else if (value.GetType() == typeof(SpinEdit))
                                     {
@@ -2711,7 +2711,7 @@ namespace elmeVio.BriraTro.Components
                                     }
                                     else if (value is DevExpress.XtraEditors.LabelControl)
                                     {
-                                        (value as DevExpress.XtraEditors.LabelControl).Text = response.Response[i].Item2.ToString();
+                                        (value as DevExpress.XtraEditors.LabelControl).Text = Convert.ToString(response.Response[i].Item2);
                                     }
                                     else if (value is CheckEdit)
                                     {
