@@ -130,6 +130,8 @@ namespace elmeVio.BriraTro.Components
                 behaviour = NewModeBehaviour;
             if (behaviour == BaseViewModeComponentBehaviour.Visible)
             {
+                this.Enabled = true;
+                this.Visible = true;
                 this.AllowEditableGrid = true;
             }
             // Hidden does not touch AllowEditableGrid, so the previous editing state remains.
@@ -140,6 +142,8 @@ namespace elmeVio.BriraTro.Components
             }
             if (behaviour == BaseViewModeComponentBehaviour.ReadOnly)
             {
+                this.Enabled = true;
+                this.Visible = true;
                 this.AllowEditableGrid = false;
             }
         }
@@ -314,6 +318,7 @@ namespace elmeVio.BriraTro.Components
             {
                 gridControl.DataSource = null;
                 panelControl1.Visible = false;
+                gridView.EndUpdate();
                 return;
             }
             gridControl.DataSource = dataSource.DataTable;
