@@ -332,7 +332,9 @@ namespace elmeVio.BriraTro.Components
             else if (mode == BaseViewMode.CustomMode)
             {
                 int i = 0;
-                if (this.mandatory == false && this.SelectedItem != null && this.editModeBehaviour == BaseViewModeComponentBehaviour.Visible)
+                // CustomMode is always shown editable by UpdateBehaviour, whatever the edit-mode
+                // behaviour says.
+                if (this.mandatory == false && this.SelectedItem != null)
                 {
                     this.Properties.Buttons.Add(new EditorButton(ButtonPredefines.Delete));
                     i++;
@@ -344,10 +346,6 @@ namespace elmeVio.BriraTro.Components
                 }
                 this.Properties.Buttons.Add(new EditorButton(ButtonPredefines.Combo));
                 this.Properties.ActionButtonIndex = i;
-                if (this.editModeBehaviour != BaseViewModeComponentBehaviour.Visible)
-                {
-                    this.Properties.Buttons[i].Visible = false;
-                }
             }
         }
         
@@ -375,14 +373,17 @@ namespace elmeVio.BriraTro.Components
 
         protected override void Dispose(bool disposing)
         {
-            // The handlers are removed and the items cleared after base disposal. The selection is
+            // The handlers are removed and the items cleared before base disposal. The selection is
             // set to null once the handler is gone, so UpdateButtons does not run on a disposed
             // control.
+            if (disposing)
+            {
+                this.ButtonClick -= ComboBoxEdit_ButtonClick;
+                this.SelectedValueChanged -= ComboBoxEdit_SelectedValueChanged;
+                this.Properties.Items.Clear();
+                this.SelectedItem = null;
+            }
             base.Dispose(disposing);
-            this.ButtonClick -= ComboBoxEdit_ButtonClick;
-            this.SelectedValueChanged -= ComboBoxEdit_SelectedValueChanged;
-            this.Properties.Items.Clear();
-            this.SelectedItem = null;
         }
         
         #region LOAD VALUES
