@@ -54,9 +54,9 @@ namespace elmeVio.BriraTro.Models
             {
                 foreach (Object item in filters)
                 {
-                    // Each pass puts "_" in front of the whole string built so far. Filters A and
-                    // B give "__A" + "B" written as "__AB", and one filter A gives "_A".
-                    filtersString = "_" + filtersString + item.ObjectToString();
+                    // Each pass appends "_" and the filter text. Filters A and B give "_A_B", and
+                    // one filter A gives "_A".
+                    filtersString = filtersString + "_" + item.ObjectToString();
                 }
             }
 
@@ -110,7 +110,7 @@ namespace elmeVio.BriraTro.Models
             {
                 foreach (Object item in filters)
                 {
-                    filtersString = "_" + filtersString + item.ObjectToString();
+                    filtersString = filtersString + "_" + item.ObjectToString();
                 }
             }
 
@@ -207,7 +207,7 @@ namespace elmeVio.BriraTro.Models
             {
                 foreach (Object item in filters)
                 {
-                    filtersString = "_" + filtersString + item.ObjectToString();
+                    filtersString = filtersString + "_" + item.ObjectToString();
                 }
             }
 
