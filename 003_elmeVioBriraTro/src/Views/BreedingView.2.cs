@@ -332,7 +332,9 @@ namespace elmeVio.BriraTro.Views
             // Clamps the owned count so it never exceeds the total. Writing Text raises this
             // handler again, but the values are then equal and the condition is false, so it does
             // not loop. Example: total 4, owned typed as 6 gives owned 4.
-            if (Convert.ToUInt32(this.totalChildrenSpinEdit.Text) < Convert.ToUInt32(this.ownedChildrenSpinEdit.Text))
+            uint totalChildren, ownedChildren;
+            if (uint.TryParse(this.totalChildrenSpinEdit.Text, out totalChildren) && uint.TryParse(this.ownedChildrenSpinEdit.Text, out ownedChildren)
+                && totalChildren < ownedChildren)
             {
                 this.ownedChildrenSpinEdit.Text = this.totalChildrenSpinEdit.Text;
             }
