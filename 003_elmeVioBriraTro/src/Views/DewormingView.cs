@@ -61,9 +61,9 @@ namespace elmeVio.BriraTro.Views
                     if (result != null && result.Count > 0)   // upsert to proceed
                     {
                         // Data must hold the animal id here, as in RefreshView. Convert.ToInt32
-                        // throws if it is not numeric. With null it yields 0.
+                        // throws if it is not numeric. Without Data the picked animal's id is used.
                         var result2 = Query(DataSourceNameQuery.ActivityInsert, new object[] { GetNamesAndValuesFromComponents(
-                        new Tuple<string, object>("animalId", Convert.ToInt32(Data)),
+                        new Tuple<string, object>("animalId", Convert.ToInt32(Data ?? animalIdTextEdit.EditValue)),
                         new Tuple<string, object>("activityTypeComboBoxEdit", 8),
                         new Tuple<string, object>("activityDateDateEdit", Convert.ToDateTime(dewormingDateEdit.EditValue)),
                         new Tuple<string, object>("noteMemoEdit", "Automaticky vytvorená aktivita systémom.")
@@ -187,8 +187,8 @@ namespace elmeVio.BriraTro.Views
                 }
             }
 
-            else if (e.Button.Kind == (ButtonPredefines.OK))
-                ControllerUtils.Default.OpenViewAsDialog<BreedingView>(BaseViewMode.DetailMode, Convert.ToInt32((breedingIdSearchComboBoxEdit.EditValue as ItemWithCaption).Value));
+            else if (e.Button.Kind == (ButtonPredefines.OK) && breedingIdSearchComboBoxEdit.EditValue is ItemWithCaption selectedBreeding)
+                ControllerUtils.Default.OpenViewAsDialog<BreedingView>(BaseViewMode.DetailMode, Convert.ToInt32(selectedBreeding.Value));
         }
     }
 }

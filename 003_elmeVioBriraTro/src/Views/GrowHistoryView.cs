@@ -160,9 +160,9 @@ namespace elmeVio.BriraTro.Views
                         if (result.Count > 0)
                         {
                             // Data is read as the animal id, so it must be convertible to an int
-                            // here.
+                            // here; without it the picked animal is used.
                             var activityInfoNew = Query(DataSourceNameQuery.ActivityInsert, new object[] { GetNamesAndValuesFromComponents(
-                    new Tuple<string, object>("animalId", Convert.ToInt32(Data)),
+                    new Tuple<string, object>("animalId", Convert.ToInt32(Data ?? (breedingIdSearchComboBoxEdit.EditValue as ItemWithCaption)?.Value)),
                     new Tuple<string, object>("activityTypeComboBoxEdit", (int)6),
                     new Tuple<string, object>("activityDateDateEdit", DateTime.Now),
                     new Tuple<string, object>("noteMemoEdit", "Automaticky vytvorená aktivita systémom.")

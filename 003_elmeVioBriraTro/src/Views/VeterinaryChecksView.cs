@@ -142,7 +142,7 @@ namespace elmeVio.BriraTro.Views
                         if (LoginModel.LoggedUser.AccessRights.Contains(AccessRight.ActivityCreate))
                         {
                             //aktivita pre plan generovanie
-                            List<Tuple<string, object>> queryResponse2 = Query(DataSourceNameQuery.ActivityInsert, new object[] { GetNamesAndValuesFromComponents(new object[]{new Tuple<string, object>("animalId", Convert.ToInt32(Data)),
+                            List<Tuple<string, object>> queryResponse2 = Query(DataSourceNameQuery.ActivityInsert, new object[] { GetNamesAndValuesFromComponents(new object[]{new Tuple<string, object>("animalId", Convert.ToInt32(Data ?? animalIdTextEdit.EditValue)),
                                                                                                                                                new Tuple<string, object>("activityTypeComboBoxEdit", (int)ActivityType.VetCheck),
                                                                                                                                                new Tuple<string, object>("activityDateDateEdit", Convert.ToDateTime(checkActionDateEdit.EditValue)),
                                                                                                                                                new Tuple<string, object>("noteMemoEdit", "Automaticky vytvorená aktivita systémom.")}) });
