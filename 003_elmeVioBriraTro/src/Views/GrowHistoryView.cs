@@ -403,9 +403,10 @@ namespace elmeVio.BriraTro.Views
             }
             else if (e.Button.Kind == ButtonPredefines.Ellipsis)
             {
-                // This expects an ItemWithCaption to be selected. With no selection the cast
-                // yields null and reading Value throws.
-                ControllerUtils.Default.OpenViewAsDialog<BreedingView>(BaseViewMode.DetailMode, Convert.ToInt32((breedingIdSearchComboBoxEdit.EditValue as ItemWithCaption).Value));
+                // This expects an ItemWithCaption to be selected. With no selection nothing is
+                // opened.
+                if (breedingIdSearchComboBoxEdit.EditValue is ItemWithCaption)
+                    ControllerUtils.Default.OpenViewAsDialog<BreedingView>(BaseViewMode.DetailMode, Convert.ToInt32((breedingIdSearchComboBoxEdit.EditValue as ItemWithCaption).Value));
             }
         }
 
