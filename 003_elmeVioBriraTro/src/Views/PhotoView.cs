@@ -147,7 +147,7 @@ namespace elmeVio.BriraTro.Views
                     if (queryResult != null && queryResult.Count > 0)
                     {
                         // získanie ID pre uložený súbor v DB
-                        if (queryResult != null && queryResult.ElementAt(1).Item2 != null)
+                        if (queryResult != null && queryResult.Count > 1 && queryResult.ElementAt(1).Item2 != null)
                         {
                             // The `as int?` cast yields null rather than throwing when the second
                             // result item is not a boxed int, so the photo row is then inserted
