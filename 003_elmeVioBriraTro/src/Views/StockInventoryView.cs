@@ -259,7 +259,9 @@ namespace elmeVio.BriraTro.Views
             {
                 // Opens the selected client in detail mode. The selected value must be an
                 // ItemWithCaption whose Value converts to an int.
-                ControllerUtils.Default.OpenViewAsDialog<ClientView>(BaseViewMode.DetailMode, Convert.ToInt32((clientIdSearchComboBoxEdit.EditValue as ItemWithCaption).Value));
+                var selectedClient = clientIdSearchComboBoxEdit.EditValue as ItemWithCaption;
+                if (selectedClient != null)
+                    ControllerUtils.Default.OpenViewAsDialog<ClientView>(BaseViewMode.DetailMode, Convert.ToInt32(selectedClient.Value));
             }
         }
 
@@ -294,7 +296,9 @@ namespace elmeVio.BriraTro.Views
             {
                 // Opens the selected bull in detail mode. It needs an ItemWithCaption selection
                 // with an int-convertible Value.
-                ControllerUtils.Default.OpenViewAsDialog<BreedingView>(BaseViewMode.DetailMode, Convert.ToInt32((breedingIdSearchComboBoxEdit.EditValue as ItemWithCaption).Value));
+                var selectedBreeding = breedingIdSearchComboBoxEdit.EditValue as ItemWithCaption;
+                if (selectedBreeding != null)
+                    ControllerUtils.Default.OpenViewAsDialog<BreedingView>(BaseViewMode.DetailMode, Convert.ToInt32(selectedBreeding.Value));
             }
         }
 
@@ -322,8 +326,8 @@ namespace elmeVio.BriraTro.Views
         {
             // When the new value breaks the total rule, it is stepped back by one. The assignment
             // raises this event again, so the value keeps dropping one at a time until the rule
-            // holds. Example: total 10, damaged 3, used typed as 9 steps down through 8 to 7.
-            if (!verifymaxCount())
+            // holds or it reaches 0. Example: total 10, damaged 3, used typed as 9 steps down through 8 to 7.
+            if (!verifymaxCount() && Convert.ToInt32(usedPCSSpinEdit.EditValue) > 0)
                 usedPCSSpinEdit.EditValue = Convert.ToInt32(usedPCSSpinEdit.EditValue) - 1;
         }
 
@@ -331,7 +335,7 @@ namespace elmeVio.BriraTro.Views
         {
             // Same rollback as for used pieces. It relies on the repeated EditValueChanged to step
             // down until used plus damaged fits the total.
-            if (!verifymaxCount())
+            if (!verifymaxCount() && Convert.ToInt32(damagedPCSSpinEdit.EditValue) > 0)
                 damagedPCSSpinEdit.EditValue = Convert.ToInt32(damagedPCSSpinEdit.EditValue) - 1;
         }
         #endregion
