@@ -266,7 +266,7 @@ namespace elmeVio.BriraTro.Views
                     breedingIdSearchComboBoxEdit.SelectedIndex = 0;
                 }
             }
-            else if (e.Button.Kind == ButtonPredefines.Glyph)
+            else if (e.Button.Kind == ButtonPredefines.Glyph && breedingIdSearchComboBoxEdit.EditValue is ItemWithCaption)
             {
                 // The Glyph button opens the selected breeding read-only in DetailMode, using the
                 // Value of the selected ItemWithCaption as its id.
