@@ -115,8 +115,14 @@ namespace elmeVio.BriraTro.Services.Service
 
         private static void OnTimer(object sender, System.Timers.ElapsedEventArgs e)
         {
-            TaskInternalService.GenerateTasks(new List<object>());
-            timer.Start();
+            try
+            {
+                TaskInternalService.GenerateTasks(new List<object>());
+            }
+            finally
+            {
+                timer.Start();
+            }
         }
 
         private static void TimerStart()
