@@ -21,8 +21,8 @@ namespace elmeVio.BriraTro.Shared.DataContracts
         [DataMember]
         public string EarNumber { get; set; }
         /// <summary>
-        /// Get-only property marked DataMember; deserializing DataContract members usually needs a
-        /// setter.
+        /// Computed property marked DataMember; the empty private setter lets the serializer
+        /// accept it, and incoming values are ignored.
         /// </summary>
         [DataMember]
         public string FullDetail
@@ -31,6 +31,7 @@ namespace elmeVio.BriraTro.Shared.DataContracts
             {
                 return Name + " - " + EarNumber;
             }
+            private set { }
          }
         [DataMember]
         public string Gender { get; set; }
