@@ -108,7 +108,7 @@ namespace elmeVio.BriraTro.Shared.DataContracts
 			if (!(obj is ItemWithCaption))
 			{
 				// This is a text comparison, so the int 5 matches the string "5".
-				if (obj.ToString() == this.Value.ToString())
+				if (this.Value != null && obj.ToString() == this.Value.ToString())
 				{
 					return true;
 				}
