@@ -54,16 +54,16 @@ namespace elmeVio.CarRental.Components.ClientOrderEditableGrid
                 (MainView as GridView).OptionsMenu.EnableColumnMenu = false;
                 (MainView as GridView).OptionsCustomization.AllowGroup = false;
                 (MainView as GridView).OptionsCustomization.AllowSort = false;
-                ((ColumnViewOptionsFind)(MainView as GridView).OptionsFind).AlwaysVisible = false;
+                (MainView as GridView).OptionsFind.AlwaysVisible = false;
                 (MainView as GridView).OptionsView.ColumnAutoWidth = true;
-                ((ColumnView)(MainView as GridView)).OptionsLayout.Columns.RemoveOldColumns = true;
-                ((ColumnView)(MainView as GridView)).ClearSelection();
-                ((ColumnView)(MainView as GridView)).OptionsLayout.Columns.AddNewColumns = true;
+                (MainView as GridView).OptionsLayout.Columns.RemoveOldColumns = true;
+                (MainView as GridView).ClearSelection();
+                (MainView as GridView).OptionsLayout.Columns.AddNewColumns = true;
                 (MainView as GridView).OptionsDetail.AllowZoomDetail = false;
                 (MainView as GridView).OptionsDetail.ShowDetailTabs = false;
                 (MainView as GridView).DetailVerticalIndent = 10;
 
-                ((ColumnView)(MainView as GridView)).Columns.Clear();
+                (MainView as GridView).Columns.Clear();
                 (MainView as GridView).OptionsCustomization.AllowColumnResizing = true;
 
                 // Clearing the source first makes the grid rebuild its columns from the new object
@@ -85,7 +85,7 @@ namespace elmeVio.CarRental.Components.ClientOrderEditableGrid
                     unitColumn.Caption = "Kalendár";
                     unitColumn.Name = "Kalendar";
                     unitColumn.OptionsColumn.AllowEdit = false;
-                    ((ColumnView)(MainView as GridView)).Columns.Add(unitColumn);
+                    (MainView as GridView).Columns.Add(unitColumn);
                     // Set after Add so the minimum width applies to a column already owned by the
                     // view.
                     unitColumn.MinWidth = 300;
@@ -110,10 +110,10 @@ namespace elmeVio.CarRental.Components.ClientOrderEditableGrid
                     buttonColumn.VisibleIndex = 0;
                     // AllowEdit must stay true or the editor buttons will not raise ButtonClick.
                     buttonColumn.OptionsColumn.AllowEdit = true;
-                    ((ColumnView)(MainView as GridView)).Columns.Insert(0, buttonColumn);
-                    ((ColumnView)(MainView as GridView)).Columns["Grouping1"].Visible = false;
-                    ((ColumnView)(MainView as GridView)).Columns["OrderCarId"].Visible = false;
-                    ((ColumnView)(MainView as GridView)).Columns["CheckProtocolId"].Visible = false;
+                    (MainView as GridView).Columns.Insert(0, buttonColumn);
+                    (MainView as GridView).Columns["Grouping1"].Visible = false;
+                    (MainView as GridView).Columns["OrderCarId"].Visible = false;
+                    (MainView as GridView).Columns["CheckProtocolId"].Visible = false;
                 }
                 (MainView as GridView).BestFitColumns();
                 (MainView as GridView).OptionsCustomization.AllowColumnResizing = false;
@@ -340,7 +340,7 @@ namespace elmeVio.CarRental.Components.ClientOrderEditableGrid
                         unitColumn.Caption = label.Days.ToString() + " dní";
                     else
                         unitColumn.Caption = label.Days.ToString() + " dní" +" ("+ (label.Days/30).ToString() + " M)";
-                    ((ColumnView)(e.View as ClientOrderEditableGridView)).Columns.Add(unitColumn);
+                    (e.View as ClientOrderEditableGridView).Columns.Add(unitColumn);
                 }
             }
 
