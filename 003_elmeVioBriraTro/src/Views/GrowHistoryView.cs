@@ -163,7 +163,7 @@ namespace elmeVio.BriraTro.Views
                             // here; without it the picked animal is used.
                             var activityInfoNew = Query(DataSourceNameQuery.ActivityInsert, new object[] { GetNamesAndValuesFromComponents(
                     new Tuple<string, object>("animalId", Convert.ToInt32(Data ?? (breedingIdSearchComboBoxEdit.EditValue as ItemWithCaption)?.Value)),
-                    new Tuple<string, object>("activityTypeComboBoxEdit", (int)6),
+                    new Tuple<string, object>("activityTypeComboBoxEdit", 6),
                     new Tuple<string, object>("activityDateDateEdit", DateTime.Now),
                     new Tuple<string, object>("noteMemoEdit", "Automaticky vytvorená aktivita systémom.")
                 ) });
@@ -226,7 +226,7 @@ namespace elmeVio.BriraTro.Views
                             {
                                 var activityInfoNew = Query(DataSourceNameQuery.ActivityInsert, new object[] { GetNamesAndValuesFromComponents(
                                     new Tuple<string, object>("animalId", Convert.ToInt32(Data)),
-                                    new Tuple<string, object>("activityTypeComboBoxEdit", (int)10),
+                                    new Tuple<string, object>("activityTypeComboBoxEdit", 10),
                                     new Tuple<string, object>("activityDateDateEdit", DateTime.Now),
                                     new Tuple<string, object>("noteMemoEdit", "Automaticky vytvorená aktivita systémom.")
                                 ) });
