@@ -1806,10 +1806,10 @@ namespace elmeVio.CarRental.Components
                             List<Tuple<int, string, bool>> result1 = new List<Tuple<int, string, bool>>();
                             for (int i = 0; i < (component as CheckedListBoxControl).Properties.Items.Count; i++)
                             {
-                                int eqEnumValueId = (int)(component as CheckedListBoxControl).Properties.Items[i].Value;
+                                int itemId = (int)(component as CheckedListBoxControl).Properties.Items[i].Value;
                                 string text = (component as CheckedListBoxControl).Properties.Items[i].Description;
                                 bool isValueset = ((component as CheckedListBoxControl).Properties.Items[i].CheckState == CheckState.Checked) ? true : false;
-                                result1.Add(new Tuple<int, string, bool>(eqEnumValueId, text, isValueset));
+                                result1.Add(new Tuple<int, string, bool>(itemId, text, isValueset));
                             }
                             x = result1.ToArray();
                         }
@@ -1821,10 +1821,10 @@ namespace elmeVio.CarRental.Components
                             List<Tuple<int, string, bool>> result1 = new List<Tuple<int, string, bool>>();
                             for (int i = 0; i < (component as SearchCheckedListBoxControl).Properties.Items.Count; i++)
                             {
-                                int eqEnumValueId = (int)(component as SearchCheckedListBoxControl).Properties.Items[i].Value;
+                                int itemId = (int)(component as SearchCheckedListBoxControl).Properties.Items[i].Value;
                                 string text = (component as SearchCheckedListBoxControl).Properties.Items[i].Description;
                                 bool isValueset = ((component as SearchCheckedListBoxControl).Properties.Items[i].CheckState == CheckState.Checked) ? true : false;
-                                result1.Add(new Tuple<int, string, bool>(eqEnumValueId, text, isValueset));
+                                result1.Add(new Tuple<int, string, bool>(itemId, text, isValueset));
                             }
                             x = result1.ToArray();
                         }
@@ -2003,13 +2003,13 @@ namespace elmeVio.CarRental.Components
                                 }
                                 else
                                 {
-                                    int[] eqEnumEqEnumValueIds = ret.Response[i].Item2 as int[];
+                                    int[] checkedIds = ret.Response[i].Item2 as int[];
                                     for (int j = 0; j < (component as CheckedListBoxControl).Properties.Items.Count; j++)
                                     {
                                         var val = false;
-                                        foreach (int eqEnumEqEnumValueId in eqEnumEqEnumValueIds)
+                                        foreach (int checkedId in checkedIds)
                                         {
-                                            if ((int)(component as CheckedListBoxControl).Properties.Items[j].Value == eqEnumEqEnumValueId)
+                                            if ((int)(component as CheckedListBoxControl).Properties.Items[j].Value == checkedId)
                                             {
                                                 val = true;
                                                 break;
@@ -2027,13 +2027,13 @@ namespace elmeVio.CarRental.Components
                                 }
                                 else
                                 {
-                                    int[] eqEnumEqEnumValueIds = ret.Response[i].Item2 as int[];
+                                    int[] checkedIds = ret.Response[i].Item2 as int[];
                                     for (int j = 0; j < (component as SearchCheckedListBoxControl).Properties.Items.Count; j++)
                                     {
                                         var val = false;
-                                        foreach (int eqEnumEqEnumValueId in eqEnumEqEnumValueIds)
+                                        foreach (int checkedId in checkedIds)
                                         {
-                                            if ((int)(component as SearchCheckedListBoxControl).Properties.Items[j].Value == eqEnumEqEnumValueId)
+                                            if ((int)(component as SearchCheckedListBoxControl).Properties.Items[j].Value == checkedId)
                                             {
                                                 val = true;
                                                 break;
@@ -2193,10 +2193,10 @@ namespace elmeVio.CarRental.Components
                             List<Tuple<int, string, bool>> result1 = new List<Tuple<int, string, bool>>();
                             for (int i = 0; i < (component as CheckedListBoxControl).Properties.Items.Count; i++)
                             {
-                                int eqEnumValueId = (int)(component as CheckedListBoxControl).Properties.Items[i].Value;
+                                int itemId = (int)(component as CheckedListBoxControl).Properties.Items[i].Value;
                                 string text = (component as CheckedListBoxControl).Properties.Items[i].Description;
                                 bool isValueset = ((component as CheckedListBoxControl).Properties.Items[i].CheckState == CheckState.Checked) ? true : false;
-                                result1.Add(new Tuple<int, string, bool>(eqEnumValueId, text, isValueset));
+                                result1.Add(new Tuple<int, string, bool>(itemId, text, isValueset));
                             }
                             x = result1.ToArray();
                         }
@@ -2208,10 +2208,10 @@ namespace elmeVio.CarRental.Components
                             List<Tuple<int, string, bool>> result1 = new List<Tuple<int, string, bool>>();
                             for (int i = 0; i < (component as SearchCheckedListBoxControl).Properties.Items.Count; i++)
                             {
-                                int eqEnumValueId = (int)(component as SearchCheckedListBoxControl).Properties.Items[i].Value;
+                                int itemId = (int)(component as SearchCheckedListBoxControl).Properties.Items[i].Value;
                                 string text = (component as SearchCheckedListBoxControl).Properties.Items[i].Description;
                                 bool isValueset = ((component as SearchCheckedListBoxControl).Properties.Items[i].CheckState == CheckState.Checked) ? true : false;
-                                result1.Add(new Tuple<int, string, bool>(eqEnumValueId, text, isValueset));
+                                result1.Add(new Tuple<int, string, bool>(itemId, text, isValueset));
                             }
                             x = result1.ToArray();
                         }
@@ -2347,13 +2347,13 @@ namespace elmeVio.CarRental.Components
                                 }
                                 else
                                 {
-                                    int[] eqEnumEqEnumValueIds = ret.Response[i].Item2 as int[];
+                                    int[] checkedIds = ret.Response[i].Item2 as int[];
                                     for (int j = 0; j < (component as CheckedListBoxControl).Properties.Items.Count; j++)
                                     {
                                         var val = false;
-                                        foreach (int eqEnumEqEnumValueId in eqEnumEqEnumValueIds)
+                                        foreach (int checkedId in checkedIds)
                                         {
-                                            if ((int)(component as CheckedListBoxControl).Properties.Items[j].Value == eqEnumEqEnumValueId)
+                                            if ((int)(component as CheckedListBoxControl).Properties.Items[j].Value == checkedId)
                                             {
                                                 val = true;
                                                 break;
@@ -2371,13 +2371,13 @@ namespace elmeVio.CarRental.Components
                                 }
                                 else
                                 {
-                                    int[] eqEnumEqEnumValueIds = ret.Response[i].Item2 as int[];
+                                    int[] checkedIds = ret.Response[i].Item2 as int[];
                                     for (int j = 0; j < (component as SearchCheckedListBoxControl).Properties.Items.Count; j++)
                                     {
                                         var val = false;
-                                        foreach (int eqEnumEqEnumValueId in eqEnumEqEnumValueIds)
+                                        foreach (int checkedId in checkedIds)
                                         {
-                                            if ((int)(component as SearchCheckedListBoxControl).Properties.Items[j].Value == eqEnumEqEnumValueId)
+                                            if ((int)(component as SearchCheckedListBoxControl).Properties.Items[j].Value == checkedId)
                                             {
                                                 val = true;
                                                 break;
@@ -2526,10 +2526,10 @@ namespace elmeVio.CarRental.Components
                             List<Tuple<int, string, bool>> result1 = new List<Tuple<int, string, bool>>();
                             for (int i = 0; i < (component as CheckedListBoxControl).Properties.Items.Count; i++)
                             {
-                                int eqEnumValueId = (int)(component as CheckedListBoxControl).Properties.Items[i].Value;
+                                int itemId = (int)(component as CheckedListBoxControl).Properties.Items[i].Value;
                                 string text = (component as CheckedListBoxControl).Properties.Items[i].Description;
                                 bool isValueset = ((component as CheckedListBoxControl).Properties.Items[i].CheckState == CheckState.Checked) ? true : false;
-                                result1.Add(new Tuple<int, string, bool>(eqEnumValueId, text, isValueset));
+                                result1.Add(new Tuple<int, string, bool>(itemId, text, isValueset));
                             }
                             x = result1.ToArray();
                         }
@@ -2541,10 +2541,10 @@ namespace elmeVio.CarRental.Components
                             List<Tuple<int, string, bool>> result1 = new List<Tuple<int, string, bool>>();
                             for (int i = 0; i < (component as SearchCheckedListBoxControl).Properties.Items.Count; i++)
                             {
-                                int eqEnumValueId = (int)(component as SearchCheckedListBoxControl).Properties.Items[i].Value;
+                                int itemId = (int)(component as SearchCheckedListBoxControl).Properties.Items[i].Value;
                                 string text = (component as SearchCheckedListBoxControl).Properties.Items[i].Description;
                                 bool isValueset = ((component as SearchCheckedListBoxControl).Properties.Items[i].CheckState == CheckState.Checked) ? true : false;
-                                result1.Add(new Tuple<int, string, bool>(eqEnumValueId, text, isValueset));
+                                result1.Add(new Tuple<int, string, bool>(itemId, text, isValueset));
                             }
                             x = result1.ToArray();
                         }
@@ -2680,13 +2680,13 @@ namespace elmeVio.CarRental.Components
                                 }
                                 else
                                 {
-                                    int[] eqEnumEqEnumValueIds = ret.Response[i].Item2 as int[];
+                                    int[] checkedIds = ret.Response[i].Item2 as int[];
                                     for (int j = 0; j < (component as CheckedListBoxControl).Properties.Items.Count; j++)
                                     {
                                         var val = false;
-                                        foreach (int eqEnumEqEnumValueId in eqEnumEqEnumValueIds)
+                                        foreach (int checkedId in checkedIds)
                                         {
-                                            if ((int)(component as CheckedListBoxControl).Properties.Items[j].Value == eqEnumEqEnumValueId)
+                                            if ((int)(component as CheckedListBoxControl).Properties.Items[j].Value == checkedId)
                                             {
                                                 val = true;
                                                 break;
@@ -2704,13 +2704,13 @@ namespace elmeVio.CarRental.Components
                                 }
                                 else
                                 {
-                                    int[] eqEnumEqEnumValueIds = ret.Response[i].Item2 as int[];
+                                    int[] checkedIds = ret.Response[i].Item2 as int[];
                                     for (int j = 0; j < (component as SearchCheckedListBoxControl).Properties.Items.Count; j++)
                                     {
                                         var val = false;
-                                        foreach (int eqEnumEqEnumValueId in eqEnumEqEnumValueIds)
+                                        foreach (int checkedId in checkedIds)
                                         {
-                                            if ((int)(component as SearchCheckedListBoxControl).Properties.Items[j].Value == eqEnumEqEnumValueId)
+                                            if ((int)(component as SearchCheckedListBoxControl).Properties.Items[j].Value == checkedId)
                                             {
                                                 val = true;
                                                 break;
@@ -3179,10 +3179,10 @@ namespace elmeVio.CarRental.Components
                             List<Tuple<int, string, bool>> result1 = new List<Tuple<int, string, bool>>();
                             for (int i = 0; i < (component as CheckedListBoxControl).Properties.Items.Count; i++)
                             {
-                                int eqEnumValueId = (int)(component as CheckedListBoxControl).Properties.Items[i].Value;
+                                int itemId = (int)(component as CheckedListBoxControl).Properties.Items[i].Value;
                                 string text = (component as CheckedListBoxControl).Properties.Items[i].Description;
                                 bool isValueset = ((component as CheckedListBoxControl).Properties.Items[i].CheckState == CheckState.Checked) ? true : false;
-                                result1.Add(new Tuple<int, string, bool>(eqEnumValueId, text, isValueset));
+                                result1.Add(new Tuple<int, string, bool>(itemId, text, isValueset));
                             }
                             x = result1.ToArray();
                         }
@@ -3194,10 +3194,10 @@ namespace elmeVio.CarRental.Components
                             List<Tuple<int, string, bool>> result1 = new List<Tuple<int, string, bool>>();
                             for (int i = 0; i < (component as SearchCheckedListBoxControl).Properties.Items.Count; i++)
                             {
-                                int eqEnumValueId = (int)(component as SearchCheckedListBoxControl).Properties.Items[i].Value;
+                                int itemId = (int)(component as SearchCheckedListBoxControl).Properties.Items[i].Value;
                                 string text = (component as SearchCheckedListBoxControl).Properties.Items[i].Description;
                                 bool isValueset = ((component as SearchCheckedListBoxControl).Properties.Items[i].CheckState == CheckState.Checked) ? true : false;
-                                result1.Add(new Tuple<int, string, bool>(eqEnumValueId, text, isValueset));
+                                result1.Add(new Tuple<int, string, bool>(itemId, text, isValueset));
                             }
                             x = result1.ToArray();
                         }
@@ -3331,13 +3331,13 @@ namespace elmeVio.CarRental.Components
                                 }
                                 else
                                 {
-                                    int[] eqEnumEqEnumValueIds = ret.Response[i].Item2 as int[];
+                                    int[] checkedIds = ret.Response[i].Item2 as int[];
                                     for (int j = 0; j < (component as CheckedListBoxControl).Properties.Items.Count; j++)
                                     {
                                         var val = false;
-                                        foreach (int eqEnumEqEnumValueId in eqEnumEqEnumValueIds)
+                                        foreach (int checkedId in checkedIds)
                                         {
-                                            if ((int)(component as CheckedListBoxControl).Properties.Items[j].Value == eqEnumEqEnumValueId)
+                                            if ((int)(component as CheckedListBoxControl).Properties.Items[j].Value == checkedId)
                                             {
                                                 val = true;
                                                 break;
@@ -3355,13 +3355,13 @@ namespace elmeVio.CarRental.Components
                                 }
                                 else
                                 {
-                                    int[] eqEnumEqEnumValueIds = ret.Response[i].Item2 as int[];
+                                    int[] checkedIds = ret.Response[i].Item2 as int[];
                                     for (int j = 0; j < (component as SearchCheckedListBoxControl).Properties.Items.Count; j++)
                                     {
                                         var val = false;
-                                        foreach (int eqEnumEqEnumValueId in eqEnumEqEnumValueIds)
+                                        foreach (int checkedId in checkedIds)
                                         {
-                                            if ((int)(component as SearchCheckedListBoxControl).Properties.Items[j].Value == eqEnumEqEnumValueId)
+                                            if ((int)(component as SearchCheckedListBoxControl).Properties.Items[j].Value == checkedId)
                                             {
                                                 val = true;
                                                 break;

@@ -121,8 +121,8 @@ namespace elmeVio.CarRental.Components
                             if (mode != BaseViewMode.DetailMode)
                             {
                                 this.Properties.Appearance.BackColor = Color.FromArgb(255, 255, 230);
-                                var springSkin = DevExpress.Skins.CommonSkins.GetSkin(DevExpress.LookAndFeel.UserLookAndFeel.Default.ActiveLookAndFeel);
-                                this.Properties.AppearanceDisabled.BackColor = springSkin.Colors.GetColor(DevExpress.Skins.CommonColors.DisabledControl);
+                                var currentSkin = DevExpress.Skins.CommonSkins.GetSkin(DevExpress.LookAndFeel.UserLookAndFeel.Default.ActiveLookAndFeel);
+                                this.Properties.AppearanceDisabled.BackColor = currentSkin.Colors.GetColor(DevExpress.Skins.CommonColors.DisabledControl);
                                 this.Properties.Appearance.Options.UseBackColor = true;
                             }
                         }

@@ -105,8 +105,8 @@ namespace elmeVio.CarRental.Components
                             if ((mode) != BaseViewMode.DetailMode)
                             {
                                 this.Properties.Appearance.BackColor = Color.FromArgb(255, 255, 230);
-                                var colorInfo = CommonSkins.GetSkin(UserLookAndFeel.Default.ActiveLookAndFeel);
-                                this.Properties.AppearanceDisabled.BackColor = colorInfo.Colors.GetColor(CommonColors.DisabledControl);
+                                var skin = CommonSkins.GetSkin(UserLookAndFeel.Default.ActiveLookAndFeel);
+                                this.Properties.AppearanceDisabled.BackColor = skin.Colors.GetColor(CommonColors.DisabledControl);
                                 this.Properties.Appearance.Options.UseBackColor = true;
                             }
                         }

@@ -149,8 +149,8 @@ namespace elmeVio.CarRental.Components
                             if (mode != BaseViewMode.DetailMode)
                             {
                                 this.Properties.Appearance.BackColor = Color.FromArgb(255, 255, 230);
-                                var springSkin = DevExpress.Skins.CommonSkins.GetSkin(DevExpress.LookAndFeel.UserLookAndFeel.Default.ActiveLookAndFeel);
-                                this.Properties.AppearanceDisabled.BackColor = springSkin.Colors.GetColor(DevExpress.Skins.CommonColors.DisabledControl);
+                                var currentSkin = DevExpress.Skins.CommonSkins.GetSkin(DevExpress.LookAndFeel.UserLookAndFeel.Default.ActiveLookAndFeel);
+                                this.Properties.AppearanceDisabled.BackColor = currentSkin.Colors.GetColor(DevExpress.Skins.CommonColors.DisabledControl);
                                 this.Properties.Appearance.Options.UseBackColor = true;
                             }
                         }
@@ -278,50 +278,50 @@ namespace elmeVio.CarRental.Components
             }
             else if (mode == BaseViewMode.EditMode)
             {
-                int indexOfDeleteButton = 0;
+                int comboButtonIndex = 0;
                 // The clear button is offered only for optional fields that have a value and are
                 // editable in this mode.
                 if (!this.Mandatory && this.SelectedItem != null && editModeBehaviour == BaseViewModeComponentBehaviour.Visible)
                 {
                     this.Properties.Buttons.Add(new EditorButton(ButtonPredefines.Close));
-                    indexOfDeleteButton += 1;
+                    comboButtonIndex += 1;
                 }
                 if (showDetailButton && this.SelectedItem != null)
                 {
                     this.Properties.Buttons.Add(DetailEditorButton());
-                    indexOfDeleteButton += 1;
+                    comboButtonIndex += 1;
                 }
-                if (PickerButton != null && editModeBehaviour != BaseViewModeComponentBehaviour.Hidden) { this.Properties.Buttons.Add(new EditorButton(PickerButton.Value)); indexOfDeleteButton += 1; }
+                if (PickerButton != null && editModeBehaviour != BaseViewModeComponentBehaviour.Hidden) { this.Properties.Buttons.Add(new EditorButton(PickerButton.Value)); comboButtonIndex += 1; }
                 this.Properties.Buttons.Add(new EditorButton(ButtonPredefines.Combo));
-                this.Properties.ActionButtonIndex = indexOfDeleteButton;
+                this.Properties.ActionButtonIndex = comboButtonIndex;
 
                 // When the field is not fully editable, only the dropdown button is hidden. The
                 // info button stays usable.
                 if (editModeBehaviour != BaseViewModeComponentBehaviour.Visible)
                 {
-                    this.Properties.Buttons[indexOfDeleteButton].Visible = false;
+                    this.Properties.Buttons[comboButtonIndex].Visible = false;
                 }
             }
             else if (mode == BaseViewMode.NewMode)
             {
-                int indexOfDeleteButton = 0;
+                int comboButtonIndex = 0;
                 if (!this.Mandatory && this.SelectedItem != null && newModeBehaviour == BaseViewModeComponentBehaviour.Visible)
                 {
                     this.Properties.Buttons.Add(new EditorButton(ButtonPredefines.Close));
-                    indexOfDeleteButton += 1;
+                    comboButtonIndex += 1;
                 }
                 if (showDetailButton && this.SelectedItem != null)
                 {
                     this.Properties.Buttons.Add(DetailEditorButton());
-                    indexOfDeleteButton += 1;
+                    comboButtonIndex += 1;
                 }
-                if (PickerButton != null && newModeBehaviour != BaseViewModeComponentBehaviour.Hidden) { this.Properties.Buttons.Add(new EditorButton(PickerButton.Value)); indexOfDeleteButton += 1; }
+                if (PickerButton != null && newModeBehaviour != BaseViewModeComponentBehaviour.Hidden) { this.Properties.Buttons.Add(new EditorButton(PickerButton.Value)); comboButtonIndex += 1; }
                 this.Properties.Buttons.Add(new EditorButton(ButtonPredefines.Combo));
-                this.Properties.ActionButtonIndex = indexOfDeleteButton;
+                this.Properties.ActionButtonIndex = comboButtonIndex;
 
                 if (newModeBehaviour != BaseViewModeComponentBehaviour.Visible)
                 {
-                    this.Properties.Buttons[indexOfDeleteButton].Visible = false;
+                    this.Properties.Buttons[comboButtonIndex].Visible = false;
                 }
             }
             else

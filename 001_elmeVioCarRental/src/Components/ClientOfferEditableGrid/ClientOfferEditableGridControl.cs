@@ -263,13 +263,13 @@ namespace elmeVio.CarRental.Components.ClientOfferEditableGrid
 
         private void CustomUnboundColumnData(object sender, CustomColumnDataEventArgs e)
         {
-            ClientOfferItemPriceDetail currencyObject = (e.Row as ClientOfferItemPriceDetail);
+            ClientOfferItemPriceDetail priceDetail = (e.Row as ClientOfferItemPriceDetail);
 
             // The unbound day columns are matched to the price list by absolute column index, so
             // the list order must match the order columns were added in the view registration;
             // rows with shorter lists leave the extra cells empty.
-            if (currencyObject.ClientOfferItemPriceList.Count > e.Column.AbsoluteIndex)
-                e.Value = currencyObject.ClientOfferItemPriceList[e.Column.AbsoluteIndex];            
+            if (priceDetail.ClientOfferItemPriceList.Count > e.Column.AbsoluteIndex)
+                e.Value = priceDetail.ClientOfferItemPriceList[e.Column.AbsoluteIndex];            
         }
 
         private void CustomDrawCell(object sender, RowCellCustomDrawEventArgs e)

@@ -152,17 +152,17 @@ namespace elmeVio.CarRental.Components.ClientOfferGrid
             {
                 // This relies on the focused row being the one whose button was pressed. A
                 // non-offer row yields a null item in the event.
-                object cat = (this.MainView as ClientOfferGridView).GetFocusedRow();
+                object rowData = (this.MainView as ClientOfferGridView).GetFocusedRow();
                 var handler = OnActionButtonClick;
                 if (handler != null)
-                    handler(this, new ClientOfferGridEvent(cat as ClientOfferItem));
+                    handler(this, new ClientOfferGridEvent(rowData as ClientOfferItem));
             }
             if (e.Button == button.Properties.Buttons[1])
             {
-                object cat = (this.MainView as ClientOfferGridView).GetFocusedRow();
+                object rowData = (this.MainView as ClientOfferGridView).GetFocusedRow();
                 var handler = OnDetailButtonClick;
                 if (handler != null)
-                    handler(this, new ClientOfferGridEvent(cat as ClientOfferItem));
+                    handler(this, new ClientOfferGridEvent(rowData as ClientOfferItem));
             }
         }
 
@@ -206,13 +206,13 @@ namespace elmeVio.CarRental.Components.ClientOfferGrid
                 // catalogue price. This is the same condition that shades the cell.
                 if (catalogPrice == clientPrice)
                     return;
-                string testString = "Katalógova cena: " + (cellValue as ClientOfferItemPrice).CatalogPrice.ToString() + " €";
+                string tooltipText = "Katalógova cena: " + (cellValue as ClientOfferItemPrice).CatalogPrice.ToString() + " €";
                 // A missing catalogue price is shown as "-" instead of an empty number.
                 if ((cellValue as ClientOfferItemPrice).CatalogPrice == null)
-                    testString = "Katalógova cena: -";
+                    tooltipText = "Katalógova cena: -";
                 // Create a tooltip info object that contains information about
                 // the row cell.
-                info = new ToolTipControlInfo(hitInfo.HitTest.ToString() + hitInfo.RowHandle.ToString(), testString);
+                info = new ToolTipControlInfo(hitInfo.HitTest.ToString() + hitInfo.RowHandle.ToString(), tooltipText);
             }
             // Pass tooltip information to the Tooltip Controller.
             e.Info = info;
@@ -222,12 +222,12 @@ namespace elmeVio.CarRental.Components.ClientOfferGrid
         {
 
 
-            var grid = e.Row as ClientOfferItemPriceDetail;
+            var priceDetail = e.Row as ClientOfferItemPriceDetail;
             // Detail columns are matched to price entries by position: column 0 shows
             // ClientOfferItemPriceList[0], and so on. When a row's list is shorter than the column
             // count, the extra cells keep no value and render empty.
-            if (grid.ClientOfferItemPriceList.Count > e.Column.AbsoluteIndex)
-                e.Value = grid.ClientOfferItemPriceList[e.Column.AbsoluteIndex];
+            if (priceDetail.ClientOfferItemPriceList.Count > e.Column.AbsoluteIndex)
+                e.Value = priceDetail.ClientOfferItemPriceList[e.Column.AbsoluteIndex];
         }
 
         private void CustomDrawCell(object sender, RowCellCustomDrawEventArgs e)

@@ -354,8 +354,8 @@ namespace elmeVio.CarRental.Components.ClientOfferGrid
                 float w = r.Width;
                 float days = (int) Math.Ceiling(((TimeSpan) (CalendarTo.Subtract(CalendarFrom))).TotalDays + 1);
                 var p = new Pen(Color.FromArgb(213, 213, 213), 1f);
-                var br = new StringFormat();
-                br.Alignment = StringAlignment.Center;
+                var sf = new StringFormat();
+                sf.Alignment = StringAlignment.Center;
                 e.Graphics.FillRectangle(Brushes.White, r);
                 e.Graphics.DrawRectangle(p, r);
 
@@ -369,24 +369,24 @@ namespace elmeVio.CarRental.Components.ClientOfferGrid
                         // The label width is that month's share of the header. A 31-day month in a
                         // 90-day, 180 px header is 62 px.
                         int width = (int) Math.Ceiling((w/days*monthdays));
-                        int dessx = (int)Math.Ceiling((((TimeSpan)(d.Subtract(CalendarFrom))).TotalDays));
-                        var monthDessRectangle = new Rectangle(r.X + (int)Math.Ceiling((w / days * dessx)), r.Y, width, r.Height);
+                        int daysFromStart = (int)Math.Ceiling((((TimeSpan)(d.Subtract(CalendarFrom))).TotalDays));
+                        var monthHeader = new Rectangle(r.X + (int)Math.Ceiling((w / days * daysFromStart)), r.Y, width, r.Height);
                         if (d != CalendarFrom)
-                            e.Graphics.DrawLine(p, monthDessRectangle.X, monthDessRectangle.Y+1, monthDessRectangle.X, monthDessRectangle.Y + monthDessRectangle.Height);
-                        monthDessRectangle.Y += 1;
+                            e.Graphics.DrawLine(p, monthHeader.X, monthHeader.Y+1, monthHeader.X, monthHeader.Y + monthHeader.Height);
+                        monthHeader.Y += 1;
                         // The label format shrinks as the month gets narrower: below 40 px it
                         // shows "MM", below 60 px "MM/yy", otherwise "MM/yyyy".
-                        if (monthDessRectangle.Width < 40)
+                        if (monthHeader.Width < 40)
                         {
-                            e.Cache.DrawString(d.ToString("MM"), e.Info.Appearance.Font, Brushes.Black, monthDessRectangle, br);
+                            e.Cache.DrawString(d.ToString("MM"), e.Info.Appearance.Font, Brushes.Black, monthHeader, sf);
                         }
-                        else if (monthDessRectangle.Width < 60)
+                        else if (monthHeader.Width < 60)
                         {
-                            e.Cache.DrawString(d.ToString(@"MM\/yy"), e.Info.Appearance.Font, Brushes.Black, monthDessRectangle, br);
+                            e.Cache.DrawString(d.ToString(@"MM\/yy"), e.Info.Appearance.Font, Brushes.Black, monthHeader, sf);
                         }
                         else
                         {
-                            e.Cache.DrawString(d.ToString(@"MM\/yyyy"), e.Info.Appearance.Font, Brushes.Black, monthDessRectangle, br);
+                            e.Cache.DrawString(d.ToString(@"MM\/yyyy"), e.Info.Appearance.Font, Brushes.Black, monthHeader, sf);
                         }
                     }
                 }

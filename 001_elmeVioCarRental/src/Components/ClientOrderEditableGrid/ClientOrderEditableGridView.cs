@@ -107,10 +107,10 @@ namespace elmeVio.CarRental.Components.ClientOrderEditableGrid
             // width, not this inset width.
             bounds.Inflate(-1, -4);
 
-            float UtfWidth = column.VisibleWidth;
+            float width = column.VisibleWidth;
             // Inclusive day count of the range. Example: 1 Jan to 31 Mar 2023 gives 89 + 1 = 90
             // days.
-            float utfDayCount = (int)Math.Ceiling(this.CalendarTo.Subtract(this.CalendarFrom).TotalDays + 1);
+            float totalDays = (int)Math.Ceiling(this.CalendarTo.Subtract(this.CalendarFrom).TotalDays + 1);
 
             DateTime CalendarFromDate = this.CalendarFrom;
 
@@ -118,8 +118,8 @@ namespace elmeVio.CarRental.Components.ClientOrderEditableGrid
             // starts when CalendarFrom is a first of the month.
             for (DateTime day = this.CalendarFrom; day <= this.CalendarTo; day = day.AddMonths(1))
             {
-                double isX = day.Subtract(this.CalendarFrom).TotalDays;
-                int X2 = (int)Math.Floor((UtfWidth / utfDayCount) * isX);
+                double daysFromStart = day.Subtract(this.CalendarFrom).TotalDays;
+                int X2 = (int)Math.Floor((width / totalDays) * daysFromStart);
 
 
                 if (bounds.X + X2 < X)
@@ -246,18 +246,18 @@ namespace elmeVio.CarRental.Components.ClientOrderEditableGrid
 
                 CalendarItems items = e.CellValue as CalendarItems;
 
-                float UtfWidth = bounds.Width;
+                float width = bounds.Width;
                 // Pixels per day is the width divided by this inclusive day count. Example: 900 px
                 // over 90 days is 10 px per day.
-                float utfDayCount = (int)Math.Ceiling(this.CalendarTo.Subtract(this.CalendarFrom).TotalDays + 1);
+                float totalDays = (int)Math.Ceiling(this.CalendarTo.Subtract(this.CalendarFrom).TotalDays + 1);
 
                 Pen MonthLine = new Pen(Color.FromArgb(213, 213, 213), 1);
 
 
                 for (DateTime day = this.CalendarFrom; day <= this.CalendarTo; day = day.AddMonths(1))
                 {
-                    double isX = day.Subtract(this.CalendarFrom).TotalDays;
-                    int X = (int)Math.Floor((UtfWidth / utfDayCount) * isX);
+                    double daysFromStart = day.Subtract(this.CalendarFrom).TotalDays;
+                    int X = (int)Math.Floor((width / totalDays) * daysFromStart);
 
                     // No line is drawn at the left edge.
                     if (day != this.CalendarFrom)
@@ -276,8 +276,8 @@ namespace elmeVio.CarRental.Components.ClientOrderEditableGrid
                         item.DateTo >= CalendarFrom &&
                         item.DateFrom <= CalendarTo)
                     {
-                        int X = (int)Math.Floor((UtfWidth / utfDayCount) * new DateTime(Math.Max(item.DateFrom.Ticks, this.CalendarFrom.Ticks)).Subtract(this.CalendarFrom).TotalDays);
-                        int X2 = (int)Math.Floor((UtfWidth / utfDayCount) * (new DateTime(Math.Min(item.DateTo.Ticks, this.CalendarTo.Ticks)).Subtract(this.CalendarFrom).TotalDays + 1));
+                        int X = (int)Math.Floor((width / totalDays) * new DateTime(Math.Max(item.DateFrom.Ticks, this.CalendarFrom.Ticks)).Subtract(this.CalendarFrom).TotalDays);
+                        int X2 = (int)Math.Floor((width / totalDays) * (new DateTime(Math.Min(item.DateTo.Ticks, this.CalendarTo.Ticks)).Subtract(this.CalendarFrom).TotalDays + 1));
 
 
                         Rectangle b = new Rectangle(bounds.X + X, bounds.Y, X2 - X, bounds.Height);
@@ -296,8 +296,8 @@ namespace elmeVio.CarRental.Components.ClientOrderEditableGrid
                         item.DateTo >= CalendarFrom &&
                         item.DateFrom <= CalendarTo)
                     {
-                        int X = (int)Math.Floor((UtfWidth / utfDayCount) * new DateTime(Math.Max(item.DateFrom.Ticks, this.CalendarFrom.Ticks)).Subtract(this.CalendarFrom).TotalDays);
-                        int X2 = (int)Math.Floor((UtfWidth / utfDayCount) * (new DateTime(Math.Min(item.DateTo.Ticks, this.CalendarTo.Ticks)).Subtract(this.CalendarFrom).TotalDays + 1));
+                        int X = (int)Math.Floor((width / totalDays) * new DateTime(Math.Max(item.DateFrom.Ticks, this.CalendarFrom.Ticks)).Subtract(this.CalendarFrom).TotalDays);
+                        int X2 = (int)Math.Floor((width / totalDays) * (new DateTime(Math.Min(item.DateTo.Ticks, this.CalendarTo.Ticks)).Subtract(this.CalendarFrom).TotalDays + 1));
 
 
                         Rectangle b = new Rectangle(bounds.X + X, bounds.Y, X2 - X, bounds.Height);
@@ -319,8 +319,8 @@ namespace elmeVio.CarRental.Components.ClientOrderEditableGrid
                             if (item.DateTo >= CalendarFrom &&
                             item.DateFrom <= CalendarTo)
                             {
-                                int X = (int)Math.Floor((UtfWidth / utfDayCount) * new DateTime(Math.Max(item.DateFrom.Ticks, this.CalendarFrom.Ticks)).Subtract(this.CalendarFrom).TotalDays);
-                                int X2 = (int)Math.Floor((UtfWidth / utfDayCount) * (new DateTime(Math.Min(item.DateTo.Ticks, this.CalendarTo.Ticks)).Subtract(this.CalendarFrom).TotalDays + 1));
+                                int X = (int)Math.Floor((width / totalDays) * new DateTime(Math.Max(item.DateFrom.Ticks, this.CalendarFrom.Ticks)).Subtract(this.CalendarFrom).TotalDays);
+                                int X2 = (int)Math.Floor((width / totalDays) * (new DateTime(Math.Min(item.DateTo.Ticks, this.CalendarTo.Ticks)).Subtract(this.CalendarFrom).TotalDays + 1));
 
 
                                 Rectangle b = new Rectangle(bounds.X + X, bounds.Y, X2 - X, bounds.Height);
@@ -331,8 +331,8 @@ namespace elmeVio.CarRental.Components.ClientOrderEditableGrid
                         else if (item.DateTo >= CalendarFrom &&
                             item.DateFrom <= CalendarTo)
                         {
-                            int X = (int)Math.Floor((UtfWidth / utfDayCount) * new DateTime(Math.Max(item.DateFrom.Ticks, this.CalendarFrom.Ticks)).Subtract(this.CalendarFrom).TotalDays);
-                            int X2 = (int)Math.Floor((UtfWidth / utfDayCount) * (new DateTime(Math.Min(item.DateTo.Ticks, this.CalendarTo.Ticks)).Subtract(this.CalendarFrom).TotalDays + 1));
+                            int X = (int)Math.Floor((width / totalDays) * new DateTime(Math.Max(item.DateFrom.Ticks, this.CalendarFrom.Ticks)).Subtract(this.CalendarFrom).TotalDays);
+                            int X2 = (int)Math.Floor((width / totalDays) * (new DateTime(Math.Min(item.DateTo.Ticks, this.CalendarTo.Ticks)).Subtract(this.CalendarFrom).TotalDays + 1));
 
 
                             Rectangle b = new Rectangle(bounds.X + X, bounds.Y, X2 - X, bounds.Height);
@@ -372,8 +372,8 @@ namespace elmeVio.CarRental.Components.ClientOrderEditableGrid
                 bounds.Width = bounds.Width - 1;
 
 
-                float UtfWidth = bounds.Width;
-                float utfDayCount = (int)Math.Ceiling(this.CalendarTo.Subtract(this.CalendarFrom).TotalDays + 1);
+                float width = bounds.Width;
+                float totalDays = (int)Math.Ceiling(this.CalendarTo.Subtract(this.CalendarFrom).TotalDays + 1);
 
 
                 Pen p = new Pen(Color.FromArgb(213, 213, 213), 1);
@@ -392,12 +392,12 @@ namespace elmeVio.CarRental.Components.ClientOrderEditableGrid
                         int days = DateTime.DaysInMonth(day.Year, day.Month);
                         // Both the month width and the left offset are rounded up, so adjacent
                         // month cells may overlap by a pixel.
-                        int daysX = (int)Math.Ceiling(UtfWidth / utfDayCount * days);
+                        int widthInPixels = (int)Math.Ceiling(width / totalDays * days);
 
-                        int daysXLeft = (int)Math.Ceiling(day.Subtract(this.CalendarFrom).TotalDays);
-                        int daysXLeftW = (int)Math.Ceiling(UtfWidth / utfDayCount * daysXLeft);
+                        int daysFromStart = (int)Math.Ceiling(day.Subtract(this.CalendarFrom).TotalDays);
+                        int xOffsetInPixels = (int)Math.Ceiling(width / totalDays * daysFromStart);
 
-                        Rectangle PaintBounds = new Rectangle(bounds.X + daysXLeftW, bounds.Y, daysX, bounds.Height);
+                        Rectangle PaintBounds = new Rectangle(bounds.X + xOffsetInPixels, bounds.Y, widthInPixels, bounds.Height);
 
                         if (day != this.CalendarFrom)
                             e.Graphics.DrawLine(p, PaintBounds.X, PaintBounds.Y + 1, PaintBounds.X, PaintBounds.Y + PaintBounds.Height);
