@@ -93,8 +93,8 @@ namespace elmeVio.CarRental.Views
                     // Shrinks the cell by one pixel on each side so that neighbouring shaded days
                     // keep a visible gap between them.
                     bounds.Inflate(-1, -1);
-                    Pen blackPen = new Pen(Color.FromArgb(213, 213, 213), 1);
-                    HatchBrush blueBrush = new HatchBrush(HatchStyle.Percent05, Color.Tomato, Color.White);
+                    Pen borderPen = new Pen(Color.FromArgb(213, 213, 213), 1);
+                    HatchBrush hatchBrush = new HatchBrush(HatchStyle.Percent05, Color.Tomato, Color.White);
                     // A period that ends before 23:59:59 on this day is drawn over the left part
                     // of the cell only, with 20 pixels cut from the right. A period that starts
                     // after midnight is drawn over the right part only, shifted 20 pixels. A day
@@ -104,20 +104,20 @@ namespace elmeVio.CarRental.Views
                     if (intersectedPeriodsRequirements[i].End < new DateTime(e.Date.Year, e.Date.Month, e.Date.Day, 23, 59, 59))
                     {
                         bounds.Width = bounds.Width - 20;
-                        e.Graphics.FillRectangle(blueBrush, bounds);
-                        e.Graphics.DrawRectangle(blackPen, bounds);
+                        e.Graphics.FillRectangle(hatchBrush, bounds);
+                        e.Graphics.DrawRectangle(borderPen, bounds);
                     }
                     else if (intersectedPeriodsRequirements[i].Start > new DateTime(e.Date.Year, e.Date.Month, e.Date.Day, 0, 0, 0))
                     {
                         bounds.Width = bounds.Width - 20;
                         bounds.X = bounds.X + 20;
-                        e.Graphics.FillRectangle(blueBrush, bounds);
-                        e.Graphics.DrawRectangle(blackPen, bounds);
+                        e.Graphics.FillRectangle(hatchBrush, bounds);
+                        e.Graphics.DrawRectangle(borderPen, bounds);
                     }
                     else
                     {
-                        e.Graphics.FillRectangle(blueBrush, bounds);
-                        e.Graphics.DrawRectangle(blackPen, bounds);
+                        e.Graphics.FillRectangle(hatchBrush, bounds);
+                        e.Graphics.DrawRectangle(borderPen, bounds);
                     }
                 }
             }
@@ -128,25 +128,25 @@ namespace elmeVio.CarRental.Views
                     Rectangle bounds = e.Bounds;
 
                     bounds.Inflate(-1, -1);
-                    Pen blackPen = new Pen(Color.FromArgb(213, 213, 213), 1);
-                    HatchBrush blueBrush = new HatchBrush(HatchStyle.BackwardDiagonal, Color.Tomato, Color.White);
+                    Pen borderPen = new Pen(Color.FromArgb(213, 213, 213), 1);
+                    HatchBrush hatchBrush = new HatchBrush(HatchStyle.BackwardDiagonal, Color.Tomato, Color.White);
                     if (intersectedPeriodsOffers[i].End < new DateTime(e.Date.Year, e.Date.Month, e.Date.Day, 23, 59, 59))
                     {
                         bounds.Width = bounds.Width - 20;
-                        e.Graphics.FillRectangle(blueBrush, bounds);
-                        e.Graphics.DrawRectangle(blackPen, bounds);
+                        e.Graphics.FillRectangle(hatchBrush, bounds);
+                        e.Graphics.DrawRectangle(borderPen, bounds);
                     }
                     else if (intersectedPeriodsOffers[i].Start > new DateTime(e.Date.Year, e.Date.Month, e.Date.Day, 0, 0, 0))
                     {
                         bounds.Width = bounds.Width - 20;
                         bounds.X = bounds.X + 20;
-                        e.Graphics.FillRectangle(blueBrush, bounds);
-                        e.Graphics.DrawRectangle(blackPen, bounds);
+                        e.Graphics.FillRectangle(hatchBrush, bounds);
+                        e.Graphics.DrawRectangle(borderPen, bounds);
                     }
                     else
                     {
-                        e.Graphics.FillRectangle(blueBrush, bounds);
-                        e.Graphics.DrawRectangle(blackPen, bounds);
+                        e.Graphics.FillRectangle(hatchBrush, bounds);
+                        e.Graphics.DrawRectangle(borderPen, bounds);
                     }
                 }
             }
@@ -248,7 +248,7 @@ namespace elmeVio.CarRental.Views
             if (hit == null) return;
             if (hit.Cell == null) return;
 
-            string test = "";
+            string tooltipText = "";
             for (int i = 0; i < intersectedPeriodsRequirements.Count; i++)
             {
                 // Requested and offered periods are matched with OverlapsWith, while the ordered
@@ -257,34 +257,34 @@ namespace elmeVio.CarRental.Views
                 // be shaded yet have no line here.
                 if (intersectedPeriodsRequirements[i].OverlapsWith(new TimeRange(new DateTime(hit.Cell.Date.Year, hit.Cell.Date.Month, hit.Cell.Date.Day, 0, 0, 0), new DateTime(hit.Cell.Date.Year, hit.Cell.Date.Month, hit.Cell.Date.Day, 23, 59, 59))))
                 {
-                    test = test + intersectedPeriodsRequirements[i].Start.ToString() + " - " + intersectedPeriodsRequirements[i].End.ToString() + " (Vytvorená ponuka)\n";
+                    tooltipText = tooltipText + intersectedPeriodsRequirements[i].Start.ToString() + " - " + intersectedPeriodsRequirements[i].End.ToString() + " (Vytvorená ponuka)\n";
                 }
             }
             for (int i = 0; i < intersectedPeriodsOffers.Count; i++)
             {
                 if (intersectedPeriodsOffers[i].OverlapsWith(new TimeRange(new DateTime(hit.Cell.Date.Year, hit.Cell.Date.Month, hit.Cell.Date.Day, 0, 0, 0), new DateTime(hit.Cell.Date.Year, hit.Cell.Date.Month, hit.Cell.Date.Day, 23, 59, 59))))
                 {
-                    test = test + intersectedPeriodsOffers[i].Start.ToString() + " - " + intersectedPeriodsOffers[i].End.ToString() + " (Odoslaná ponuka)\n";
+                    tooltipText = tooltipText + intersectedPeriodsOffers[i].Start.ToString() + " - " + intersectedPeriodsOffers[i].End.ToString() + " (Odoslaná ponuka)\n";
                 }
             }
             for (int i = 0; i < intersectedPeriodsOrders.Count; i++)
             {
                 if (intersectedPeriodsOrders[i].IntersectsWith(new TimeRange(new DateTime(hit.Cell.Date.Year, hit.Cell.Date.Month, hit.Cell.Date.Day, 0, 0, 0), new DateTime(hit.Cell.Date.Year, hit.Cell.Date.Month, hit.Cell.Date.Day, 23, 59, 59))))
                 {
-                    test = test + intersectedPeriodsOrders[i].Start.ToString() + " - " + intersectedPeriodsOrders[i].End.ToString() + " (Objednané)\n";
+                    tooltipText = tooltipText + intersectedPeriodsOrders[i].Start.ToString() + " - " + intersectedPeriodsOrders[i].End.ToString() + " (Objednané)\n";
                 }
             }
             for (int i = 0; i < intersectedPeriodsOrdersWithoutEnd.Count; i++)
             {
                 if (intersectedPeriodsOrdersWithoutEnd[i].IntersectsWith(new TimeRange(new DateTime(hit.Cell.Date.Year, hit.Cell.Date.Month, hit.Cell.Date.Day, 0, 0, 0), new DateTime(hit.Cell.Date.Year, hit.Cell.Date.Month, hit.Cell.Date.Day, 23, 59, 59))))
                 {
-                    test = test + intersectedPeriodsOrdersWithoutEnd[i].Start.ToString() + " - " + intersectedPeriodsOrdersWithoutEnd[i].End.ToString() + " (Objednané - nejednoznačný dátum ukončenia)\n";
+                    tooltipText = tooltipText + intersectedPeriodsOrdersWithoutEnd[i].Start.ToString() + " - " + intersectedPeriodsOrdersWithoutEnd[i].End.ToString() + " (Objednané - nejednoznačný dátum ukončenia)\n";
                 }
             }
 
-            if (test != "")
+            if (tooltipText != "")
             {
-                DevExpress.Utils.ToolTipControlInfo info = new DevExpress.Utils.ToolTipControlInfo(test, test);
+                DevExpress.Utils.ToolTipControlInfo info = new DevExpress.Utils.ToolTipControlInfo(tooltipText, tooltipText);
                 e.Info = info;
             }
         }

@@ -166,9 +166,9 @@ namespace elmeVio.CarRental.Views
         private void gridView1_DoubleClick(object sender, System.EventArgs e)
         {
             // Get the view and location of click
-            var handler = (sender as DevExpress.XtraGrid.GridControl).PointToClient(Control.MousePosition);
+            var pt = (sender as DevExpress.XtraGrid.GridControl).PointToClient(Control.MousePosition);
             var view = (sender as DevExpress.XtraGrid.GridControl).MainView as DevExpress.XtraGrid.Views.Grid.GridView;
-            DoRowDoubleClick(view, handler);
+            DoRowDoubleClick(view, pt);
         }
 
         /// <summary>

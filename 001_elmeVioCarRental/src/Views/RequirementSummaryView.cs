@@ -294,8 +294,8 @@ namespace elmeVio.CarRental.Views
         /// </summary>
         private void FileExported(object sender, EventArgs e)
         {
-            int empValue = requirementSummaryGrid.Actual_Export_ID_Info();
-            ControllerUtils.Default.OpenViewAsDialog<ExportXLSView>(elmeVio.CarRental.Components.BaseViewMode.DetailMode, empValue, null);
+            int exportId = requirementSummaryGrid.Actual_Export_ID_Info();
+            ControllerUtils.Default.OpenViewAsDialog<ExportXLSView>(elmeVio.CarRental.Components.BaseViewMode.DetailMode, exportId, null);
         }
 
         #endregion

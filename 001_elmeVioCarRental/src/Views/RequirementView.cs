@@ -69,7 +69,7 @@ namespace elmeVio.CarRental.Views
             this.clientSearchComboBoxEdit.UpdateBehaviour(this.ViewMode);
         }
 
-        private void showRequirementDetail()
+        private void showOfferDetail()
         {
             // Opens the first selected offer only, even when several rows are selected.
             ControllerUtils.Default.OpenViewAsDialog<OfferView>(
@@ -622,7 +622,7 @@ namespace elmeVio.CarRental.Views
         {
             if (this.offersGrid.gridView.SelectedRowsCount > 0)
             {
-                this.showRequirementDetail();
+                this.showOfferDetail();
             }
         }
 
