@@ -48,7 +48,7 @@ namespace elmeVio.BriraTro.Services.Implementations
             List<Tuple<string, object>> parameters = new List<Tuple<string, object>>();
             // Holds the WHERE clause built from the filters. It stays empty when no filter is set,
             // so the query then returns every breeding row.
-            string whereWhere = "";
+            string whereClause = "";
             // Tracks whether " where " has been written. The first active filter adds " where "
             // and each later one adds " AND ".
             bool addedWhereWord = false;
@@ -60,16 +60,16 @@ namespace elmeVio.BriraTro.Services.Implementations
                 if (!addedWhereWord)
                 {
                     addedWhereWord = true;
-                    whereWhere = whereWhere + " where ";
+                    whereClause = whereClause + " where ";
                 }
                 else
                 {
-                    whereWhere = whereWhere + " AND ";
+                    whereClause = whereClause + " AND ";
                 }
                 // The compare string and its parameter come from ServicesUtils. They both use the
                 // key "en.ear_number", so the placeholder they produce and the parameter name must
                 // stay in step.
-                whereWhere = whereWhere + " " + ServicesUtils.Default.GetFormatedCompareString("en.ear_number", filterDictionary["earNumberTextEdit"].ToString()) + " ";
+                whereClause = whereClause + " " + ServicesUtils.Default.GetFormatedCompareString("en.ear_number", filterDictionary["earNumberTextEdit"].ToString()) + " ";
                 parameters.Add(new Tuple<string, object>("en.ear_number", ServicesUtils.Default.GetFormatedCompareParameter(filterDictionary["earNumberTextEdit"].ToString())));
             }
             if (!filterDictionary["zliVliTextEdit"].ToString().Equals(""))
@@ -77,13 +77,13 @@ namespace elmeVio.BriraTro.Services.Implementations
                 if (!addedWhereWord)
                 {
                     addedWhereWord = true;
-                    whereWhere = whereWhere + " where ";
+                    whereClause = whereClause + " where ";
                 }
                 else
                 {
-                    whereWhere = whereWhere + " AND ";
+                    whereClause = whereClause + " AND ";
                 }
-                whereWhere = whereWhere + " " + ServicesUtils.Default.GetFormatedCompareString("zli_vli", filterDictionary["zliVliTextEdit"].ToString()) + " ";
+                whereClause = whereClause + " " + ServicesUtils.Default.GetFormatedCompareString("zli_vli", filterDictionary["zliVliTextEdit"].ToString()) + " ";
                 parameters.Add(new Tuple<string, object>("zli_vli", ServicesUtils.Default.GetFormatedCompareParameter(filterDictionary["zliVliTextEdit"].ToString())));                
             }
             // A null entry or an empty list means this filter is off. Only a non-empty list adds
@@ -95,27 +95,27 @@ namespace elmeVio.BriraTro.Services.Implementations
                     if (!addedWhereWord)
                     {
                         addedWhereWord = true;
-                        whereWhere = whereWhere + " where ";
+                        whereClause = whereClause + " where ";
                     }
                     else
                     {
-                        whereWhere = whereWhere + " AND ";
+                        whereClause = whereClause + " AND ";
                     }
                     // The list opens with a literal 0, so every id can be appended as ",:param"
                     // with no first-item special case. For two ids the result is "animal_type_id
                     // IN( 0,:in_animal_type_id0,:in_animal_type_id1) ". The 0 also matches any row
                     // whose id is 0.
-                    whereWhere = whereWhere + " animal_type_id" +
+                    whereClause = whereClause + " animal_type_id" +
                  " IN( 0";
                     for (int i = 0; i < (filterDictionary["animalTypeCheckedListBoxControl"] as List<object>).Count; i++)
                     {
-                        whereWhere = whereWhere + ",:in_animal_type_id" + i;
+                        whereClause = whereClause + ",:in_animal_type_id" + i;
                         // Each item becomes its own numbered parameter, converted to Int64 through
                         // its string form. The parameter name must match the placeholder added on
                         // the line above.
                         parameters.Add(new Tuple<string, object>("in_animal_type_id" + i, (filterDictionary["animalTypeCheckedListBoxControl"] as List<object>).ElementAt(i).ObjectToString().ObjectToInt64()));
                     }
-                    whereWhere = whereWhere + ") ";
+                    whereClause = whereClause + ") ";
                 } 
             }
             if (filterDictionary["breedCheckedListBoxControl"] != null)
@@ -125,23 +125,23 @@ namespace elmeVio.BriraTro.Services.Implementations
                     if (!addedWhereWord)
                     {
                         addedWhereWord = true;
-                        whereWhere = whereWhere + " where ";
+                        whereClause = whereClause + " where ";
                     }
                     else
                     {
-                        whereWhere = whereWhere + " AND ";
+                        whereClause = whereClause + " AND ";
                     }
 
                     // Breed filter. It uses the same leading-0 IN list as the type filter, with
                     // parameters in_animal_breed_id0, in_animal_breed_id1 and so on.
-                    whereWhere = whereWhere + " animal_breed_id" +
+                    whereClause = whereClause + " animal_breed_id" +
                  " IN( 0";
                     for (int i = 0; i < (filterDictionary["breedCheckedListBoxControl"] as List<object>).Count; i++)
                     {
-                        whereWhere = whereWhere + ",:in_animal_breed_id" + i;
+                        whereClause = whereClause + ",:in_animal_breed_id" + i;
                         parameters.Add(new Tuple<string, object>("in_animal_breed_id" + i, (filterDictionary["breedCheckedListBoxControl"] as List<object>).ElementAt(i).ObjectToString().ObjectToInt64()));
                     }
-                    whereWhere = whereWhere + ") ";
+                    whereClause = whereClause + ") ";
                     
                 }
             }
@@ -152,23 +152,23 @@ namespace elmeVio.BriraTro.Services.Implementations
                     if (!addedWhereWord)
                     {
                         addedWhereWord = true;
-                        whereWhere = whereWhere + " where ";
+                        whereClause = whereClause + " where ";
                     }
                     else
                     {
-                        whereWhere = whereWhere + " AND ";
+                        whereClause = whereClause + " AND ";
                     }
 
                     // Drove filter. It uses the same leading-0 IN list, with parameters
                     // in_drove_id0, in_drove_id1 and so on.
-                    whereWhere = whereWhere + " drove_id" +
+                    whereClause = whereClause + " drove_id" +
                  " IN( 0";
                     for (int i = 0; i < (filterDictionary["droveCheckedListBoxControl"] as List<object>).Count; i++)
                     {
-                        whereWhere = whereWhere + ",:in_drove_id" + i;
+                        whereClause = whereClause + ",:in_drove_id" + i;
                         parameters.Add(new Tuple<string, object>("in_drove_id" + i, (filterDictionary["droveCheckedListBoxControl"] as List<object>).ElementAt(i).ObjectToString().ObjectToInt64()));
                     }
-                    whereWhere = whereWhere + ") ";
+                    whereClause = whereClause + ") ";
                    
                 }
             }
@@ -179,23 +179,23 @@ namespace elmeVio.BriraTro.Services.Implementations
                     if (!addedWhereWord)
                     {
                         addedWhereWord = true;
-                        whereWhere = whereWhere + " where ";
+                        whereClause = whereClause + " where ";
                     }
                     else
                     {
-                        whereWhere = whereWhere + " AND ";
+                        whereClause = whereClause + " AND ";
                     }
 
                     // Gender filter. It uses the same leading-0 IN list, with parameters
                     // in_animal_gender_id0, in_animal_gender_id1 and so on.
-                    whereWhere = whereWhere + " animal_gender_id" +
+                    whereClause = whereClause + " animal_gender_id" +
                      " IN( 0";
                     for (int i = 0; i < (filterDictionary["animalGenderCheckedListBoxControl"] as List<object>).Count; i++)
                     {
-                        whereWhere = whereWhere + ",:in_animal_gender_id" + i;
+                        whereClause = whereClause + ",:in_animal_gender_id" + i;
                         parameters.Add(new Tuple<string, object>("in_animal_gender_id" + i, (filterDictionary["animalGenderCheckedListBoxControl"] as List<object>).ElementAt(i).ObjectToString().ObjectToInt64()));
                     }
-                    whereWhere = whereWhere + ") ";
+                    whereClause = whereClause + ") ";
                    
                 }
             }
@@ -208,7 +208,7 @@ namespace elmeVio.BriraTro.Services.Implementations
                 cmd = new NpgsqlCommand(String.Format(@"SELECT count(*) 
 FROM " + Settings.Default.DBSchema + @".breeding b
 LEFT JOIN " + Settings.Default.DBSchema + @".ear_number en ON (en.ear_number_id=b.ear_number_id)
-{0} ", whereWhere));
+{0} ", whereClause));
             }
             else
             {
@@ -242,7 +242,7 @@ children_total_count as ""Potomkovia celkom"",
 b.note as ""Poznámka""
 FROM " + Settings.Default.DBSchema + @".breeding b
 LEFT JOIN " + Settings.Default.DBSchema + @".ear_number en ON (en.ear_number_id=b.ear_number_id)
-{0}  ) t order by 5 desc  limit :in_limit OFFSET :in_offset", whereWhere));
+{0}  ) t order by 5 desc  limit :in_limit OFFSET :in_offset", whereClause));
                 // A limit that does not parse becomes DBNull. PostgreSQL reads LIMIT NULL as no
                 // limit, so the whole filtered list is returned.
                 parameters.Add(new Tuple<string, object>("in_limit", (object)limit.ObjectToNullableInt64() ?? DBNull.Value));

@@ -220,7 +220,7 @@ WHERE breeding_id = :inbreeding_id AND en.type_id<>3 AND en.active", conn);
                     }
                 }
                 // Holds the id produced by RETURNING, which the back-link below needs.
-                object smth = null;
+                object earNumberId = null;
                 command = new NpgsqlCommand(@" INSERT INTO " + Properties.Settings.Default.DBSchema + @".ear_number 
 ( 
     created_by_user_id, 
@@ -249,13 +249,13 @@ VALUES
                     command.Parameters.AddWithValue("innote", inputParameter["noteMemoEdit"]);
                     command.Parameters.AddWithValue("intype_id", inputParameter["earNumberTypeComboBoxEdit"]);
                     ServicesUtils.Default.Log(ServicesUtils.Default.getFormattedCommandString(command), ServiceLogLevel.Debug, null);
-                    smth = command.ExecuteScalar();
+                    earNumberId = command.ExecuteScalar();
 
                     // The new id is reported only when the scalar arrives as Int64. Otherwise the
                     // response list stays empty, even though the row was inserted.
-                    if (smth is Int64)
+                    if (earNumberId is Int64)
                     {
-                        parameters.Add(new Tuple<string, object>("ear_number_id", ((Int64)smth).ObjectToNullableInt32()));
+                        parameters.Add(new Tuple<string, object>("ear_number_id", ((Int64)earNumberId).ObjectToNullableInt32()));
                     }
                 }
                 // The animal's row is pointed back at the new tag, so that breeding.ear_number_id
@@ -263,14 +263,14 @@ VALUES
                 // returned an id.
                 if (inputParameter["breedingIdSearchComboBoxEdit"] != null)
                 {
-                    if (smth != null)
+                    if (earNumberId != null)
                     {
                         command = new NpgsqlCommand("UPDATE " + Properties.Settings.Default.DBSchema + ".breeding SET ear_number_id=:inear_number_id\r\n" +
                                                     "    where breeding_id = :inbreeding", conn);
                         if (command != null)
                         {
                             command.Parameters.AddWithValue("inbreeding", inputParameter["breedingIdSearchComboBoxEdit"]);
-                            command.Parameters.AddWithValue("inear_number_id", smth.ObjectToNullableInt32());
+                            command.Parameters.AddWithValue("inear_number_id", earNumberId.ObjectToNullableInt32());
                             ServicesUtils.Default.Log(ServicesUtils.Default.getFormattedCommandString(command),
                                 ServiceLogLevel.Debug, null);
 

@@ -175,10 +175,10 @@ RETURNING file_id";
                                 sqlCommand.Parameters.AddWithValue("pathhistory", "");
                                 sqlCommand.Parameters.AddWithValue("history", "");
                                 ServicesUtils.Default.Log(ServicesUtils.Default.getFormattedCommandString(sqlCommand), ServiceLogLevel.Debug);
-                                var obj3 = sqlCommand.ExecuteScalar();
-                                if (obj3 is int)
+                                var fileId = sqlCommand.ExecuteScalar();
+                                if (fileId is int)
                                 {
-                                    data.Add(new Tuple<string, object>("file_id", obj3.ObjectToNullableInt32()));
+                                    data.Add(new Tuple<string, object>("file_id", fileId.ObjectToNullableInt32()));
                                     if (parameters["tableName"].ObjectToString() == "breeding_file")
                                     {
                                         sql = $@"INSERT INTO {Settings.Default.DBSchema}.breeding_file (
@@ -193,13 +193,13 @@ RETURNING record_id";
                                         sqlCommand = new NpgsqlCommand(sql, connection);
                                         if (sqlCommand != null)
                                         {
-                                            sqlCommand.Parameters.AddWithValue("file_id", obj3);
+                                            sqlCommand.Parameters.AddWithValue("file_id", fileId);
                                             sqlCommand.Parameters.AddWithValue("breeding_id", parameters["id"].ObjectToInt64());
                                             ServicesUtils.Default.Log(ServicesUtils.Default.getFormattedCommandString(sqlCommand), ServiceLogLevel.Debug);
-                                            var obj4 = sqlCommand.ExecuteScalar();
-                                            if (obj4 is Int64)
+                                            var recordId = sqlCommand.ExecuteScalar();
+                                            if (recordId is Int64)
                                             {
-                                                data.Add(new Tuple<string, object>("breeding_id", obj4.ObjectToNullableInt32()));
+                                                data.Add(new Tuple<string, object>("breeding_id", recordId.ObjectToNullableInt32()));
                                                 transaction.Commit();
                                             }
                                         }
@@ -208,7 +208,7 @@ RETURNING record_id";
                                     {
                                         sqlCommand = new NpgsqlCommand($@"INSERT INTO {Settings.Default.DBSchema}.client_photos (client_id, file_id) VALUES (:client_id, :file_id)", connection);
                                         sqlCommand.Parameters.AddWithValue("client_id", parameters["id"].ObjectToInt64());
-                                        sqlCommand.Parameters.AddWithValue("file_id", obj3);
+                                        sqlCommand.Parameters.AddWithValue("file_id", fileId);
                                         ServicesUtils.Default.Log(ServicesUtils.Default.getFormattedCommandString(sqlCommand), ServiceLogLevel.Debug);
                                         sqlCommand.ExecuteNonQuery();
                                         transaction.Commit();
@@ -218,7 +218,7 @@ RETURNING record_id";
                                         // the protocol's photo table, named by the view (CheckProtocolView, ReturnProtocolView)
                                         sqlCommand = new NpgsqlCommand($@"INSERT INTO {Settings.Default.DBSchema}." + (parameters["tableName"].ObjectToString() == "order_car_check_protocol_photos" ? "order_car_check_protocol_photos" : "order_car_return_protocol_photos") + " (protocol_id, file_id) VALUES (:protocol_id, :file_id)", connection);
                                         sqlCommand.Parameters.AddWithValue("protocol_id", parameters["id"].ObjectToInt64());
-                                        sqlCommand.Parameters.AddWithValue("file_id", obj3);
+                                        sqlCommand.Parameters.AddWithValue("file_id", fileId);
                                         ServicesUtils.Default.Log(ServicesUtils.Default.getFormattedCommandString(sqlCommand), ServiceLogLevel.Debug);
                                         sqlCommand.ExecuteNonQuery();
                                         transaction.Commit();
@@ -334,10 +334,10 @@ RETURNING file_id";
                                 sqlCommand.Parameters.AddWithValue("pathhistory", "");
                                 sqlCommand.Parameters.AddWithValue("history", "");
                                 ServicesUtils.Default.Log(ServicesUtils.Default.getFormattedCommandString(sqlCommand), ServiceLogLevel.Debug);
-                                var obj3 = sqlCommand.ExecuteScalar();
-                                if (obj3 is int)
+                                var fileId = sqlCommand.ExecuteScalar();
+                                if (fileId is int)
                                 {
-                                    data.Add(new Tuple<string, object>("file_id", obj3.ObjectToNullableInt32()));
+                                    data.Add(new Tuple<string, object>("file_id", fileId.ObjectToNullableInt32()));
                                     if (inputParameter["tableName"].ObjectToString() == "breed_document")
                                     {
                                         sql = $@"INSERT INTO {Settings.Default.DBSchema}.breeding_file (
@@ -352,13 +352,13 @@ RETURNING record_id";
                                         sqlCommand = new NpgsqlCommand(sql, connection);
                                         if (sqlCommand != null)
                                         {
-                                            sqlCommand.Parameters.AddWithValue("file_id", obj3);
+                                            sqlCommand.Parameters.AddWithValue("file_id", fileId);
                                             sqlCommand.Parameters.AddWithValue("breeding_id", inputParameter["id"].ObjectToInt64());
                                             ServicesUtils.Default.Log(ServicesUtils.Default.getFormattedCommandString(sqlCommand), ServiceLogLevel.Debug);
-                                            var obj4 = sqlCommand.ExecuteScalar();
-                                            if (obj4 is Int64)
+                                            var recordId = sqlCommand.ExecuteScalar();
+                                            if (recordId is Int64)
                                             {
-                                                data.Add(new Tuple<string, object>("breeding_id", obj4.ObjectToNullableInt32()));
+                                                data.Add(new Tuple<string, object>("breeding_id", recordId.ObjectToNullableInt32()));
                                                 transaction.Commit();
                                             }
                                         }

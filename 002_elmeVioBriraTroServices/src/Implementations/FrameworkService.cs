@@ -79,8 +79,8 @@ namespace elmeVio.BriraTro.Services.Implementations
                     }
                 }
 
-                var aaa = "AccessRights = " + JsonConvert.SerializeObject(user.AccessRights);
-                ServicesUtils.Default.Log(aaa, ServiceLogLevel.Debug);
+                var accessRightsMessage = "AccessRights = " + JsonConvert.SerializeObject(user.AccessRights);
+                ServicesUtils.Default.Log(accessRightsMessage, ServiceLogLevel.Debug);
 
                 if (!user.AccessRights.Contains(AccessRight.Login))
                 {
@@ -360,7 +360,7 @@ namespace elmeVio.BriraTro.Services.Implementations
         {
             Tuple<string, List<Tuple<string, object>>> retVal = null;
 
-            int dummyIntForDecimalLoc = -1;
+            int noFilterValue = -1;
 
             Tuple<string, List<Tuple<string, object>>> result = null;
             List<Tuple<string, object>> parametersList = new List<Tuple<string, object>>();
@@ -577,7 +577,7 @@ namespace elmeVio.BriraTro.Services.Implementations
                     }
                     else if (dictionary[t.Item1] is decimal?)
                     {
-                        if (dictionary[t.Item1] as decimal? != dummyIntForDecimalLoc)
+                        if (dictionary[t.Item1] as decimal? != noFilterValue)
                         {
                             if (t.Item3 != null)
                             {
