@@ -115,8 +115,8 @@ namespace elmeVio.BriraTro.Components
         {
             // UseCache is passed on so the model can answer repeated loads of the same source from
             // its cache.
-            var cOntroller = ControllerUtils.Default.UnityContainer.Resolve<ComponentsModel>(); 
-            var dt = cOntroller.LoadCheckedListBoxControlValues(dataSourceName, UseCache,  filters);
+            var componentsModel = ControllerUtils.Default.UnityContainer.Resolve<ComponentsModel>(); 
+            var dt = componentsModel.LoadCheckedListBoxControlValues(dataSourceName, UseCache,  filters);
 
             // Items are rebuilt between BeginUpdate and EndUpdate so the list redraws once; a null
             // table leaves the list empty rather than keeping old entries.
