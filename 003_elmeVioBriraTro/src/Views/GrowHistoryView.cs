@@ -405,8 +405,8 @@ namespace elmeVio.BriraTro.Views
             {
                 // This expects an ItemWithCaption to be selected. With no selection nothing is
                 // opened.
-                if (breedingIdSearchComboBoxEdit.EditValue is ItemWithCaption)
-                    ControllerUtils.Default.OpenViewAsDialog<BreedingView>(BaseViewMode.DetailMode, Convert.ToInt32((breedingIdSearchComboBoxEdit.EditValue as ItemWithCaption).Value));
+                if (breedingIdSearchComboBoxEdit.EditValue is ItemWithCaption selectedBreeding)
+                    ControllerUtils.Default.OpenViewAsDialog<BreedingView>(BaseViewMode.DetailMode, Convert.ToInt32(selectedBreeding.Value));
             }
         }
 
