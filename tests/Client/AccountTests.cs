@@ -6,6 +6,7 @@ using elmeVio.BriraTro.Shared.Framework;
 using elmeVio.CarRental;
 using elmeVio.CarRental.Models;
 using elmeVio.CarRental.Services;
+using elmeVio.CarRental.Views;
 using elmeVio.Tests.Services;
 using Unity;
 using Xunit;
@@ -50,6 +51,18 @@ namespace elmeVio.Tests.Client
         [Fact]
         public async Task ChangedPasswordIsNeededAtTheNextLoginAndLogoutEndsTheSession()
         {
+            // the dialog waits for the server: a wrong current password keeps it open and nothing is reported as changed
+            UiTests.Client(form =>
+            {
+                var view = Resolve<ChangePassword>();
+                var data = new Password(false);
+                view.Data = data;
+                foreach (var (box, text) in new[] { ("oldPwdTextEdit", "zle"), ("newPwd_1TextEdit", "noveheslo"), ("newPwd_2TextEdit", "noveheslo") })
+                    UiTests.Get<System.Windows.Forms.Control>(view, box).Text = text;
+                UiTests.Answer = "OK";
+                Assert.False(view.Save());
+                Assert.False(data.Changed);
+            });
             await LogIn("admin", "admin");
             Assert.True(await Resolve<AccountSettingsModel>().ChangePassword("admin", "nove"));
             try

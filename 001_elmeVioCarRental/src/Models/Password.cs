@@ -2,7 +2,7 @@ namespace elmeVio.CarRental.Models
 {
     /// <summary>
     /// Handed to the change-password dialog as its Data and read back by the opener: Changed tells
-    /// that a new password was sent.
+    /// that the server changed the password.
     /// </summary>
     public class Password
     {

@@ -35,7 +35,8 @@ namespace elmeVio.CarRental.Views
                 // accepted.
                 if ((newPwd_1TextEdit.Text).ToString().Length > 4)
                 {
-                    this.changePwd();
+                    if (!this.changePwd())
+                        return false;
                     ((Password)this.Data).Changed = true;
                     return base.Save();
                 }
@@ -55,9 +56,14 @@ namespace elmeVio.CarRental.Views
         }
 
         //zmení heslo
-        public async void changePwd()
+        // The dialog waits for the server's answer, so a refused change keeps it open and is not
+        // reported as done.
+        public bool changePwd()
         {
-            await this.accountSettingsModel.ChangePassword(this.oldPwdTextEdit.Text, this.newPwd_1TextEdit.Text);
+            var change = this.accountSettingsModel.ChangePassword(this.oldPwdTextEdit.Text, this.newPwd_1TextEdit.Text);
+            while (!change.IsCompleted)
+                Application.DoEvents();
+            return change.Result;
         }
     }
 }
