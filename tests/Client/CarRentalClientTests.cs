@@ -15,6 +15,7 @@ using elmeVio.CarRental;
 using elmeVio.CarRental.Components;
 using elmeVio.CarRental.Views;
 using elmeVio.Tests.Services;
+using Unity;
 using Xunit;
 using static elmeVio.Tests.Client.UiTests;
 using DateEdit = DevExpress.XtraEditors.DateEdit;
@@ -221,6 +222,15 @@ namespace elmeVio.Tests.Client
                 Click(Get<Control>(view, "savePhotoSimpleButton"));
                 using (var image = Image.FromFile(saved)) Assert.Equal(new Size(40, 30), image.Size);
 
+                // the delete needs its right, then a Yes
+                var rights = ControllerUtils.Default.UnityContainer.Resolve<elmeVio.CarRental.Models.LoginModel>().LoggedUser.AccessRights;
+                rights.Remove(AccessRight.PhotoDelete);
+                Prompts.Clear();
+                Click(Get<Control>(view, "deletePhotoSimpleButton"));
+                rights.Add(AccessRight.PhotoDelete);
+                Assert.Equal(new[] { "Nemáte dostatočné právo. Kontaktujte v prípade potreby správcu aplikácie." }, Prompts);
+                Assert.Equal(false, Calls.Sql("SELECT deleted FROM briratro.file WHERE file_id = @f", "f", Convert.ToInt32(row["file_id"])));
+                Answer = "Yes";
                 Shows(grid, Get<Control>(view, "deletePhotoSimpleButton"), r => r.Length == 0);
                 Assert.Equal(true, Calls.Sql("SELECT deleted FROM briratro.file WHERE file_id = @f", "f", Convert.ToInt32(row["file_id"])));
             });

@@ -218,7 +218,13 @@ namespace elmeVio.CarRental.Views
 
         private void deletePhotoSimpleButton_Click(object sender, EventArgs e)
         {
-            if (clientPhotosGrid.gridView.SelectedRowsCount > 0)
+            if (!LoginModel.LoggedUser.AccessRights.Contains(AccessRight.PhotoDelete))
+            {
+                System.Windows.Forms.MessageBox.Show("Nemáte dostatočné právo. Kontaktujte v prípade potreby správcu aplikácie.", "Potvrdenie", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Question);
+                return;
+            }
+            if (clientPhotosGrid.gridView.SelectedRowsCount > 0
+                && System.Windows.Forms.MessageBox.Show("Naozaj si želáte zmazať fotku?", "Potvrdenie", System.Windows.Forms.MessageBoxButtons.YesNo, System.Windows.Forms.MessageBoxIcon.Question) == System.Windows.Forms.DialogResult.Yes)
             {
                 int fileId = Convert.ToInt32(clientPhotosGrid.gridView.GetRowCellValue(clientPhotosGrid.gridView.GetSelectedRows()[0], "file_id"));
                 // A non-null result counts as success. Only then is the photo grid reloaded and
