@@ -17,6 +17,7 @@ using elmeVio.CarRental;
 using elmeVio.CarRental.Components;
 using elmeVio.CarRental.Views;
 using elmeVio.Tests.Services;
+using Unity;
 using Xunit;
 using static elmeVio.Tests.Client.UiTests;
 using static elmeVio.Tests.Services.HostFixture;
@@ -261,9 +262,12 @@ namespace elmeVio.Tests.Client
                 Tap(card, "editInsemRecordButton");
                 Until(() => Column(card, "inseminationGrid", "Typ").SequenceEqual(new[] { "Prirodzená" }));
                 Assert.Equal((long)animal, Convert.ToInt64(Column(card, "inseminationGrid", "Inseminátor ID").Single()));
-                // job 29: weighing, added and edited
-                OnDialog<GrowHistoryView>(d => animalSet(d) && Get<DX.BaseEdit>(d, "birthDateDateEdit").EditValue != null, d => Fill(d, "birthWeightSpinEdit", 38m, "d120WeightSpinEdit", 150m));
+                // job 29: weighing, added (saved under the create right alone) and edited
+                var rights = ControllerUtils.Default.UnityContainer.Resolve<elmeVio.CarRental.Models.LoginModel>().LoggedUser.AccessRights;
+                rights.Remove(AccessRight.GrowHistoryEdit);
+                OnDialog<GrowHistoryView>(d => animalSet(d) && Get<DX.BaseEdit>(d, "birthDateDateEdit").EditValue != null, d => { Assert.True(Get<Control>(d, "saveCloseButton").Visible); Fill(d, "birthWeightSpinEdit", 38m, "d120WeightSpinEdit", 150m); });
                 Assert.Equal(new[] { 38m }, add(2, "addWeightGainSimpleButton", "weightGainControlGrid", "Váha pri narodení").Select(Convert.ToDecimal));
+                rights.Add(AccessRight.GrowHistoryEdit);
                 OnDialog<GrowHistoryView>(d => Get<DX.BaseEdit>(d, "d120WeightSpinEdit").EditValue is decimal w && w == 150m, d => Fill(d, "d120WeightSpinEdit", 155m));
                 Tap(card, "editWeightGainSimpleButton");
                 Until(() => Column(card, "weightGainControlGrid", "Váha - 120 dní").Select(Convert.ToDecimal).SequenceEqual(new[] { 155m }));
@@ -292,6 +296,9 @@ namespace elmeVio.Tests.Client
                     Until(() => Column(card, grid, "ID").Count() == rows - 1);
                     if (tab == 2) Assert.Equal(1L, Db.Scalar("SELECT count(*) FROM briratro.insemination_history WHERE animal_id = @p0 AND active", (long)animal));
                 }
+                // with no insemination left, its delete asks nothing
+                Tab(card, 1);
+                Tap(card, "deleteInseminationRecordSimpleButton");
                 Assert.Equal(5, Prompts.Count(p => p == "Záznam úspešne vymazaný."));
                 Assert.Equal(10, Prompts.Count);
             });
@@ -360,6 +367,11 @@ namespace elmeVio.Tests.Client
                 Assert.Equal($"{client} {animal} 10 4 1", stored());
                 Press(view, "edit");
                 Fill(view, "noteMemoEdit", "sklad 2");
+                Press(view, "save");
+                Assert.Equal($"{client} {animal} 10 4 1 sklad 2", stored());
+                // a total below the used and damaged pieces is refused
+                Press(view, "edit");
+                Fill(view, "totalPCSspinEdit", 4m);
                 Press(view, "save");
                 Assert.Equal($"{client} {animal} 10 4 1 sklad 2", stored());
                 Assert.Empty(Prompts);

@@ -628,12 +628,12 @@ namespace elmeVio.BriraTro.Views {
         }
 
         /// <summary>
-        /// The user confirms the deletion before the rights check runs. The record deleted is the
-        /// first selected insemination row, identified by its "ID" cell.
+        /// With a row selected, the user confirms the deletion before the rights check runs. The
+        /// record deleted is the first selected insemination row, identified by its "ID" cell.
         /// </summary>
         private void deleteInseminationRecordSimpleButton_Click(Object sender, EventArgs e) {
 
-            if (MessageBox.Show("Naozaj si prajete zmazať inseminačný záznam?", "Potvrdenie", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes) {
+            if (this.inseminationGrid.gridView.SelectedRowsCount > 0 && MessageBox.Show("Naozaj si prajete zmazať inseminačný záznam?", "Potvrdenie", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes) {
                 if (this.LoginModel.LoggedUser.AccessRights.Contains(AccessRight.InseminationDelete) == true) {
                     var queryResult = this.Query(DataSourceNameQuery.InseminationDelete,
                         new Object[] {

@@ -65,8 +65,8 @@ namespace elmeVio.BriraTro.Views
             InitializeComponent();
 
             UpdateAccessRights(
-                AccessRight.GrowHistoryEdit,
-                AccessRight.GrowHistoryCreate);
+                AccessRight.GrowHistoryCreate,
+                AccessRight.GrowHistoryEdit);
         }
 
         #region BaseView Implementation

@@ -122,6 +122,9 @@ namespace elmeVio.BriraTro.Views
 
         protected override void CustomValidations()
         {
+            // The total is checked too: lowering it below used plus damaged is refused on save.
+            if (!verifymaxCount())
+                actualValidationProvider.SetValidationRule(totalPCSspinEdit, new CustomValidationRule("Použité a poškodené kusy prevyšujú celkový počet"));
         }
 
         /// <summary>
