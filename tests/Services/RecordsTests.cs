@@ -140,6 +140,7 @@ namespace elmeVio.Tests.Services
             host.Q(EarNumberEdit, form);
             Assert.Null(((ItemWithCaption)host.Q(BreedingDetail, (int)cow)["ear_number_id"]).Value);
             Assert.Equal(new long[] { id }, host.Grid(DataSourceNameGrid.EarNumberSummary, 1, "earNumberTextEdit", number, "activityTypeComboBoxEdit", In(2)).Ids());
+            Assert.Equal(new long[] { id }, host.Grid(DataSourceNameGrid.EarNumberSummary, 1, "earNumberTextEdit", null, "itemIdTextEdit", id).Ids());
             host.Q(EarNumberDelete, Form("Id", id));
             Assert.Empty(host.Grid(DataSourceNameGrid.EarNumberSummary, 1, "earNumberTextEdit", number).Ids());
         }

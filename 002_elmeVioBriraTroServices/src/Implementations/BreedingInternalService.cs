@@ -53,9 +53,8 @@ namespace elmeVio.BriraTro.Services.Implementations
             // and each later one adds " AND ".
             bool addedWhereWord = false;
 
-            // An empty string means this filter is off. A null value is not treated as off,
-            // because ToString() is called on it.
-            if (!filterDictionary["earNumberTextEdit"].ToString().Equals(""))
+            // An empty string or a null value means this filter is off.
+            if (filterDictionary["earNumberTextEdit"] != null && !filterDictionary["earNumberTextEdit"].ToString().Equals(""))
             {
                 if (!addedWhereWord)
                 {

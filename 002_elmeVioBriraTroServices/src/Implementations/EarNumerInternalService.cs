@@ -51,7 +51,7 @@ namespace elmeVio.BriraTro.Services.Implementations
                 whereString += " en.ear_number_id=:inear_number_id ";
                 commandParametersTupleList.Add(new Tuple<string, object>("inear_number_id", inputParameter["itemIdTextEdit"].ObjectToInt32()));
             }
-            if (inputParameter.ContainsKey("earNumberTextEdit") && !inputParameter["earNumberTextEdit"].ToString().Equals(""))
+            if (inputParameter.ContainsKey("earNumberTextEdit") && inputParameter["earNumberTextEdit"] != null && !inputParameter["earNumberTextEdit"].ToString().Equals(""))
             {
                 if (!isWhere)
                 {
