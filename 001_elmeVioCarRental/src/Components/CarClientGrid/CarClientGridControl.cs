@@ -153,8 +153,8 @@ namespace elmeVio.CarRental.Components.CarClientGrid
 				if ((o as CarClientPrice).CatalogPrice == null)
 					displayMessage = "Katalógova cena: -";
 
-				// Row-wide key: moving between cells of one row keeps the same tooltip object.
-				info = new ToolTipControlInfo(hi.HitTest.ToString() + hi.RowHandle.ToString(), displayMessage);
+				// Cell key: moving to another cell of the row shows that cell's price.
+				info = new ToolTipControlInfo(hi.HitTest.ToString() + hi.RowHandle.ToString() + "_" + hi.Column.AbsoluteIndex, displayMessage);
 			}
 
 

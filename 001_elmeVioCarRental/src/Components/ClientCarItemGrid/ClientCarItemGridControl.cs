@@ -156,9 +156,9 @@ namespace elmeVio.CarRental.Components.ClientCarItemGrid
 				if ((o as ClientCarItemPrice).CatalogPrice == null)
 					displayMessage = "Katalógova cena: -";
 
-				// The key combines hit type and row handle, so moving across cells in one row
-				// keeps the same tooltip object.
-				info = new ToolTipControlInfo(hi.HitTest.ToString() + hi.RowHandle.ToString(), displayMessage);
+				// The key combines hit type, row handle and column, so each day cell gets its own
+				// tooltip object and moving to another cell shows that cell's price.
+				info = new ToolTipControlInfo(hi.HitTest.ToString() + hi.RowHandle.ToString() + "_" + hi.Column.AbsoluteIndex, displayMessage);
 			}
 
 			// Supply tooltip information for the informational window.

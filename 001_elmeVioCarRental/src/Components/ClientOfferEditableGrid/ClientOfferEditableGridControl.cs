@@ -253,10 +253,10 @@ namespace elmeVio.CarRental.Components.ClientOfferEditableGrid
                 if ((o as ClientOfferItemPrice).CatalogPrice == null)
                     popupText = "Katalógova cena: -";
 
-                // The tooltip key combines hit type and row handle, so moving between cells of the
-                // same row keeps one tooltip instead of reopening it.
+                // The tooltip key combines hit type, row handle and column, so moving to another
+                // cell of the same row shows that cell's price.
                 info = new ToolTipControlInfo(
-                                 hi.HitTest.ToString() + hi.RowHandle.ToString(), popupText);
+                                 hi.HitTest.ToString() + hi.RowHandle.ToString() + "_" + hi.Column.AbsoluteIndex, popupText);
             }
             e.Info = info;
         }

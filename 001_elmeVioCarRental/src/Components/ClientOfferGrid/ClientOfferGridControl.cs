@@ -212,7 +212,7 @@ namespace elmeVio.CarRental.Components.ClientOfferGrid
                     tooltipText = "Katalógova cena: -";
                 // Create a tooltip info object that contains information about
                 // the row cell.
-                info = new ToolTipControlInfo(hitInfo.HitTest.ToString() + hitInfo.RowHandle.ToString(), tooltipText);
+                info = new ToolTipControlInfo(hitInfo.HitTest.ToString() + hitInfo.RowHandle.ToString() + "_" + hitInfo.Column.AbsoluteIndex, tooltipText);
             }
             // Pass tooltip information to the Tooltip Controller.
             e.Info = info;
