@@ -135,9 +135,9 @@ namespace elmeVio.BriraTro.Shared.DataContracts
 				return true;
 			}
 			/*
-			 * return true if value is not null and caption not null and their value and caption is same
+			 * return true if value is not null and their value and caption is same (two missing captions are the same)
 			 */
-			if (((obj as ItemWithCaption).Value != null) && ((obj as ItemWithCaption).Caption != null) && ((obj as ItemWithCaption).Value.Equals(this.Value)) && ((obj as ItemWithCaption).Caption.Equals(this.Caption)))
+			if (((obj as ItemWithCaption).Value != null) && ((obj as ItemWithCaption).Value.Equals(this.Value)) && Equals((obj as ItemWithCaption).Caption, this.Caption))
 			{
 				return true;
 			}
