@@ -96,8 +96,10 @@ namespace elmeVio.Tests.Client
                 Until(() => Rows(photos).Length == 1);
                 Assert.Equal(".png", Rows(photos)[0]["Prípona"]);
                 photos.gridView.FocusedRowHandle = 0;
+                Answer = "Yes";
                 Click(Get<Control>(view, "deleteCheckPhotoSimpleButton"));
                 Until(() => Rows(photos).Length == 0);
+                Answer = "OK";
                 // job 22: the overview lists it and opens it (its tab closed first)
                 Call(form, "mainTabControl_CloseButtonClick", form.mainTabControl, new DevExpress.XtraTab.ViewInfo.ClosePageButtonEventArgs(view.TabPage));
                 var summary = Open<ProtocolSummaryView>(form, BaseViewMode.CustomMode, 0);
@@ -129,7 +131,7 @@ namespace elmeVio.Tests.Client
                 Call(detail, "CheckProtocolView_Click", null, EventArgs.Empty);
                 Assert.Equal((false, 2), ((bool)Db.Scalar("SELECT active FROM briratro.order_car_protocol WHERE protocol_id = @p0", (long)id),
                     Convert.ToInt32(Db.Scalar("SELECT protocol_status_id FROM briratro.order_car_protocol WHERE protocol_id = @p0", (long)id))));
-                Assert.Equal(new[] { "Fotka sa úspešne nahrala.", "Fotka sa úspešne zmazala.", "Naozaj si prajete protokol stornovať?" }, Prompts);
+                Assert.Equal(new[] { "Fotka sa úspešne nahrala.", "Naozaj si želáte zmazať fotku?", "Fotka sa úspešne zmazala.", "Naozaj si prajete protokol stornovať?" }, Prompts);
             });
         }
 

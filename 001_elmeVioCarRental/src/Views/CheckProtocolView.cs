@@ -766,9 +766,10 @@ namespace elmeVio.CarRental.Views
                 System.Windows.Forms.MessageBox.Show("Nemáte dostatočné právo. Kontaktujte v prípade potreby správcu aplikácie.", "Potvrdenie", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Question);
                 return;
             }
-            // Deletes the first selected photo, then reloads the grid so the list matches the
-            // server.
-            if (photosCheckGrid.gridView.SelectedRowsCount > 0)
+            // Deletes the first selected photo once the user confirms, then reloads the grid so
+            // the list matches the server.
+            if (photosCheckGrid.gridView.SelectedRowsCount > 0
+                && System.Windows.Forms.MessageBox.Show("Naozaj si želáte zmazať fotku?", "Potvrdenie", System.Windows.Forms.MessageBoxButtons.YesNo, System.Windows.Forms.MessageBoxIcon.Question) == System.Windows.Forms.DialogResult.Yes)
             {
                 var result = this.QueryFile(DataSourceNameFiles.PhotoDelete, Convert.ToInt32(photosCheckGrid.gridView.GetRowCellValue(photosCheckGrid.gridView.GetSelectedRows()[0], "file_id")));
 
